@@ -1,0 +1,89 @@
+namespace SupportTool.Displays
+{
+    partial class ListVideoSetting
+    {
+        /// <summary>
+        /// 必要なデザイナー変数です。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 使用中のリソースをすべてクリーンアップします。
+        /// </summary>
+        /// <param name="disposing">マネージ リソースが破棄される場合 true、破棄されない場合は false です。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region コンポーネント デザイナーで生成されたコード
+
+        /// <summary>
+        /// デザイナー サポートに必要なメソッドです。このメソッドの内容を
+        /// コード エディターで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.gdBase = new SupportTool.Controls.BaseGrid();
+            this.lblInputRequired = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.gdBase)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gdBase
+            // 
+            this.gdBase.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.None;
+            this.gdBase.AllowMerging = C1.Win.C1FlexGrid.AllowMergingEnum.FixedOnly;
+            this.gdBase.AutoClipboard = true;
+            this.gdBase.ColumnInfo = "5,0,0,0,0,90,Columns:0{Style:\"BackColor:AliceBlue;\";}\t1{Style:\"BackColor:AliceBlue;" +
+    "\";}\t2{Style:\"BackColor:AliceBlue;\";}\t3{Style:\"BackColor:AliceBlue;\";}\t4{Style:\"" +
+    "BackColor:AliceBlue;\";}\t";
+            this.gdBase.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gdBase.KeyActionTab = C1.Win.C1FlexGrid.KeyActionEnum.MoveAcrossOut;
+            this.gdBase.Location = new System.Drawing.Point(0, 0);
+            this.gdBase.Name = "gdBase";
+            this.gdBase.Rows.Count = 5;
+            this.gdBase.Rows.DefaultSize = 18;
+            this.gdBase.Rows.Fixed = 5;
+            this.gdBase.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.gdBase.ScrollOptions = C1.Win.C1FlexGrid.ScrollFlags.DelayedScroll;
+            this.gdBase.Size = new System.Drawing.Size(1029, 670);
+            this.gdBase.TabIndex = 4;
+            // 
+            // lblInputRequired
+            // 
+            this.lblInputRequired.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblInputRequired.AutoSize = true;
+            this.lblInputRequired.BackColor = System.Drawing.Color.Transparent;
+            this.lblInputRequired.ForeColor = System.Drawing.Color.Red;
+            this.lblInputRequired.Location = new System.Drawing.Point(388, 9);
+            this.lblInputRequired.Name = "lblInputRequired";
+            this.lblInputRequired.Size = new System.Drawing.Size(35, 12);
+            this.lblInputRequired.TabIndex = 8;
+            this.lblInputRequired.Text = "label1";
+            // 
+            // ListVideoSetting
+            // 
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.SystemColors.Info;
+            this.ClientSize = new System.Drawing.Size(1029, 670);
+            this.Controls.Add(this.lblInputRequired);
+            this.Controls.Add(this.gdBase);
+            this.Name = "ListVideoSetting";
+            this.Text = "ListVideoSetting";
+            ((System.ComponentModel.ISupportInitialize)(this.gdBase)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblInputRequired;
+        public SupportTool.Controls.BaseGrid gdBase;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SupportTool.Ixg.Displays
+{
+    /// <summary>
+    /// Adds no members of its own; everything comes from IxgChildDisplayBase.
+    /// </summary>
+    public class IxgSimpleBase : IxgChildDisplayBase
+    {
+    }
+}

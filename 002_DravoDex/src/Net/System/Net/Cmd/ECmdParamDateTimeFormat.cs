@@ -1,0 +1,10 @@
+namespace DravoDex.Net.System.Net.Cmd
+{
+    public enum ECmdParamDateTimeFormat
+    {
+        /// <summary>
+        /// The only format so far.
+        /// </summary>
+        YYYYMMDDHHMM,
+    }
+}

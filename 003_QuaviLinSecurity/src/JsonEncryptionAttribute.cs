@@ -1,0 +1,9 @@
+using System;
+
+namespace QuaviLin.Security
+{
+    [AttributeUsage(AttributeTargets.Property)]
+    public sealed class JsonEncryptionAttribute : Attribute
+    {
+    }
+}
