@@ -33,3 +33,10 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyVersion("4.2.18.9200")]
 [assembly: AssemblyFileVersion("4.2.18.9200")]
 [assembly: InternalsVisibleTo("LibISMS2020" + AssemblyRef.PublicKey)]
+
+internal static class AssemblyRef
+{
+    // The friend assembly LibISMS2020 is not part of this tree and its key is not known here:
+    // it is named without a public key.
+    internal const string PublicKey = "";
+}

@@ -3,6 +3,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Interop;
 using System.Runtime.InteropServices;
+using static DravoDex.Net.Win32.Win32;
 
 namespace DravoDex.Net.Win32
 {

@@ -18,9 +18,9 @@ namespace Renci.SshNet
         /// count of listed entries. The scheduler falls back from the argument to the factory's
         /// scheduler, then to the current one.
         /// </summary>
-        public static System.Threading.Tasks.Task<IEnumerable<Renci.SshNet.Sftp.SftpFile>> ListDirectoryAsync(this SftpClient sftp, string path, Action<int> listCallback = null, System.Threading.Tasks.TaskFactory<IEnumerable<Renci.SshNet.Sftp.SftpFile>> taskFactory = null, System.Threading.Tasks.TaskCreationOptions taskCreationOptions = System.Threading.Tasks.TaskCreationOptions.None, System.Threading.Tasks.TaskScheduler taskScheduler = null)
+        public static System.Threading.Tasks.Task<IEnumerable<Renci.SshNet.Sftp.ISftpFile>> ListDirectoryAsync(this SftpClient sftp, string path, Action<int> listCallback = null, System.Threading.Tasks.TaskFactory<IEnumerable<Renci.SshNet.Sftp.ISftpFile>> taskFactory = null, System.Threading.Tasks.TaskCreationOptions taskCreationOptions = System.Threading.Tasks.TaskCreationOptions.None, System.Threading.Tasks.TaskScheduler taskScheduler = null)
         {
-            taskFactory = taskFactory ?? System.Threading.Tasks.Task<IEnumerable<Renci.SshNet.Sftp.SftpFile>>.Factory;
+            taskFactory = taskFactory ?? System.Threading.Tasks.Task<IEnumerable<Renci.SshNet.Sftp.ISftpFile>>.Factory;
             // The Begin call runs right here, so the listing starts before the task is returned,
             // even if the caller never awaits it.
             return taskFactory.FromAsync(sftp.BeginListDirectory(path, null, null, listCallback), sftp.EndListDirectory, taskCreationOptions, taskScheduler ?? taskFactory.Scheduler ?? System.Threading.Tasks.TaskScheduler.Current);
@@ -79,7 +79,7 @@ namespace Renci.SshNet
         /// Files are fetched before subdirectories, each group in name order. Local folders are
         /// created on demand, and existing local files are overwritten.
         /// </summary>
-        static void _DownloadAll(this SftpClient sftp, SftpFile remoteDir, string localDirPath, bool recursive)
+        static void _DownloadAll(this SftpClient sftp, ISftpFile remoteDir, string localDirPath, bool recursive)
         {
             var remoteDirName = remoteDir.FullName;
             // Listed once and reused for both passes, so entries added on the server during the

@@ -48,7 +48,7 @@ namespace DravoDex.Net.System.Net
                 // will fail to connect.
                 connectoinInfo.Encryptions.Clear();
                 connectoinInfo.Encryptions.Add("aes256-ctr", new CipherInfo(256, (key, iv) =>
-                    new AesCipher(key, new CtrCipherMode(iv), null)));
+                    new AesCipher(key, iv, AesCipherMode.CTR, false)));
 
                 // HMACアルゴリズムがDNPと競合するので
                 connectoinInfo.HmacAlgorithms.Clear();

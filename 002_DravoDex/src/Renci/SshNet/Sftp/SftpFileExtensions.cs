@@ -11,15 +11,15 @@ namespace Renci.SshNet.Sftp
         /// Anything that is neither a regular file nor special counts as a directory, so symbolic
         /// links land here too.
         /// </summary>
-        public static bool IsSimpleDirectory(this SftpFile file)
+        public static bool IsSimpleDirectory(this ISftpFile file)
         {
             return (!file.IsRegularFile) && (!IsSpecialFile(file));
         }
-        public static bool IsSimpleFile(this SftpFile file)
+        public static bool IsSimpleFile(this ISftpFile file)
         {
             return file.IsRegularFile && !IsSpecialFile(file);
         }
-        public static bool IsSpecialFile(this SftpFile file)
+        public static bool IsSpecialFile(this ISftpFile file)
         {
             return file.IsBlockDevice || file.IsCharacterDevice || file.IsNamedPipe || file.IsSocket || ((file.Name == @".") || (file.Name == @".."));
         }

@@ -11,7 +11,7 @@ using System.Reflection;
 using System.Text;
 using JetBrains.Annotations;
 using DravoDex.Net.System.Net.Cmd;
-using NetShared;
+using static DravoDex.Net.System.Net.NetShared;
 
 namespace DravoDex.Net.System.Net.Cmd
 {

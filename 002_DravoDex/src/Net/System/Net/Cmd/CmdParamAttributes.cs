@@ -65,6 +65,8 @@ namespace DravoDex.Net.System.Net.Cmd
             Asterisk,
             /// <summary>入力長は無視して固定でアスタリスク出力</summary>
             FixedAsterisk,
+            /// <summary>Replaces a set value with the fixed mask; an empty value stays empty</summary>
+            Replace,
         }
 
         public EOutputMethod OutputMethod { get; }
@@ -90,6 +92,8 @@ namespace DravoDex.Net.System.Net.Cmd
                     // The mask is always 3 characters, so the output does not show the secret's
                     // length.
                     return new string(SecretChar, 3);
+                case EOutputMethod.Replace:
+                    return string.IsNullOrEmpty(value) ? string.Empty : new string(SecretChar, 3);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(OutputMethod));
             }

@@ -113,7 +113,7 @@ namespace DravoDex.Net.System.Net.Cmd
         {
             // 0 or out-of-range values fall back to 20000 ms.
             timeoutMilliseconds = ConnectionTimeoutMillisecondsDefault.NormalizeValue(timeoutMilliseconds);
-            NetShared.Logger.Debug(new IPEndPoint(ipAddress, portNo).LogMessageConnect());
+            NetShared.Logger.Debug(TcpClientExtensions.LogMessageConnect(new IPEndPoint(ipAddress, portNo)));
             var iar = TcpClient.BeginConnect(ipAddress, portNo, null, null);
             // On timeout the pending connect is not ended here, so the TcpClient should not be
             // reused.

@@ -1,6 +1,5 @@
 using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common.Schema.XlsDocument;
-using DravoDex.Net.System.Types;
 using NLog;
 using System;
 using System.Collections.Generic;

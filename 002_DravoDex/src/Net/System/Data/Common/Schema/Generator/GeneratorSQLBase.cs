@@ -1,4 +1,3 @@
-using DravoDex.Net.System.Text;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
