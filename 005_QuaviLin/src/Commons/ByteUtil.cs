@@ -31,7 +31,7 @@ namespace QuaviLin.Commons
         /// <param name="startIndex">Byte配列 変換開始位置</param>
         /// <param name="endian">エンディアン（デフォルトBig)</param>
         /// <returns>変換したint値</returns>
-        public static int BytesToInt(byte[] value, int startIndex, Endian endian = Endian.Big)
+        public static int BytesToInt(byte[] value, int startIndex = 0, Endian endian = Endian.Big)
         {
             // This reads 4 bytes from startIndex. For example, {0x00,0x00,0x01,0x02} read as Big
             // gives 258. It throws if fewer than 4 bytes remain.

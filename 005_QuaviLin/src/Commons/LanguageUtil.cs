@@ -1,4 +1,4 @@
-using IxgConsts;
+using static QuaviLin.IxgConsts;
 using System;
 using System.Linq;
 

@@ -1,4 +1,4 @@
-using IxgConsts;
+using static QuaviLin.IxgConsts;
 
 namespace QuaviLin.Commons
 {

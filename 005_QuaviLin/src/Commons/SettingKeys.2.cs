@@ -1,5 +1,3 @@
-using QuaviLin.Commons.Fields;
-using QuaviLin.Model;
 using Newtonsoft.Json;
 
 namespace QuaviLin.Commons {

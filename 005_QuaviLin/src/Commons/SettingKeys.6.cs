@@ -1,4 +1,3 @@
-using DravoDex.Commons;
 
 #region stdNamespaceImports
 using JObj = Newtonsoft.Json.Linq.JObject;

@@ -1,4 +1,3 @@
-using IxProtocol;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -33,13 +33,13 @@ namespace QuaviLin.SettingData
 SELECT
   '{IxgConsts.EImageFileNamePrefix.Wallpaper}'
   ,{M_WALLPAPER.PK}
-  ,{M_WALLPAPER.WALLPAPER_USE_KBN}
-  ,{M_WALLPAPER.WALLPAPER_FILE_NAME_PATH}
-  ,{M_WALLPAPER.WALLPAPAER_BIN}
+  ,{nameof(M_WALLPAPER.WALLPAPER_USE_KBN)}
+  ,{nameof(M_WALLPAPER.WALLPAPER_FILE_NAME_PATH)}
+  ,{nameof(M_WALLPAPER.WALLPAPAER_BIN)}
   ,{_WALLPAPER_NO}
  FROM {M_WALLPAPER.TABLE_NAME}
  WHERE
-  {M_WALLPAPER.TERM_ID}=@TERM_ID"
+  {nameof(M_WALLPAPER.TERM_ID)}=@TERM_ID"
             }
             ,{
                 IxgConsts.EImageFileType.Thumbnail,
@@ -48,12 +48,12 @@ SELECT
   '{IxgConsts.EImageFileNamePrefix.Thumbnail}'
   ,{M_THUMBNAIL.PK}
   ,1
-  ,{M_THUMBNAIL.THUMBNAIL_FILE_NAME_PATH}
-  ,{M_THUMBNAIL.THUMBNAIL_BIN}
-  ,{M_THUMBNAIL.THUMBNAIL_NO}
+  ,{nameof(M_THUMBNAIL.THUMBNAIL_FILE_NAME_PATH)}
+  ,{nameof(M_THUMBNAIL.THUMBNAIL_BIN)}
+  ,{nameof(M_THUMBNAIL.THUMBNAIL_NO)}
  FROM {M_THUMBNAIL.TABLE_NAME}
  WHERE
-  {M_THUMBNAIL.TERM_ID}=@TERM_ID"
+  {nameof(M_THUMBNAIL.TERM_ID)}=@TERM_ID"
             }
         };
 
@@ -116,7 +116,7 @@ SELECT
                             ImagePrefix = reader.GetString(0),
                             Id = reader.GetInt64(1),
 
-                            UseKbn = Enum.TryParse(reader.GetInt32(2).ToString(), out IxgConsts.ETrue1False2 useKbn) ? useKbn : IxgConsts.ETrue1False2.False2,
+                            UseKbn = Enum.TryParse(reader.GetInt32(2).ToString(), out IxgConsts.ETrue1False2 useKbn) ? useKbn : IxgConsts.ETrue1False2.False,
 
                             No = reader.GetInt32(5),
                             FileNameWithoutExtension = reader.GetString(3),
@@ -252,7 +252,7 @@ SELECT
             var term = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(dbConn, "TERM_NO_CD=@TERM_NO_CD", null, null,
                 new SQLiteParameter[] { new SQLiteParameter("@TERM_NO_CD", termNo) }).First();
 
-            var db = NorveviaDbEntityLight.SelectFetchToNewInstances<M_WALLPAPER>(dbConn, $"{M_WALLPAPER.TERM_ID}={term.TERM_ID}");
+            var db = NorveviaDbEntityLight.SelectFetchToNewInstances<M_WALLPAPER>(dbConn, $"{nameof(M_WALLPAPER.TERM_ID)}={term.TERM_ID}");
 
             // Existing rows are removed before any insert, so a failure partway leaves the
             // terminal with fewer wallpapers.
@@ -284,7 +284,7 @@ SELECT
                         // When the name has to be corrected, the old and new transfer names are
                         // recorded so the rename can be applied later.
                         if (FileNameFormatter.GetFileNameCorrectFormat(beforeLabel,
-                            FileNameFormatter.ConfirmTargetLetter, nGwaHyokanName,
+                            FileNameFormatter.MASK_CAN_NOT_STRING_TEXT_UPLOAD_FILE, nGwaHyokanName,
                             FileNameFormatter.FileNameCheckType.ByteSize, _WALLPAPER_FILE_NAME_MAX_BYTE, out afterLabel))
                         {
                             fileRenameInfo.Add(new FileRenameInfo()
@@ -316,8 +316,8 @@ SELECT
         public static void ImagesArchiveImport(SQLiteConnection dbConn, M_TERM term, string archiveFilePath)
         {
             foreach (var records in new IEnumerable<INorveviaDbEntityLight>[]{
-                    NorveviaDbEntityLight.SelectFetchToNewInstances<M_WALLPAPER>(dbConn, $"{M_WALLPAPER.TERM_ID}={term.TERM_ID}"),
-                    NorveviaDbEntityLight.SelectFetchToNewInstances<M_THUMBNAIL>(dbConn, $"{M_WALLPAPER.TERM_ID}={term.TERM_ID}")
+                    NorveviaDbEntityLight.SelectFetchToNewInstances<M_WALLPAPER>(dbConn, $"{nameof(M_WALLPAPER.TERM_ID)}={term.TERM_ID}"),
+                    NorveviaDbEntityLight.SelectFetchToNewInstances<M_THUMBNAIL>(dbConn, $"{nameof(M_WALLPAPER.TERM_ID)}={term.TERM_ID}")
             })
             {
                 foreach (var record in records)
@@ -368,7 +368,7 @@ SELECT
                         INorveviaDbEntityLight entity;
                         if (file.ImageFileType == IxgConsts.EImageFileType.WelcomeWallpaper)
                         {
-                            if (FileNameFormatter.GetFileNameCorrectFormat(fileName, FileNameFormatter.ConfirmTargetLetter, wallpaperGwsHyokanName,
+                            if (FileNameFormatter.GetFileNameCorrectFormat(fileName, FileNameFormatter.MASK_CAN_NOT_STRING_TEXT_UPLOAD_FILE, wallpaperGwsHyokanName,
                                 FileNameFormatter.FileNameCheckType.ByteSize, _WALLPAPER_FILE_NAME_MAX_BYTE, out fileName))
                             {
                                 fileWallpaperRenameInfo.Add(new FileRenameInfo()
@@ -389,7 +389,7 @@ SELECT
                         else if (file.ImageFileType == IxgConsts.EImageFileType.Thumbnail)
                         {
                             // Thumbnail names have a limit one byte below wallpaper names.
-                            if (FileNameFormatter.GetFileNameCorrectFormat(fileName, FileNameFormatter.ConfirmTargetLetter, thumbnailRyoikiName,
+                            if (FileNameFormatter.GetFileNameCorrectFormat(fileName, FileNameFormatter.MASK_CAN_NOT_STRING_TEXT_UPLOAD_FILE, thumbnailRyoikiName,
                                 FileNameFormatter.FileNameCheckType.ByteSize, _THUMBNAIL_FILE_NAME_MAX_BYTE, out fileName))
                             {
                                 fileThumbnailRenameInfo.Add(new FileRenameInfo()

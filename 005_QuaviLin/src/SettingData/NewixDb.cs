@@ -90,9 +90,9 @@ namespace QuaviLin.SettingData
             {
                 cancellationToken.ThrowIfCancellationRequested();
                 // ローカルIPアドレス
-                _IpAddressSettingFix_Delete(dbConn, termTableName, NewixTermTable.KEYNAME.NE_IPV4_SRC_ADDR);
+                _IpAddressSettingFix_Delete(dbConn, termTableName, nameof(SettingKeys.NE.NE_IPV4_SRC_ADDR));
                 // サブネットマスク
-                _IpAddressSettingFix_Delete(dbConn, termTableName, NewixTermTable.KEYNAME.NE_SUBNET_MASK);
+                _IpAddressSettingFix_Delete(dbConn, termTableName, nameof(SettingKeys.NE.NE_SUBNET_MASK));
             }
         }
 

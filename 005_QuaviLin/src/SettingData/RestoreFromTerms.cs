@@ -6,7 +6,7 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using IxgConsts;
+using static QuaviLin.IxgConsts;
 using System.Data.Common;
 using System.Data.SQLite;
 using static QuaviLin.Commons.SettingFile;

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Text;
 using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
-using QuaviLin.Entities.Im;
-using QuaviLin.Entities.Setting.UserSale;
 
 namespace QuaviLin.Entities.Setting {
     /// <summary>

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using QuaviLin.Network.Aws;               // サーバー定義
-using DravoDex.LiteUser;                 // 電話帳関連
 
 namespace QuaviLin.Network.Aws
 {

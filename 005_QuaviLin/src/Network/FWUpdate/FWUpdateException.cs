@@ -20,14 +20,14 @@ namespace QuaviLin.Network.FWUpdate
         }
 
         /// <summary>
-        /// Only MulticastTransException has its own message; every other code gets the generic
+        /// Only MCastTransmissionError has its own message; every other code gets the generic
         /// text.
         /// </summary>
         public static string GetMessage(TcpCommandExceptionCode code)
         {
             switch (code)
             {
-                case TcpCommandExceptionCode.MulticastTransException:
+                case TcpCommandExceptionCode.MCastTransmissionError:
                     return "An error occurred during multicast transmission.";
                 default:
                     return "Undefined exception";

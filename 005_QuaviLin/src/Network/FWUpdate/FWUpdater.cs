@@ -14,6 +14,7 @@ using DravoDex.Net.Application;
 using QuaviLin.Commons;
 using QuaviLin.Network.SFTP;
 using QuaviLin.Network.TcpCommand;
+using TcpCommandResponseDTO = QuaviLin.Network.TcpCommand.TcpCommandResponseDTO;
 using static QuaviLin.Network.TcpCommand.TcpCommandClient;
 using static QuaviLin.Network.TcpCommand.TcpCommandResponseDTO.MCastFWSendConfirmCommandResponse;
 
@@ -240,7 +241,7 @@ namespace QuaviLin.Network.FWUpdate
 		{
 			if (result.ExecutionResult == TcpCommandResponseDTO.CommonExecutionResult.Success)
 			{
-				if (result.ConfirmResult == MCastFWSendConfirmResult.Success)
+				if (result.ConfirmResult == MCastFWSendConfirmResult.NoLoss)
 				{
 					return FWUpdateStatus.Executing;
 				}
@@ -537,7 +538,7 @@ namespace QuaviLin.Network.FWUpdate
 							termInfo.Status = MCastFWSendConfirmResultToTaskStatus(response, currentRetryCount);
 							if (response.ExecutionResult == TcpCommandResponseDTO.CommonExecutionResult.Success)
 							{
-								if (response.ConfirmResult == MCastFWSendConfirmResult.Success)
+								if (response.ConfirmResult == MCastFWSendConfirmResult.NoLoss)
 								{
 									sendSuccessfulTerms.Add(termInfo.TermInfo.TermNo);
 									return;
@@ -936,7 +937,7 @@ namespace QuaviLin.Network.FWUpdate
                         termInfo.TermInfo.Id,
                         termInfo.TermInfo.Password);
                     TcpCommandResponseDTO.FWUnzipConfirmCommandResponse response;
-                    // The device is polled once a second while it answers ReplyRequired; the loop
+                    // The device is polled once a second while it answers InExpansion; the loop
                     // ends on any other reply, even if the status has stopped being Executing.
                     do
                     {
@@ -953,7 +954,7 @@ namespace QuaviLin.Network.FWUpdate
                         }
                         await Task.Delay(1000);
                     }
-                    while (response.UpdateStatus == TcpCommandResponseDTO.FWUnzipConfirmCommandResponse.FWUnzipStatus.ReplyRequired);
+                    while (response.UpdateStatus == TcpCommandResponseDTO.FWUnzipConfirmCommandResponse.ExpansionStatus.InExpansion);
                 }
 
 				if (termInfo.Status == FWUpdateStatus.Executing)

@@ -2,6 +2,7 @@ using DravoDex.Net.Application;
 using QuaviLin.Commons;
 using QuaviLin.Network.Common;
 using QuaviLin.Network.TcpCommand;
+using TcpCommandResponseDTO = QuaviLin.Network.TcpCommand.TcpCommandResponseDTO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Threading.Tasks;

@@ -5,6 +5,7 @@ using QuaviLin.Network;
 using QuaviLin.Network.Common;
 using QuaviLin.Network.SFTP;
 using QuaviLin.Network.TcpCommand;
+using TcpCommandResponseDTO = QuaviLin.Network.TcpCommand.TcpCommandResponseDTO;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

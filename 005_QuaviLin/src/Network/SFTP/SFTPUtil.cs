@@ -68,7 +68,7 @@ namespace QuaviLin.Network.SFTP
                 // Only aes256-ctr and hmac-sha2-512 are offered. A device that supports neither
                 // will fail during Connect, and that surfaces as UploadStatus.Error.
                 connInfo.Encryptions.Clear();
-                connInfo.Encryptions.Add("aes256-ctr", new CipherInfo(256, (key, iv) => new AesCipher(key, new CtrCipherMode(iv), null)));
+                connInfo.Encryptions.Add("aes256-ctr", new CipherInfo(256, (key, iv) => new AesCipher(key, iv, AesCipherMode.CTR, false)));
                 connInfo.HmacAlgorithms.Clear();
                 connInfo.HmacAlgorithms.Add("hmac-sha2-512", new HashInfo(512, key => new HMACSHA512(key)));
                 // This sets the connection timeout. OperationTimeout on the client separately
@@ -120,7 +120,7 @@ namespace QuaviLin.Network.SFTP
 
                 var connInfo = new PrivateKeyConnectionInfo(remoteHost.ToString(), SshPortNo, successAdminId, new PrivateKeyFile[] { privateKeyFile });
                 connInfo.Encryptions.Clear();
-                connInfo.Encryptions.Add("aes256-ctr", new CipherInfo(256, (key, iv) => new AesCipher(key, new CtrCipherMode(iv), null)));
+                connInfo.Encryptions.Add("aes256-ctr", new CipherInfo(256, (key, iv) => new AesCipher(key, iv, AesCipherMode.CTR, false)));
                 connInfo.HmacAlgorithms.Clear();
                 connInfo.HmacAlgorithms.Add("hmac-sha2-512", new HashInfo(512, key => new HMACSHA512(key)));
                 connInfo.Timeout = new TimeSpan(0, 0, OPERATION_TIMEOUT_SECOND);

@@ -44,8 +44,8 @@ namespace QuaviLin.Network.TcpCommand
 			// the enum without a case here still gets a message rather than an exception.
 			switch( code )
 			{
-				// ExecuteError is used when the terminal reports the command failed.
-				case TcpCommandExceptionCode.ExecuteError:
+				// CommandFailure is used when the terminal reports the command failed.
+				case TcpCommandExceptionCode.CommandFailure:
 					// コマンド失敗
 					return "Command failure.";
 
