@@ -52,7 +52,7 @@ namespace SettingXmlUpdate
             // rather than failure.
             if (!File.Exists(args[0]))
             {
-                AppCommon.Logger.Info($"File not found: ${args[0]}");
+                AppCommon.Logger.Info($"File not found: {args[0]}");
                 return ExitCode.Succeeded;
             }
             try
@@ -67,7 +67,7 @@ namespace SettingXmlUpdate
                         SupervisionToolSettingDictionary.Upgrade(args[0], args[1]);
                         return ExitCode.Succeeded;
                     default:
-                        AppCommon.Logger.Error($"Tool not found: ${args[3]}");
+                        AppCommon.Logger.Error($"Tool not found: {args[3]}");
                         return ExitCode.Failed;
                 }
             }

@@ -32,7 +32,7 @@ namespace QuaviLin
         public enum ERoomDeviceKbn { NoRoom, Master, DoorPhone, Mobile, Entrance, SG }
 
         /// <summary>言語</summary>
-        public enum ELanguage { Japanese = 1, English, French, Spanish, Dutch, German, Italian, Norwegian, Finnish }
+        public enum ELanguage { Japanese = 1, English, French, Spanish, Dutch, German = 8, Italian, Norwegian, Finnish }
 
         /// <summary>言語区分（IVR）</summary>
         public enum ELanguageKbn { Japanese = 1, English, French, Spanish, Dutch, German, Italian, Norwegian, Finnish }

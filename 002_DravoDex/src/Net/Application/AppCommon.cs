@@ -73,6 +73,9 @@ namespace DravoDex.Net.Application
             Logger.Info(".NET CLR Build     :[{0}]", Assembly.GetExecutingAssembly().ImageRuntimeVersion);
 
             Logger.Info("----------");
+            // Mono has no WMI: its ManagementClass throws NotImplementedException.
+            try
+            {
             using (var wmi = new global::System.Management.ManagementClass("Win32_OperatingSystem"))
             using (var instances = wmi.GetInstances())
             {
@@ -90,6 +93,8 @@ namespace DravoDex.Net.Application
                     Logger.Info("P.Memory Size      :[{0:#,0}]", info["TotalVisibleMemorySize"]);
                 }
             }
+            }
+            catch (NotImplementedException) { }
 
             Logger.Info(".NET CLR Runtime   :[{0}]", Environment.Version);
 

@@ -578,7 +578,7 @@ namespace DravoDex.Net.System.Data.Common
                 dynamic val;
                 // Typed getters are chosen by property type. A string reads reader[i] via
                 // ToString(), and an enum parses the text form of the value. Any other type takes
-                // GetValue unchanged and assigns it as is.
+                // GetValue unchanged and assigns it as is, null for a database NULL.
                 if (type == typeof(string))
                     val = reader[i]?.ToString();
                 else if (type == typeof(bool))
@@ -604,7 +604,7 @@ namespace DravoDex.Net.System.Data.Common
                 else if (prop.PropertyType.IsEnum)
                     val = Enum.Parse(type, reader[i]?.ToString() ?? "");
                 else
-                    val = reader.GetValue(i);
+                    val = reader.IsDBNull(i) ? null : reader.GetValue(i);
 
                 prop.SetValue(entity, val);
             }

@@ -1,0 +1,116 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using QuaviLin.Controls;
+using Xunit;
+
+namespace SupportTool.Tests
+{
+    public class GridTests
+    {
+        class Radio : IColumnUserDataIsRadioButton
+        {
+            public bool IsSafetyUncheckAll { get; set; }
+        }
+
+        class Grid : NorveviaC1FlexGridBase
+        {
+            public void Click(int row, int col)
+            {
+                var rc = GetCellRect(row, col);
+                var e = new MouseEventArgs(MouseButtons.Left, 1, rc.X + rc.Width / 2, rc.Y + rc.Height / 2, 0);
+                OnMouseDown(e);
+                OnMouseUp(e);
+            }
+        }
+
+        static void OnGrid(Action<Grid> test)
+        {
+            using (var form = new Form { Size = new Size(500, 300) })
+            {
+                var grid = new Grid { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.Rows.Count = 4;
+                grid.Cols.Count = 3;
+                test(grid);
+            }
+        }
+
+        [Fact]
+        public void EditPipelineRunsInOrder() => OnGrid(g =>
+        {
+            g[1, 1] = "old";
+            var log = new List<string>();
+            g.BeforeEdit += (s, e) => log.Add("Before");
+            g.SetupEditor += (s, e) => log.Add("Setup");
+            g.KeyPressEdit += (s, e) => log.Add("KeyPress " + e.KeyChar);
+            g.ValidateEdit += (s, e) => log.Add($"Validate {g.Editor.Text}/{g[e.Row, e.Col]}");
+            g.CellChanged += (s, e) => log.Add("Changed");
+            g.AfterEdit += (s, e) => log.Add("After");
+            g.StartEditing(1, 1, 'x');
+            g.Editor.Text += "y";
+            g.FinishEditing();
+            Assert.Equal(new[] { "Before", "Setup", "KeyPress x", "Validate xy/old", "Changed", "After" }, log);
+            Assert.Equal("xy", g[1, 1]);
+        });
+
+        [Fact]
+        public void RadioColumnValidateEditCancelKeepsOldValue() => OnGrid(g =>
+        {
+            g.Cols[2].DataType = typeof(bool);
+            g.Cols[2].UserData = new Radio();
+            g[1, 2] = true;
+            g.StartEditing(2, 2, '\0');
+            g.FinishEditing();
+            Assert.Equal(new object[] { false, true, null }, new object[] { g[1, 2], g[2, 2], g[3, 2] });
+            g.StartEditing(2, 2, '\0');
+            g.FinishEditing();
+            Assert.Equal(true, g[2, 2]);
+        });
+
+        [Fact]
+        public void TypedDataRoundTripWithDataMapText() => OnGrid(g =>
+        {
+            g.Cols[1].DataType = typeof(int);
+            g.Cols[1].DataMap = new Hashtable { { 1, "One" }, { 2, "Two" } };
+            Assert.True(g.SetData(1, 1, "2"));
+            Assert.False(g.SetData(1, 1, "abc"));
+            Assert.Equal((2, "Two"), ((int)g.GetData(1, 1), g.GetDataDisplay(1, 1)));
+            g.StartEditing(1, 1, '\0');
+            Assert.Equal("Two", g.Editor.Text);
+            ((ComboBox)g.Editor).SelectedItem = "One";
+            g.FinishEditing();
+            Assert.Equal(1, g.GetData(1, 1));
+        });
+
+        [Fact]
+        public void HeaderClickSortsRegisteredColumnAsNumbers() => OnGrid(g =>
+        {
+            g[1, 1] = "10";
+            g[2, 1] = "x";
+            g[3, 1] = "9";
+            g.NumberSortRegistration(1);
+            var after = new List<SortFlags>();
+            g.AfterSort += (s, e) => after.Add(e.Order);
+            g.Click(0, 1);
+            Assert.Equal(new object[] { "9", "10", "x" }, new[] { g[1, 1], g[2, 1], g[3, 1] });
+            Assert.Equal(SortFlags.Ascending, Assert.Single(after));
+        });
+
+        [Fact]
+        public void MergedRangeHitTest() => OnGrid(g =>
+        {
+            g.AllowMerging = AllowMergingEnum.Custom;
+            g.MergedRanges.Add(1, 1, 2, 2);
+            var rc = g.GetCellRect(2, 2);
+            var ht = g.HitTest(new Point(rc.X + rc.Width / 2, rc.Y + rc.Height / 2));
+            Assert.Equal((2, 2, HitTestTypeEnum.Cell), (ht.Row, ht.Column, ht.Type));
+            var m = g.GetMergedRange(ht.Row, ht.Column);
+            Assert.Equal((1, 1, 2, 2), (m.TopRow, m.LeftCol, m.BottomRow, m.RightCol));
+        });
+    }
+}
