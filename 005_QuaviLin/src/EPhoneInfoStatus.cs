@@ -9,6 +9,8 @@ namespace QuaviLin
         /// </summary>
         public enum EPhoneInfoStatus
         {
+            /// <summary>未取得</summary>
+            Unknown = -1,
             /// <summary>成功</summary>
             Success = 0,
             /// <summary>無線モジュール初期化エラー</summary>

@@ -19,11 +19,34 @@ namespace QuaviLin
         public enum EDeviceKbn
         {
             IxDa = 1, IxBa, IxMv, IxMv7, IxRs, IxwMa, IxSpmic, IxDv, IxSsa, IxSs2g, IxEa, IxFa,
-            IpPhone, Ixg2c7, IxgDm7, IxgMk, IxgwLc, IxgwGw, IxgAsp, IxDvm, IxSoft, IxDb, IxBb, SiGenkaiKirikae
+            IpPhone, Ixg2c7, IxgDm7, IxgMk, IxgwLc, IxgwGw, IxgAsp, IxDvm, IxSoft, IxDb, IxBb, SiGenkaiKirikae,
+            // Kinds 001 names that no model of this list stands for (no type name, so Device skips them)
+            Unknown = 0, EtypeElectricKey = 25, RoomRouterKeyPanel, IM_IP, SJ_IP, SJ_CE, SLL_CCE, MAP, SIP_ADP
+        }
+
+        /// <summary>使用区分</summary>
+        public enum EUseKbn { NotUse = 0, Use = 1 }
+
+        /// <summary>SG週間スケジュール通話制限（M_SG.CALL_RESTRICTION_KBN）</summary>
+        public enum ESgWeeklySchedCallRestriction { Enable = 1, Disable = 2 }
+
+        /// <summary>SG週間スケジュール通話制限サムネイル使用（M_SG.CALL_RESTRICTION_THUMBNAIL_USE_KBN）</summary>
+        public enum ESgWeeklySchedCallRestrictionThm { Use = 1, NotUse = 2 }
+
+        /// <summary>不在転送の転送区分</summary>
+        public enum ETransferKbn { Manual = 1, Navi = 2 }
+
+        /// <summary>転送・再転送の区分（T_ABSENCE_TRANSFER / T_DELAY_TRANSFER.TRANSFER_KBN）</summary>
+        public enum E_TRANSFER_KBN_CHG { 転送 = 1, 再転送_非通報 = 2 }
+
+        /// <summary>リリース種別（SSCommon.ChkReleaseType）</summary>
+        public static class DefType
+        {
+            public const string IX = "IX";
         }
 
         /// <summary>装置サブ区分</summary>
-        public enum EDeviceSubKbn { IxDvRa = 1, IxSsaRa }
+        public enum EDeviceSubKbn { Default = 0, IxDvRa = 101, IxSsaRa }
 
         /// <summary>部屋区分（M_ROOM.ROOM_KBN）</summary>
         public enum ERoomKbn { NoRoom, MasterRoom, Entrance, Tenant, Residence, IndoorCommonArea, OutdoorCommonArea }
@@ -101,7 +124,9 @@ namespace QuaviLin
             public int DoorPhoneOrSgNum { get; set; }
             public bool Mobile { get; set; }
             public bool Phone { get; set; }
-            public bool CanEditResidenceName { get; set; }
+            public bool ResidenceNameEditable { get; set; }
+            /// <summary>居住者名を編集できるか（表示言語によらず部屋区分で決まる）</summary>
+            public bool CanEditResidenceName(ELanguage language) => ResidenceNameEditable;
         }
 
         private static readonly EDeviceKbn[] _doorPhones = { EDeviceKbn.IxDv, EDeviceKbn.IxSsa, EDeviceKbn.IxSs2g, EDeviceKbn.IxEa, EDeviceKbn.IxFa, EDeviceKbn.IxDvm };
@@ -146,10 +171,10 @@ namespace QuaviLin
         /// <summary>部屋区分ごとの入力可能項目</summary>
         public static IReadOnlyDictionary<ERoomKbn, RoomAvailableField> RoomAvailableFieldDic { get; } = new Dictionary<ERoomKbn, RoomAvailableField>
         {
-            { ERoomKbn.MasterRoom, new RoomAvailableField { Master = true, DoorPhoneOrSgNum = 2, Mobile = true, Phone = true, CanEditResidenceName = true } },
+            { ERoomKbn.MasterRoom, new RoomAvailableField { Master = true, DoorPhoneOrSgNum = 2, Mobile = true, Phone = true, ResidenceNameEditable = true } },
             { ERoomKbn.Entrance, new RoomAvailableField { DoorPhoneOrSgNum = 1 } },
-            { ERoomKbn.Tenant, new RoomAvailableField { Master = true, DoorPhoneOrSgNum = 2, Mobile = true, Phone = true, CanEditResidenceName = true } },
-            { ERoomKbn.Residence, new RoomAvailableField { Master = true, DoorPhoneOrSgNum = 2, Mobile = true, Phone = true, CanEditResidenceName = true } },
+            { ERoomKbn.Tenant, new RoomAvailableField { Master = true, DoorPhoneOrSgNum = 2, Mobile = true, Phone = true, ResidenceNameEditable = true } },
+            { ERoomKbn.Residence, new RoomAvailableField { Master = true, DoorPhoneOrSgNum = 2, Mobile = true, Phone = true, ResidenceNameEditable = true } },
             { ERoomKbn.IndoorCommonArea, new RoomAvailableField { DoorPhoneOrSgNum = 1 } },
             { ERoomKbn.OutdoorCommonArea, new RoomAvailableField { DoorPhoneOrSgNum = 1 } },
         };

@@ -123,15 +123,6 @@ namespace C1.Win.C1FlexGrid
         public CellStyle EmptyArea => _list[4];
         public CellStyle FilterEditor => _list[5];
 
-        public bool Contains(string name) => this[name] != null;
-
-        public CellStyle Add(string name, CellStyle basedOn)
-        {
-            var s = Add(name);
-            s.MergeFrom(basedOn);
-            return s;
-        }
-
         public CellStyle Add(string name)
         {
             var s = new CellStyle(_grid, name, _list.Count > 0 ? Normal : null);

@@ -4,7 +4,7 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaviLin.Commons;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Dialogs;
 using SupportTool.Displays;
 using SupportTool.Ixg.ConfigFiles;

@@ -1,13 +1,109 @@
 using System.Xml;
 using System.Windows.Forms;
 using System.IO;
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Linq;
+using C1.Win.C1FlexGrid;
+using QuaviLin;
+using QuaviLin.Commons;
+using SupportTool.ConfigFiles;
+using SupportTool.Sql;
 
 using SupportTool.Commons;
 
 namespace SupportTool.Commons
 {
+    ////////////////////////////////////////////////////////////////////////
+    /// <summary>
+    /// 言語切替共通クラス
+    /// </summary>
+    ////////////////////////////////////////////////////////////////////////
     public static partial class LanguageCommon
     {
+        /// <summary>
+        /// 言語詳細
+        /// </summary>
+        public class LanguageDetail
+        {
+            /// <summary>言語番号（IxgConsts.ELanguage の数値）</summary>
+            public string No { get; }
+            /// <summary>言語略称（文言ファイル名・メニューキーに使用）</summary>
+            public string CodeShort { get; }
+            /// <summary>既定フォント名</summary>
+            public string FontName { get; }
+            /// <summary>ふりがなを使うか</summary>
+            public bool HasPhonetic { get; }
+
+            public LanguageDetail(string no, string codeShort, string fontName, bool hasPhonetic)
+            {
+                No = no;
+                CodeShort = codeShort;
+                FontName = fontName;
+                HasPhonetic = hasPhonetic;
+            }
+        }
+
+        /// <summary>
+        /// 言語番号→言語詳細
+        /// </summary>
+        public static IReadOnlyDictionary<string, LanguageDetail> LanguageDetailDic { get; } = IxgConsts.LanguageDic.ToDictionary(
+            x => ((int)x.Key).ToString(),
+            x => new LanguageDetail(((int)x.Key).ToString(), x.Value.Abbreviation, x.Key == IxgConsts.ELanguage.Japanese ? "Meiryo UI" : "Microsoft Sans Serif", x.Value.NeedKana));
+
+        /// <summary>
+        /// 表示言語（言語番号）
+        /// </summary>
+        public static string g_DisplayLanguage = string.Empty;
+
+        /// <summary>
+        /// 表示言語
+        /// </summary>
+        public static IxgConsts.ELanguage Ixg_DisplayLanguage => LanguageUtil.StringToEnum(g_DisplayLanguage);
+
+        /// <summary>
+        /// 表示言語（g_DisplayLanguage）の文言ファイルを読み込む
+        /// </summary>
+        public static void ChangeLanguage()
+        {
+            LanguageDetail detail = LanguageDetailDic[g_DisplayLanguage];
+            SSCommon.g_FileDetailCaptionList = "\\DetailCaption_" + detail.CodeShort + ".xml";
+            SSCommon.g_FileDialogCaptionList = "\\DialogCaption_" + detail.CodeShort + ".xml";
+            SSCommon.g_FileConfigCaptionList = "\\ConfigCaption_" + detail.CodeShort + ".xml";
+            SSCommon.g_FileHeaderCaptionList = "\\ListHeaderCaption_" + detail.CodeShort + ".xml";
+            SSCommon.g_DefaultFont = detail.FontName;
+
+            GetDetailXML();
+            GetDialogXML();
+            GetConfigMemberXML();
+            ListHeaderData.LoadFromFile();
+        }
+
+        /// <summary>
+        /// 言語変更を設定とDBに反映する
+        /// </summary>
+        public static void LanguageChangeSetting(SQLiteConnection conn, string lang)
+        {
+            MainDataList.SupportData.Language = lang;
+            LanguageChange_TermSetting(conn, lang);
+        }
+
+        /// <summary>
+        /// DBの各端末の言語（BI_LANGUAGE）を表示言語にする
+        /// </summary>
+        public static void LanguageChange_TermSetting(SQLiteConnection conn, string lang)
+        {
+            foreach (string termNo in SQLCommon.TermTablesGet(conn).ToList())
+            {
+                using (var cmd = new SQLiteCommand("UPDATE Tbl" + termNo + " SET VALUE = @Value WHERE KEYNAME = 'BI_LANGUAGE'", conn))
+                {
+                    cmd.Parameters.AddWithValue("@Value", lang);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
         /// <summary>
         /// [メソッド名]詳細設定XMLから詳細設定情報を取得
         /// </summary>
@@ -1049,6 +1145,3291 @@ namespace SupportTool.Commons
                 // The exception is rethrown as it is, keeping its original type and stack trace
                 // for the caller. Fields and table entries written before the failure stay set, so
                 // a retry may run over a partially loaded state.
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// ダイアログ文言取得処理
+        /// </summary>
+        /// <remarks>ダイアログ文言XMLを取得</remarks>
+        private static void GetDialogXML()
+        {
+            // Any failure while opening or parsing is not handled here. The bare rethrow at the
+            // end passes it to the caller with its stack trace intact, and the using blocks still
+            // close both readers.
+            try
+            {
+                // ファイルが存在しない場合
+                string filePath = Application.StartupPath + @"\Config" + SSCommon.g_FileDialogCaptionList;
+                // The existence check happens before any reader is opened, so a missing file is
+                // reported with its full path and not as an error from deep inside the stream.
+                if (!File.Exists(filePath))
+                {
+                    // "Dialog" becomes the exception message and filePath becomes its FileName
+                    // property, so handlers can see which path was tried.
+                    throw new FileNotFoundException("Dialog", filePath);
+                }
+
+                // The encoding is set explicitly, so the file must be saved in
+                // g_FileFormatEncoding. This StreamReader overload still honours a byte order mark
+                // if the file has one.
+                using (StreamReader streamReader = new StreamReader(filePath, SSCommon.g_FileFormatEncoding))
+                {
+                    // The reader is built over a TextReader, so the characters are already
+                    // decoded. Any encoding named in the XML declaration does not change how the
+                    // text is read.
+                    using (XmlReader reader = XmlReader.Create(streamReader))
+                    {
+                        // Both variables live outside the loop, so each DIALOG element overwrites
+                        // them. No value is meant to carry over from one element to the next.
+                        string keyName = string.Empty;
+                        string dataStr = string.Empty;
+
+                        while (reader.Read())
+                        {
+                            // This skips whitespace, comments and processing instructions, so the
+                            // tests below only ever see content nodes.
+                            reader.MoveToContent();
+
+                            // Only the local name is compared, so a namespace prefix on DIALOG is
+                            // ignored. The name must be upper case, and end tags are excluded by
+                            // the node type test.
+                            if (reader.LocalName == "DIALOG" && reader.NodeType == XmlNodeType.Element)
+                            {
+                                // 属性がある場合のみ
+                                if (!reader.HasAttributes)
+                                {
+                                    // A DIALOG element with no attributes contributes nothing and
+                                    // sets nothing.
+                                    continue;
+                                }
+
+                                // 属性KEYNAMEを取得
+                                reader.MoveToAttribute("KEYNAME");
+                                // Each DIALOG element is expected to carry both KEYNAME and TEXT.
+                                // MoveToAttribute returns false and leaves the reader in place
+                                // when an attribute is absent, and then Value reads from whatever
+                                // node the reader is still on.
+                                keyName = reader.Value;
+                                // 属性TEXTを取得
+                                reader.MoveToAttribute("TEXT");
+                                // TEXT is stored exactly as read, with no trimming. An empty
+                                // attribute stores an empty string, not null.
+                                dataStr = reader.Value;
+
+                                // Keys are matched with an exact, case-sensitive comparison.
+                                // "dlg_cmn_btn_ok" would not reach its case and would fall through
+                                // to the general lookup.
+                                switch (keyName)
+                                {
+                                    // 選択リスト
+                                    // 基本文言
+                                    case "SEL_LIST_BASE_1":
+                                        // If a key appears twice in the file, the later element
+                                        // wins for every named property, because each case simply
+                                        // assigns.
+                                        SSConstLanguage.LanguageData.SelListBase_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_BASE_2":
+                                        SSConstLanguage.LanguageData.SelListBase_2 = dataStr;
+                                        break;
+                                    case "SEL_LIST_BASE_3":
+                                        SSConstLanguage.LanguageData.SelListBase_3 = dataStr;
+                                        break;
+                                    case "SEL_LIST_BASE_4":
+                                        SSConstLanguage.LanguageData.SelListBase_4 = dataStr;
+                                        break;
+                                    case "SEL_LIST_DATE_SETTING_1":
+                                        SSConstLanguage.LanguageData.SelListDateSetting_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_IP_1":
+                                        SSConstLanguage.LanguageData.SelListIP_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_CAMERA_1":
+                                        SSConstLanguage.LanguageData.SelListCamera_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_REGIST_CAMERA_1":
+                                        SSConstLanguage.LanguageData.SelListRegistCamera_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_REGIST_CAMERA_2":
+                                        SSConstLanguage.LanguageData.SelListRegistCamera_2 = dataStr;
+                                        break;
+                                    case "SEL_LIST_MULTI_1":
+                                        SSConstLanguage.LanguageData.SelListMulti_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_NETWORK_CAMERA_1":
+                                        SSConstLanguage.LanguageData.SelListNetworkCamera_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_NETWORK_CAMERA_NOTES":
+                                        SSConstLanguage.LanguageData.SelListNetworkCameraNotes = dataStr;
+                                        break;
+                                    case "SEL_LIST_NETWORK_CAMERA_RESOLUTION_NOTES":
+                                        SSConstLanguage.LanguageData.SelListNetworkCameraResolutionNotes = dataStr;
+                                        break;
+                                    case "SEL_LIST_PAGING_1":
+                                        SSConstLanguage.LanguageData.SelListPaging_1 = dataStr;
+                                        break;
+                                    case "SEL_LIST_PAGING_INTERPHONE":
+                                        SSConstLanguage.LanguageData.SelListPagingInterphone = dataStr;
+                                        break;
+                                    case "SEL_LIST_PAGING_EXCEPT_INTERPHONE":
+                                        SSConstLanguage.LanguageData.SelListPagingExceptInterphone = dataStr;
+                                        break;
+                                    case "SEL_LIST_PAGING_MK":
+                                        SSConstLanguage.LanguageData.SelListPagingMk = dataStr;
+                                        break;
+                                    case "SEL_LIST_PAGING_NOTICE":
+                                        SSConstLanguage.LanguageData.SelListPagingNotice = dataStr;
+                                        break;
+                                    case "SEL_LIST_SIP_CALL":
+                                        SSConstLanguage.LanguageData.SelListSipCall = dataStr;
+                                        break;
+                                    case "SEL_LIST_SIP_RECEPTION":
+                                        SSConstLanguage.LanguageData.SelListSipReception = dataStr;
+                                        break;
+                                    case "SEL_LIST_SIFUPLOAD_BTN":
+                                        SSConstLanguage.LanguageData.SelListSIFUploadBtn = dataStr;
+                                        break;
+                                    case "SEL_LIST_SIFDOWNLOAD_BTN":
+                                        SSConstLanguage.LanguageData.SelListSIFDownloadBtn = dataStr;
+                                        break;
+                                    case "SEL_LIST_FILE_UPLOAD_BTN":
+                                        SSConstLanguage.LanguageData.SelListFileUploadBtn = dataStr;
+                                        break;
+                                    case "SEL_LIST_FILE_UPLOAD_DELETE_BTN":
+                                        SSConstLanguage.LanguageData.SelListFileUploadDeleteBtn = dataStr;
+                                        break;
+                                    case "SEL_LIST_IPTERMADDRESSCREATE_BTN":
+                                        SSConstLanguage.LanguageData.SelListIpTermAddressCreateBtn = dataStr;
+                                        break;
+                                    case "SEL_LIST_COMMON_2":
+                                        SSConstLanguage.LanguageData.SelListCommon_2 = dataStr;
+                                        break;
+                                    case "SEL_LIST_COMMON_MINUTE":
+                                        SSConstLanguage.LanguageData.SelListCommonMinute = dataStr;
+                                        break;
+                                    case "SEL_LIST_CAUTION_UNASSOCIATE":
+                                        SSConstLanguage.LanguageData.SelListCautionUnassociate = dataStr;
+                                        break;
+                                    case "SEL_LIST_RCV_SOUND_VOLUME":
+                                        SSConstLanguage.LanguageData.SelListRcvSoundVolume = dataStr;
+                                        break;
+                                    case "SEL_LIST_RCV_SOUND_VOLUME_PAGING":
+                                        SSConstLanguage.LanguageData.SelListRcvSoundVolumePaging = dataStr;
+                                        break;
+                                    // 送信設定
+                                    case "SEL_LIST_TRANS_SETTING_NEWIX":
+                                        SSConstLanguage.LanguageData.SelListTransSettingNewIX = dataStr;
+                                        break;
+                                    // 送信設定
+                                    case "SEL_LIST_TRANS_SETTING_IX":
+                                        SSConstLanguage.LanguageData.SelListTransSettingIX = dataStr;
+                                        break;
+                                    // 送信先設定
+                                    case "SEL_LIST_TRANS_SC_SETTING_NEWIX":
+                                        SSConstLanguage.LanguageData.SelListTransScSettingNewIX = dataStr;
+                                        break;
+                                    // 送信先設定
+                                    case "SEL_LIST_TRANS_SC_SETTING_IX_TERM":
+                                        SSConstLanguage.LanguageData.SelListTransScSettingIXTerm = dataStr;
+                                        break;
+                                    // 送信先時設定
+                                    case "SEL_LIST_TRANS_SC_SETTING_IX_TIME":
+                                        SSConstLanguage.LanguageData.SelListTransScSettingIXTime = dataStr;
+                                        break;
+                                    // カメラ1対1関連なしの場合の接続先とする機器の設定
+                                    case "SEL_LIST_ONLY_ONE_CONTACT_SETTING":
+                                        SSConstLanguage.LanguageData.SelListOnlyOneContactSetting = dataStr;
+                                        break;
+                                    case "SEL_LIST_IPTERM_ANNOTATION":
+                                        SSConstLanguage.LanguageData.SelListIPTermAnnotation = dataStr;
+                                        break;
+                                    case "SEL_LIST_IPTERM_COUNT":
+                                        SSConstLanguage.LanguageData.SelListIPTermCount = dataStr;
+                                        break;
+                                    case "SEL_LIST_VIDEO_ENCODER":
+                                        SSConstLanguage.LanguageData.SelListVideoEncoder = dataStr;
+                                        break;
+                                    case "SEL_LIST_TERM_ADD":
+                                        SSConstLanguage.LanguageData.SelListTermAdd = dataStr;
+                                        break;
+                                    // 連動設定
+                                    case "SEL_LINK_USER_SOUND":
+                                        SSConstLanguage.LanguageData.SelLinkUserSound = dataStr;
+                                        break;
+                                    case "SEL_LINK_WEEKLY_SCHEDULE":
+                                        SSConstLanguage.LanguageData.SelLinkWeeklySchedule = dataStr;
+                                        break;
+                                    case "SEL_LINK_INDIVIDUAL_SCHEDULE":
+                                        SSConstLanguage.LanguageData.SelLinkIndividualSchedule = dataStr;
+                                        break;
+                                    case "SEL_LINK_SCHEDULE_SORT":
+                                        SSConstLanguage.LanguageData.SelLinkScheduleSort = dataStr;
+                                        break;
+                                    case "SEL_LINK_MOVEMENT":
+                                        SSConstLanguage.LanguageData.SelLinkMovement = dataStr;
+                                        break;
+                                    case "SEL_LINK_NW_CAM_NO":
+                                        SSConstLanguage.LanguageData.SelLinkNwCamNo = dataStr;
+                                        break;
+                                    // This DLG_CMN key sits among the link keys, so its value is
+                                    // set wherever it appears in the file. Its position in the
+                                    // switch does not depend on file order.
+                                    case "DLG_CMN_LBL_NW_CAM":
+                                        SSConstLanguage.LanguageData.DlgCommonLblNwCam = dataStr;
+                                        break;
+                                    case "SEL_LINK_EVENT_NO":
+                                        SSConstLanguage.LanguageData.SelLinkEventNo = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_EVENT":
+                                        SSConstLanguage.LanguageData.DlgCommonLblEvent = dataStr;
+                                        break;
+                                    case "SEL_LINK_MONITORING_NO":
+                                        SSConstLanguage.LanguageData.SelLinkMonitoringNo = dataStr;
+                                        break;
+                                    case "SEL_LINK_TRIGGER_SELECT":
+                                        SSConstLanguage.LanguageData.SelLinkTriggerSelect = dataStr;
+                                        break;
+                                    case "SEL_LINK_SCHEDULE_SELECT":
+                                        SSConstLanguage.LanguageData.SelLinkScheduleSelect = dataStr;
+                                        break;
+                                    case "SEL_LINK_SCHEDULE_CHANGE":
+                                        SSConstLanguage.LanguageData.SelLinkSchedulechange = dataStr;
+                                        break;
+                                    case "SEL_LINK_GROUP_CHANGE":
+                                        SSConstLanguage.LanguageData.SelLinkGroupchange = dataStr;
+                                        break;
+                                    case "SEL_LINK_DOOR_PHONE_CAUTION_1":
+                                        SSConstLanguage.LanguageData.SelLinkDoorPhoneCaution_1 = dataStr;
+                                        break;
+                                    case "SEL_LINK_RS_CAUTION_1":
+                                        SSConstLanguage.LanguageData.SelLinkRSCaution_1 = dataStr;
+                                        break;
+                                    case "SEL_LINK_CONTACT_OUTPUT_CAUTION_1":
+                                        SSConstLanguage.LanguageData.SelLinkContactOutputCaution_1 = dataStr;
+                                        break;
+                                    case "SEL_LINK_CALL_SEND_TOILET":
+                                        SSConstLanguage.LanguageData.SelLinkCallSendToilet = dataStr;
+                                        break;
+                                    case "SEL_LINK_TOILET_NOTICE":
+                                        SSConstLanguage.LanguageData.SelLinkToiletNotice = dataStr;
+                                        break;
+                                    case "SEL_LINK_TOILET_NOTICE_SETTING":
+                                        SSConstLanguage.LanguageData.SelLinkToiletNoticeSetting = dataStr;
+                                        break;
+                                    case "SEL_LINK_CAUTION_CNT":
+                                        SSConstLanguage.LanguageData.SelLinkCautionCnt = dataStr;
+                                        break;
+                                    case "SEL_LINK_FUNCTION":
+                                        SSConstLanguage.LanguageData.SelLinkFunction = dataStr;
+                                        break;
+                                    case "SEL_LINK_CHANGE":
+                                        SSConstLanguage.LanguageData.SelLinkChange = dataStr;
+                                        break;
+                                    case "SEL_LINK_JUMP":
+                                        SSConstLanguage.LanguageData.SelLinkJump = dataStr;
+                                        break;
+                                    case "SEL_LINK_RANGE":
+                                        SSConstLanguage.LanguageData.SelLinkRange = dataStr;
+                                        break;
+                                    case "SEL_LINK_UPLOAD_SCHEDULE":
+                                        SSConstLanguage.LanguageData.SelLinkUploadSchedule = dataStr;
+                                        break;
+                                    case "SEL_LINK_UPLOAD_USER_SOUND":
+                                        SSConstLanguage.LanguageData.SelLinkUploadUserSound = dataStr;
+                                        break;
+                                    case "SEL_LINK_UPLOAD_IMAGE":
+                                        SSConstLanguage.LanguageData.SelLinkUploadImage = dataStr;
+                                        break;
+                                    case "SEL_LINK_UPLOAD_SCHEDULE_MV7":
+                                        SSConstLanguage.LanguageData.SelLinkUploadScheduleMv7 = dataStr;
+                                        break;
+                                    // ダイアログ文言(IAS)
+                                    case "DLG_CMN_BTN_LOGIN":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnLogin = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_FINISH":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnFinish = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_END":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnEnd = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_DELETE":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnDelete = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_OK":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnOK = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_CANCEL":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnCancel = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_NEXT":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnNext = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_BULK_SELECT":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnBulkSelect = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_BULK_RELEASE":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnBulkRelease = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_REGISTER":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnRegister = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_RETURN":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnReturn = dataStr;
+                                        break;
+                                    // ダイアログ文言(SUO)
+                                    case "DLG_CMN_LBL_TERM_NO":
+                                        SSConstLanguage.LanguageData.DlgCommonLblTermNo = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_DECISION":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnDecision = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_CLOSE":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnClose = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_TERMLIST":
+                                        SSConstLanguage.LanguageData.DlgCommonLblTermList = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_LOCLIST":
+                                        SSConstLanguage.LanguageData.DlgCommonLblLocList = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_SELTER_TYPE":
+                                        SSConstLanguage.LanguageData.DlgCommonLblSelTerType = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_PREV_DISP":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnPrevDisp = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_NEXT_DISP":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnNextDisp = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_TERM_DISP":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnTermDisp = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_DISP_ROWS":
+                                        SSConstLanguage.LanguageData.DlgCommonLblDispRows = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_DISP_COLS":
+                                        SSConstLanguage.LanguageData.DlgCommonLblDispCols = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_DISP_COLS2":
+                                        SSConstLanguage.LanguageData.DlgCommonLblDispCols2 = dataStr;
+                                        break;
+                                    case "DLG_CMN_LBL_DEVICE":
+                                        // From here the properties use the DlgCmn prefix instead
+                                        // of DlgCommon. Match the property name exactly when
+                                        // adding a sibling key.
+                                        SSConstLanguage.LanguageData.DlgCmnLblDevice = dataStr;
+                                        break;
+                                    case "DLG_CMN_SELECT":
+                                        SSConstLanguage.LanguageData.DlgCmnSelect = dataStr;
+                                        break;
+                                    case "DLG_CMN_SELECT_MULTI":
+                                        SSConstLanguage.LanguageData.DlgCmnSelectMulti = dataStr;
+                                        break;
+                                    case "DLG_CMN_SELECT_MAX_TERM":
+                                        SSConstLanguage.LanguageData.DlgCmnSelectMaxTerm = dataStr;
+                                        break;
+                                    case "DLG_CMN_TITLE_FILE_SELECT":
+                                        SSConstLanguage.LanguageData.DlgCmnTitleFileSelect = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_UPDATE":
+                                        SSConstLanguage.LanguageData.DlgCmnBtnUpdate = dataStr;
+                                        break;
+                                    case "DLG_CMN_BTN_SELECT":
+                                        SSConstLanguage.LanguageData.DlgCommonBtnSelect = dataStr;
+                                        break;
+                                    // ダイアログ文言(グリッド)
+                                    case "DLG_GRID_STATUS":
+                                        SSConstLanguage.LanguageData.DlgGridStatus = dataStr;
+                                        break;
+                                    case "DLG_GRID_IPV4":
+                                        SSConstLanguage.LanguageData.DlgGridIpv4 = dataStr;
+                                        break;
+                                    case "DLG_GRID_IPV6":
+                                        SSConstLanguage.LanguageData.DlgGridIpv6 = dataStr;
+                                        break;
+                                    case "DLG_GRID_NW_CAM_NO":
+                                        SSConstLanguage.LanguageData.DlgGridNwCamNo = dataStr;
+                                        break;
+                                    case "DLG_GRID_NW_CAM_NAME":
+                                        SSConstLanguage.LanguageData.DlgGridNwCamName = dataStr;
+                                        break;
+                                    case "DLG_GRID_NO":
+                                        SSConstLanguage.LanguageData.DlgGridNo = dataStr;
+                                        break;
+                                    case "DLG_GRID_EVENT_INFO":
+                                        SSConstLanguage.LanguageData.DlgGridEventInfo = dataStr;
+                                        break;
+                                    // カメラ検索登録
+                                    case "DLG_GRID_MAKER":
+                                        SSConstLanguage.LanguageData.DlgGridMaker = dataStr;
+                                        break;
+                                    case "DLG_GRID_MODEL_NO":
+                                        SSConstLanguage.LanguageData.DlgGridModelNo = dataStr;
+                                        break;
+                                    case "DLG_GRID_IP_ADDRESS":
+                                        SSConstLanguage.LanguageData.DlgGridIpAddress = dataStr;
+                                        break;
+                                    case "DLG_GRID_PASSWORD":
+                                        SSConstLanguage.LanguageData.DlgGridPassword = dataStr;
+                                        break;
+                                    case "DLG_GRID_VIDEO_DELI_INFO":
+                                        SSConstLanguage.LanguageData.DlgGridVideoDeliInfo = dataStr;
+                                        break;
+                                    case "DLG_GRID_ID":
+                                        SSConstLanguage.LanguageData.DlgGridId = dataStr;
+                                        break;
+                                    case "DLG_GRID_NW_CAM_NAME_FURIGANA":
+                                        SSConstLanguage.LanguageData.DlgGridNwCamNameFurigana = dataStr;
+                                        break;
+                                    case "DLG_GRID_MAX_ADD":
+                                        SSConstLanguage.LanguageData.DlgGridMaxAdd = dataStr;
+                                        break;
+                                    // ファーム登録
+                                    case "DLG_GRID_FW_WARE":
+                                        SSConstLanguage.LanguageData.DlgGridFwWare = dataStr;
+                                        break;
+                                    // サブCPU
+                                    case "DLG_GRID_SUB_CPU_VERSION":
+                                        // The key and the property name differ:
+                                        // DLG_GRID_SUB_CPU_VERSION feeds DlgSubCpuVersion, which
+                                        // has no Grid in its name.
+                                        SSConstLanguage.LanguageData.DlgSubCpuVersion = dataStr;
+                                        break;
+                                    case "DLG_GRID_ASSOCIATION":
+                                        SSConstLanguage.LanguageData.DlgGridAssociation = dataStr;
+                                        break;
+                                    // グループ登録設定
+                                    case "DLG_GRID_GROUP_NO":
+                                        SSConstLanguage.LanguageData.DlgGridGroupNo = dataStr;
+                                        break;
+                                    case "DLG_GRID_GROUP_NAME":
+                                        SSConstLanguage.LanguageData.DlgGridGroupName = dataStr;
+                                        break;
+                                    // 呼出先グループ登録
+                                    case "DLG_GRID_FURIGANA":
+                                        SSConstLanguage.LanguageData.DlgGridFurigana = dataStr;
+                                        break;
+                                    case "DLG_GRID_TOTAL":
+                                        SSConstLanguage.LanguageData.DlgGridTotal = dataStr;
+                                        break;
+                                    //  ロケーショナル情報の読み込み
+                                    case "DLG_GRID_CALL_GROUP_TITLE":
+                                        SSConstLanguage.LanguageData.DlgGridCallGroupTitle = dataStr;
+                                        break;
+                                    // 解除キー認証録
+                                    case "DLG_GRID_UNLOCK_KEY":
+                                        SSConstLanguage.LanguageData.DlgGridUnlockKey = dataStr;
+                                        break;
+                                    case "DLG_GRID_UNLOCK_AUTHENTICATION":
+                                        SSConstLanguage.LanguageData.DlgGridUnlockAuthentication = dataStr;
+                                        break;
+                                    // 連動情報の読み込み
+                                    case "DLG_GRID_TYPE":
+                                        SSConstLanguage.LanguageData.DlgGridType = dataStr;
+                                        break;
+                                    case "DLG_GRID_SUNDAY":
+                                        SSConstLanguage.LanguageData.DlgGridSunday = dataStr;
+                                        break;
+                                    case "DLG_GRID_MONDAY":
+                                        SSConstLanguage.LanguageData.DlgGridMonday = dataStr;
+                                        break;
+                                    case "DLG_GRID_TUESDAY":
+                                        SSConstLanguage.LanguageData.DlgGridTuesday = dataStr;
+                                        break;
+                                    case "DLG_GRID_WEDNESDAY":
+                                        SSConstLanguage.LanguageData.DlgGridWednesday = dataStr;
+                                        break;
+                                    case "DLG_GRID_THURSDAY":
+                                        SSConstLanguage.LanguageData.DlgGridThursday = dataStr;
+                                        break;
+                                    case "DLG_GRID_FRIDAY":
+                                        SSConstLanguage.LanguageData.DlgGridFriday = dataStr;
+                                        break;
+                                    case "DLG_GRID_SATURDAY":
+                                        SSConstLanguage.LanguageData.DlgGridSaturday = dataStr;
+                                        break;
+                                    case "DLG_GRID_START_TIME":
+                                        SSConstLanguage.LanguageData.DlgGridStartTime = dataStr;
+                                        break;
+                                    case "DLG_GRID_END_TIME":
+                                        SSConstLanguage.LanguageData.DlgGridEndTime = dataStr;
+                                        break;
+                                    // ドアホン画面表示/スポット設定
+                                    case "DLG_GRID_DELETE":
+                                        SSConstLanguage.LanguageData.DlgGridDelete = dataStr;
+                                        break;
+                                    // 送受信設定
+                                    case "DLG_GRID_TRANS_DST_TERM":
+                                        SSConstLanguage.LanguageData.DlgGridTransDstTerm = dataStr;
+                                        break;
+                                    // 中継送信設定
+                                    case "DLG_GRID_RE_TRANS_DST_TERM":
+                                        SSConstLanguage.LanguageData.DlgGridReTransDstTerm = dataStr;
+                                        break;
+                                    // ガード設定
+                                    case "DLG_GRID_PRIORITY":
+                                        SSConstLanguage.LanguageData.DlgGridPriority = dataStr;
+                                        break;
+                                    case "DLG_GRID_CHIME_SOUND":
+                                        SSConstLanguage.LanguageData.DlgGridChimeSound = dataStr;
+                                        break;
+                                    // 端末登録
+                                    case "DLG_GRID_IP_TERM_TYPE":
+                                        SSConstLanguage.LanguageData.DlgGridIpTermType = dataStr;
+                                        break;
+                                    case "DLG_GRID_INPUT_REQUIRED":
+                                        SSConstLanguage.LanguageData.DlgGridInputRequired = dataStr;
+                                        break;
+                                    // ダイアログ文言(タイトル)
+                                    // 新規作成
+                                    case "DLG_TITLE_NEW_SYSTEM":
+                                        SSConstLanguage.LanguageData.DlgTitleNewSystem = dataStr;
+                                        break;
+                                    // バージョン情報
+                                    case "DLG_TITLE_VER_INFO":
+                                        SSConstLanguage.LanguageData.DlgTitleVersion = dataStr;
+                                        break;
+                                    // IP自動設定
+                                    case "DLG_TITLE_AUTO_IP_ADD":
+                                        SSConstLanguage.LanguageData.DlgTitleAutoIp = dataStr;
+                                        break;
+                                    // 全端末IP自動設定
+                                    case "DLG_TITLE_MULTI_AUTO_IP_ADD":
+                                        SSConstLanguage.LanguageData.DlgTitleAutoMulti = dataStr;
+                                        break;
+                                    // カメライベント登録
+                                    case "DLG_TITLE_NW_CAM_EVENT":
+                                        SSConstLanguage.LanguageData.DlgTitleCameraEvent = dataStr;
+                                        break;
+                                    // カメラ検索登録
+                                    case "DLG_TITLE_NW_CAM_SEARCH_REGIST":
+                                        SSConstLanguage.LanguageData.DlgTitleCameraSearch = dataStr;
+                                        break;
+                                    // ログイン
+                                    case "DLG_TITLE_LOGIN":
+                                        SSConstLanguage.LanguageData.DlgTitleLogin = dataStr;
+                                        break;
+                                    // 支援ソフト設定
+                                    case "DLG_TITLE_SSS_SETTING":
+                                        SSConstLanguage.LanguageData.DlgTitleSupportSoftSetting = dataStr;
+                                        break;
+                                    // ウィザード
+                                    case "DLG_TITLE_WIZARD_STEP2":
+                                        SSConstLanguage.LanguageData.DlgTitleWizardStep2 = dataStr;
+                                        break;
+                                    case "DLG_TITLE_WIZARD_STEP3":
+                                        SSConstLanguage.LanguageData.DlgTitleWizardStep3 = dataStr;
+                                        break;
+                                    case "DLG_TITLE_WIZARD_STEP4":
+                                        SSConstLanguage.LanguageData.DlgTitleWizardStep4 = dataStr;
+                                        break;
+                                    case "DLG_TITLE_WIZARD_STEP1_2":
+                                        SSConstLanguage.LanguageData.DlgTitleWizardStep1_2 = dataStr;
+                                        break;
+                                    case "DLG_TITLE_WIZARD":
+                                        SSConstLanguage.LanguageData.DlgTitleWizard = dataStr;
+                                        break;
+                                    // システム詳細設定
+                                    case "SYSTEM_DETAIL_SETTING_LBL_DISPLAY_FORM_TITLE":
+                                        SSConstLanguage.LanguageData.SystemDetailSettingFormTitle = dataStr;
+                                        break;
+                                    case "SYSTEM_DETAIL_SETTING_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SystemDetailSettingTitle = dataStr;
+                                        break;
+                                    case "SYSTEM_DETAIL_SETTING_LBL_SELECT_MSG":
+                                        SSConstLanguage.LanguageData.SystemDetailSettingSelectMsg = dataStr;
+                                        break;
+                                    case "SYSTEM_DETAIL_SETTING_MSG_NUMERIC":
+                                        SSConstLanguage.LanguageData.SystemDetailSettingMsgNumeric = dataStr;
+                                        break;
+                                    case "SYSTEM_DETAIL_SETTING_MSG_DUPLICATE":
+                                        SSConstLanguage.LanguageData.SystemDetailSettingMsgDuplicate = dataStr;
+                                        break;
+
+                                    // LEFT メインメニュー
+                                    case "DLG_TITLE_SYS_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleSysSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_SYS_DELETE":
+                                        SSConstLanguage.LanguageData.DlgTitleSysDelete = dataStr;
+                                        break;
+                                    case "DLG_TITLE_LOCATION_GROUP_CREATE":
+                                        SSConstLanguage.LanguageData.DlgTitleLocationGroup = dataStr;
+                                        break;
+                                    case "DLG_TITLE_USER_SOUND":
+                                        SSConstLanguage.LanguageData.DlgTitleUserSound = dataStr;
+                                        break;
+                                    case "DLG_TITLE_GROUP_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleGroupSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_TRIGGER_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleTriggerSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_SCHEDULE_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleScheduleSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_FW_WAREFILE_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleFwSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_SIF_FILE_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleSifSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_SOUND_FILE_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleSoundSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_IPTERM_ADDRESS":
+                                        SSConstLanguage.LanguageData.DlgTitleIPTermAddress = dataStr;
+                                        break;
+                                    case "DLG_TITLE_FILE_LOAD_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleFileLoadSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_SAVE_AS_FILE":
+                                        SSConstLanguage.LanguageData.DlgTitleSaveAsFile = dataStr;
+                                        break;
+                                    case "DLG_TITLE_NW_CAM_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitleNWCameraSelect = dataStr;
+                                        break;
+                                    case "DLG_TITLE_SS_FILE_OUTPUT":
+                                        SSConstLanguage.LanguageData.DlgTitleSSFileOutput = dataStr;
+                                        break;
+                                    case "DLG_TITLE_PICTURE_FILE_SELECT":
+                                        SSConstLanguage.LanguageData.DlgTitlePictureSelect = dataStr;
+                                        break;
+                                    // 証明書
+                                    case "DLG_TITLE_HTTPS_SERVER_CERTIFICATE_FILE_SELECT":
+                                        SSConstLanguage.LanguageData.TitleHttpsServerCertificateFileSelect = dataStr;
+                                        break;
+                                    // 証明書
+                                    case "DLG_TITLE_HTTPS_CA_CERTIFICATE_FILE_SELECT":
+                                        SSConstLanguage.LanguageData.TitleHttpsCaCertificateFileSelect = dataStr;
+                                        break;
+
+                                    // LOGIN IAS認証用ログイン
+                                    case "LOGIN_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.LoginLblDisplayTitle = dataStr;
+                                        break;
+                                    case "LOGIN_LBL_ID":
+                                        SSConstLanguage.LanguageData.LoginLblId = dataStr;
+                                        break;
+                                    case "LOGIN_LBL_PASSWORD":
+                                        SSConstLanguage.LanguageData.LoginLblPassword = dataStr;
+                                        break;
+
+                                    // ADD IPTERM_ADDRESS
+                                    case "TADD_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.TAddLblDisplayTitle = dataStr;
+                                        break;
+                                    case "TADD_LBL_DISPLAY_TITLE_WIZARD":
+                                        SSConstLanguage.LanguageData.TAddLblDisplayTitleWizard = dataStr;
+                                        break;
+                                    case "TADD_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.TAddLblText_1 = dataStr;
+                                        break;
+                                    case "TADD_LBL_LIST_TITLE":
+                                        SSConstLanguage.LanguageData.TAddLblList = dataStr;
+                                        break;
+                                    case "TADD_LBL_BTN_1":
+                                        SSConstLanguage.LanguageData.TAddLblBtn_1 = dataStr;
+                                        break;
+                                    case "TADD_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.TAddLblText_2 = dataStr;
+                                        break;
+                                    case "TADD_LBL_TEXT_3":
+                                        // TADD_LBL_TEXT_3 feeds TAddLblQty, not a TAddLblText_3
+                                        // property. Renaming either side needs this case to change
+                                        // too.
+                                        SSConstLanguage.LanguageData.TAddLblQty = dataStr;
+                                        break;
+
+                                    // DEL SYSTEM
+                                    case "DEL_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.DelLblDisplayTitle = dataStr;
+                                        break;
+                                    case "DEL_LBL_DISPLAY_TITLE_WIZARD":
+                                        SSConstLanguage.LanguageData.DelLblDisplayTitleWizard = dataStr;
+                                        break;
+                                    case "DEL_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.DelLblText_1 = dataStr;
+                                        break;
+                                    case "DEL_LBL_BTN_1":
+                                        SSConstLanguage.LanguageData.DelLblBtn_1 = dataStr;
+                                        break;
+
+                                    // LOCGROUP ロケーショナルグループ作成
+                                    case "LOC_LBL_DISPLAY_TITLE":
+                                        // LOC_ and LOCGROUP_ keys are separate cases that set
+                                        // different properties, even though both are marked as the
+                                        // same screen.
+                                        SSConstLanguage.LanguageData.LocLblDisplayTitle = dataStr;
+                                        break;
+                                    case "LOC_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.LocLblText_1 = dataStr;
+                                        break;
+                                    case "LOC_LBL_GRID_1":
+                                        SSConstLanguage.LanguageData.LocLblGrid_1 = dataStr;
+                                        break;
+                                    case "LOC_LBL_GRID_2":
+                                        SSConstLanguage.LanguageData.LocLblGrid_2 = dataStr;
+                                        break;
+
+                                    // TIME 時刻設定
+                                    case "TIME_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.TimeLblDisplayTitle = dataStr;
+                                        break;
+                                    case "TIME_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.TimeLblText_1 = dataStr;
+                                        break;
+                                    case "TIME_LBL_YEAR":
+                                        SSConstLanguage.LanguageData.TimeLblYear = dataStr;
+                                        break;
+                                    case "TIME_LBL_MONTH":
+                                        SSConstLanguage.LanguageData.TimeLblMonth = dataStr;
+                                        break;
+                                    case "TIME_LBL_DAYS":
+                                        SSConstLanguage.LanguageData.TimeLblDays = dataStr;
+                                        break;
+                                    case "TIME_LBL_HOUR":
+                                        SSConstLanguage.LanguageData.TimeLblHour = dataStr;
+                                        break;
+                                    case "TIME_LBL_MINUTE":
+                                        SSConstLanguage.LanguageData.TimeLblMinute = dataStr;
+                                        break;
+                                    case "TIME_LBL_SECOND":
+                                        SSConstLanguage.LanguageData.TimeLblSecond = dataStr;
+                                        break;
+                                    case "TIME_LBL_BTN_GET":
+                                        SSConstLanguage.LanguageData.TimeBtnGet = dataStr;
+                                        break;
+                                    case "TIME_LBL_BTN_UPDATE":
+                                        SSConstLanguage.LanguageData.TimeBtnUpdate = dataStr;
+                                        break;
+
+                                    // ELKEYULOCK 解除キー認証取得
+                                    case "ELKEYULOCK_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.ELKeyULockLblDisplayTitle = dataStr;
+                                        break;
+                                    case "ELKEYULOCK_LBL_TEXT":
+                                        SSConstLanguage.LanguageData.KeyElkeyulockLblText = dataStr;
+                                        break;
+                                    case "ELKEYULOCK_GRID_DATA":
+                                        SSConstLanguage.LanguageData.KeyElkeyulockGridData = dataStr;
+                                        break;
+
+                                    // FILEUPLOAD ファイルのアップロード
+                                    case "FILEUPLOAD_NOCONNECT":
+                                        SSConstLanguage.LanguageData.FileUploadNoConnect = dataStr;
+                                        break;
+                                    case "FILEUPLOAD_CONNECT":
+                                        SSConstLanguage.LanguageData.FileUploadConnect = dataStr;
+                                        break;
+
+                                    // IPAUTO IP自動設定
+                                    case "IPAUTO_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.IpAutoLblDisplayTitle = dataStr;
+                                        break;
+                                    case "IPAUTO_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.IpAutoLblText_1 = dataStr;
+                                        break;
+                                    case "IPAUTO_LBL_IP4_ADDRESS":
+                                        SSConstLanguage.LanguageData.IpAutoLblIPv4Address = dataStr;
+                                        break;
+                                    case "IPAUTO_LBL_IP6_ADDRESS":
+                                        SSConstLanguage.LanguageData.IpAutoLblIPv6Address = dataStr;
+                                        break;
+                                    case "IPAUTO_LBL_SUB_NET_MASK":
+                                        SSConstLanguage.LanguageData.IpAutoLblSubNetMask = dataStr;
+                                        break;
+                                    case "IPAUTO_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.IpAutoLblText_2 = dataStr;
+                                        break;
+                                    case "IPAUTO_LBL_BTN_EXEC":
+                                        SSConstLanguage.LanguageData.IpAutoBtnExec = dataStr;
+                                        break;
+                                    case "IPAUTO_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.IpAutoLblText_3 = dataStr;
+                                        break;
+
+                                    // MULTIAUTO 全端末IP自動設定
+                                    case "MULTIAUTO_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.MultiAutoLblDisplayTitle = dataStr;
+                                        break;
+                                    case "MULTIAUTO_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.MultiAutoLblText_1 = dataStr;
+                                        break;
+                                    case "MULTIAUTO_LBL_IP4_ADDRESS":
+                                        SSConstLanguage.LanguageData.MultiAutoLblIPv4Address = dataStr;
+                                        break;
+                                    case "MULTIAUTO_LBL_IP6_ADDRESS":
+                                        SSConstLanguage.LanguageData.MultiAutoLblIPv6Address = dataStr;
+                                        break;
+                                    case "MULTIAUTO_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.MultiAutoLblText_2 = dataStr;
+                                        break;
+                                    case "MULTIAUTO_LBL_BTN_EXEC":
+                                        SSConstLanguage.LanguageData.MultiAutoBtnExec = dataStr;
+                                        break;
+                                    case "MULTIAUTO_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.MultiAutoLblText_3 = dataStr;
+                                        break;
+
+                                    // ADD IP端末登録関連
+                                    case "ADD_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.AddLblDisplayTitle = dataStr;
+                                        break;
+                                    case "ADD_LBL_GRID_TITLE":
+                                        SSConstLanguage.LanguageData.AddLblGridTitle = dataStr;
+                                        break;
+                                    case "ADD_LBL_GRID_2":
+                                        SSConstLanguage.LanguageData.AddLblGrid_2 = dataStr;
+                                        break;
+                                    case "ADD_LBL_GRID_RELATING_CAMERA":
+                                        SSConstLanguage.LanguageData.AddLblGridRelatingCamera = dataStr;
+                                        break;
+                                    case "ADD_LBL_GRID_UNLOCK":
+                                        SSConstLanguage.LanguageData.AddLblGridUnlock = dataStr;
+                                        break;
+                                    case "ADD_LBL_DISPLAY_TITLE_IPTERM":
+                                        // This ADD_ key feeds DisplayTitleIPTermAddress, which has
+                                        // no Add prefix.
+                                        SSConstLanguage.LanguageData.DisplayTitleIPTermAddress = dataStr;
+                                        break;
+                                    case "ADD_LBL_MSG_IPTERM_DELETE":
+                                        SSConstLanguage.LanguageData.AddLblMsgIPTermDelete = dataStr;
+                                        break;
+
+                                    //カメラ端末一覧
+                                    case "CAMLIST_LBL_GRID_PTZ_OPERATION":
+                                        SSConstLanguage.LanguageData.CamListLblGridPTZOperation = dataStr;
+                                        break;
+                                    case "CAMLIST_LBL_GRID_SOUND_MONITOR":
+                                        SSConstLanguage.LanguageData.CamListLblGridSoundMonitor = dataStr;
+                                        break;
+
+                                    // CAMADD ネットワークカメラ登録
+                                    case "CAMADD_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.CamAddLblDisplayTitle = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.CamAddLblText_1 = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_RDO_TEXT_1":
+                                        SSConstLanguage.LanguageData.CamAddRdoText_1 = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_IP_ADDRESS":
+                                        SSConstLanguage.LanguageData.CamAddLblIPAddress = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_ID":
+                                        SSConstLanguage.LanguageData.CamAddLblID = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_PASSWORD":
+                                        SSConstLanguage.LanguageData.CamAddLblPassword = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_RDO_TEXT_2":
+                                        SSConstLanguage.LanguageData.CamAddRdoText_2 = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_SEARCH_START":
+                                        // Several _LBL_ keys fill Btn or Rdo properties, for
+                                        // example CAMADD_LBL_SEARCH_START feeding
+                                        // CamAddBtnSearchStart. The key name does not predict the
+                                        // property name.
+                                        SSConstLanguage.LanguageData.CamAddBtnSearchStart = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_SEARCH_TIME":
+                                        SSConstLanguage.LanguageData.CamAddLblSearchTime = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_SECOND":
+                                        SSConstLanguage.LanguageData.CamAddLblSecond = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.CamAddLblText_2 = dataStr;
+                                        break;
+                                    // 取込み
+                                    case "CAMADD_LBL_BTN_GET":
+                                        SSConstLanguage.LanguageData.CamAddBtnGet = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_NWCAMSEARCHLIST":
+                                        SSConstLanguage.LanguageData.CamAddLblNwCamSearchList = dataStr;
+                                        break;
+                                    case "CAMADD_LBL_VIDEOLIST":
+                                        SSConstLanguage.LanguageData.CamAddLblVideoList = dataStr;
+                                        break;
+
+                                    // LOCGROUP ロケーショナルグループ作成
+                                    case "LOCGROUP_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.LocGroupLblDisplayTitle = dataStr;
+                                        break;
+                                    case "LOCGROUP_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.LocGroupLblText_1 = dataStr;
+                                        break;
+                                    case "LOCGROUP_LBL_GRID_1":
+                                        SSConstLanguage.LanguageData.LocGroupLblGrid_1 = dataStr;
+                                        break;
+
+                                    // USERSOUND ユーザー音登録
+                                    case "USERSOUND_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.UserSoundLblDisplayTitle = dataStr;
+                                        break;
+                                    case "USERSOUND_LBL_SELECT_FILE":
+                                        SSConstLanguage.LanguageData.UserSoundLblSelectFile = dataStr;
+                                        break;
+                                    case "USERSOUND_LBL_SELECT_INDEX":
+                                        SSConstLanguage.LanguageData.UserSoundLblSelectIndex = dataStr;
+                                        break;
+                                    case "USERSOUND_LBL_SELECT_TERM":
+                                        SSConstLanguage.LanguageData.UserSoundLblSelectTerm = dataStr;
+                                        break;
+                                    case "USERSOUND_LBL_NUMBER_RANGE":
+                                        SSConstLanguage.LanguageData.UserSoundLblNumberRange = dataStr;
+                                        break;
+                                    case "USERSOUND_LBL_INDEX_NUMBER":
+                                        SSConstLanguage.LanguageData.UserSoundLblIndexNumber = dataStr;
+                                        break;
+
+                                    // CALL 呼出し
+                                    case "CALL_LBL_NUMBER":
+                                        SSConstLanguage.LanguageData.CallLblNumber = dataStr;
+                                        break;
+
+                                    // SELTER 端末選択
+                                    case "SELTERM_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SelTermLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SELTERM_LBL_DISPLAY_TITLE_MULTI":
+                                        SSConstLanguage.LanguageData.SelTermLblDisplayTitleMulti = dataStr;
+                                        break;
+
+                                    // CAMEVENT カメライベント登録
+                                    case "CAMEVENT_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.CamEventLblDisplayTitle = dataStr;
+                                        break;
+                                    case "CAMEVENT_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.CamEventLblText_1 = dataStr;
+                                        break;
+                                    case "CAMEVENT_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.CamEventLblText_2 = dataStr;
+                                        break;
+                                    case "CAMEVENT_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.CamEventLblText_3 = dataStr;
+                                        break;
+                                    // 取込み
+                                    case "CAMEVENT_LBL_BTN_GET":
+                                        SSConstLanguage.LanguageData.CamEventBtnGet = dataStr;
+                                        break;
+                                    case "CAMEVENT_LBL_NWCAMLIST":
+                                        SSConstLanguage.LanguageData.CamEventLblNwCamList = dataStr;
+                                        break;
+                                    case "CAMEVENT_LBL_EVENLIST":
+                                        SSConstLanguage.LanguageData.CamEventLblEventList = dataStr;
+                                        break;
+                                    case "CAMEVENT_LBL_TERMLIST":
+                                        SSConstLanguage.LanguageData.CamEventLblTermList = dataStr;
+                                        break;
+
+                                    // FW FIRMファイルのバージョンアップ
+                                    case "FW_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.FwVerUpLblDisplayTitle = dataStr;
+                                        break;
+                                    case "FW_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.FwVerUpLblText_1 = dataStr;
+                                        break;
+                                    // 参照
+                                    case "FW_LBL_REFER":
+                                        SSConstLanguage.LanguageData.FwVerUpBtnRefer = dataStr;
+                                        break;
+                                    case "FW_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.FwVerUpLblText_2 = dataStr;
+                                        break;
+                                    // [TBLPAGE_01上部]一覧表示ラベル
+                                    // ファーム管理バージョン
+                                    case "FW_LBL_FIRM_VERSION_NOTES":
+                                        SSConstLanguage.LanguageData.FwVerUpLblFirmVersionNotes = dataStr;
+                                        break;
+                                    // ファームアップ時バージョン
+                                    case "FW_LBL_FIRM_VERSION_UPDATE_NOTES":
+                                        SSConstLanguage.LanguageData.FwVerUpLblFirmVersionUpdateNotes = dataStr;
+                                        break;
+
+                                    // DL ファイルのダウンロード
+                                    case "DL_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.DownLoadLblDisplayTitle = dataStr;
+                                        break;
+                                    case "DL_LBL_DISPLAY_TITLE_SIF":
+                                        SSConstLanguage.LanguageData.DownLoadLblDisplayTitleSif = dataStr;
+                                        break;
+                                    case "DL_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.DownLoadLblText_1 = dataStr;
+                                        break;
+                                    case "DL_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.DownLoadLblText_2 = dataStr;
+                                        break;
+                                    case "DL_LBL_TEXT_SIF":
+                                        SSConstLanguage.LanguageData.DownLoadLblText_SIF = dataStr;
+                                        break;
+                                    case "DL_LBL_SELECT_FILE":
+                                        SSConstLanguage.LanguageData.DownLoadLblSelectFile = dataStr;
+                                        break;
+                                    case "DL_LBL_BTN_1":
+                                        SSConstLanguage.LanguageData.DownLoadLblBtn_1 = dataStr;
+                                        break;
+                                    case "DL_LBL_BTNSETTING":
+                                        SSConstLanguage.LanguageData.DownLoadLblSettingBtn = dataStr;
+                                        break;
+                                    case "DL_LBL_BTNSOUND":
+                                        SSConstLanguage.LanguageData.DownLoadLblSoundBtn = dataStr;
+                                        break;
+                                    case "DL_LBL_BTNIMAGE":
+                                        SSConstLanguage.LanguageData.DownLoadLblImageBtn = dataStr;
+                                        break;
+                                    case "DL_LBL_BTNSCHEDULE":
+                                        // The property is spelled Schdule here and in
+                                        // UpLoadSchduleBtn. Use that exact spelling when
+                                        // referencing these texts.
+                                        SSConstLanguage.LanguageData.DownLoadSchduleBtn = dataStr;
+                                        break;
+                                    case "DL_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.DownLoadLblText_3 = dataStr;
+                                        break;
+
+                                    // 証明書
+                                    case "SECURITY_CERTIFICATE_SELECT":
+                                        SSConstLanguage.LanguageData.SecurityCertificateSelect = dataStr;
+                                        break;
+                                    case "SECURITY_UPLOAD_CERTIFICATE":
+                                        SSConstLanguage.LanguageData.SecurityUploadCertificate = dataStr;
+                                        break;
+                                    case "SECURITY_HTTPS_CERTIFICATE":
+                                        SSConstLanguage.LanguageData.SecurityHTTPSCertificate = dataStr;
+                                        break;
+                                    case "SECURITY_IEEE802_CERTIFICATE":
+                                        SSConstLanguage.LanguageData.SecurityIEEE802Certificate = dataStr;
+                                        break;
+                                    case "DLG_CMN_SELECT_FILE":
+                                        SSConstLanguage.LanguageData.DlgCmnSelectFile = dataStr;
+                                        break;
+                                    // 参照
+                                    case "SETTING_COM_BTN_REFER":
+                                        SSConstLanguage.LanguageData.SettingComBtnRefer = dataStr;
+                                        break;
+
+                                    // SELGROUP 呼出グループ選択
+                                    case "SELGROUP_LBL_DISPLAY_TITLE":
+                                        // The properties for this screen are spelled SelGorup,
+                                        // except SelGroupLblGroupList.
+                                        SSConstLanguage.LanguageData.SelGorupLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SELGROUP_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SelGorupLblText_1 = dataStr;
+                                        break;
+                                    case "SELGROUP_LBL_GROUPLIST":
+                                        SSConstLanguage.LanguageData.SelGroupLblGroupList = dataStr;
+                                        break;
+
+                                    // SELTRIGGER モード変更
+                                    case "SELTRIGGER_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SelTriggerLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SELTRIGGER_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SelTriggerLblText_1 = dataStr;
+                                        break;
+                                    case "SELTRIGGER_LBL_LIST":
+                                        SSConstLanguage.LanguageData.SelTriggerLblList = dataStr;
+                                        break;
+                                    // SELSCHEDULE スケジュール選択
+                                    case "SELSCHEDULE_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SelScheduleLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SELSCHEDULE_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SelScheduleLblText_1 = dataStr;
+                                        break;
+                                    case "SELSCHEDULE_LBL_LIST":
+                                        SSConstLanguage.LanguageData.SelScheduleLblList = dataStr;
+                                        break;
+                                    case "SELSCHEDULE_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.SelScheduleLblText_2 = dataStr;
+                                        break;
+
+                                    // GREETING_SPACE 終話履歴/メッセージの設定
+                                    case "GREETING_SPACE_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.GreetingSpaceLblDisplayTitle = dataStr;
+                                        break;
+                                    case "GREETING_SPACE_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.GreetingSpaceLblText_1 = dataStr;
+                                        break;
+
+                                    // NEWCREATE 新規作成
+                                    case "NEWCREATE_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.NewCreateLblDisplayTitle = dataStr;
+                                        break;
+                                    case "NEWCREATE_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.NewCreateLblText_1 = dataStr;
+                                        break;
+                                    case "NEWCREATE_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.NewCreateLblText_2 = dataStr;
+                                        break;
+                                    case "NEWCREATE_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.NewCreateLblText_3 = dataStr;
+                                        break;
+                                    // はい
+                                    case "NEWCREATE_LBL_RDO_YES":
+                                        SSConstLanguage.LanguageData.NewCreateRdoYes = dataStr;
+                                        break;
+                                    // いいえ
+                                    case "NEWCREATE_LBL_RDO_NO":
+                                        SSConstLanguage.LanguageData.NewCreateRdoNo = dataStr;
+                                        break;
+                                    // 親機
+                                    case "NEWCREATE_LBL_MASTER_STATIONS":
+                                        SSConstLanguage.LanguageData.NewCreateMasterStations = dataStr;
+                                        break;
+                                    // 壁アダプタ
+                                    case "NEWCREATE_LBL_VIDEO_STATIONS":
+                                        SSConstLanguage.LanguageData.NewCreateVideoStations = dataStr;
+                                        break;
+                                    // 増設アダプタ
+                                    case "NEWCREATE_LBL_AUDIO_STATIONS":
+                                        SSConstLanguage.LanguageData.NewCreateAudioStations = dataStr;
+                                        break;
+                                    // 他アプリから
+                                    case "NEWCREATE_LBL_OTHERS":
+                                        SSConstLanguage.LanguageData.NewCreateOthers = dataStr;
+                                        break;
+                                    case "NEWCREATE_LBL_WIZARD_USE":
+                                        SSConstLanguage.LanguageData.NewCreateWizardUse = dataStr;
+                                        break;
+                                    // 前回終了時の状態へ戻す
+                                    case "NEWCREATE_BTN_RESTORE":
+                                        SSConstLanguage.LanguageData.NewCreateBtnRestore = dataStr;
+                                        break;
+                                    // 設定ファイル読み込み
+                                    case "NEWCREATE_BTN_FILEREAD":
+                                        SSConstLanguage.LanguageData.NewCreateBtnFileRead = dataStr;
+                                        break;
+
+                                    // SYSTEM_CONFIG_INPUT システム情報入力
+                                    case "SYSTEM_CONFIG_INPUT_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SystemConfigInputLblDisplayTitle = dataStr;
+                                        break;
+                                    // データ送信開始
+                                    case "SYSTEM_CONFIG_INPUT_BTN_INPUT":
+                                        SSConstLanguage.LanguageData.SystemConfigInputBtnInput = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_INPUT_SELECT_MSG":
+                                        SSConstLanguage.LanguageData.SystemConfigInputSelectMsg = dataStr;
+                                        break;
+                                    // メッセージ書込み後再起動してください
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN1":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain1 = dataStr;
+                                        break;
+                                    // 書込み.
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN2":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain2 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN2NG":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain2ng = dataStr;
+                                        break;
+                                    // 呼出先登録失敗.
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN3":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain3 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN3NG":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain3ng = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN3NG2":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain3ng2 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN3NG3":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain3ng3 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN3NG4":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain3ng4 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_INPUT_EXPLAIN3NG5":
+                                        SSConstLanguage.LanguageData.SystemConfigInputExplain3ng5 = dataStr;
+                                        break;
+                                    // 呼出先file ﾊﾞｰｼﾞｮﾝ
+                                    case "SYSTEM_CONFIG_INPUT_INI_VER":
+                                        SSConstLanguage.LanguageData.SystemConfigInputIniVer = dataStr;
+                                        break;
+                                    // 選択解除
+                                    case "SYSTEM_CONFIG_INPUT_CHB_LABEL":
+                                        SSConstLanguage.LanguageData.SystemConfigInputChbLabel = dataStr;
+                                        break;
+
+                                    // SYSTEM_CONFIG システム情報
+                                    case "SYSTEM_CONFIG_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SystemConfigLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_LBL_GROUP1":
+                                        SSConstLanguage.LanguageData.SystemConfigLblGroup1 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_BTN_ADDRESSBOOK":
+                                        SSConstLanguage.LanguageData.SystemConfigBtnAddressbook = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_BTN_ELCKEY":
+                                        SSConstLanguage.LanguageData.SystemConfigBtnElcKey = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_BTN_SYSTEM":
+                                        SSConstLanguage.LanguageData.SystemConfigBtnSystem = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_BTN_IPAUTO":
+                                        SSConstLanguage.LanguageData.SystemConfigBtnIpAuto = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_LBL_GROUP2":
+                                        SSConstLanguage.LanguageData.SystemConfigLblGroup2 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_BTN_TERM_ADD":
+                                        SSConstLanguage.LanguageData.SystemConfigBtnTermAdd = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_BTN_TERM_DEL":
+                                        SSConstLanguage.LanguageData.SystemConfigBtnTermDel = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_LBL_IP_VERSION":
+                                        SSConstLanguage.LanguageData.SystemConfigLblIpVersion = dataStr;
+                                        break;
+
+                                    // SYSTEM_CONFIG_OUTPUT システム情報
+                                    case "SYSTEM_CONFIG_OUTPUT_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SystemConfigOutputLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_OUTPUT_SELECT_MSG":
+                                        SSConstLanguage.LanguageData.SystemConfigOutputSelectMsg = dataStr;
+                                        break;
+                                    // 現在設定されているシステム情報テーブルを出力します。\nよろしいですか？
+                                    case "SYSTEM_CONFIG_OUTPUT_EXPLAIN1":
+                                        // The SYSTEM_CONFIG_OUTPUT keys feed properties spelled
+                                        // Sytem, without the second s.
+                                        SSConstLanguage.LanguageData.SytemConfigOutputExplain1 = dataStr;
+                                        break;
+                                    // システム情報テーブルを出力します
+                                    case "SYSTEM_CONFIG_OUTPUT_EXPLAIN1_WIZARD":
+                                        SSConstLanguage.LanguageData.SytemConfigOutputExplain1Wizard = dataStr;
+                                        break;
+                                    // 書き込み完了
+                                    case "SYSTEM_CONFIG_OUTPUT_EXPLAIN2":
+                                        SSConstLanguage.LanguageData.SytemConfigOutputExplain2 = dataStr;
+                                        break;
+                                    // 書込み失敗
+                                    case "SYSTEM_CONFIG_OUTPUT_EXPLAIN3":
+                                        SSConstLanguage.LanguageData.SytemConfigOutputExplain3 = dataStr;
+                                        break;
+                                    case "SYSTEM_CONFIG_OUTPUT_EXPLAIN3_WIZARD":
+                                        SSConstLanguage.LanguageData.SytemConfigOutputExplain3Wizard = dataStr;
+                                        break;
+                                    // 出力する
+                                    case "SYSTEM_CONFIG_OUTPUT_LBL_BTN_OUTPUT":
+                                        SSConstLanguage.LanguageData.SytemConfigOutputBtnOutput = dataStr;
+                                        break;
+
+                                    // SELSYSTEM システム選択
+                                    case "SELSYSTEM_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SelSystemLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SELSYSTEM_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SelSystemLblText_1 = dataStr;
+                                        break;
+
+                                    // DELSYSTEM システム削除
+                                    case "DELSYSTEM_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.DelSystemLblDisplayTitle = dataStr;
+                                        break;
+                                    case "DELSYSTEM_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.DelSystemLblText_1 = dataStr;
+                                        break;
+
+                                    // UPLOAD ファイルのアップロード
+                                    case "UL_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.UpLoadLblDisplayTitle = dataStr;
+                                        break;
+                                    case "UL_LBL_DISPLAY_TITLE_SIF":
+                                        SSConstLanguage.LanguageData.UpLoadLblDisplayTitleSif = dataStr;
+                                        break;
+                                    case "UL_LBL_DISPLAY_TITLE_SCH":
+                                        SSConstLanguage.LanguageData.UpLoadLblDisplayTitleSch = dataStr;
+                                        break;
+                                    case "UL_LBL_DISPLAY_TITLE_CERTIFICATE":
+                                        SSConstLanguage.LanguageData.UpLoadLblDisplayTitleCertificate = dataStr;
+                                        break;
+                                    case "UL_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.UpLoadLblText_1 = dataStr;
+                                        break;
+                                    case "UL_LBL_BTN_START":
+                                        SSConstLanguage.LanguageData.UpLoadBtnStart = dataStr;
+                                        break;
+                                    case "UL_LBL_TEXT_SIF":
+                                        SSConstLanguage.LanguageData.UpLoadLblText_SIF = dataStr;
+                                        break;
+                                    case "UL_LBL_BTNSETTING":
+                                        SSConstLanguage.LanguageData.UpLoadLblSettingBtn = dataStr;
+                                        break;
+                                    case "UL_LBL_BTNSOUND":
+                                        SSConstLanguage.LanguageData.UpLoadSoundBtn = dataStr;
+                                        break;
+                                    case "UL_LBL_BTNIMAGE":
+                                        SSConstLanguage.LanguageData.UpLoadImageBtn = dataStr;
+                                        break;
+                                    case "UL_LBL_BTNSCHEDULE":
+                                        SSConstLanguage.LanguageData.UpLoadSchduleBtn = dataStr;
+                                        break;
+                                    case "UL_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.UpLoadLblText_2 = dataStr;
+                                        break;
+                                    case "UL_LBL_SELECT_FILE":
+                                        SSConstLanguage.LanguageData.UpLoadLblSelectFile = dataStr;
+                                        break;
+                                    case "UL_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.UpLoadLblText_3 = dataStr;
+                                        break;
+                                    case "UL_LBL_TEXT_4":
+                                        SSConstLanguage.LanguageData.UpLoadLblText_4 = dataStr;
+                                        break;
+                                    case "UL_LBL_BTN_DAYTIMESET":
+                                        SSConstLanguage.LanguageData.UpLoadDayTimeSetBtn = dataStr;
+                                        break;
+
+                                    // FILEREAD SS設定ファイル読み込み
+                                    case "FILEREAD_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.FileReadLblDisplayTitle = dataStr;
+                                        break;
+                                    case "FILEREAD_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.FileReadLblText_1 = dataStr;
+                                        break;
+                                    case "FILEREAD_LBL_BTN_REFER":
+                                        SSConstLanguage.LanguageData.FileReadBtnRefer = dataStr;
+                                        break;
+                                    case "FILEREAD_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.FileReadLblText_2 = dataStr;
+                                        break;
+                                    case "FILEREAD_LBL_BTN_START":
+                                        SSConstLanguage.LanguageData.FileReadBtnStart = dataStr;
+                                        break;
+
+                                    // SSFILEOUTPUT 支援ソフトファイル生成
+                                    case "SSFILEOUTPUT_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SSFileOutputLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SSFILEOUTPUT_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SSFileOutputLblText_1 = dataStr;
+                                        break;
+                                    case "SSFILEOUTPUT_LBL_BTN_REFER":
+                                        SSConstLanguage.LanguageData.SSFileOutputBtnRefer = dataStr;
+                                        break;
+                                    case "SSFILEOUTPUT_LBL_BTN_OUTPUT":
+                                        SSConstLanguage.LanguageData.SSFileOutputBtnOutput = dataStr;
+                                        break;
+
+                                    // SYS ソフトウェア情報
+                                    case "SYS_LBL_DISPLAY_TEXT":
+                                        // SYS_LBL_DISPLAY_TEXT feeds SysLblDisplayTitle. The key
+                                        // ends in TEXT but the property ends in Title.
+                                        SSConstLanguage.LanguageData.SysLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SYS_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SysLblText_1 = dataStr;
+                                        break;
+                                    case "SYS_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.SysLblText_2 = dataStr;
+                                        break;
+                                    case "SYS_LBL_ADMIN_ID":
+                                        SSConstLanguage.LanguageData.SysLblAdminId = dataStr;
+                                        break;
+                                    case "SYS_LBL_ADMIN_PASS":
+                                        SSConstLanguage.LanguageData.SysLblAdminPass = dataStr;
+                                        break;
+                                    case "SYS_LBL_BROADCAST_NIC":
+                                        SSConstLanguage.LanguageData.SysLblBroadcastNic = dataStr;
+                                        break;
+                                    case "SYS_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.SysLblText_3 = dataStr;
+                                        break;
+                                    case "SYS_LBL_SYS_NAME":
+                                        SSConstLanguage.LanguageData.SysLblSysName = dataStr;
+                                        break;
+                                    case "SYS_LBL_COMMUNICATION":
+                                        SSConstLanguage.LanguageData.SysLblCommunication = dataStr;
+                                        break;
+                                    case "SYS_LBL_TEXT_4":
+                                        SSConstLanguage.LanguageData.SysLblText_4 = dataStr;
+                                        break;
+                                    case "SYS_LBL_COMP":
+                                        SSConstLanguage.LanguageData.SysLblComp = dataStr;
+                                        break;
+                                    case "SYS_LBL_DATA":
+                                        SSConstLanguage.LanguageData.SysLblData = dataStr;
+                                        break;
+                                    case "SYS_LBL_CALL":
+                                        SSConstLanguage.LanguageData.SysLblCall = dataStr;
+                                        break;
+                                    case "SYS_BTN_OK":
+                                        SSConstLanguage.LanguageData.SysBtnOK = dataStr;
+                                        break;
+                                    case "SYS_LBL_COMMENT":
+                                        SSConstLanguage.LanguageData.SysLblComment = dataStr;
+                                        break;
+
+                                    // SEARCH 端末一覧
+                                    case "SEARCH_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SearchLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SEARCH_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SearchLblText_1 = dataStr;
+                                        break;
+                                    case "SEARCH_LBL_BTN_START":
+                                        SSConstLanguage.LanguageData.SearchBtnStart = dataStr;
+                                        break;
+
+                                    // ASSOC 関連付け
+                                    case "ASSOC_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.AssocLblDisplayTitle = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.AssocLblText_1 = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.AssocLblText_2 = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_RDO_TEXT_1":
+                                        SSConstLanguage.LanguageData.AssocRdoText_1 = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_RDO_TEXT_2":
+                                        SSConstLanguage.LanguageData.AssocRdoText_2 = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_BTN_EXEC":
+                                        SSConstLanguage.LanguageData.AssocBtnExec = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_BTN_TERM_SEARCH":
+                                        SSConstLanguage.LanguageData.AssocBtnTermSearch = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_TEXT_3":
+                                        SSConstLanguage.LanguageData.AssocLblText_3 = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_BTN_RELEASE":
+                                        SSConstLanguage.LanguageData.AssocBtnRelease = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_BTN_RERUN":
+                                        SSConstLanguage.LanguageData.AssocBtnRerun = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_LBL_SETTINGFILELIST":
+                                        SSConstLanguage.LanguageData.AssocLblSettingFileList = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_LBL_TERSEARCHLIST":
+                                        SSConstLanguage.LanguageData.AssocLblTerSearchList = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_LBL_ASSOCLIST":
+                                        SSConstLanguage.LanguageData.AssocLblAssocList = dataStr;
+                                        break;
+                                    // 自動で実行
+                                    case "ASSOC_LBL_BTN_AUTOMATICEXEC":
+                                        SSConstLanguage.LanguageData.AssocBtnAutomaticExec = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_CHK_ANOTHER_NET":
+                                        SSConstLanguage.LanguageData.AssocChkAnotherNet = dataStr;
+                                        break;
+                                    case "ASSOC_LBL_CHK_ID_PASSWORD":
+                                        SSConstLanguage.LanguageData.AssocChkIdPassword = dataStr;
+                                        break;
+
+                                    // FALCHANGE 変更対象端末一覧
+                                    case "FALCHANGE_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.FalChangeLblDisplayTitle = dataStr;
+                                        break;
+                                    case "FALCHANGE_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.FalChangeLblText_1 = dataStr;
+                                        break;
+                                    case "FALCHANGE_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.FalChangeLblText_2 = dataStr;
+                                        break;
+                                    // 再検索
+                                    case "FALCHANGE_LBL_BTN_RE_SEARCH":
+                                        SSConstLanguage.LanguageData.FalChangeBtnReSearch = dataStr;
+                                        break;
+                                    // 自動で実行
+                                    case "FALCHANGE_LBL_BTN_EXEC":
+                                        SSConstLanguage.LanguageData.FalChangeBtnExec = dataStr;
+                                        break;
+                                    // [TBLPAGE_01上部]端末探索リストラベル
+                                    case "FALCHANGE_LBL_TERSEARCHLIST":
+                                        SSConstLanguage.LanguageData.FalChangeLblTerSearchList = dataStr;
+                                        break;
+                                    // [TBLPAGE_01]グリッドラベル
+                                    case "FALCHANGE_LBL_TERS_GRID_1":
+                                        SSConstLanguage.LanguageData.FalChangeLblTerSGrid_1 = dataStr;
+                                        break;
+
+                                    // VER バージョン情報
+                                    case "VER_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.VerLblDisplayTitle = dataStr;
+                                        break;
+                                    case "VER_LBL_VERSION":
+                                        SSConstLanguage.LanguageData.VerLblVersion = dataStr;
+                                        break;
+                                    case "VER_LBL_COPY":
+                                        SSConstLanguage.LanguageData.VerLblCopy = dataStr;
+                                        break;
+
+                                    // RESTORE 解除キー認証録
+                                    case "RESTORE_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.RestoreLblDisplayTitle = dataStr;
+                                        break;
+                                    case "RESTORE_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.RestoreLblText_1 = dataStr;
+                                        break;
+                                    case "RESTORE_LBL_COMMUNICATION":
+                                        SSConstLanguage.LanguageData.RestoreLblCommunication = dataStr;
+                                        break;
+                                    case "RESTORE_LBL_TEXT_2":
+                                        SSConstLanguage.LanguageData.RestoreLblText_2 = dataStr;
+                                        break;
+                                    case "RESTORE_LBL_BTN_SEARCH":
+                                        SSConstLanguage.LanguageData.RestoreBtnSearch = dataStr;
+                                        break;
+                                    case "RESTORE_LBL_BTN_RESTORE":
+                                        SSConstLanguage.LanguageData.RestoreBtnRestore = dataStr;
+                                        break;
+                                    case "RESTORE_LBL_GRID_ID":
+                                        SSConstLanguage.LanguageData.RestoreGridId = dataStr;
+                                        break;
+                                    case "RESTORE_LBL_GRID_PASSWORD":
+                                        SSConstLanguage.LanguageData.RestoreGridPassword = dataStr;
+                                        break;
+
+                                    // SELCAMERA カメラ選択
+                                    case "SELCAMERA_LBL_DISPLAY_TITLE":
+                                        SSConstLanguage.LanguageData.SelCameraLblDisplayTitle = dataStr;
+                                        break;
+                                    case "SELCAMERA_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.SelCameraLblText_1 = dataStr;
+                                        break;
+
+                                    // MSGBOX メッセージボックス
+                                    case "MSGBOX_LBL_BTN_YES":
+                                        SSConstLanguage.LanguageData.MsgBoxLblBtnYes = dataStr;
+                                        break;
+                                    case "MSGBOX_LBL_BTN_NO":
+                                        SSConstLanguage.LanguageData.MsgBoxLblBtnNo = dataStr;
+                                        break;
+
+                                    // INITIALIZE システム初期化
+                                    case "INITIALIZE_LBL_TEXT_1":
+                                        SSConstLanguage.LanguageData.InitializeLblText_1 = dataStr;
+                                        break;
+                                    // ヘルプ
+                                    case "HELP_TITLE":
+                                        SSConstLanguage.LanguageData.HelpTitle = dataStr;
+                                        break;
+                                    // 項目
+                                    case "HELP_MOVE":
+                                        SSConstLanguage.LanguageData.HelpMove = dataStr;
+                                        break;
+                                    // 説明
+                                    case "HELP_DESC":
+                                        SSConstLanguage.LanguageData.HelpDesc = dataStr;
+                                        break;
+                                    // 設定値
+                                    case "HELP_VALUE":
+                                        SSConstLanguage.LanguageData.HelpValue = dataStr;
+                                        break;
+                                    // 初期値
+                                    case "HELP_INIT":
+                                        SSConstLanguage.LanguageData.HelpInit = dataStr;
+                                        break;
+                                    // 備考
+                                    case "HELP_REMARK":
+                                        SSConstLanguage.LanguageData.HelpRemark = dataStr;
+                                        break;
+
+
+                                    default:
+                                        // Any key without a dedicated property goes to the general
+                                        // lookup, so a new key becomes usable without adding a
+                                        // case. How a repeated key behaves there depends on
+                                        // LanguageData.Add.
+                                        SSConstLanguage.LanguageData.Add(keyName, dataStr);
+                                        break;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 画面表示データの取得(XML)
+        /// </summary>
+        private static void GetConfigMemberXML()
+        {
+            // Every failure goes to the caller, including a missing file, a read error and an
+            // XmlException from malformed XML. The bare rethrow keeps the original stack trace.
+            // Values stored before the failure stay assigned, so a file that breaks partway leaves
+            // the earlier texts loaded and the later ones at their previous values.
+            try
+            {
+                // ファイルフルパス
+                string filepath = Application.StartupPath + @"\Config" + SSCommon.g_FileConfigCaptionList;
+
+                // 画面表示データの格納先を用意
+                Type writetype = SSConstLanguage.LanguageData.GetType();
+
+                // 画面表示データファイルが存在するか
+                if (System.IO.File.Exists(filepath) == false)
+                {
+                    // The file is checked before any reader is opened, so a missing file fails
+                    // with FileNotFoundException and assigns nothing. The message is
+                    // "ConfigMember" and FileName holds the full path that was tried. The path is
+                    // built by plain string joining, with no separator added after "\Config", so
+                    // g_FileConfigCaptionList has to supply its own leading separator. Otherwise
+                    // the file name is joined straight onto "Config".
+                    throw new System.IO.FileNotFoundException("ConfigMember", filepath);
+                }
+
+                // ファイルの読込
+                using (System.IO.StreamReader reader = new System.IO.StreamReader(filepath, SSCommon.g_FileFormatEncoding))
+                {
+                    // XMLの解析
+                    using (XmlReader configmember = XmlReader.Create((System.IO.TextReader)reader))
+                    {
+                        // Both variables are declared outside the loop, so each CONFIG element
+                        // writes over the pair left by the one before. The later reads of Value
+                        // decide what gets stored when an attribute is missing.
+                        string settingname = string.Empty;
+                        // The initial empty string is never stored on its own. Both variables are
+                        // always reassigned from the reader before the switch runs.
+                        string settingtext = string.Empty;
+
+                        // CONFIGを取得
+                        while (configmember.Read())
+                        {
+                            // カレントノード移動
+                            configmember.MoveToContent();
+
+                            // CONFIGの場合
+                            if ((configmember.LocalName == "CONFIG") && (configmember.NodeType == XmlNodeType.Element) && (configmember.HasAttributes == true))
+                            {
+                                // 属性値取得
+                                configmember.MoveToAttribute("KEYNAME");
+                                // When KEYNAME is missing, MoveToAttribute returns false and the
+                                // reader stays on the element. An element's Value is an empty
+                                // string, so the key becomes "" and the entry falls through to the
+                                // default branch.
+                                settingname = configmember.Value;   // Keyの値
+                                configmember.MoveToAttribute("TEXT");
+                                // When TEXT is missing, MoveToAttribute returns false and the
+                                // reader stays on the KEYNAME attribute from the line above. The
+                                // stored text is then the key name itself. For example, <CONFIG
+                                // KEYNAME="CMN_OR"/> sets CmnOr to "CMN_OR". Attribute values are
+                                // normalised by the XML parser, so a literal line break inside
+                                // TEXT arrives as a space, while an entity such as &#10; keeps the
+                                // newline. Leading and trailing spaces are kept as written.
+                                settingtext = configmember.Value;   //設定値
+
+                                // 値格納
+                                switch (settingname)
+                                {
+                                    // 共通メッセージ名
+                                    case "CMN_MESSAGE_CAPTION":
+                                        // Each named key is matched with a case-sensitive, exact
+                                        // comparison. A key in the file that differs by case or by
+                                        // one letter is not assigned here and goes to the default
+                                        // branch instead, and this field keeps whatever value it
+                                        // had before. If the same key appears twice, the later
+                                        // element wins, because each case is a plain assignment.
+                                        SSConstLanguage.LanguageData.CmnMessageCaption = settingtext;
+                                        // continue goes back to the outer while loop. Nothing
+                                        // follows the switch in the loop body, so the effect
+                                        // matches a break, and every case ends this way.
+                                        continue;
+                                    // 共通ユニット名
+                                    case "CMN_MAIN_CAPTION":
+                                        SSConstLanguage.LanguageData.CmnMainCaption = settingtext;
+                                        continue;
+                                    // 共通ボタン
+                                    case "CMN_BTN_LIST":
+                                        SSConstLanguage.LanguageData.CmnBtnList = settingtext;
+                                        continue;
+                                    // 共通ボタン
+                                    case "CMN_BTN_TERMINAL":
+                                        SSConstLanguage.LanguageData.CmnBtnTerminal = settingtext;
+                                        continue;
+                                    // 共通メッセージ名
+                                    case "CMN_MESSAGE_CALL_SETTING":
+                                        SSConstLanguage.LanguageData.CmnCallSettingMsg = settingtext;
+                                        continue;
+                                    // 共通メッセージ名
+                                    case "CMN_MESSAGE_CSR":
+                                        SSConstLanguage.LanguageData.CmnCsrMsg = settingtext;
+                                        continue;
+                                    // 共通メッセージ名
+                                    case "CMN_MESSAGE_TERM_FORMAT":
+                                        SSConstLanguage.LanguageData.CmnTerminalFormatMsg = settingtext;
+                                        continue;
+                                    // 共通
+                                    case "CMN_ALL_DEVICE":
+                                        SSConstLanguage.LanguageData.CmnAllDevice = settingtext;
+                                        continue;
+                                    // 共通
+                                    case "CMN_SEPARATOR":
+                                        // The separator is stored exactly as the attribute gives
+                                        // it, after XML attribute normalisation. A space or tab in
+                                        // the file becomes a single space character, so a
+                                        // separator that must hold a newline has to be written
+                                        // with a character reference.
+                                        SSConstLanguage.LanguageData.CmnSeparator = settingtext;
+                                        continue;
+                                    // 共通
+                                    case "CMN_OR":
+                                        SSConstLanguage.LanguageData.CmnOr = settingtext;
+                                        continue;
+                                    // 共通
+                                    case "CMN_BRACKETS_OPEN":
+                                        // The opening and closing bracket texts are stored
+                                        // separately, with no check that they pair up. Whatever
+                                        // the file gives for each is used as is.
+                                        SSConstLanguage.LanguageData.CmnBracketsOpen = settingtext;
+                                        continue;
+                                    // 共通
+                                    case "CMN_BRACKETS_CLOSE":
+                                        SSConstLanguage.LanguageData.CmnBracketsClose = settingtext;
+                                        continue;
+                                    // 共通
+                                    case "CMN_BRACKETS_HYPHEN_OPEN":
+                                        SSConstLanguage.LanguageData.CmnBracketsHyphenOpen = settingtext;
+                                        continue;
+                                    // 共通
+                                    case "CMN_ZERO_MANUAL":
+                                        // This key is stored on SSConstLanguage itself, not on
+                                        // LanguageData like the other CMN_ keys. Code that reads
+                                        // it has to look there.
+                                        SSConstLanguage.CmnZeroManual = settingtext;
+                                        continue;
+                                    // 時刻設定
+                                    case "MAIN_TITLE_DATE_TIME_SETTING":
+                                        SSConstLanguage.LanguageData.TitleDateTimeSetting = settingtext;
+                                        continue;
+                                    // ネットワークカメラ登録
+                                    case "MAIN_TITLE_RESISTED_NW_CAM":
+                                        SSConstLanguage.LanguageData.TitleResistedCamera = settingtext;
+                                        continue;
+                                    // 端末設定
+                                    case "MAIN_TITLE_TERM_SEARCH":
+                                        SSConstLanguage.LanguageData.TitleTerSearch = settingtext;
+                                        continue;
+                                    // 異常情報
+                                    case "MAIN_TITLE_ERR_TERM_CHANGE":
+                                        SSConstLanguage.LanguageData.TitleErrorChange = settingtext;
+                                        continue;
+                                    // 失敗一覧
+                                    case "MAIN_TITLE_FAIL_TERM":
+                                        SSConstLanguage.LanguageData.TitleFailTerminal = settingtext;
+                                        continue;
+                                    // ダウンロード
+                                    case "MAIN_TITLE_DOWNLOAD":
+                                        SSConstLanguage.LanguageData.TitleDownload = settingtext;
+                                        continue;
+                                    // アップロード
+                                    case "MAIN_TITLE_UPLOAD":
+                                        SSConstLanguage.LanguageData.TitleUpload = settingtext;
+                                        continue;
+                                    // 読込み
+                                    case "MAIN_TITLE_LOAD":
+                                        SSConstLanguage.LanguageData.TitleLoad = settingtext;
+                                        continue;
+                                    // バージョンアップ
+                                    case "MAIN_TITLE_UNIT_TYPE_NAME":
+                                        SSConstLanguage.LanguageData.MainTitleUnitTypeName = settingtext;
+                                        continue;
+                                    // ヘルプ
+                                    case "MAIN_TITLE_HELP_DISPLAY_NAME":
+                                        SSConstLanguage.LanguageData.MainTitleHelpDisplayName = settingtext;
+                                        continue;
+                                    // バージョンアップ
+                                    case "MAIN_TITLE_UNIT_TYPE":
+                                        SSConstLanguage.LanguageData.MainTitleUnitType = settingtext;
+                                        continue;
+                                    // すべてのファイル (*.*)|*.*
+                                    case "FILTER_ALL_FILE_SELECT":
+                                        // This text has the file-dialog filter form
+                                        // "description|pattern", for example "All files
+                                        // (*.*)|*.*". A FileDialog throws ArgumentException when
+                                        // Filter is set to a string whose parts do not pair up
+                                        // around '|'. The translated text must therefore keep the
+                                        // bar and the pattern unchanged.
+                                        SSConstLanguage.LanguageData.DlgFilterAllSelectDialog = settingtext;
+                                        continue;
+                                    // 設定管理用ファイル (*.ini)|*.ini
+                                    case "FILTER_INI_FILE_SELECT":
+                                        // The same filter rule applies. Only the description
+                                        // before '|' should change between languages, and "*.ini"
+                                        // must stay intact after the bar.
+                                        SSConstLanguage.LanguageData.DlgFilterIniSelectDialog = settingtext;
+                                        continue;
+                                    // 音声ファイル (*.wav)|*.wav
+                                    case "FILTER_WAV_FILE_SELECT":
+                                        // The same filter rule applies, with the pattern "*.wav"
+                                        // after the bar.
+                                        SSConstLanguage.LanguageData.DlgFilterWavSelectDialog = settingtext;
+                                        continue;
+                                    // テキストファイル (*.txt)|*.txt
+                                    case "FILTER_TXT_FILE_SELECT":
+                                        // The same filter rule applies, with the pattern "*.txt"
+                                        // after the bar.
+                                        SSConstLanguage.LanguageData.DlgFilterTxtSelectDialog = settingtext;
+                                        continue;
+                                    // 画像ファイル (*.png)|*.png
+                                    case "FILTER_PNG_FILE_SELECT":
+                                        // The same filter rule applies, with the pattern "*.png"
+                                        // after the bar.
+                                        SSConstLanguage.LanguageData.DlgFilterPngSelectDialog = settingtext;
+                                        continue;
+                                    // SIFダウンロード
+                                    case "MAIN_TITLE_SIFDOWNLOAD":
+                                        SSConstLanguage.LanguageData.TitleSIFDownload = settingtext;
+                                        continue;
+                                    // SIFアップロード
+                                    case "MAIN_TITLE_SIFUPLOAD":
+                                        SSConstLanguage.LanguageData.TitleSIFUpload = settingtext;
+                                        continue;
+                                    // コピー
+                                    case "CONTEXT_COPY":
+                                        SSConstLanguage.LanguageData.ContextCopy = settingtext;
+                                        continue;
+                                    // 貼り付け
+                                    case "CONTEXT_PASTE":
+                                        SSConstLanguage.LanguageData.ContextPaste = settingtext;
+                                        continue;
+                                    // 未実行
+                                    case "ST_GRID_NOT_EXEC":
+                                        SSConstLanguage.LanguageData.StGridNotExec = settingtext;
+                                        continue;
+                                    // 完了
+                                    case "ST_GRID_COMP":
+                                        SSConstLanguage.LanguageData.StGridComp = settingtext;
+                                        continue;
+                                    // 実行中
+                                    case "ST_GRID_EXEC":
+                                        SSConstLanguage.LanguageData.StGridExec = settingtext;
+                                        continue;
+                                    // 終了
+                                    case "ST_GRID_FIN":
+                                        SSConstLanguage.LanguageData.StGridFin = settingtext;
+                                        continue;
+                                    // 失敗(通信エラー)
+                                    case "ST_GRID_FAILURE":
+                                        SSConstLanguage.LanguageData.StGridFailure = settingtext;
+                                        continue;
+                                    // 反映完了
+                                    case "ST_GRID_REFRECT_COMP":
+                                        SSConstLanguage.LanguageData.StGridRefrectComp = settingtext;
+                                        continue;
+                                    // 反映不可
+                                    case "ST_GRID_IMPOSSIBLE":
+                                        SSConstLanguage.LanguageData.StGridImpossible = settingtext;
+                                        continue;
+                                    // 未選択
+                                    case "ST_GRID_NOTSELECT":
+                                        SSConstLanguage.LanguageData.StGridNotSelect = settingtext;
+                                        continue;
+                                    // SDカードなし
+                                    case "ST_GRID_NO_SDCARD":
+                                        SSConstLanguage.LanguageData.StGridNoSDCard = settingtext;
+                                        continue;
+                                    // OK
+                                    case "ST_WATCH_OK":
+                                        SSConstLanguage.LanguageData.StWatchOk = settingtext;
+                                        continue;
+                                    // NG
+                                    case "ST_WATCH_NG":
+                                        SSConstLanguage.LanguageData.StWatchNg = settingtext;
+                                        continue;
+                                    // 失敗
+                                    case "ST_EXEC_RESULT_FAILURE":
+                                        SSConstLanguage.LanguageData.StExecResultFailure = settingtext;
+                                        continue;
+                                    // 認証エラー
+                                    case "ST_CERTIFICATION_FAILURE":
+                                        SSConstLanguage.LanguageData.StCertificationFailure = settingtext;
+                                        continue;
+                                    // 通信エラー
+                                    case "ST_COMMUNICATION_FAILURE":
+                                        SSConstLanguage.LanguageData.StCommunicationFailure = settingtext;
+                                        continue;
+                                    // 未登録
+                                    case "ST_NOT_REGISTER":
+                                        SSConstLanguage.LanguageData.StNotRegister = settingtext;
+                                        continue;
+                                    // 取得失敗
+                                    case "ST_GET_FAILURE":
+                                        SSConstLanguage.LanguageData.StGetFailure = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_OVERLAP_IPADDRESS
+                                    case "MSG_COM_WAR_OVERLAP_IPADDRESS":
+                                        // From here on, the MSG_ keys are stored on MessageCommon
+                                        // rather than on SSConstLanguage.LanguageData. Moving a
+                                        // key between the two changes where callers must read it.
+                                        MessageCommon.MsgWarOverlapIpAddress = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_OVERLAP_NAME
+                                    case "MSG_COM_WAR_OVERLAP_NAME":
+                                        MessageCommon.MsgWarOverlapName = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_OVERLAP_TER_NUMBER
+                                    case "MSG_COM_WAR_OVERLAP_TER_NUMBER":
+                                        MessageCommon.MsgWarOverlapTerNumber = settingtext;
+                                        continue;
+                                    // MSG_COM_COMP_UPDATE
+                                    case "MSG_COM_COMP_UPDATE":
+                                        MessageCommon.MsgCompUpdate = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_UPDATE
+                                    case "MSG_COM_ERR_UPDATE":
+                                        MessageCommon.MsgErrUpdate = settingtext;
+                                        continue;
+                                    // MSG_COM_EXEC
+                                    case "MSG_COM_EXEC":
+                                        MessageCommon.MsgExec = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_NOT_CONFIG_FILES
+                                    case "MSG_COM_ERR_NOT_CONFIG_FILES":
+                                        MessageCommon.MsgErrNotConfigFiles = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_NOT_SETTING_FILE
+                                    case "MSG_COM_ERR_NOT_SETTING_FILE":
+                                        MessageCommon.MsgErrNotSettingFile = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_WRITE_SETTING_FILE
+                                    case "MSG_COM_ERR_WRITE_SETTING_FILE":
+                                        MessageCommon.MsgErrWriteSettingFile = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_FILESYSTEM_CHECK
+                                    case "MSG_COM_ERR_FILESYSTEM_CHECK":
+                                        MessageCommon.MsgErrFileSystemCheck = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_FILESYSTEM_CHECK_OUTPUT
+                                    case "MSG_COM_ERR_FILESYSTEM_CHECK_OUTPUT":
+                                        MessageCommon.MsgErrFileSystemCheckOutput = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_CAPACITY
+                                    case "MSG_COM_ERR_CAPACITY":
+                                        MessageCommon.MsgErrCapacity = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_INVAILD_EXTENTION
+                                    case "MSG_COM_WAR_INVAILD_EXTENTION":
+                                        MessageCommon.MsgWarInvalidExtention = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_SYSTEM_IS_BUSY
+                                    case "MSG_COM_WAR_SYSTEM_IS_BUSY":
+                                        MessageCommon.MsgWarSystemIsBusy = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_FILE_NOT_FOUND
+                                    case "MSG_COM_ERR_FILE_NOT_FOUND":
+                                        MessageCommon.MsgErrFileNotFound = settingtext;
+                                        continue;
+                                    // This case has no comment of its own in the list, but it
+                                    // works like its neighbours. The key string must match the
+                                    // file exactly.
+                                    case "MSG_COM_WAR_FOLDER_NOT_SELECT":
+                                        MessageCommon.MsgWarFolderNotSelect = settingtext;
+                                        continue;
+                                    // MSG_COM_COMP_FILEOUTPUT
+                                    case "MSG_COM_COMP_FILEOUTPUT":
+                                        MessageCommon.MsgComCompFileoutput = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_COLS_NOTFOUND
+                                    case "MSG_COM_WAR_COLS_NOTFOUND":
+                                        MessageCommon.MsgComWarColsNotfound = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_IPADDRESS_UNREGIST
+                                    case "MSG_COM_WAR_IPADDRESS_UNREGIST":
+                                        MessageCommon.MsgComWarIpAddressUnregist = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_IPADDRESS_UNREGIST_MULTI
+                                    case "MSG_COM_WAR_IPADDRESS_UNREGIST_MULTI":
+                                        MessageCommon.MsgComWarIpAddressUnregistMulti = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_FILE_LENGTH_OVER
+                                    case "MSG_COM_WAR_FILE_LENGTH_OVER":
+                                        MessageCommon.MsgComWarFileLengthOver = settingtext;
+                                        continue;
+                                    // The key in the file is MSG_COM_WAR_TERMINAL_NOT_FOUND. A
+                                    // separate key, MSG_COM_WAR_TERM_NOT_FOUND, fills
+                                    // MsgComWarTermNotFound further down. Both must be present to
+                                    // fill both fields.
+                                    case "MSG_COM_WAR_TERMINAL_NOT_FOUND":
+                                        MessageCommon.MsgComWarTerminalNotFound = settingtext;
+                                        continue;
+                                    // MSG_COM_SAVING
+                                    case "MSG_COM_SAVING":
+                                        MessageCommon.MsgSaving = settingtext;
+                                        continue;
+                                    // MSG_COM_READING
+                                    case "MSG_COM_READING":
+                                        MessageCommon.MsgComReading = settingtext;
+                                        continue;
+                                    // MSG_COM_DATA_MAKE
+                                    case "MSG_COM_DATA_MAKE":
+                                        MessageCommon.MsgComDataMake = settingtext;
+                                        continue;
+                                    // MSG_COM_DATA_READ
+                                    case "MSG_COM_DATA_READ":
+                                        MessageCommon.MsgComDataRead = settingtext;
+                                        continue;
+                                    // MSG_COM_DATA_WRITE
+                                    case "MSG_COM_DATA_WRITE":
+                                        MessageCommon.MsgComDataWrite = settingtext;
+                                        continue;
+                                    // MSG_COM_COPY
+                                    case "MSG_COM_COPY":
+                                        MessageCommon.MsgComCopy = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_PREV_NOT_FOUND
+                                    case "MSG_COM_WAR_PREV_NOT_FOUND":
+                                        MessageCommon.MsgComWarPrevNotFound = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_NEXT_NOT_FOUND
+                                    case "MSG_COM_WAR_NEXT_NOT_FOUND":
+                                        MessageCommon.MsgComWarNextNotFound = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_TERM_NOT_FOUND
+                                    case "MSG_COM_WAR_TERM_NOT_FOUND":
+                                        // This key is different from
+                                        // MSG_COM_WAR_TERMINAL_NOT_FOUND above, and each fills its
+                                        // own field.
+                                        MessageCommon.MsgComWarTermNotFound = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_CAMERA_NOT_FOUND
+                                    case "MSG_COM_WAR_CAMERA_NOT_FOUND":
+                                        MessageCommon.MsgComWarCameraNotFound = settingtext;
+                                        continue;
+                                    // The cases from here through MSG_COM_ERR_NOT_UPDATE follow
+                                    // the same pattern: an exact key compare, then an assignment
+                                    // to the matching MessageCommon field.
+                                    case "MSG_COM_WAR_TERM_NOT_PERMIT":
+                                        MessageCommon.MsgComWarTermNotPermit = settingtext;
+                                        continue;
+                                    case "MSG_COM_WAR_KEY_LENGTH_OVER":
+                                        MessageCommon.MsgComWarKeyLengthOver = settingtext;
+                                        continue;
+                                    case "MSG_COM_REGISTERED_SCHEDULE":
+                                        MessageCommon.MsgComRegisteredSchedule = settingtext;
+                                        continue;
+                                    case "MSG_COM_WAR_NOT_ENTRY_SAME_TERM":
+                                        MessageCommon.MsgComWarNotEntrySameTerm = settingtext;
+                                        continue;
+                                    case "MSG_COM_COMP_CANCEL":
+                                        MessageCommon.MsgComCompCancel = settingtext;
+                                        continue;
+                                    case "MSG_COM_TRANS_RESULT_OK":
+                                        MessageCommon.MsgComTransResultOk = settingtext;
+                                        continue;
+                                    case "MSG_COM_TRANS_RESULT_NG":
+                                        MessageCommon.MsgComTransResultNg = settingtext;
+                                        continue;
+                                    case "MSG_COM_NOT_REGISTERED":
+                                        MessageCommon.MsgComNotRegistered = settingtext;
+                                        continue;
+                                    case "MSG_COM_NOT_REGISTERED_INPUT_NO":
+                                        MessageCommon.MsgComNotRegisteredInputNo = settingtext;
+                                        continue;
+                                    case "MSG_COM_NOT_REGISTERED_RELATION_ITEM":
+                                        MessageCommon.MsgComNotRegisteredRelationItem = settingtext;
+                                        continue;
+                                    case "MSG_COM_ERR_TERM_EXIST":
+                                        MessageCommon.MsgComErrTermExist = settingtext;
+                                        continue;
+                                    case "MSG_COM_WAR_SIPPRIMARYADDRESS_UNREGIST":
+                                        MessageCommon.MsgComWarSipPrimaryAddressUnregist = settingtext;
+                                        continue;
+                                    case "MSG_COM_ERR_SIPPRIMARYADDRESS_UNREGIST":
+                                        MessageCommon.MsgComErrSipPrimaryAddressUnregist = settingtext;
+                                        continue;
+                                    case "MSG_COM_ERR_SIPSECONDARYADDRESS_UNREGIST":
+                                        MessageCommon.MsgComErrSipSecondaryAddressUnregist = settingtext;
+                                        continue;
+                                    case "MSG_COM_ERR_NOT_UPDATE":
+                                        MessageCommon.MsgComErrNotUpdate = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_NO_SCHEDLE
+                                    case "MSG_COM_ERR_NO_SCHEDLE":
+                                        // The key is spelled MSG_COM_ERR_NO_SCHEDLE while the
+                                        // field is MsgComErrNoSchedule. The language file must use
+                                        // the key spelling shown here, or the text goes to the
+                                        // default lookup instead.
+                                        MessageCommon.MsgComErrNoSchedule = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_RANGE
+                                    case "MSG_COM_ERR_RANGE":
+                                        MessageCommon.MsgComErrRange = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_NEWLINE_MAX
+                                    case "MSG_COM_WAR_NEWLINE_MAX":
+                                        MessageCommon.MsgComWarNewlineMax = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_INPUT_ERR
+                                    case "MSG_COM_WAR_INPUT_ERR":
+                                        MessageCommon.MsgComWarInputErr = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_ONLY_ONE_CONTACT_SETTING
+                                    case "MSG_COM_WAR_ONLY_ONE_CONTACT_SETTING":
+                                        MessageCommon.MsgComWarOnlyOneContactSetting = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_NOT_RELATED_SETTING
+                                    case "MSG_COM_WAR_NOT_RELATED_SETTING":
+                                        MessageCommon.MsgComWarNotRelatedSetting = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_SEPARATOR_DATA
+                                    case "MSG_COM_ERR_SEPARATOR_DATA":
+                                        MessageCommon.MsgComErrSeparatorData = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_WITH_AMPERSAND
+                                    case "MSG_COM_ERR_WITH_AMPERSAND":
+                                        MessageCommon.MsgComErrWithAmpersand = settingtext;
+                                        continue;
+                                    // MSG_COM_ERR_NEWLINE_CONVERT_CODE
+                                    case "MSG_COM_ERR_NEWLINE_CONVERT_CODE":
+                                        MessageCommon.MsgComErrNewlineConvertCode = settingtext;
+                                        continue;
+                                    // MSG_COM_WAR_MULTI_COLS_COPY
+                                    case "MSG_COM_WAR_MULTI_COLS_COPY":
+                                        MessageCommon.MsgComWarMultiCopy = settingtext;
+                                        // This key fills MsgComWarMultiCopy. The word COLS appears
+                                        // only in the key.
+                                        continue;
+
+                                    // MSG_WAR_LOGIN_ID_NOT_INPUT
+                                    case "MSG_WAR_LOGIN_ID_NOT_INPUT":
+                                        MessageCommon.MsgWarLoginIDNotInput = settingtext;
+                                        continue;
+                                    // MSG_WAR_LOGIN_PW_NOT_INPUT
+                                    case "MSG_WAR_LOGIN_PW_NOT_INPUT":
+                                        MessageCommon.MsgWarLoginPWNotInput = settingtext;
+                                        continue;
+                                    // MSG_WAR_LOGIN_ID_OR_PW
+                                    case "MSG_WAR_LOGIN_ID_OR_PW":
+                                        MessageCommon.MsgWarLoginIDorPW = settingtext;
+                                        continue;
+
+                                    // MSG_WAR_ADD_TERM_KIND_NOT_SELECT
+                                    case "MSG_WAR_ADD_TERM_KIND_NOT_SELECT":
+                                        MessageCommon.MsgAddKindNotSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_ADD_TERM_INV_CNT
+                                    case "MSG_WAR_ADD_TERM_INV_CNT":
+                                        MessageCommon.MsgAddInvalidTerminalCnt = settingtext;
+                                        continue;
+                                    // MSG_COMP_ADD_TERM
+                                    case "MSG_COMP_ADD_TERM":
+                                        MessageCommon.MsgCompAddTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_DEL_TERM_NOT_SELECT
+                                    case "MSG_WAR_DEL_TERM_NOT_SELECT":
+                                        MessageCommon.MsgWarDelTermNotSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_DEL_TERM_ALL_SELECT
+                                    case "MSG_WAR_DEL_TERM_ALL_SELECT":
+                                        MessageCommon.MsgWarDelTermAllSelect = settingtext;
+                                        continue;
+                                    // MSG_CONF_DEL_TERM
+                                    case "MSG_CONF_DEL_TERM":
+                                        MessageCommon.MsgConfDelTerm = settingtext;
+                                        continue;
+                                    // MSG_COMP_DEL_TERM
+                                    case "MSG_COMP_DEL_TERM":
+                                        MessageCommon.MsgCompDelTerm = settingtext;
+                                        continue;
+                                    // MSG_ERR_DEL_TERM_FALSE
+                                    case "MSG_ERR_DEL_TERM_FALSE":
+                                        MessageCommon.MsgErrDelTermFalse = settingtext;
+                                        continue;
+                                    // MSG_NOW_DEL_TERM
+                                    case "MSG_NOW_DEL_TERM":
+                                        MessageCommon.MsgNowDelTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_LOCATION_OVERLAP
+                                    case "MSG_WAR_LOCATION_OVERLAP":
+                                        MessageCommon.MsgWarLocationOverlap = settingtext;
+                                        continue;
+                                    // MSG_WAR_LOCATION_INPUT
+                                    case "MSG_WAR_LOCATION_INPUT":
+                                        MessageCommon.MsgWarLocationInput = settingtext;
+                                        continue;
+                                    // MSG_COMP_LOCATION
+                                    case "MSG_COMP_LOCATION":
+                                        MessageCommon.MsgCompLocation = settingtext;
+                                        continue;
+                                    // MSG_WAR_SET_TIME_BEFORE
+                                    case "MSG_WAR_SET_TIME_BEFORE":
+                                        MessageCommon.MsgWarSetTimeBefore = settingtext;
+                                        continue;
+                                    // MSG_WAR_SET_TIME_NO_TERM
+                                    case "MSG_WAR_SET_TIME_NO_TERM":
+                                        MessageCommon.MsgWarSetTimeNoTerm = settingtext;
+                                        continue;
+                                    // MSG_COMP_SET_TIME
+                                    case "MSG_COMP_SET_TIME":
+                                        MessageCommon.MsgCompSetTime = settingtext;
+                                        continue;
+                                    // MSG_WAR_SET_TIME_FORMAT
+                                    case "MSG_WAR_SET_TIME_FORMAT":
+                                        MessageCommon.MsgWarSetTimeFormat = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NO_INPUT_IP
+                                    case "MSG_WAR_IP_AUTO_NO_INPUT_IP":
+                                        MessageCommon.MsgWarIPAutoNoInputIP = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NO_INPUT_SUBNET
+                                    case "MSG_WAR_IP_AUTO_NO_INPUT_SUBNET":
+                                        MessageCommon.MsgWarIPAutoNoInputSubnet = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_INPUT_IP_ERR
+                                    case "MSG_WAR_IP_AUTO_INPUT_IP_ERR":
+                                        MessageCommon.MsgWarIPAutoInputIPErr = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_INPUT_SUBNET_ERR
+                                    case "MSG_WAR_IP_AUTO_INPUT_SUBNET_ERR":
+                                        MessageCommon.MsgWarIPAutoInputSubnetErr = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NO_ALLOC
+                                    case "MSG_WAR_IP_AUTO_NO_ALLOC":
+                                        MessageCommon.MsgWarIPAutoNoAlloc = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NO_ALLOC_IPV4
+                                    case "MSG_WAR_IP_AUTO_NO_ALLOC_IPV4":
+                                        MessageCommon.MsgWarIPAutoNoAllocIpv4 = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NO_ALLOC_IPV6
+                                    case "MSG_WAR_IP_AUTO_NO_ALLOC_IPV6":
+                                        MessageCommon.MsgWarIPAutoNoAllocIpv6 = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NOT_SELECT
+                                    case "MSG_WAR_IP_AUTO_NOT_SELECT":
+                                        MessageCommon.MsgWarIPAutoNotSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NO_ALLOC_TERM_IPV4
+                                    case "MSG_WAR_IP_AUTO_NO_ALLOC_TERM_IPV4":
+                                        MessageCommon.MsgWarIPAutoNoAllocTermIpv4 = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_AUTO_NO_ALLOC_TERM_IPV6
+                                    case "MSG_WAR_IP_AUTO_NO_ALLOC_TERM_IPV6":
+                                        MessageCommon.MsgWarIPAutoNoAllocTermIpv6 = settingtext;
+                                        continue;
+                                    // MSG_CONF_IP_AUTO
+                                    case "MSG_CONF_IP_AUTO":
+                                        MessageCommon.MsgConfIPAuto = settingtext;
+                                        continue;
+                                    // MSG_WAR_IP_DUPLICATE
+                                    case "MSG_WAR_IP_DUPLICATE":
+                                        MessageCommon.MsgWarIPDuplicate = settingtext;
+                                        continue;
+                                    // ネットワークカメラ登録
+                                    case "MSG_WAR_NW_CAM_NOT_SELECT":
+                                        // This key fills a message field. The title text shown in
+                                        // the comment above it belongs to
+                                        // MAIN_TITLE_RESISTED_NW_CAM earlier in the list.
+                                        MessageCommon.MsgWarNWCamNotSelect = settingtext;
+                                        continue;
+                                    // MSG_CONF_NW_CAM_DELETE
+                                    case "MSG_CONF_NW_CAM_DELETE":
+                                        MessageCommon.MsgConfNWCamDelete = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_INPUT_ERR
+                                    case "MSG_WAR_NW_CAM_INPUT_ERR":
+                                        MessageCommon.MsgWarNWCamInputErr = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_REG_NO_INPUT
+                                    case "MSG_WAR_NW_CAM_REG_NO_INPUT":
+                                        MessageCommon.MsgWarNwCamRegNoInput = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_REG_INPUT_ERR
+                                    case "MSG_WAR_NW_CAM_REG_INPUT_ERR":
+                                        // The key ends in INPUT_ERR but fills
+                                        // MsgWarNWCamRegNotSelectNWCam. MSG_WAR_NW_CAM_INPUT_ERR,
+                                        // without REG, fills MsgWarNWCamInputErr. Renaming either
+                                        // side breaks this pairing without any error.
+                                        MessageCommon.MsgWarNWCamRegNotSelectNWCam = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_REG_NOT_SELECT_IMAGE
+                                    case "MSG_WAR_NW_CAM_REG_NOT_SELECT_IMAGE":
+                                        MessageCommon.MsgWarNWCamRegNotSelectImage = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_REG_NO_IMAGE_FORM
+                                    case "MSG_WAR_NW_CAM_REG_NO_IMAGE_FORM":
+                                        MessageCommon.MsgWarNWCamRegNoImageForm = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_REG_OVER
+                                    case "MSG_WAR_NW_CAM_REG_OVER":
+                                        MessageCommon.MsgWarNWCamRegOver = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_REG_NO_CAM
+                                    case "MSG_WAR_NW_CAM_REG_NO_CAM":
+                                        MessageCommon.MsgWarNwCamRegNoCam = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_REG_NO_TERM
+                                    case "MSG_WAR_NW_CAM_REG_NO_TERM":
+                                        MessageCommon.MsgWarNwCamRegNoTerm = settingtext;
+                                        continue;
+
+                                    // GROUPとLOCGROUP
+                                    // MSG_WAR_GROUP_MAX_CNT
+                                    case "MSG_WAR_GROUP_MAX_CNT":
+                                        MessageCommon.MsgWarGroupMaxCnt = settingtext;
+                                        continue;
+                                    // MSG_WAR_GROUP_NOT_GROUP_NUM
+                                    case "MSG_WAR_GROUP_NOT_GROUP_NUM":
+                                        MessageCommon.MsgWarGroupNotGroupNum = settingtext;
+                                        continue;
+                                    // MSG_WAR_GROUP_OVERLAP_GROUP_NUM
+                                    case "MSG_WAR_GROUP_OVERLAP_GROUP_NUM":
+                                        MessageCommon.MsgWarGroupOverlapGroupNum = settingtext;
+                                        continue;
+                                    // MSG_WAR_GROUP_NO_TERM
+                                    case "MSG_WAR_GROUP_NO_TERM":
+                                        MessageCommon.MsgWarGroupNoTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_GROUP_IP_MAX_CNT
+                                    case "MSG_WAR_GROUP_IP_MAX_CNT":
+                                        MessageCommon.MsgWarGroupIpMaxCnt = settingtext;
+                                        continue;
+                                    // MSG_WAR_GROUP_UNICAST_MAX_CNT
+                                    case "MSG_WAR_GROUP_UNICAST_MAX_CNT":
+                                        MessageCommon.MsgWarGroupUnicastMaxCnt = settingtext;
+                                        continue;
+
+                                    // LOCGROUP
+                                    // MSG_WAR_LOC_GROUP_OVER_SELECT
+                                    case "MSG_WAR_LOC_GROUP_OVER_SELECT":
+                                        MessageCommon.MsgWarLocGroupOverSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_LOC_GROUP_NOT_SELECT_GROUP
+                                    case "MSG_WAR_LOC_GROUP_NOT_SELECT_GROUP":
+                                        MessageCommon.MsgWarLocGroupNotSelectGroup = settingtext;
+                                        continue;
+                                    // MSG_WAR_LOC_GROUP_NO_SPACE
+                                    case "MSG_WAR_LOC_GROUP_NO_SPACE":
+                                        MessageCommon.MsgWarLocGroupNoSpace = settingtext;
+                                        continue;
+
+                                    // UserSound
+                                    // MSG_WAR_USER_SOUND_NOT_FILE
+                                    case "MSG_WAR_USER_SOUND_NOT_FILE":
+                                        MessageCommon.MsgWarUserSoundNotFile = settingtext;
+                                        continue;
+                                    // MSG_WAR_USER_SOUND_NOT_REGIST
+                                    case "MSG_WAR_USER_SOUND_NOT_REGIST":
+                                        MessageCommon.MsgWarUserSoundNotRegist = settingtext;
+                                        continue;
+                                    // MSG_WAR_USER_SOUND_FORMAT_NG
+                                    case "MSG_WAR_USER_SOUND_FORMAT_NG":
+                                        MessageCommon.MsgWarUserSoundFormatNg = settingtext;
+                                        continue;
+
+                                    // CallTone
+                                    // MSG_WAR_CALL_GROUP_MAX_CNT
+                                    case "MSG_WAR_CALL_GROUP_MAX_CNT":
+                                        MessageCommon.MsgWarCallGroupMaxCnt = settingtext;
+                                        continue;
+                                    // MSG_WAR_CALL_IP_MAX_CNT
+                                    case "MSG_WAR_CALL_IP_MAX_CNT":
+                                        MessageCommon.MsgWarCallIpMaxCnt = settingtext;
+                                        continue;
+                                    // MSG_WAR_REVOL_LIGHT_MAX_CNT
+                                    case "MSG_WAR_REVOL_LIGHT_MAX_CNT":
+                                        MessageCommon.MsgWarRevolLightMaxCnt = settingtext;
+                                        continue;
+
+                                    // SelectTer
+                                    // MSG_WAR_ALL_PAGE_OVER_SELECT
+                                    case "MSG_WAR_ALL_PAGE_OVER_SELECT":
+                                        MessageCommon.MsgWarAllPageOverSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_ALL_PAGE_OVER_TERMSELECT
+                                    case "MSG_WAR_ALL_PAGE_OVER_TERMSELECT":
+                                        MessageCommon.MsgWarAllPageOverTermselect = settingtext;
+                                        continue;
+                                    // MSG_WAR_SIF_COMM_DUPLICATION
+                                    case "MSG_WAR_SIF_COMM_DUPLICATION":
+                                        MessageCommon.MsgWarSIFCommDuplication = settingtext;
+                                        continue;
+                                    // MSG_WAR_TRANSFER_NUM_OVER
+                                    case "MSG_WAR_TRANSFER_NUM_OVER":
+                                        MessageCommon.MsgWarTransferNumOver = settingtext;
+                                        continue;
+                                    // MSG_WAR_TRANSFER_RE_NUM_OVER
+                                    case "MSG_WAR_TRANSFER_RE_NUM_OVER":
+                                        MessageCommon.MsgWarTransferReNumOver = settingtext;
+                                        continue;
+                                    // MSG_WAR_SELECT_TER_NOT_SELECT
+                                    case "MSG_WAR_SELECT_TER_NOT_SELECT":
+                                        MessageCommon.MsgWarSelectTerNotSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_SELECT_TER_OVER_SELECT
+                                    case "MSG_WAR_SELECT_TER_OVER_SELECT":
+                                        MessageCommon.MsgWarSelectTerOverSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_SELECT_TER_NOT_IP_MULTIPLE
+                                    case "MSG_WAR_SELECT_TER_NOT_IP_MULTIPLE":
+                                        MessageCommon.MsgWarSelectTerNotIpMultiple = settingtext;
+                                        continue;
+                                    // MSG_WAR_SELECT_GROUP_NOT_SELECT
+                                    case "MSG_WAR_SELECT_GROUP_NOT_SELECT":
+                                        // The key is MSG_WAR_SELECT_GROUP_NOT_SELECT but the field
+                                        // is MsgWarningSelectGroupNotSelect, with "Warning"
+                                        // written out. Searching for MsgWar alone will not find
+                                        // it.
+                                        MessageCommon.MsgWarningSelectGroupNotSelect = settingtext;
+                                        continue;
+
+                                    // NW_CAM_EVENT
+                                    // MSG_WAR_NW_CAM_EVENT_NOT_SELECT_NW_CAM
+                                    case "MSG_WAR_NW_CAM_EVENT_NOT_SELECT_NW_CAM":
+                                        MessageCommon.MsgWarNWCamEventNotSelectNWCam = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_EVENT_NOT_SELECT_EVENT
+                                    case "MSG_WAR_NW_CAM_EVENT_NOT_SELECT_EVENT":
+                                        MessageCommon.MsgWarNWCamEventNotSelectEvent = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_EVENT_MAX_CNT
+                                    case "MSG_WAR_NW_CAM_EVENT_MAX_CNT":
+                                        MessageCommon.MsgWarNWCamEventMaxCnt = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_EVENT_NOT_EVENT
+                                    case "MSG_WAR_NW_CAM_EVENT_NOT_EVENT":
+                                        MessageCommon.MsgWarNWCamEventNotEvent = settingtext;
+                                        continue;
+                                    // MSG_WAR_NW_CAM_EVENT_ALREADY
+                                    case "MSG_WAR_NW_CAM_EVENT_ALREADY":
+                                        MessageCommon.MsgWarNwCamEventAlready = settingtext;
+                                        continue;
+
+                                    // FirmwareVerUp
+                                    // MSG_WAR_FW_VER_UP_NOT_SELECT
+                                    case "MSG_WAR_FW_VER_UP_NOT_SELECT":
+                                        MessageCommon.MsgWarFWVerUpNotSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_FW_VER_UP_NOT_EXEC
+                                    case "MSG_WAR_FW_VER_UP_NOT_EXEC":
+                                        // The key ends in NOT_EXEC but fills
+                                        // MsgWarFWVerUpNotExist. Code reading
+                                        // MsgWarFWVerUpNotExist gets the text written under
+                                        // MSG_WAR_FW_VER_UP_NOT_EXEC.
+                                        MessageCommon.MsgWarFWVerUpNotExist = settingtext;
+                                        continue;
+                                    // MSG_ERR_FW_VER_UP_ERR_FILE_IX_MV
+                                    case "MSG_ERR_FW_VER_UP_ERR_FILE_IX_MV":
+                                        // The key ends in IX_MV and the field ends in IX_MV with
+                                        // an underscore. The value is stored without any
+                                        // formatting.
+                                        MessageCommon.MsgErrFWVerUpErrFileIX_MV = settingtext;
+                                        continue;
+                                    // MSG_CONF_FW_VER_UP
+                                    case "MSG_CONF_FW_VER_UP":
+                                        MessageCommon.MsgConfFWVerUp = settingtext;
+                                        continue;
+                                    // MSG_COMP_FW_VER_UP
+                                    case "MSG_COMP_FW_VER_UP":
+                                        MessageCommon.MsgCompFWVerUp = settingtext;
+                                        continue;
+                                    // MSG_COMP_ERR_FW_VER_UP
+                                    case "MSG_COMP_ERR_FW_VER_UP":
+                                        MessageCommon.MsgCompErrFWVerUp = settingtext;
+                                        continue;
+
+                                    // DOWNLOAD
+                                    // MSG_WAR_DOWNLOAD_NOT_SELECT
+                                    case "MSG_WAR_DOWNLOAD_NOT_SELECT":
+                                        MessageCommon.MsgWarDownloadNotSelect = settingtext;
+                                        continue;
+                                    // MSG_CONF_DOWNLOAD
+                                    case "MSG_CONF_DOWNLOAD":
+                                        MessageCommon.MsgConfDownload = settingtext;
+                                        continue;
+                                    // MSG_COMP_DOWNLOAD
+                                    case "MSG_COMP_DOWNLOAD":
+                                        MessageCommon.MsgCompDownload = settingtext;
+                                        continue;
+                                    // MSG_COMP_ERR_DOWNLOAD
+                                    case "MSG_COMP_ERR_DOWNLOAD":
+                                        MessageCommon.MsgCompErrDownload = settingtext;
+                                        continue;
+                                    // MSG_COMP_DOWNLOAD_SYSTEM_EXTEND
+                                    case "MSG_COMP_DOWNLOAD_SYSTEM_EXTEND":
+                                        MessageCommon.MsgCompDownloadSystemExtend = settingtext;
+                                        continue;
+
+                                    // NewSys
+                                    // MSG_NEW_SYS_CREATE
+                                    case "MSG_NEW_SYS_CREATE":
+                                        MessageCommon.MsgNewSystemCreate = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_DEVICE
+                                    case "MSG_ERR_NEW_SYS_DEVICE":
+                                        MessageCommon.MsgErrNewSysDevice = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_CNT
+                                    case "MSG_ERR_NEW_SYS_CNT":
+                                        MessageCommon.MsgErrNewSysCnt = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_OVERLAP
+                                    case "MSG_ERR_NEW_SYS_OVERLAP":
+                                        MessageCommon.MsgErrNewSysOverlap = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_NAME_NO_GOOD
+                                    case "MSG_ERR_NEW_SYS_NAME_NO_GOOD":
+                                        MessageCommon.MsgErrNewSysNameNoGood = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_NOT_NEWIX
+                                    case "MSG_ERR_NEW_SYS_NOT_NEWIX":
+                                        MessageCommon.MsgErrNewSysNotNewIX = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_TERMMAX_CNT
+                                    case "MSG_ERR_NEW_SYS_TERMMAX_CNT":
+                                        MessageCommon.MsgErrNewSysTermmaxCnt = settingtext;
+                                        continue;
+                                    // MSG_CONF_NEW_SYS_FIN_CLE
+                                    case "MSG_CONF_NEW_SYS_FIN_CLE":
+                                        MessageCommon.MsgConfNewSysFinCle = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_SYSTEM_ID_NO_GOOD
+                                    case "MSG_ERR_NEW_SYS_SYSTEM_ID_NO_GOOD":
+                                        MessageCommon.MsgErrNewSysSystemIDNoGood = settingtext;
+                                        continue;
+                                    // MSG_ERR_NEW_SYS_SYSTEM_PASS_NO_GOOD
+                                    case "MSG_ERR_NEW_SYS_SYSTEM_PASS_NO_GOOD":
+                                        MessageCommon.MsgErrNewSysSystemPassNoGood = settingtext;
+                                        continue;
+
+                                    // ErrSelectNotExists,system
+                                    // MSG_ERR_SELECT_NOT_EXISTS
+                                    case "MSG_ERR_SELECT_NOT_EXISTS":
+                                        MessageCommon.MsgErrSelectNotExists = settingtext;
+                                        continue;
+                                    // MSG_EXEC_SELECT_SYSTEM_LOAD
+                                    case "MSG_EXEC_SELECT_SYSTEM_LOAD":
+                                        MessageCommon.MsgExecSelectSystemLoad = settingtext;
+                                        continue;
+                                    // MSG_ERR_SELECT_SYSTEM
+                                    case "MSG_ERR_SELECT_SYSTEM":
+                                        MessageCommon.MsgErrSelectSystem = settingtext;
+                                        continue;
+                                    // MSG_CONF_SYSTEM_DELETE
+                                    case "MSG_CONF_SYSTEM_DELETE":
+                                        MessageCommon.MsgConfSystemDelete = settingtext;
+                                        continue;
+                                    // MSG_EXEC_SYSTEM_DELETE
+                                    case "MSG_EXEC_SYSTEM_DELETE":
+                                        MessageCommon.MsgExecSystemDelete = settingtext;
+                                        continue;
+                                    // MSG_COMP_SYSTEM_DELETE
+                                    case "MSG_COMP_SYSTEM_DELETE":
+                                        MessageCommon.MsgCompSystemDelete = settingtext;
+                                        continue;
+
+                                    // UPLOAD
+                                    // MSG_WAR_UPLOAD_NOT_SELECT
+                                    case "MSG_WAR_UPLOAD_NOT_SELECT":
+                                        MessageCommon.MsgWarUploadNotSelect = settingtext;
+                                        continue;
+                                    // MSG_CONF_UPLOAD
+                                    case "MSG_CONF_UPLOAD":
+                                        MessageCommon.MsgConfUpload = settingtext;
+                                        continue;
+                                    // MSG_COMP_UPLOAD
+                                    case "MSG_COMP_UPLOAD":
+                                        MessageCommon.MsgCompUpload = settingtext;
+                                        continue;
+                                    // MSG_COMP_ERR_UPLOAD
+                                    case "MSG_COMP_ERR_UPLOAD":
+                                        MessageCommon.MsgCompErrUpload = settingtext;
+                                        continue;
+                                    // MSG_WAR_UPLOAD_ID_PASSWORD_VULNERABILITY
+                                    case "MSG_WAR_UPLOAD_ID_PASSWORD_VULNERABILITY":
+                                        MessageCommon.MsgWarUploadIdPasswordVulnerability = settingtext;
+                                        continue;
+
+                                    // FileLoad
+                                    // MSG_WAR_FILE_LOAD_NOT_EXIST_TERM
+                                    case "MSG_WAR_FILE_LOAD_NOT_EXIST_TERM":
+                                        MessageCommon.MsgWarFileLoadNotExistTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_FILE_LOAD_NOT_EXIST_FILE
+                                    case "MSG_WAR_FILE_LOAD_NOT_EXIST_FILE":
+                                        MessageCommon.MsgWarFileLoadNotExistFile = settingtext;
+                                        continue;
+                                    // MSG_ERR_FILE_LOAD_ERR_FILE
+                                    case "MSG_ERR_FILE_LOAD_ERR_FILE":
+                                        MessageCommon.MsgErrFileLoadErrFile = settingtext;
+                                        continue;
+                                    // MSG_ERR_FILE_LOAD_NOT_CONSISTENCY
+                                    case "MSG_ERR_FILE_LOAD_NOT_CONSISTENCY":
+                                        MessageCommon.MsgErrFileLoadNotConsistency = settingtext;
+                                        continue;
+                                    // MSG_CONF_FILE_LOAD
+                                    case "MSG_CONF_FILE_LOAD":
+                                        MessageCommon.MsgConfFileLoad = settingtext;
+                                        continue;
+                                    // MSG_ERR_FILE_LOAD_FAILE
+                                    case "MSG_ERR_FILE_LOAD_FAILE":
+                                        MessageCommon.MsgErrFileLoadFaile = settingtext;
+                                        continue;
+                                    // MSG_WAR_FILE_LOAD_SAME
+                                    case "MSG_WAR_FILE_LOAD_SAME":
+                                        MessageCommon.MsgWarFileLoadSame = settingtext;
+                                        continue;
+                                    // MSG_ERR_FILE_LOAD_SYSTEM_EXTEND
+                                    case "MSG_ERR_FILE_LOAD_SYSTEM_EXTEND":
+                                        MessageCommon.MsgErrFileLoadSystemExtend = settingtext;
+                                        continue;
+
+                                    // AppSetting
+                                    // MSG_WAR_APP_SETTING_NO_INPUT_ID
+                                    case "MSG_WAR_APP_SETTING_NO_INPUT_ID":
+                                        MessageCommon.MsgWarAppSettingNoInputID = settingtext;
+                                        continue;
+                                    // MSG_WAR_APP_SETTING_NO_INPUT_PW
+                                    case "MSG_WAR_APP_SETTING_NO_INPUT_PW":
+                                        MessageCommon.MsgWarAppSettingNoInputPW = settingtext;
+                                        continue;
+                                    // MSG_WAR_APP_SETTING_NO_INPUT_SYS_NAME
+                                    case "MSG_WAR_APP_SETTING_NO_INPUT_SYS_NAME":
+                                        MessageCommon.MsgWarAppSettingNoInputSysName = settingtext;
+                                        continue;
+                                    // MSG_WAR_APP_SETTING_LEN_OVER_SYS_NAME
+                                    case "MSG_WAR_APP_SETTING_LEN_OVER_SYS_NAME":
+                                        MessageCommon.MsgWarAppSettingLenOverSysName = settingtext;
+                                        continue;
+                                    // MSG_WAR_APP_SETTING_LEN_OVER_COMP
+                                    case "MSG_WAR_APP_SETTING_LEN_OVER_COMP":
+                                        MessageCommon.MsgWarAppSettingLenOverComp = settingtext;
+                                        continue;
+                                    // MSG_WAR_APP_SETTING_LEN_OVER_DATA
+                                    case "MSG_WAR_APP_SETTING_LEN_OVER_DATA":
+                                        MessageCommon.MsgWarAppSettingLenOverData = settingtext;
+                                        continue;
+                                    // MSG_WAR_APP_SETTING_LEN_OVER_CALL
+                                    case "MSG_WAR_APP_SETTING_LEN_OVER_CALL":
+                                        MessageCommon.MsgWarAppSettingLenOverCall = settingtext;
+                                        continue;
+
+                                    // INIZip
+                                    // MSG_WAR_ASSOC_NO_SELECT_FILE
+                                    case "MSG_WAR_ASSOC_NO_SELECT_FILE":
+                                        // The key says NO_SELECT_FILE while the field says
+                                        // NotSelectFile. The file must use the key as written
+                                        // here.
+                                        MessageCommon.MsgWarAssocNotSelectFile = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NO_INPUT_MAC
+                                    case "MSG_WAR_ASSOC_NO_INPUT_MAC":
+                                        MessageCommon.MsgWarAssocNoInputMAC = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NOT_SELECT_TERM_EXEC
+                                    case "MSG_WAR_ASSOC_NOT_SELECT_TERM_EXEC":
+                                        MessageCommon.MsgWarAssocNotSelectTermExec = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NOT_SELECT_TERM_CANCEL
+                                    case "MSG_WAR_ASSOC_NOT_SELECT_TERM_CANCEL":
+                                        MessageCommon.MsgWarAssocNotSelectTermCancel = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NOT_SELECT_TERM_RETRY
+                                    case "MSG_WAR_ASSOC_NOT_SELECT_TERM_RETRY":
+                                        MessageCommon.MsgWarAssocNotSelectTermRetry = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_RETRY_FAIL_ONLY
+                                    case "MSG_WAR_ASSOC_RETRY_FAIL_ONLY":
+                                        MessageCommon.MsgWarAssocRetryFailOnly = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NOT_FOUND_TERM
+                                    case "MSG_WAR_ASSOC_NOT_FOUND_TERM":
+                                        MessageCommon.MsgWarAssocNotFoundTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_OVERLAP_MAC
+                                    case "MSG_WAR_ASSOC_OVERLAP_MAC":
+                                        MessageCommon.MsgWarAssocOverlapMAC = settingtext;
+                                        continue;
+                                    // MSG_ERR_ASSOC_FAIL
+                                    case "MSG_ERR_ASSOC_FAIL":
+                                        MessageCommon.MsgErrAssocFail = settingtext;
+                                        continue;
+                                    // MSG_CONF_ASSOC_EXEC
+                                    case "MSG_CONF_ASSOC_EXEC":
+                                        MessageCommon.MsgConfAssocExec = settingtext;
+                                        continue;
+                                    // MSG_CONF_ASSOC_CANCEL
+                                    case "MSG_CONF_ASSOC_CANCEL":
+                                        MessageCommon.MsgConfAssocCancel = settingtext;
+                                        continue;
+                                    // MSG_COMP_ASSOC_CANCEL
+                                    case "MSG_COMP_ASSOC_CANCEL":
+                                        MessageCommon.MsgCompAssocCancel = settingtext;
+                                        continue;
+                                    // MSG_CONF_ASSOC_RETRY
+                                    case "MSG_CONF_ASSOC_RETRY":
+                                        MessageCommon.MsgConfAssocRetry = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_INPUT_MAC_ERR
+                                    case "MSG_WAR_ASSOC_INPUT_MAC_ERR":
+                                        MessageCommon.MsgWarAssocInputMacErr = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_DIFF_KIND
+                                    case "MSG_WAR_ASSOC_DIFF_KIND":
+                                        MessageCommon.MsgWarAssocDiffKind = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_CANT_MAC
+                                    case "MSG_WAR_ASSOC_CANT_MAC":
+                                        MessageCommon.MsgWarAssocCantMac = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NOT_EXIST_TERM
+                                    case "MSG_WAR_ASSOC_NOT_EXIST_TERM":
+                                        MessageCommon.MsgWarAssocNotExistTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NOT_SAME_COUNT_OF_MODEL
+                                    case "MSG_WAR_ASSOC_NOT_SAME_COUNT_OF_MODEL":
+                                        // The key has the ASSOC_ prefix, but the field is
+                                        // MsgWarNotSameCountOfModel, without Assoc.
+                                        MessageCommon.MsgWarNotSameCountOfModel = settingtext;
+                                        continue;
+                                    // MSG_WAR_ASSOC_NOT_FINISHED
+                                    case "MSG_WAR_ASSOC_NOT_FINISHED":
+                                        MessageCommon.MsgWarAssocNotFinished = settingtext;
+                                        continue;
+                                    // MSG_WAR_EXCHANGE_NOT_SELECT_TERM
+                                    case "MSG_WAR_EXCHANGE_NOT_SELECT_TERM":
+                                        MessageCommon.MsgWarExchangeNotSelectTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_EXCHANGE_NOT_SELECT_FIND_TERM
+                                    case "MSG_WAR_EXCHANGE_NOT_SELECT_FIND_TERM":
+                                        MessageCommon.MsgWarExchangeNotSelectFindTerm = settingtext;
+                                        continue;
+                                    // MSG_ERR_EXCHANGE_FAIL
+                                    case "MSG_ERR_EXCHANGE_FAIL":
+                                        MessageCommon.MsgErrExchangeFail = settingtext;
+                                        continue;
+                                    // MSG_CONF_EXCHANGE
+                                    case "MSG_CONF_EXCHANGE":
+                                        MessageCommon.MsgConfExchange = settingtext;
+                                        continue;
+                                    // MSG_COMP_EXCHANGE
+                                    case "MSG_COMP_EXCHANGE":
+                                        MessageCommon.MsgCompExchange = settingtext;
+                                        continue;
+                                    // MSG_WAR_EXCHANGE_DIFF_KIND
+                                    case "MSG_WAR_EXCHANGE_DIFF_KIND":
+                                        MessageCommon.MsgWarExchangeDiffKind = settingtext;
+                                        continue;
+
+                                    // TerList,
+                                    // MSG_WAR_LIST_UPDATE
+                                    case "MSG_WAR_LIST_UPDATE":
+                                        MessageCommon.MsgWarListUpdate = settingtext;
+                                        continue;
+                                    // MSG_WAR_LIST_UPDATE_RELATION
+                                    case "MSG_WAR_LIST_UPDATE_RELATION":
+                                        // The field name keeps the underscore before Relation,
+                                        // which matches the key's own _RELATION suffix.
+                                        MessageCommon.MsgWarListUpdate_Relation = settingtext;
+                                        continue;
+                                    //  TerRelation,
+                                    // MSG_WAR_TERMINAL_NUMBER_REPLACE
+                                    case "MSG_WAR_TERMINAL_NUMBER_REPLACE":
+                                        MessageCommon.MsgWarTerminalNumberReplace = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_UPDATE
+                                    case "MSG_WAR_TERM_UPDATE":
+                                        MessageCommon.MsgWarTermUpdate = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_COPY_EXIST
+                                    case "MSG_WAR_TERM_COPY_EXIST":
+                                        MessageCommon.MsgWarTermCopyExist = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_SIF_UPLOAD_FILE_EXIST
+                                    case "MSG_WAR_TERM_SIF_UPLOAD_FILE_EXIST":
+                                        MessageCommon.MsgWarTermSIFUploadFileExist = settingtext;
+                                        continue;
+                                    // MSG_COMF_TERM_SIF_UPLOAD
+                                    case "MSG_COMF_TERM_SIF_UPLOAD":
+                                        // The key is spelled MSG_COMF_TERM_SIF_UPLOAD while the
+                                        // field is MsgConfTermSIFUpload. A file that writes
+                                        // MSG_CONF_TERM_SIF_UPLOAD does not reach this field and
+                                        // goes to the default lookup.
+                                        MessageCommon.MsgConfTermSIFUpload = settingtext;
+                                        continue;
+                                    // MSG_COMP_TERM_SIF_UPLOAD
+                                    case "MSG_COMP_TERM_SIF_UPLOAD":
+                                        MessageCommon.MsgCompTermSIFUpload = settingtext;
+                                        continue;
+                                    // MSG_ERR_TERM_SIF_UPLPAD_FAIL
+                                    case "MSG_ERR_TERM_SIF_UPLPAD_FAIL":
+                                        // The key is spelled with UPLPAD while the field is
+                                        // MsgErrTermSIFUploadFail. Only the spelling shown here is
+                                        // matched.
+                                        MessageCommon.MsgErrTermSIFUploadFail = settingtext;
+                                        continue;
+                                    // MSG_CONF_TERM_SIF_DOWNLOAD
+                                    case "MSG_CONF_TERM_SIF_DOWNLOAD":
+                                        MessageCommon.MsgConfTermSIFDownload = settingtext;
+                                        continue;
+                                    // MSG_COMP_TERM_SIF_DOWNLOAD
+                                    case "MSG_COMP_TERM_SIF_DOWNLOAD":
+                                        MessageCommon.MsgCompTermSIFDownload = settingtext;
+                                        continue;
+                                    // MSG_ERR_TERM_SIF_DOWNLOAD_FAIL
+                                    case "MSG_ERR_TERM_SIF_DOWNLOAD_FAIL":
+                                        MessageCommon.MsgErrTermSIFDownloadFail = settingtext;
+                                        continue;
+                                    // MSG_CONF_TERM_FORMAT
+                                    case "MSG_CONF_TERM_FORMAT":
+                                        MessageCommon.MsgConfTermFormat = settingtext;
+                                        continue;
+                                    // MSG_COMP_TERM_FORMAT
+                                    case "MSG_COMP_TERM_FORMAT":
+                                        MessageCommon.MsgCompTermFormat = settingtext;
+                                        continue;
+                                    // MSG_ERR_TERM_DUPLICATION_ID
+                                    case "MSG_ERR_TERM_DUPLICATION_ID":
+                                        MessageCommon.MsgErrTermDuplicationID = settingtext;
+                                        continue;
+                                    // MSG_WAR_SETTING_DUPLICATE
+                                    case "MSG_WAR_SETTING_DUPLICATE":
+                                        MessageCommon.MsgWarSettingDuplicate = settingtext;
+                                        continue;
+                                    // MSG_COMP_COPY_PARAMETER
+                                    case "MSG_COMP_COPY_PARAMETER":
+                                        MessageCommon.MsgCompCopyParameter = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_SHORTBUTTON_OPTRELAY_NO_TERM
+                                    case "MSG_WAR_TERM_SHORTBUTTON_OPTRELAY_NO_TERM":
+                                        MessageCommon.MsgWarTermShortButtonOptRelayNoTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_NOT_EXIST_TERM
+                                    case "MSG_WAR_TERM_NOT_EXIST_TERM":
+                                        MessageCommon.MsgWarTermNotExistTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_NOT_SUPPORT_TYPE
+                                    case "MSG_WAR_TERM_NOT_SUPPORT_TYPE":
+                                        MessageCommon.MsgWarTermNotSupportType = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_OWN_TERM
+                                    case "MSG_WAR_TERM_OWN_TERM":
+                                        MessageCommon.MsgWarTermOwnTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_NOT_ENTRY_IP
+                                    case "MSG_WAR_TERM_NOT_ENTRY_IP":
+                                        MessageCommon.MsgWarTermNotEntryIP = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_DOORGROUP_NOT_SUPPORT_TYPE
+                                    case "MSG_WAR_TERM_DOORGROUP_NOT_SUPPORT_TYPE":
+                                        MessageCommon.MsgWarTermDoorGroupNotSupportType = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_DOORGROUP_OWN_TERM
+                                    case "MSG_WAR_TERM_DOORGROUP_OWN_TERM":
+                                        MessageCommon.MsgWarTermDoorGroupOwnTerm = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_DOORGROUP_NOT_ENTRY_IP
+                                    case "MSG_WAR_TERM_DOORGROUP_NOT_ENTRY_IP":
+                                        MessageCommon.MsgWarTermDoorGroupNotEntryIP = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_NOT_ASSOCIATION
+                                    case "MSG_WAR_TERM_NOT_ASSOCIATION":
+                                        MessageCommon.MsgWarTermNotAssociation = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_NOT_DATA_COMBINATION
+                                    case "MSG_WAR_TERM_NOT_DATA_COMBINATION":
+                                        MessageCommon.MsgWarTermNotDataCombination = settingtext;
+                                        continue;
+                                    // MSG_CONF_TERM_CSR_CREATE
+                                    case "MSG_CONF_TERM_CSR_CREATE":
+                                        MessageCommon.MsgConfTermCsrCreate = settingtext;
+                                        continue;
+                                    // MSG_COMP_TERM_CSR_CREATE
+                                    case "MSG_COMP_TERM_CSR_CREATE":
+                                        MessageCommon.MsgCompTermCsrCreate = settingtext;
+                                        continue;
+                                    // MSG_ERR_TERM_CSR_CREATE
+                                    case "MSG_ERR_TERM_CSR_CREATE":
+                                        // The key has no _FAIL suffix, but the field does, as
+                                        // MsgErrTermCsrCreateFail.
+                                        MessageCommon.MsgErrTermCsrCreateFail = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_HTTPS_NO_INPUT_SERVER_CERTIFICATE
+                                    case "MSG_WAR_TERM_HTTPS_NO_INPUT_SERVER_CERTIFICATE":
+                                        MessageCommon.MsgWarTermHttpsNoInputServerCertificate = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_HTTPS_SERVER_CERTIFICATE_UPLOAD_FILE_EXIST
+                                    case "MSG_WAR_TERM_HTTPS_SERVER_CERTIFICATE_UPLOAD_FILE_EXIST":
+                                        MessageCommon.MsgWarTermHttpsServerCertificateUploadFileExist = settingtext;
+                                        continue;
+                                    // MSG_WAR_TERM_HTTPS_CA_CERTIFICATE_UPLOAD_FILE_EXIST
+                                    case "MSG_WAR_TERM_HTTPS_CA_CERTIFICATE_UPLOAD_FILE_EXIST":
+                                        MessageCommon.MsgWarTermHttpsCaCertificateUploadFileExist = settingtext;
+                                        continue;
+                                    // MSG_CONF_TERM_HTTPS_UPLOAD
+                                    case "MSG_CONF_TERM_HTTPS_UPLOAD":
+                                        MessageCommon.MsgConfTermHttpsUpload = settingtext;
+                                        continue;
+                                    // MSG_COMP_TERM_HTTPS_UPLOAD
+                                    case "MSG_COMP_TERM_HTTPS_UPLOAD":
+                                        MessageCommon.MsgCompTermHttpsUpload = settingtext;
+                                        continue;
+                                    // MSG_ERR_TERM_HTTPS_UPLOAD
+                                    case "MSG_ERR_TERM_HTTPS_UPLOAD":
+                                        // The key has no _FAIL suffix, but the field does, as
+                                        // MsgErrTermHttpsUploadFail.
+                                        MessageCommon.MsgErrTermHttpsUploadFail = settingtext;
+                                        continue;
+
+                                    // SystemSetting,
+                                    // MSG_WAR_SYSTEM_SETTING1
+                                    case "MSG_WAR_SYSTEM_SETTING1":
+                                        MessageCommon.MsgWarSystemSetting1 = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_SETTING2
+                                    case "MSG_WAR_SYSTEM_SETTING2":
+                                        MessageCommon.MsgWarSystemSetting2 = settingtext;
+                                        continue;
+
+                                    // SystemSettingCompany
+                                    // MSG_WAR_CONST_COMPANY
+                                    case "MSG_WAR_CONST_COMPANY":
+                                        MessageCommon.MsgWarConstCompany = settingtext;
+                                        continue;
+                                    // MSG_WAR_CREATE_COMPANY
+                                    case "MSG_WAR_CREATE_COMPANY":
+                                        MessageCommon.MsgWarCreateCompany = settingtext;
+                                        continue;
+                                    // MSG_WAR_CALL_COMPANY
+                                    case "MSG_WAR_CALL_COMPANY":
+                                        MessageCommon.MsgWarCallCompany = settingtext;
+                                        continue;
+
+                                    // SystemSettingSound,
+                                    // MSG_USER_SOUND_01
+                                    case "MSG_USER_SOUND_01":
+                                        // The numbered key MSG_USER_SOUND_01 fills
+                                        // MsgWarUserSoundSelect. The number in the key says
+                                        // nothing about the field name, so this mapping is the
+                                        // only link between them.
+                                        MessageCommon.MsgWarUserSoundSelect = settingtext;
+                                        continue;
+                                    // MSG_USER_SOUND_02
+                                    case "MSG_USER_SOUND_02":
+                                        // The numbered key MSG_USER_SOUND_02 fills
+                                        // MsgWarCanNotSizeSoundFile.
+                                        MessageCommon.MsgWarCanNotSizeSoundFile = settingtext;
+                                        continue;
+                                    // MSG_EDIT_01
+                                    case "MSG_EDIT_01":
+                                        // The numbered key MSG_EDIT_01 fills MsgEdit.
+                                        MessageCommon.MsgEdit = settingtext;
+                                        continue;
+                                    // MSG_EDIT_NOSAVE
+                                    case "MSG_EDIT_NOSAVE":
+                                        MessageCommon.MsgEditNoSave = settingtext;
+                                        continue;
+
+                                    // MSG_TRANS
+                                    // MSG_TRANS
+                                    case "MSG_TRANS":
+                                        // The key MSG_TRANS is a prefix of every other MSG_TRANS_
+                                        // key. Matching is on the whole string, so it only catches
+                                        // the exact key MSG_TRANS.
+                                        MessageCommon.MsgTrans = settingtext;
+                                        continue;
+                                    // MSG_TRANS_DATE_REFLEC
+                                    case "MSG_TRANS_DATE_REFLEC":
+                                        MessageCommon.MsgTransDateReflec = settingtext;
+                                        continue;
+                                    // MSG_TRANS_NETWORK_CAMERA_SEARCH
+                                    case "MSG_TRANS_NETWORK_CAMERA_SEARCH":
+                                        MessageCommon.MsgTransNetworkCameraSearch = settingtext;
+                                        continue;
+                                    // MSG_TRANS_NETWORK_CAMERA_EVENT
+                                    case "MSG_TRANS_NETWORK_CAMERA_EVENT":
+                                        MessageCommon.MsgTransNetworkCameraEvent = settingtext;
+                                        continue;
+                                    // MSG_TRANS_GET_VIDEO_TYPE
+                                    case "MSG_TRANS_GET_VIDEO_TYPE":
+                                        MessageCommon.MsgTransGetVideoType = settingtext;
+                                        continue;
+                                    // MSG_TRANS_FIRMWARE_VER_UP
+                                    case "MSG_TRANS_FIRMWARE_VER_UP":
+                                        MessageCommon.MsgTransFirmwareVerUp = settingtext;
+                                        continue;
+                                    // MSG_TRANS_SETTING_FILE_DOWNLOAD
+                                    case "MSG_TRANS_SETTING_FILE_DOWNLOAD":
+                                        MessageCommon.MsgTransSettingFileDownload = settingtext;
+                                        continue;
+                                    // MSG_TRANS_SETTING_FILE_UPLOAD
+                                    case "MSG_TRANS_SETTING_FILE_UPLOAD":
+                                        MessageCommon.MsgTransSettingFileUpload = settingtext;
+                                        continue;
+                                    // MSG_TRANS_TERMINAL_SEARCH
+                                    case "MSG_TRANS_TERMINAL_SEARCH":
+                                        MessageCommon.MsgTransTerminalSearch = settingtext;
+                                        continue;
+                                    // MSG_TRANS_ASSOCIATION_EXEC
+                                    case "MSG_TRANS_ASSOCIATION_EXEC":
+                                        MessageCommon.MsgTransAssociationExec = settingtext;
+                                        continue;
+                                    // MSG_TRANS_ASSOCIATION_RELEASE
+                                    case "MSG_TRANS_ASSOCIATION_RELEASE":
+                                        MessageCommon.MsgTransAssociationRelease = settingtext;
+                                        continue;
+                                    // MSG_TRANS_TERMINAL_FORMAT
+                                    case "MSG_TRANS_TERMINAL_FORMAT":
+                                        MessageCommon.MsgTransTerminalFormat = settingtext;
+                                        continue;
+                                    // MSG_TRANS_SIF_UPLOAD
+                                    case "MSG_TRANS_SIF_UPLOAD":
+                                        MessageCommon.MsgTransSIFUpload = settingtext;
+                                        continue;
+                                    // MSG_TRANS_SIF_DOWNLOAD
+                                    case "MSG_TRANS_SIF_DOWNLOAD":
+                                        MessageCommon.MsgTransSIFDownload = settingtext;
+                                        continue;
+                                    // MSG_TRANS_SECURITY_DELETE
+                                    case "MSG_TRANS_SECURITY_DELETE":
+                                        MessageCommon.MsgTransSecurityDelete = settingtext;
+                                        continue;
+                                    // MSG_TRANS_SECURITY_UPDATE
+                                    case "MSG_TRANS_SECURITY_UPDATE":
+                                        MessageCommon.MsgTransSecurityUpdate = settingtext;
+                                        continue;
+                                    // MSG_TRANS_MAIL_SEND_TEST
+                                    case "MSG_TRANS_MAIL_SEND_TEST":
+                                        MessageCommon.MsgTransMailSendTest = settingtext;
+                                        continue;
+                                    // MSG_TRANS_CSR_CREATE
+                                    case "MSG_TRANS_CSR_CREATE":
+                                        MessageCommon.MsgTransCsrCreate = settingtext;
+                                        continue;
+                                    // MSG_TRANS_HTTPS_UPLOAD
+                                    case "MSG_TRANS_HTTPS_UPLOAD":
+                                        MessageCommon.MsgTransHttpsUpload = settingtext;
+                                        continue;
+                                    // MSG_ERR_TRANS_RESULT_TERMINAL_SEARCH
+                                    case "MSG_ERR_TRANS_RESULT_TERMINAL_SEARCH":
+                                        MessageCommon.MsgErrTransResultTerminalSearch = settingtext;
+                                        continue;
+                                    // MSG_ERR_TRANS_RESULT_TERMINAL_FORMAT
+                                    case "MSG_ERR_TRANS_RESULT_TERMINAL_FORMAT":
+                                        MessageCommon.MsgErrTransResultTerminalFormat = settingtext;
+                                        continue;
+                                    // MSG_ERR_TRANS_RESULT_TIME_TIME_REFLECTION
+                                    case "MSG_ERR_TRANS_RESULT_TIME_TIME_REFLECTION":
+                                        MessageCommon.MsgErrTransResultTimeTimeReflection = settingtext;
+                                        continue;
+                                    // MSG_ERR_TRANS_RESULT_NW_CAM_EVENT
+                                    case "MSG_ERR_TRANS_RESULT_NW_CAM_EVENT":
+                                        MessageCommon.MsgErrTransResultNWCamEvent = settingtext;
+                                        continue;
+                                    // MSG_ERR_TRANS_RESULT_ASSOCIATION
+                                    case "MSG_ERR_TRANS_RESULT_ASSOCIATION":
+                                        MessageCommon.MsgErrTransResultAssociation = settingtext;
+                                        continue;
+                                    // MSG_ERR_IXSOFT_ADDRESS_MISMATCH
+                                    case "MSG_ERR_IXSOFT_ADDRESS_MISMATCH":
+                                        // Both IXSOFT keys are MSG_ERR_ messages stored next to
+                                        // the TRANS_RESULT group. Each fills its own field.
+                                        MessageCommon.MsgErrIxsoftAddressMismatch = settingtext;
+                                        continue;
+                                    // MSG_ERR_IXSOFT_SUBNET_MISMATCH
+                                    case "MSG_ERR_IXSOFT_SUBNET_MISMATCH":
+                                        MessageCommon.MsgErrIxsoftSubnetMismatch = settingtext;
+                                        continue;
+                                    // MSG_ERR_TRANS_RESULT_ZERO_MAIL_SEND_TEST
+                                    case "MSG_ERR_TRANS_RESULT_ZERO_MAIL_SEND_TEST":
+                                        MessageCommon.MsgErrTransResultZeroMailSendTest = settingtext;
+                                        continue;
+
+                                    // SystemRestore
+                                    // MSG_COMP_SYSTEM_RESTORE
+                                    case "MSG_COMP_SYSTEM_RESTORE":
+                                        MessageCommon.MsgCompSystemRestore = settingtext;
+                                        continue;
+                                    // MSG_CONF_SYSTEM_RESTORE
+                                    case "MSG_CONF_SYSTEM_RESTORE":
+                                        MessageCommon.MsgConfSystemRestore = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_INCONSISTENCY
+                                    case "MSG_WAR_SYSTEM_RESTORE_INCONSISTENCY":
+                                        MessageCommon.MsgWarSystemRestoreInconsistency = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_NO_SELECT
+                                    case "MSG_WAR_SYSTEM_RESTORE_NO_SELECT":
+                                        MessageCommon.MsgWarSystemRestoreNoSelect = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_CNT
+                                    case "MSG_WAR_SYSTEM_RESTORE_CNT":
+                                        MessageCommon.MsgWarSystemRestoreCnt = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_NO_ID_PW
+                                    case "MSG_WAR_SYSTEM_RESTORE_NO_ID_PW":
+                                        MessageCommon.MsgWarSystemRestoreNoIDPW = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_ERR_ID_PW
+                                    case "MSG_WAR_SYSTEM_RESTORE_ERR_ID_PW":
+                                        MessageCommon.MsgWarSystemRestoreErrIDPW = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_OVERLAP_TERM_NUM
+                                    case "MSG_WAR_SYSTEM_RESTORE_OVERLAP_TERM_NUM":
+                                        MessageCommon.MsgWarSystemRestoreOverlapTermNum = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_NULL_TERM_NUM
+                                    case "MSG_WAR_SYSTEM_RESTORE_NULL_TERM_NUM":
+                                        MessageCommon.MsgWarSystemRestoreNullTermNum = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_NOT_FOUND_EXTEND_TERM
+                                    case "MSG_WAR_SYSTEM_RESTORE_NOT_FOUND_EXTEND_TERM":
+                                        MessageCommon.MsgWarSystemRestoreNotFoundExtendTerm = settingtext;
+                                        continue;
+                                    // MSG_EXEC_SYSTEM_RESTORE
+                                    case "MSG_EXEC_SYSTEM_RESTORE":
+                                        MessageCommon.MsgExecSystemRestore = settingtext;
+                                        continue;
+                                    // MSG_EXEC_SYSTEM_RESTORE_CLE
+                                    case "MSG_EXEC_SYSTEM_RESTORE_CLE":
+                                        MessageCommon.MsgExecSystemRestoreCle = settingtext;
+                                        continue;
+                                    // MSG_WAR_SYSTEM_RESTORE_FAIL
+                                    case "MSG_WAR_SYSTEM_RESTORE_FAIL":
+                                        MessageCommon.MsgWarSystemRestoreFail = settingtext;
+                                        continue;
+
+                                    // SecurityDelete
+                                    // MSG_WAR_SECURITY_DELETE_NOT_SELECT
+                                    case "MSG_WAR_SECURITY_DELETE_NOT_SELECT":
+                                        MessageCommon.MsgWarSecurityDeleteNotSelect = settingtext;
+                                        continue;
+                                    // MSG_CONF_SECURITY_DELETE
+                                    case "MSG_CONF_SECURITY_DELETE":
+                                        MessageCommon.MsgConfSecurityDelete = settingtext;
+                                        continue;
+                                    // MSG_COMP_ERR_SECURITY_DELETE
+                                    case "MSG_COMP_ERR_SECURITY_DELETE":
+                                        MessageCommon.MsgCompErrSecurityDelete = settingtext;
+                                        continue;
+                                    // MSG_COMP_SECURITY_DELETE
+                                    case "MSG_COMP_SECURITY_DELETE":
+                                        MessageCommon.MsgCompSecurityDelete = settingtext;
+                                        continue;
+
+                                    // SecurityUpdate
+                                    // MSG_WAR_SECURITY_UPDATE_NOT_SELECT
+                                    case "MSG_WAR_SECURITY_UPDATE_NOT_SELECT":
+                                        MessageCommon.MsgWarSecurityUpdateNotSelect = settingtext;
+                                        continue;
+                                    // MSG_CONF_SECURITY_UPDATE
+                                    case "MSG_CONF_SECURITY_UPDATE":
+                                        MessageCommon.MsgConfSecurityUpdate = settingtext;
+                                        continue;
+                                    // MSG_COMP_ERR_SECURITY_UPDATE
+                                    case "MSG_COMP_ERR_SECURITY_UPDATE":
+                                        MessageCommon.MsgCompErrSecurityUpdate = settingtext;
+                                        continue;
+                                    // MSG_COMP_SECURITY_UPDATE
+                                    case "MSG_COMP_SECURITY_UPDATE":
+                                        MessageCommon.MsgCompSecurityUpdate = settingtext;
+                                        continue;
+                                    // MSG_WAR_SECURITY_FILE_NOT_SELECT
+                                    case "MSG_WAR_SECURITY_FILE_NOT_SELECT":
+                                        MessageCommon.MsgWarSecurityFileNotSelect = settingtext;
+                                        continue;
+
+                                    // IndividualSchedule
+                                    // MSG_EXEC_INDIVIDUALSCHEDULE
+                                    case "MSG_EXEC_INDIVIDUALSCHEDULE":
+                                        MessageCommon.MsgExecIndividualSchedule = settingtext;
+                                        continue;
+
+                                    // 共通言語切替
+                                    // MSG_COM_DISP_CHANGE
+                                    case "MSG_COM_DISP_CHANGE":
+                                        MessageCommon.MsgComDispChange = settingtext;
+                                        continue;
+                                    // MSG_COM_LANG_CHANGE
+                                    case "MSG_COM_LANG_CHANGE":
+                                        MessageCommon.MsgComLangChange = settingtext;
+                                        continue;
+
+                                    // GridUpdate
+                                    // MSG_IPTERM_ADDRENTRY_UPDATE
+                                    case "MSG_IPTERM_ADDRENTRY_UPDATE":
+                                        MessageCommon.MsgIpTermAddrEntryUpdate = settingtext;
+                                        continue;
+
+                                    // ExtSelect
+                                    // MSG_ERR_EXTSYSTEM_TERM_CNT_OVER
+                                    case "MSG_ERR_EXTSYSTEM_TERM_CNT_OVER":
+                                        MessageCommon.MsgErrExtSystemTermCntOver = settingtext;
+                                        continue;
+
+                                    // ExtSelect
+                                    // MSG_ERR_EXTSYSTEM_GRP_CNT_OVER
+                                    case "MSG_ERR_EXTSYSTEM_GRP_CNT_OVER":
+                                        MessageCommon.MsgErrExtSystemGrpCntOver = settingtext;
+                                        continue;
+
+                                    // MSG_ERR_EXTSYSTEM_NO_LEN_OVER_ONE_TERM_IX
+                                    case "MSG_ERR_EXTSYSTEM_NO_LEN_OVER_ONE_TERM_IX":
+                                        MessageCommon.MsgErrExtSystemNoLenOverOneTermIX = settingtext;
+                                        continue;
+
+                                    // MSG_ERR_EXTSYSTEM_NO_LEN_OVER_ONE_TERM_NEWIX
+                                    case "MSG_ERR_EXTSYSTEM_NO_LEN_OVER_ONE_TERM_NEWIX":
+                                        MessageCommon.MsgErrExtSystemNoLenOverOneTermNewIX = settingtext;
+                                        continue;
+
+                                    // MSG_WAR_INI_NOT_SELECT
+                                    case "MSG_WAR_INI_NOT_SELECT":
+                                        MessageCommon.MsgWarIniNotSelect = settingtext;
+                                        continue;
+
+                                    // MSG_WAR_NOT_ONLY_DEL_SERVER_CERTIFICATE
+                                    case "MSG_WAR_NOT_ONLY_DEL_SERVER_CERTIFICATE":
+                                        MessageCommon.MsgWarNotOnlyDelServerCertificate = settingtext;
+                                        continue;
+
+                                    // MSG_CONF_MSGBOX_LOCGROUP_TITLE
+                                    case "MSG_CONF_MSGBOX_LOCGROUP_TITLE":
+                                        MessageCommon.MsgConfMsgBoxLocGroupTitle = settingtext;
+                                        continue;
+
+                                    // MSG_CONF_MSGBOX_LOCGROUP
+                                    case "MSG_CONF_MSGBOX_LOCGROUP":
+                                        MessageCommon.MsgConfMsgBoxLocGroup = settingtext;
+                                        continue;
+
+                                    // MSG_ERR_INVALID_IMAGE
+                                    case "MSG_ERR_INVALID_IMAGE":
+                                        MessageCommon.MsgErrInvalidImage = settingtext;
+                                        continue;
+
+                                    // 上記以外
+                                    default:
+                                        // Every CONFIG key not listed above ends up here,
+                                        // including the empty key that comes from a missing
+                                        // KEYNAME. What happens when a key is added twice depends
+                                        // on LanguageData.Add. The named cases above never reach
+                                        // this line, so adding a new case takes that key out of
+                                        // the general lookup.
+                                        SSConstLanguage.LanguageData.Add(settingname, settingtext);
+                                        continue;
+                                }
+                            }
+
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                // Nothing is logged or wrapped here. The exception reaches the caller unchanged,
+                // with the reader and the stream already disposed by the using blocks.
                 throw;
             }
         }

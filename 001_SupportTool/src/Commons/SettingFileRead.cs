@@ -70,7 +70,7 @@ namespace SupportTool.Commons
             // Enum.Parse throws if BI_DEVICE_TYPE does not name an EDeviceKbn member, which stops
             // the whole fix.
             var devKbn = (IxgConsts.EDeviceKbn)Enum.Parse(typeof(IxgConsts.EDeviceKbn), SSCommon.TBDataListRead(termBaseData, "BI_DEVICE_TYPE"));
-            if (devKbn != IxgConsts.EDeviceKbn.MOBILEMASTERSTATION)
+            if (devKbn != IxgConsts.EDeviceKbn.IxMv7)
             {
                 return;
             }
@@ -217,9 +217,9 @@ namespace SupportTool.Commons
             // masterだけが対象、ヴァージョン0の時はハナから存在しない
             var devKbn = (IxgConsts.EDeviceKbn)masterData.TermDic[termNo].TERM_KBN;
             if (!QuaviLin.Commons.Device.IsMasterStation(devKbn)) { return; }
-            // Only master stations whose release series is MASTERC or later are handled; for older
+            // Only master stations whose release series is IxgPhase1 or later are handled; for older
             // series the method returns without adding anything.
-            if (!(QuaviLin.Commons.Device.ReleaseSeries(devKbn) >= IxgConsts.EVersion.MASTERC)) { return; }
+            if (!(QuaviLin.Commons.Device.ReleaseSeries(devKbn) >= IxgConsts.EVersion.IxgPhase1)) { return; }
 
             // The query is lazy and reads AddressBook while the loop below adds to it; because
             // each added key is checked only once and is never read again, no entry is added

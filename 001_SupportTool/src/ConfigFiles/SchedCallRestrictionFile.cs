@@ -1,9 +1,7 @@
 using QuaviLin;
 using QuaviLin.Commons;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.SettingData;
-using DravoDex.Kernel;
-using DravoDex.Kernel.DataDb;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -73,7 +71,7 @@ namespace SupportTool.ConfigFiles
                 // Detail rows are loaded for all terminals, not just this one. They are matched to
                 // this terminal's ranges by RESTRICTION_ID later.
                 lstEntCallRestrictionDet = NorveviaDbEntityLight.SelectFetchToNewInstances<T_SG_CALL_RESTRICTION_DET>(sqlConn);
-                imagesThm = SettingData.DbImageFiles.ImagesGet(sqlConn, entTerm.TERM_ID, EImageFileType.CallRestrictionThm, true).ToArray();
+                imagesThm = DbImageFiles.ImagesGet(sqlConn, entTerm.TERM_ID, EImageFileType.Thumbnail, true).ToArray();
 
                 // Day index 0..6 runs Sunday to Saturday and must match both DAY_KBN in the table
                 // and the order of aryWeeklyScheduleKeyName_CallRestriction.
@@ -102,7 +100,7 @@ namespace SupportTool.ConfigFiles
                 }
 
                 // All lines are written in one call after everything has been built.
-                Logger.Instance.log_save(filePath, lstFileLines.ToArray());
+                File.WriteAllLines(filePath, lstFileLines, SSCommon.g_FileFormatEncoding);
                 ret_value = true;
 
             }

@@ -2,8 +2,7 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using static QuaviLin.Commons.SettingFile;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
-using QuaviLin.UI.Controls;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.Ixg.Models;
 using System;
@@ -200,13 +199,13 @@ namespace SupportTool.ConfigFiles
             try
             {
                 TerminalBaseDataList tbData = MainDataList.TerminalBaseList[termNo];
-                if (SSCommon.ChkReleaseType(tbData) == RELKeyWordTypeString.RELTypeIX)
+                if (SSCommon.ChkReleaseType(tbData) == "IX")
                 {
                     retVal = true;
                     return retVal;
                 }
 
-                string bi_device_type = SSCommon.TBDataListRead(tbData, TBKeyNameString.CKEY_BI_DEVICE_TYPE);
+                string bi_device_type = SSCommon.TBDataListRead(tbData, SSConst.BI_DEVICE_TYPE);
                 if (!MainDataList.DeviceTypes.ContainsKey(bi_device_type)) { return retVal; }
                 string keyname = MainDataList.DeviceTypes[bi_device_type].KeyName;
 
@@ -261,7 +260,7 @@ namespace SupportTool.ConfigFiles
 
                 //端末,室マスタ参照
                 var _MTerm = M_TERM.SelectFetchByTermNo(sqlConn, termNo).First();
-                var _MRoom = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_ROOM>(sqlConn, string.Format("{0} = {1}", M_ROOM.ColumnName_ROOM_ID, _MTerm.ROOM_ID), null).FirstOrDefault();
+                var _MRoom = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_ROOM>(sqlConn, string.Format("{0} = {1}", nameof(M_ROOM.ROOM_ID), _MTerm.ROOM_ID), null).FirstOrDefault();
 
                 #region TS_WEEKLY_SCHED_TRANSFER
                 // Days 0..6; every day always gets at least one line, empty when nothing usable
@@ -351,7 +350,7 @@ namespace SupportTool.ConfigFiles
                 }
 
                 //置き場出力
-                Logger.Instance.log_save(wkFilePath, outputs.ToArray());
+                System.IO.File.WriteAllLines(wkFilePath, outputs, SSCommon.g_FileFormatEncoding);
                 retVal = true;
             }
             catch (Exception)
@@ -376,7 +375,7 @@ namespace SupportTool.ConfigFiles
             int range, int dayOfWeek, string data, bool deviceMk, M_TERM term, M_ROOM myRoom, M_THING thing, List<M_TOU> touList)
         {
             var _MTransferWeeklies = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<T_WEEKLY_TRANSFER>(sqlConn, string.Format("{0}  =  {1} and {2} = {3} and {4} = {5}",
-              T_WEEKLY_TRANSFER.ColumnName_TERM_ID, term.TERM_ID, T_WEEKLY_TRANSFER.ColumnName_DAY_KBN, dayOfWeek, T_WEEKLY_TRANSFER.ColumnName_RANGE_KBN, range), null).ToList();
+              nameof(T_WEEKLY_TRANSFER.TERM_ID), term.TERM_ID, nameof(T_WEEKLY_TRANSFER.DAY_KBN), dayOfWeek, nameof(T_WEEKLY_TRANSFER.RANGE_KBN), range), null).ToList();
 
             string[] OutSideData = null;
             string[] OutClockData = null;
@@ -485,7 +484,7 @@ namespace SupportTool.ConfigFiles
         {
             //ヒットした設定値
             var _MTransferIndis = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<T_INDIVIDUAL_TRANSFER>(sqlConn, string.Format("{0}  =  {1} and {2} = @date and {3} = {4}", 
-                T_INDIVIDUAL_TRANSFER.ColumnName_TERM_ID, term.TERM_ID, T_INDIVIDUAL_TRANSFER.ColumnName_DATE_TEXT, T_INDIVIDUAL_TRANSFER.ColumnName_RANGE_KBN, range), null, null, new SQLiteParameter("@date", date)).ToList();
+                nameof(T_INDIVIDUAL_TRANSFER.TERM_ID), term.TERM_ID, nameof(T_INDIVIDUAL_TRANSFER.DATE_TEXT), nameof(T_INDIVIDUAL_TRANSFER.RANGE_KBN), range), null, null, new SQLiteParameter("@date", date)).ToList();
 
             //外線
             string[] OutSideData = null;

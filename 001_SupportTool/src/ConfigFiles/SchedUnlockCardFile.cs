@@ -12,7 +12,7 @@ using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
 using MethodCommon = SupportTool.Commons.MethodCommon;
 
-using QuaviLin.Commons.SettingFile;
+using static QuaviLin.Commons.SettingFile;
 
 namespace SupportTool.ConfigFiles
 {
@@ -65,7 +65,7 @@ namespace SupportTool.ConfigFiles
                     // Fields are joined with "&&&" in a fixed order: number, name, then Sunday to
                     // Saturday. Reordering them changes the file layout.
                     key = x.UNLOCK_CARD_SCHED_NO + "&&&" + x.UNLOCK_CARD_SCHED_NM + "&&&" + x.UNLOCK_CARD_SUN_KBN + "&&&" + x.UNLOCK_CARD_MON_KBN + "&&&" + x.UNLOCK_CARD_TUE_KBN + "&&&" + x.UNLOCK_CARD_WED_KBN + "&&&" + x.UNLOCK_CARD_THR_KBN + "&&&" + x.UNLOCK_CARD_FRI_KBN + "&&&" + x.UNLOCK_CARD_SAT_KBN;
-                    ls.Add(SSCommon.CreateFileFormatLine(QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_INFO.Key, key));
+                    ls.Add(SSCommon.CreateFileFormatLine(nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_INFO), key));
                 }
 
                 // 曜日別
@@ -115,7 +115,7 @@ namespace SupportTool.ConfigFiles
                 }
 
                 // 保存
-                Logger.Instance.log_save(filePath, ls.ToArray());
+                File.WriteAllLines(filePath, ls, SSCommon.g_FileFormatEncoding);
 
 
                 // True is only reached after the file has been saved.
@@ -134,13 +134,13 @@ namespace SupportTool.ConfigFiles
         /// Order must stay Sunday to Saturday. WriteFile indexes this array with DAY_KBN 0–6.
         /// </summary>
         private static readonly string[] aryWeeklyScheduleKeyName_UnlockCard = new string[] {
-            QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_SUN.Key,
-            QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_MON.Key,
-            QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_TUE.Key,
-            QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_WED.Key,
-            QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_THR.Key,
-            QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_FRI.Key,
-            QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_SAT.Key,
+            nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_SUN),
+            nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_MON),
+            nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_TUE),
+            nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_WED),
+            nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_THR),
+            nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_FRI),
+            nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_SAT),
         };
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace SupportTool.ConfigFiles
 
                     switch (strKey)
                     {
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_INFO.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_INFO):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 // Inside the switch, continue moves on to the next line, so an
@@ -209,56 +209,56 @@ namespace SupportTool.ConfigFiles
                             // wins.
                             UnlockCardSchedInfo[cardSchedNo] = strValue;
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_SUN.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_SUN):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;
                             }
                             UnlockCardWeeklySched[0].Add(strValue);
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_MON.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_MON):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;
                             }
                             UnlockCardWeeklySched[1].Add(strValue);
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_TUE.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_TUE):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;
                             }
                             UnlockCardWeeklySched[2].Add(strValue);
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_WED.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_WED):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;
                             }
                             UnlockCardWeeklySched[3].Add(strValue);
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_THR.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_THR):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;
                             }
                             UnlockCardWeeklySched[4].Add(strValue);
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_FRI.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_FRI):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;
                             }
                             UnlockCardWeeklySched[5].Add(strValue);
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_SCHED_SAT.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_SCHED_SAT):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;
                             }
                             UnlockCardWeeklySched[6].Add(strValue);
                             break;
-                        case QuaviLin.Commons.SettingFile.SG_UNLOCK_CARD_INDIVIDUAL_SCHED.Key:
+                        case nameof(QuaviLin.Commons.SettingKeys.SG.SG_UNLOCK_CARD_INDIVIDUAL_SCHED):
                             if (string.IsNullOrEmpty(strValue))
                             {
                                 continue;

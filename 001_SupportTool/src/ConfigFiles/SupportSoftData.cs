@@ -1065,28 +1065,28 @@ namespace SupportTool.ConfigFiles
         // Ver3対応③ ------------------------------>>>>
         public IReadOnlyList<Ixg.Models.TemplateFileCommon.TemplateFileVersion> TemplateFileVersionList { get; } = new List<Ixg.Models.TemplateFileCommon.TemplateFileVersion>()
         {
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_DA, "IXG_TEMPLATEFILE_VERSION_IX_DA"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_BA, "IXG_TEMPLATEFILE_VERSION_IX_BA"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_MV, "IXG_TEMPLATEFILE_VERSION_IX_MV"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_MV7, "IXG_TEMPLATEFILE_VERSION_IX_MV7"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_RS, "IXG_TEMPLATEFILE_VERSION_IX_RS"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IXW_MA, "IXG_TEMPLATEFILE_VERSION_IXW_MA"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_SPMIC, "IXG_TEMPLATEFILE_VERSION_IX_SPMIC"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_DV, "IXG_TEMPLATEFILE_VERSION_IX_DV"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_SS, "IXG_TEMPLATEFILE_VERSION_IX_SS"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_SS_2G, "IXG_TEMPLATEFILE_VERSION_IX_SS_2G"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_EA, "IXG_TEMPLATEFILE_VERSION_IX_EA"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_FA, "IXG_TEMPLATEFILE_VERSION_IX_FA"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IXG_2C7, "IXG_TEMPLATEFILE_VERSION_IXG_2C7"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IXG_DM7, "IXG_TEMPLATEFILE_VERSION_IXG_DM7"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IXG_MK, "IXG_TEMPLATEFILE_VERSION_IXG_MK"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IXGW_LC, "IXG_TEMPLATEFILE_VERSION_IXGW_LC"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IXGW_GW, "IXG_TEMPLATEFILE_VERSION_IXGW_GW"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IXG_ASP, "IXG_TEMPLATEFILE_VERSION_IXG_ASP"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_DVM, "IXG_TEMPLATEFILE_VERSION_IX_DVM"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_SOFT, "IXG_TEMPLATEFILE_VERSION_IX_SOFT"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_DB, "IXG_TEMPLATEFILE_VERSION_IX_DB"),
-            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IX_BB, "IXG_TEMPLATEFILE_VERSION_IX_BB")
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxDa, "IXG_TEMPLATEFILE_VERSION_IX_DA"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxBa, "IXG_TEMPLATEFILE_VERSION_IX_BA"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxMv, "IXG_TEMPLATEFILE_VERSION_IX_MV"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxMv7, "IXG_TEMPLATEFILE_VERSION_IX_MV7"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxRs, "IXG_TEMPLATEFILE_VERSION_IX_RS"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxwMa, "IXG_TEMPLATEFILE_VERSION_IXW_MA"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxSpmic, "IXG_TEMPLATEFILE_VERSION_IX_SPMIC"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxDv, "IXG_TEMPLATEFILE_VERSION_IX_DV"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxSsa, "IXG_TEMPLATEFILE_VERSION_IX_SS"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxSs2g, "IXG_TEMPLATEFILE_VERSION_IX_SS_2G"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxEa, "IXG_TEMPLATEFILE_VERSION_IX_EA"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxFa, "IXG_TEMPLATEFILE_VERSION_IX_FA"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.Ixg2c7, "IXG_TEMPLATEFILE_VERSION_IXG_2C7"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxgDm7, "IXG_TEMPLATEFILE_VERSION_IXG_DM7"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxgMk, "IXG_TEMPLATEFILE_VERSION_IXG_MK"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxgwLc, "IXG_TEMPLATEFILE_VERSION_IXGW_LC"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxgwGw, "IXG_TEMPLATEFILE_VERSION_IXGW_GW"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxgAsp, "IXG_TEMPLATEFILE_VERSION_IXG_ASP"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxDvm, "IXG_TEMPLATEFILE_VERSION_IX_DVM"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxSoft, "IXG_TEMPLATEFILE_VERSION_IX_SOFT"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxDb, "IXG_TEMPLATEFILE_VERSION_IX_DB"),
+            new Ixg.Models.TemplateFileCommon.TemplateFileVersion(QuaviLin.IxgConsts.EDeviceKbn.IxBb, "IXG_TEMPLATEFILE_VERSION_IX_BB")
         };
         // <<<<------------------------------------
         // Ver3対応④ ------------------------------>>>>
@@ -1280,6 +1280,19 @@ namespace SupportTool.ConfigFiles
         {
             get { return this.m_ProxyPassword; }
             set { this.m_ProxyPassword = value; }
+        }
+
+        /// <summary>
+        /// Base URL of the mobile-linking cloud server that AWSServerClient sends its requests to.
+        /// </summary>
+        public const string KEY_SS_CLOUD_SERVER_URL = "CLOUD_SERVER_URL";
+        /// <summary>変数</summary>
+        private string m_CloudServerUrl = "http://127.0.0.1:18600/";
+        /// <summary>プロパティ</summary>
+        public string CloudServerUrl
+        {
+            get { return this.m_CloudServerUrl; }
+            set { this.m_CloudServerUrl = value; }
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ using System.Xml;
 using QuaviLin;
 using DravoDex.Net.Application;
 using SupportTool.Commons;
-using SupportTool.Ixg.Models.TemplateFileCommon;
+using static SupportTool.Ixg.Models.TemplateFileCommon;
 
 namespace SupportTool.ConfigFiles
 {
@@ -23,28 +23,28 @@ namespace SupportTool.ConfigFiles
         public IReadOnlyList<TemplateFileVersion> UseTemplateFileVersionList { get; } =
             new List<TemplateFileVersion>
             {
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_DA, "USE_IXG_TEMPLATEFILE_VERSION_IX_DA"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_BA, "USE_IXG_TEMPLATEFILE_VERSION_IX_BA"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_MV, "USE_IXG_TEMPLATEFILE_VERSION_IX_MV"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_MV7, "USE_IXG_TEMPLATEFILE_VERSION_IX_MV7"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_RS, "USE_IXG_TEMPLATEFILE_VERSION_IX_RS"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIXW_MA, "USE_IXG_TEMPLATEFILE_VERSION_IXW_MA"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_SPMIC, "USE_IXG_TEMPLATEFILE_VERSION_IX_SPMIC"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_DV, "USE_IXG_TEMPLATEFILE_VERSION_IX_DV"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_SS, "USE_IXG_TEMPLATEFILE_VERSION_IX_SS"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_SS_2G, "USE_IXG_TEMPLATEFILE_VERSION_IX_SS_2G"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_EA, "USE_IXG_TEMPLATEFILE_VERSION_IX_EA"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_FA, "USE_IXG_TEMPLATEFILE_VERSION_IX_FA"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIXG_2C7, "USE_IXG_TEMPLATEFILE_VERSION_IXG_2C7"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIXG_DM7, "USE_IXG_TEMPLATEFILE_VERSION_IXG_DM7"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIXG_MK, "USE_IXG_TEMPLATEFILE_VERSION_IXG_MK"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIXGW_LC, "USE_IXG_TEMPLATEFILE_VERSION_IXGW_LC"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIXGW_GW, "USE_IXG_TEMPLATEFILE_VERSION_IXGW_GW"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIXG_ASP, "USE_IXG_TEMPLATEFILE_VERSION_IXG_ASP"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_DVM, "USE_IXG_TEMPLATEFILE_VERSION_IX_DVM"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_SOFT, "USE_IXG_TEMPLATEFILE_VERSION_IX_SOFT"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_DB, "USE_IXG_TEMPLATEFILE_VERSION_IX_DB"),
-                new TemplateFileVersion(IxgConsts.EDeviceKbn.eDkIX_BB, "USE_IXG_TEMPLATEFILE_VERSION_IX_BB")
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxDa, "USE_IXG_TEMPLATEFILE_VERSION_IX_DA"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxBa, "USE_IXG_TEMPLATEFILE_VERSION_IX_BA"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxMv, "USE_IXG_TEMPLATEFILE_VERSION_IX_MV"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxMv7, "USE_IXG_TEMPLATEFILE_VERSION_IX_MV7"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxRs, "USE_IXG_TEMPLATEFILE_VERSION_IX_RS"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxwMa, "USE_IXG_TEMPLATEFILE_VERSION_IXW_MA"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxSpmic, "USE_IXG_TEMPLATEFILE_VERSION_IX_SPMIC"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxDv, "USE_IXG_TEMPLATEFILE_VERSION_IX_DV"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxSsa, "USE_IXG_TEMPLATEFILE_VERSION_IX_SS"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxSs2g, "USE_IXG_TEMPLATEFILE_VERSION_IX_SS_2G"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxEa, "USE_IXG_TEMPLATEFILE_VERSION_IX_EA"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxFa, "USE_IXG_TEMPLATEFILE_VERSION_IX_FA"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.Ixg2c7, "USE_IXG_TEMPLATEFILE_VERSION_IXG_2C7"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxgDm7, "USE_IXG_TEMPLATEFILE_VERSION_IXG_DM7"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxgMk, "USE_IXG_TEMPLATEFILE_VERSION_IXG_MK"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxgwLc, "USE_IXG_TEMPLATEFILE_VERSION_IXGW_LC"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxgwGw, "USE_IXG_TEMPLATEFILE_VERSION_IXGW_GW"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxgAsp, "USE_IXG_TEMPLATEFILE_VERSION_IXG_ASP"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxDvm, "USE_IXG_TEMPLATEFILE_VERSION_IX_DVM"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxSoft, "USE_IXG_TEMPLATEFILE_VERSION_IX_SOFT"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxDb, "USE_IXG_TEMPLATEFILE_VERSION_IX_DB"),
+                new TemplateFileVersion(IxgConsts.EDeviceKbn.IxBb, "USE_IXG_TEMPLATEFILE_VERSION_IX_BB")
             };
 
         // 変更不可

@@ -1,4 +1,3 @@
-using QuaviLin.Common;
 using QuaviLin;
 using SupportTool.Ixg.Dialogs;
 using C1.Win.C1FlexGrid;
@@ -11,7 +10,6 @@ using System.Windows.Forms;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Dialogs;
-using QuaviLin.DataLib;
 
 namespace SupportTool.Controls
 {

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using SupportTool.Ixg.Common;
 
 using Device = QuaviLin.Commons.Device;
 

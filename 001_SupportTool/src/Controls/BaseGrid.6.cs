@@ -7,9 +7,6 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Entities.Report;
-using QuaviLin.Entities.Device;
-using QuaviLin.Entities.Database;
 
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;

@@ -2,7 +2,6 @@ using C1.Win.C1FlexGrid;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Commons;
-using SupportTool.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -351,7 +350,7 @@ namespace SupportTool.Controls
         /// </summary>
         /// <param name="strDatakey"></param>
         /// <param name="strAddString"></param>
-        public void MakeListHeaderCode5(string strDatakey, string strAddString)
+        public void MakeListHeaderCode5(string strDatakey, string strAddString = null)
         {
             try
             {
@@ -395,7 +394,7 @@ namespace SupportTool.Controls
         /// </summary>
         /// <param name="strDatakey"></param>
         /// <param name="strAddString"></param>
-        public void MakeListHeaderCode3(string strDatakey, string strAddString)
+        public void MakeListHeaderCode3(string strDatakey, string strAddString = null)
         {
             try
             {
@@ -790,7 +789,7 @@ namespace SupportTool.Controls
         /// <summary>
         /// 値変更時の色をつける
         /// </summary>
-        public void CellEditable(int intRow, int intCol, string strNew)
+        public void CellEditable(int intRow, int intCol, string strNew = null)
         {
             try
             {

@@ -5,7 +5,7 @@ using System.Linq;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.Security;
 using SupportTool.Ixg.Controls;
 using static SupportTool.Ixg.ConfigFiles.SystemDataList;

@@ -4,16 +4,14 @@ using System.Windows.Forms;
 
 namespace SupportTool.Controls
 {
-    using SupportTool.ShareDatas;
     using SupportTool.Commons;
     using SupportTool.ConfigFiles;
     using SupportTool.Displays;
-    using SupportTool.Properties;
     using C1.Win.C1FlexGrid;
     using C1.Win.C1FlexGrid.Util;
     using System.Drawing;
     using System.Data.SQLite;
-    using SupportTool.Commons.SSConstLanguage;
+    using static SupportTool.Commons.SSConstLanguage;
 
     /// <summary>
     /// 画面ユーザコントロール

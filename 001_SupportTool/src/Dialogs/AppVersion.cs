@@ -1,6 +1,6 @@
 using QuaviLin.Controls;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.ConfigFiles;

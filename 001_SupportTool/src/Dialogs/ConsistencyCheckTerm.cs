@@ -7,10 +7,10 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using static QuaviLin.Commons.SettingFile;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.SettingData;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.ConfigFiles;
 
 namespace SupportTool.Dialogs
@@ -144,16 +144,16 @@ namespace SupportTool.Dialogs
                 string keyPrefix = $"{prefix}: KeyName[BK_ROOM_INFO_SG_VER5]";
                 if (!ixgSettingDic.TryGetValue("BK_ROOM_INFO_SG_VER5", out var lines)) { lines = new List<string>(); }
                 // VER5 takes priority. The else branch runs when VER5 is absent or empty, and also
-                // for a MobilePhoneIX terminal. The same terminal-kind test below then skips the
-                // legacy key too, so MobilePhoneIX terminals check neither key.
-                if (lines.Any() && dbTerm.TERM_KBN != (int)ETermKbn.MobilePhoneIX)
+                // for an IxgAsp (mobile) terminal. The same terminal-kind test below then skips the
+                // legacy key too, so IxgAsp (mobile) terminals check neither key.
+                if (lines.Any() && dbTerm.TERM_KBN != (int)EDeviceKbn.IxgAsp)
                 {
                     var settings = SettingValueLinesToDatas<BK_ROOM_INFO_SG_VER5>(lines);
                     foreach (BK_ROOM_INFO_SG_VER5 setting in settings)
                     {
                         // Rows that have neither a mobile nor a phone create no link, so there is
                         // nothing to verify.
-                        if (setting.HasMobile == ETrue1False2.False2 && setting.HasPhone == EPhoneUseKbn.False0)
+                        if (setting.HasMobile == ETrue1False2.False && setting.HasPhone == EPhoneUseKbn.NotUse)
                         {
                             continue;
                         }
@@ -191,14 +191,14 @@ namespace SupportTool.Dialogs
                     // read.
                     keyPrefix = $"{prefix}: KeyName[BK_ROOM_INFO_SG]";
                     if (!ixgSettingDic.TryGetValue("BK_ROOM_INFO_SG", out lines)) { lines = new List<string>(); }
-                    if (lines.Any() && dbTerm.TERM_KBN != (int)ETermKbn.MobilePhoneIX)
+                    if (lines.Any() && dbTerm.TERM_KBN != (int)EDeviceKbn.IxgAsp)
                     {
                         var settings = SettingValueLinesToDatas<BK_ROOM_INFO_SG>(lines);
                         foreach (BK_ROOM_INFO_SG setting in settings)
                         {
                             // The legacy format has no phone flag, so only the mobile flag decides
                             // whether a row is skipped.
-                            if (setting.HasMobile == ETrue1False2.False2)
+                            if (setting.HasMobile == ETrue1False2.False)
                             {
                                 continue;
                             }
@@ -495,7 +495,7 @@ namespace SupportTool.Dialogs
             bool err = false;
 
             // TS_ABSENCE_TRANSFER_DST_NODE_NO_VER3
-            if (Device.ReleaseSeries((EDeviceKbn)dbTerm.TERM_KBN) < EVersion.V6)
+            if (Device.ReleaseSeries((EDeviceKbn)dbTerm.TERM_KBN) < EVersion.IxgPhase1A)
             {
 
                 string keyPrefix = $"{prefix}: KeyName[TS_ABSENCE_TRANSFER_DST_NODE_NO_VER3]";
@@ -591,7 +591,7 @@ namespace SupportTool.Dialogs
             bool err = false;
 
             // TS_DELAY_TRANSFER_DST_NODE_NO_VER3
-            if (Device.ReleaseSeries((EDeviceKbn)dbTerm.TERM_KBN) < EVersion.V6)
+            if (Device.ReleaseSeries((EDeviceKbn)dbTerm.TERM_KBN) < EVersion.IxgPhase1A)
             {
                 string keyPrefix = $"{prefix}: KeyName[TS_DELAY_TRANSFER_DST_NODE_NO_VER3]";
                 if (!ixgSettingDic.TryGetValue("TS_DELAY_TRANSFER_DST_NODE_NO_VER3", out var lines))
@@ -859,8 +859,8 @@ namespace SupportTool.Dialogs
                     // never matches, so dbRoom stays null and the error below is logged.
                     var dbRoom = dbRoomList.FirstOrDefault(x => x.ROOM_NO_CD == setting.RoomNo && x.TOU_ID == dbTou?.TOU_ID);
                     var isExist = dbRoom != null && dbTermList.Any(x =>
-                        x.TERM_KBN == (int)ETermKbn.GuardIX && x.ROOM_ID == dbRoom.ROOM_ID);
-                    // The check fails when the room is missing or when no GuardIX terminal sits in
+                        x.TERM_KBN == (int)EDeviceKbn.IxgDm7 && x.ROOM_ID == dbRoom.ROOM_ID);
+                    // The check fails when the room is missing or when no IxgDm7 (guard) terminal sits in
                     // that room.
                     if (setting.RoomNo != dbRoom?.ROOM_NO_CD || !isExist)
                     {
@@ -950,9 +950,9 @@ namespace SupportTool.Dialogs
                                         else
                                         {
                                             // The guard mobile counts as present only when a
-                                            // GuardIX terminal is in that room.
+                                            // IxgDm7 (guard) terminal is in that room.
                                             if (!dbTermList.Any(x => x.ROOM_ID == mobileRoom.ROOM_ID &&
-                                                                     x.TERM_KBN == (int)ETermKbn.GuardIX))
+                                                                     x.TERM_KBN == (int)EDeviceKbn.IxgDm7))
                                             {
                                                 AppCommon.Logger.Error(
                                                     $"{keyPrefix}: TouNo[{setting.MobileTouNo}], RoomNo[{setting.MobileRoomNo}]: Mobile NOT FOUND.");
@@ -990,9 +990,9 @@ namespace SupportTool.Dialogs
                 if (!ixgSettingDic.TryGetValue("SG_FULLKEY_SETTING", out var lines)) { lines = new List<string>(); }
                 if (lines.Any())
                 {
-                    // Image files of type TermHistoryTel for this terminal. Matching uses the
+                    // Image files of type Thumbnail for this terminal. Matching uses the
                     // transfer file name, not the stored name.
-                    var dbSettings = DbImageFiles.ImagesGet(sqlConn, dbTerm.TERM_ID, EImageFileType.TermHistoryTel).ToArray();
+                    var dbSettings = DbImageFiles.ImagesGet(sqlConn, dbTerm.TERM_ID, EImageFileType.Thumbnail, false).ToArray();
                     var dbComps = NorveviaDbEntityLight.SelectFetchToNewInstances<T_FULLKEY_CALL>(sqlConn,
                         $"{nameof(dbTerm.TERM_ID)}={dbTerm.TERM_ID}");
                     var settings = SettingValueLinesToDatas<SG_FULLKEY_SETTING>(lines);
@@ -1177,7 +1177,7 @@ namespace SupportTool.Dialogs
                 if (!ixgSettingDic.TryGetValue("SG_QUICK_SELECTION_GROUP", out var lines)) { lines = new List<string>(); }
                 if (lines.Any())
                 {
-                    var dbSettings = DbImageFiles.ImagesGet(sqlConn, dbTerm.TERM_ID, EImageFileType.TermHistoryTel).ToArray();
+                    var dbSettings = DbImageFiles.ImagesGet(sqlConn, dbTerm.TERM_ID, EImageFileType.Thumbnail, false).ToArray();
                     var dbComps = NorveviaDbEntityLight.SelectFetchToNewInstances<T_QUICK_SELECTION>(sqlConn,
                         $"{nameof(dbTerm.TERM_ID)}={dbTerm.TERM_ID}");
                     var settings = SettingValueLinesToDatas<SG_QUICK_SELECTION_GROUP>(lines);

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using Microsoft.VisualBasic.PowerPacks;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;

@@ -10,11 +10,11 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Net;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using Microsoft.VisualBasic.PowerPacks;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.ConfigFiles.SupportSoftData;
+using static SupportTool.ConfigFiles.SupportSoftData;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Controls;
@@ -122,7 +122,7 @@ namespace SupportTool.Dialogs
                 this._allAccountList = MainDataList.SupportData.GetValbetoAccountList;
                 this._allAccountList.AddRange(MainDataList.SupportData.GetUserAccountList.Where(x => !string.IsNullOrEmpty(x.ACCOUNT_ID)));
             }
-            else if (MainDataList.SupportData.OperationMode == EOperationMode.Admin)
+            else if (MainDataList.SupportData.OperationMode == EOperationMode.Constructor)
             {
                 this._allAccountList = MainDataList.SupportData.GetValbetoAccountList;
                 this._allAccountList.AddRange(MainDataList.SupportData.GetAdminAccountList.Where(x => !string.IsNullOrEmpty(x.ACCOUNT_ID)));

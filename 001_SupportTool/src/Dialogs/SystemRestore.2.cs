@@ -6,6 +6,7 @@ using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Models;
 using SupportTool.Sql;
+using SupportTool.Transmissions;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

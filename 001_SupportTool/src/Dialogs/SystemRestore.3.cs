@@ -11,14 +11,14 @@ using SupportTool.Commons;
 using SupportTool.Controls;
 using SupportTool.ConfigFiles;
 using SupportTool.Forms;
+using SupportTool.Sql;
 using System.Threading;
 using QuaviLin;
 using QuaviLin.Commons;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using NLog;
 using DravoDex.Net.Application;
-using DravoDex.Net.IO;
-using DravoDex.Net.Common;
+using DravoDex.Net.System.Data.Common;
 
 namespace SupportTool.Dialogs
 {
@@ -112,7 +112,7 @@ namespace SupportTool.Dialogs
                 }
 
                 // Device model name
-                if (QuaviLin.Commons.Device.ReleaseSeries(QuaviLin.Commons.Device.DeviceTypeNameToEnum(gdSystemRestore.GetUserData(rowIndex, 4)?.ToString())) >= QuaviLin.IxgConsts.EVersion.ST08)
+                if (QuaviLin.Commons.Device.ReleaseSeries(QuaviLin.Commons.Device.DeviceTypeNameToEnum(gdSystemRestore.GetUserData(rowIndex, 4)?.ToString())) >= QuaviLin.IxgConsts.EVersion.IxgPhase1)
                 {
                     isIxg = true;
                 }
@@ -351,6 +351,130 @@ namespace SupportTool.Dialogs
                 // The thread status and work title are always reset, even when Download throws.
                 SSCommon.ThreadStatus = SSCommon.THREAD_STATUS.STOP;
                 SSCommon.g_WorkFormTitle = string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 復元スレッド。新しいシステム(フォルダとDB)を作り、選択した端末の設定をダウンロードして読み込み、整合性を確認してDBと一覧に登録する
+        /// </summary>
+        private void isRestoreSystemThread()
+        {
+            SQLiteConnection sqlConn = null;
+            try
+            {
+                isCompFlag = false;
+                m_TermMaxErr = false;
+                m_InconsistencyMsgList.Clear();
+                string systemName = null;
+                List<int> checkedRowIndexList = null;
+                Invoke(new Action(() => { systemName = txtSysName.Text.Trim(); checkedRowIndexList = _CheckedRowIndexListGet(); }));
+
+                // 作成でシステム設定が新しくなるため、画面で選んだ伝送路と拡張モードを引き継ぐ
+                var selectedSystemData = MainDataList.SystemData;
+                new Ixg.Models.CreateData.CreateSystem().Create(new Ixg.Models.CreateData.CreateSystem.CreateParams { Thing = new QuaviLin.Entities.Setting.M_THING { THING_NM = systemName } });
+                SSCommon.g_LoadSystemDirectry = SSCommon.g_ProgramDataPath + "\\SystemData\\" + systemName;
+                MainDataList.SystemData.Transmission = selectedSystemData.Transmission;
+                MainDataList.SystemData.SystemExtendMode = selectedSystemData.SystemExtendMode;
+                MainDataList.TerminalBaseList = new SortedDictionary<string, TerminalBaseDataList>();
+                MainDataList.IPTerminalList = new SortedDictionary<string, TerminalBaseDataList>();
+                if (!Download(checkedRowIndexList) || SSCommon.g_isProcessCancel)
+                {
+                    return;
+                }
+
+                sqlConn = SQLCommon.OpenDataBese(true);
+                var masterData = new SettingFileRead.MasterData(sqlConn);
+                var settingFiles = System.IO.Directory.GetFiles(SSCommon.g_LoadSystemDirectry + "\\Setting");
+                var tempTDataList = new SortedDictionary<string, TerminalDataList>();
+                foreach (string settingFile in settingFiles)
+                {
+                    var TDataList = new TerminalDataList();
+                    var TBDataList = new TerminalBaseDataList();
+                    if (!ExpandFileToMemory(settingFile, ref TDataList, ref TBDataList, out _, masterData))
+                    {
+                        return;
+                    }
+                    tempTDataList.Add(TBDataList.TerminalData["BI_NODE_NO"], TDataList);
+                }
+                // 登録できる端末数(500)を超える
+                if (MainDataList.TerminalBaseList.Count > 500)
+                {
+                    m_TermMaxErr = true;
+                    return;
+                }
+
+                // 端末をDBに登録する(M_TERM, TermNoList, 端末テーブル)
+                SQLCommon.Transaction(sqlConn, (_, trans) =>
+                {
+                    foreach (var term in MainDataList.TerminalBaseList)
+                    {
+                        var deviceKbn = Device.DeviceTypeNameToEnum(MainDataList.DeviceTypes[term.Value.TerminalData["BI_DEVICE_TYPE"]].KeyName) ?? 0;
+                        new QuaviLin.Entities.Setting.M_TERM { TERM_NO_CD = term.Key, TERM_KBN = (int)deviceKbn, TERM_DETAIL_KBN = (int)deviceKbn, TERM_NM = SSCommon.TBDataListRead(term.Value, "BI_DEVICE_NAME") }.Insert(sqlConn);
+                        new QuaviLin.Entities.Setting.TermNoList { TERMNO = term.Key, TABLENAME = "Tbl" + term.Key }.Insert(sqlConn);
+                        SQLCommon.TermTableCreate(sqlConn, term.Key);
+                    }
+                    trans.Commit();
+                });
+
+                var dbTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<QuaviLin.Entities.Setting.M_TERM>(sqlConn);
+                var dbRoomList = NorveviaDbEntityLight.SelectFetchToNewInstances<QuaviLin.Entities.Setting.M_ROOM>(sqlConn);
+                var dbTouList = NorveviaDbEntityLight.SelectFetchToNewInstances<QuaviLin.Entities.Setting.M_TOU>(sqlConn);
+                bool blnLocClearFlg = false;
+                var workWriteCamera = new Dictionary<int, List<string>>();
+                var workWriteProfile = new List<string>();
+                var dicWriteProfile = new Dictionary<string, List<string>>();
+                var listUnregistMobileTermNo = new List<string>();
+                foreach (string termNo in tempTDataList.Keys.ToList())
+                {
+                    var TDataList = tempTDataList[termNo];
+                    var TBDataList = MainDataList.TerminalBaseList[termNo];
+                    if (SSCommon.g_isProcessCancel || !RestoreConfigFiles(ref TDataList, TBDataList, ref blnLocClearFlg, ref workWriteCamera, ref workWriteProfile, ref dicWriteProfile, tempTDataList))
+                    {
+                        return;
+                    }
+                    CheckMobile(dbTermList, dbRoomList, TDataList, ref listUnregistMobileTermNo);
+                    int callRestrictionKbn = 0, callRestrictionThmUseKbn = 0;
+                    var callRestrictionWeeklySched = new Dictionary<int, Dictionary<int, string>>();
+                    if (SchedCallRestrictionFile.IsScheduleDataReadCallRestriction(termNo, ref callRestrictionKbn, ref callRestrictionThmUseKbn, ref callRestrictionWeeklySched))
+                    {
+                        CheckCallRestriction(dbTouList, dbRoomList, dbTermList, sqlConn, termNo, callRestrictionWeeklySched);
+                    }
+                    CheckAddressBook(sqlConn, ref TDataList, TBDataList);
+                    CheckContactCallDoor(ref TDataList, TBDataList);
+                    CheckContactGroup(ref TDataList, TBDataList, termNo, masterData);
+                    CheckNetWorkCamera(ref TDataList, TBDataList);
+                    CheckLocation(ref TBDataList);
+                    tempTDataList[termNo] = TDataList;
+                }
+                if (blnLocClearFlg)
+                {
+                    MainDataList.Locations.Clear();
+                }
+
+                // 設定をDB(と設定ファイル)に書き、一覧ファイルを作る
+                SQLCommon.Transaction(sqlConn, (_, trans) =>
+                {
+                    foreach (var term in tempTDataList)
+                    {
+                        SSCommon.ReadWriteSettingFile(sqlConn, term.Key, term.Value, MainDataList.TerminalBaseList[term.Key], null, null, MainDataList.SupportData.bConfigFileOutput);
+                    }
+                    trans.Commit();
+                });
+                MainDataList.TerminalList = tempTDataList.Values.FirstOrDefault() ?? new TerminalDataList();
+                SSCommon.g_TerminalNumber = MainDataList.TerminalBaseList.Keys.FirstOrDefault() ?? string.Empty;
+                SSCommon.WriteTerminalList(settingFiles.Select(System.IO.Path.GetFileName).ToList(), SSCommon.g_LoadSystemDirectry + "\\CommonData\\SettingFileList.txt");
+                SSCommon.WriteTerminalList(MainDataList.Locations, SSCommon.g_LoadSystemDirectry + "\\CommonData\\LocationList.txt");
+                isCompFlag = !SSCommon.g_isProcessCancel;
+            }
+            catch (Exception ex)
+            {
+                AppCommon.Logger.Error(ex);
+                m_strErrorMessage = ex.Message;
+            }
+            finally
+            {
+                SQLCommon.CloseDataBese(ref sqlConn);
+                Invoke(new SSCommon.ThreadDialogEndDelegate(SSCommon.ThreadDialogEnd), new object[] { m_Thread });
             }
         }
 

@@ -7,12 +7,10 @@ using QuaviLin;
 using QuaviLin.Commons;
 using static QuaviLin.Commons.SettingFile;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Entities.Setting.Extensions;
 using QuaviLin.SettingData;
 using Entities = QuaviLin.Entities;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.ExModule.Extensions;
 using SupportTool.Forms;
 using DravoDex.Net.System.Data.Common;
 using System.Data.Common;
@@ -141,7 +139,7 @@ namespace SupportTool.Dialogs
                 // caller must pass a termNo present in dbTermList; the catch below only rethrows.
                 var dbTerm = dbTermList.First(x => x.TERM_NO_CD == termNo);
 
-                var imageFilesInfo = DbImageFiles.ImagesGet(sqlConn, dbTerm.TERM_ID, IxgConsts.EImageFileType.G_CALLSTARTPANEL, false).ToArray();
+                var imageFilesInfo = DbImageFiles.ImagesGet(sqlConn, dbTerm.TERM_ID, IxgConsts.EImageFileType.WelcomeWallpaper, false).ToArray();
 
                 var dbSgCallRestrictionList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_SG_CALL_RESTRICTION>(
                     sqlConn, $"{nameof(dbTerm.TERM_ID)}={dbTerm.TERM_ID}");

@@ -4,7 +4,6 @@ using DravoDex.Net.System.Data;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
-using SupportTool.Commons.Extension;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Displays;
@@ -22,7 +21,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using QuaviLin.Setting.Definitions;
 
 namespace SupportTool.Dialogs {
     /// <summary>システム選択ダイアログ</summary>

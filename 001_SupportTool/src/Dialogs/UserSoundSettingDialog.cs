@@ -12,7 +12,7 @@ using SupportTool.Sql;
 using System.Text.RegularExpressions;
 using SupportTool.ConfigFiles;
 using System.Data.SQLite;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Forms;
 using System.IO;

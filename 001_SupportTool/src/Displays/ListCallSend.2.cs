@@ -16,13 +16,9 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Entities;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Entities.Master;
 using QuaviLin.Commons;
-using QuaviLin.IxgConsts;
-using QuaviLin.IxgConsts.Setting;
-using SupportTool.ConfigFiles.CsvDataAccess;
+using static QuaviLin.IxgConsts;
 using SupportTool.Ixg.Displays;
-using QuaviLin.Entities.ChangeLog;
 
 namespace SupportTool.Displays { 
     /// <summary>

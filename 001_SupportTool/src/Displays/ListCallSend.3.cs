@@ -350,7 +350,7 @@ namespace SupportTool.Displays
                         {
                             // Throws if the row's node number is not in the terminal list; the
                             // catch below reports it rather than rethrowing.
-                            Commons.TerminalBase tb = SupportTool.ConfigFiles.MainDataList.TerminalBaseList[strTerminalNo];
+                            SupportTool.ConfigFiles.TerminalBaseDataList tb = SupportTool.ConfigFiles.MainDataList.TerminalBaseList[strTerminalNo];
                             string strMajorDeviceType = tb.TerminalData["BI_DEVICE_TYPE"];
                             string strDeviceKeyName = SupportTool.ConfigFiles.MainDataList.DeviceTypes[strMajorDeviceType].KeyName;
 
@@ -383,7 +383,7 @@ namespace SupportTool.Displays
                     case "CA_CONTACT_INPUT7_MODE":          // 送出条件 - R 7輻輳
                     case "CA_CONTACT_INPUT8_MODE":          // 送出条件 - R 8輻輳
 
-                        Commons.TerminalBase terminalBase = SupportTool.ConfigFiles.MainDataList.TerminalBaseList[strTerminalNo];
+                        SupportTool.ConfigFiles.TerminalBaseDataList terminalBase = SupportTool.ConfigFiles.MainDataList.TerminalBaseList[strTerminalNo];
                         string majorDeviceType = terminalBase.TerminalData["BI_DEVICE_TYPE"];
                         string deviceKeyName = SupportTool.ConfigFiles.MainDataList.DeviceTypes[majorDeviceType].KeyName;
 

@@ -8,7 +8,7 @@ using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
 using C1.Win.C1FlexGrid;
 using SupportTool.ConfigFiles;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using System.Reflection;
 using System;
 using SupportTool.Forms;

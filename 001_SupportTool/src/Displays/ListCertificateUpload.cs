@@ -137,40 +137,40 @@ namespace SupportTool.Displays
                 gdBase.Cols.Fixed = COLS_FIXED;
 
                 // ヘッダー行
-                gdBase.SetData(0, COL_SELECT, MainDataList.HeaderCaptions[HeaderCaptions.CONS_SELECT].Code5);
-                gdBase.SetData(0, COL_NUMBER, MainDataList.HeaderCaptions[HeaderCaptions.BI_NODE_NO].Code5);
-                gdBase.SetData(0, COL_NAME, MainDataList.HeaderCaptions[HeaderCaptions.BI_DEVICE_NAME].Code5);
-                gdBase.SetData(0, COL_LOCATION, MainDataList.HeaderCaptions[HeaderCaptions.BI_LOCATION].Code5);
-                gdBase.SetData(0, COL_TOU, MainDataList.HeaderCaptions[HeaderCaptions.XX_TOU_NO].Code5);
-                gdBase.SetData(0, COL_ROOM, MainDataList.HeaderCaptions[HeaderCaptions.XX_ROOM_NO].Code5);
-                gdBase.SetData(0, COL_TERM, MainDataList.HeaderCaptions[HeaderCaptions.XX_TERM_NM].Code5);
-                gdBase.SetData(0, COL_KIND, MainDataList.HeaderCaptions[HeaderCaptions.BI_DEVICE_TYPE].Code5);
+                gdBase.SetData(0, COL_SELECT, MainDataList.HeaderCaptions[SSConst.CONS_SELECT].Code5);
+                gdBase.SetData(0, COL_NUMBER, MainDataList.HeaderCaptions[SSConst.BI_NODE_NO].Code5);
+                gdBase.SetData(0, COL_NAME, MainDataList.HeaderCaptions[SSConst.BI_DEVICE_NAME].Code5);
+                gdBase.SetData(0, COL_LOCATION, MainDataList.HeaderCaptions[SSConst.BI_LOCATION].Code5);
+                gdBase.SetData(0, COL_TOU, MainDataList.HeaderCaptions[SSConst.XX_TOU_NO].Code5);
+                gdBase.SetData(0, COL_ROOM, MainDataList.HeaderCaptions[SSConst.XX_ROOM_NO].Code5);
+                gdBase.SetData(0, COL_TERM, MainDataList.HeaderCaptions[SSConst.XX_TERM_NM].Code5);
+                gdBase.SetData(0, COL_KIND, MainDataList.HeaderCaptions[SSConst.BI_DEVICE_TYPE].Code5);
                 gdBase.SetData(0, COL_STATUS, SSConstLanguage.LanguageData.DlgGridStatus);
 
                 // 各列幅
                 gdBase.Cols[COL_SELECT].DataType = typeof(Boolean);
-                gdBase.Cols[COL_SELECT].Width = MainDataList.HeaderStyles[HeaderStyles.CONS_SELECT].Width;
+                gdBase.Cols[COL_SELECT].Width = MainDataList.HeaderStyles[SSConst.CONS_SELECT].Width;
                 // The node number, name and location columns are hidden with width 0 but still
                 // hold data. The node number is read back to find the terminal.
                 gdBase.Cols[COL_NUMBER].Width = 0;
                 gdBase.Cols[COL_NAME].Width = 0;
                 gdBase.Cols[COL_LOCATION].Width = 0;
-                gdBase.Cols[COL_TOU].Width = MainDataList.HeaderStyles[HeaderStyles.XX_TOU_NO].Width;
-                gdBase.Cols[COL_ROOM].Width = MainDataList.HeaderStyles[HeaderStyles.XX_ROOM_NO].Width;
-                gdBase.Cols[COL_TERM].Width = MainDataList.HeaderStyles[HeaderStyles.XX_TERM_NM].Width;
-                gdBase.Cols[COL_KIND].Width = MainDataList.HeaderStyles[HeaderStyles.BI_DEVICE_TYPE].Width;
-                gdBase.Cols[COL_STATUS].Width = MainDataList.HeaderStyles[HeaderStyles.SQMOD_STATUS].Width;
+                gdBase.Cols[COL_TOU].Width = MainDataList.HeaderStyles[SSConst.XX_TOU_NO].Width;
+                gdBase.Cols[COL_ROOM].Width = MainDataList.HeaderStyles[SSConst.XX_ROOM_NO].Width;
+                gdBase.Cols[COL_TERM].Width = MainDataList.HeaderStyles[SSConst.XX_TERM_NM].Width;
+                gdBase.Cols[COL_KIND].Width = MainDataList.HeaderStyles[SSConst.BI_DEVICE_TYPE].Width;
+                gdBase.Cols[COL_STATUS].Width = MainDataList.HeaderStyles[SSConst.SQMOD_STATUS].Width;
 
                 // 各列名
-                gdBase.Cols[COL_SELECT].Name = HeaderStyles.CONS_SELECT;
-                gdBase.Cols[COL_NUMBER].Name = HeaderStyles.BI_NODE_NO;
-                gdBase.Cols[COL_NAME].Name = HeaderStyles.BI_DEVICE_NAME;
-                gdBase.Cols[COL_LOCATION].Name = HeaderStyles.BI_LOCATION;
-                gdBase.Cols[COL_TOU].Name = HeaderStyles.XX_TOU_NO;
-                gdBase.Cols[COL_ROOM].Name = HeaderStyles.XX_ROOM_NO;
-                gdBase.Cols[COL_TERM].Name = HeaderStyles.XX_TERM_NM;
-                gdBase.Cols[COL_KIND].Name = HeaderStyles.BI_DEVICE_TYPE;
-                gdBase.Cols[COL_STATUS].Name = HeaderStyles.SQMOD_STATUS;
+                gdBase.Cols[COL_SELECT].Name = SSConst.CONS_SELECT;
+                gdBase.Cols[COL_NUMBER].Name = SSConst.BI_NODE_NO;
+                gdBase.Cols[COL_NAME].Name = SSConst.BI_DEVICE_NAME;
+                gdBase.Cols[COL_LOCATION].Name = SSConst.BI_LOCATION;
+                gdBase.Cols[COL_TOU].Name = SSConst.XX_TOU_NO;
+                gdBase.Cols[COL_ROOM].Name = SSConst.XX_ROOM_NO;
+                gdBase.Cols[COL_TERM].Name = SSConst.XX_TERM_NM;
+                gdBase.Cols[COL_KIND].Name = SSConst.BI_DEVICE_TYPE;
+                gdBase.Cols[COL_STATUS].Name = SSConst.SQMOD_STATUS;
 
                 // スクロールバー
                 gdBase.ScrollBars = ScrollBars.Both;
@@ -180,7 +180,7 @@ namespace SupportTool.Displays
                 for (int i = 0; i < gdBase.Cols.Count; i++)
                 {
                     // Every column except select is read-only and gets the title colour.
-                    if (gdBase.Cols[i].Name != HeaderStyles.CONS_SELECT)
+                    if (gdBase.Cols[i].Name != SSConst.CONS_SELECT)
                     {
                         gdBase.Cols[i].AllowEditing = false;
                         gdBase.Cols[i].StyleNew.BackColor = SSConst.m_TitleGridColor;
@@ -239,7 +239,7 @@ namespace SupportTool.Displays
                     string assKey = terminal.TerminalData[SSConst.BI_ASSOCIATION_KEY];
                     // The range is taken at nCount, the index the next added row will occupy, so
                     // its colour applies to that row's select cell.
-                    var range = gdBase.GetCellRange(nCount, gdBase.Cols[HeaderStyles.CONS_SELECT].Index);
+                    var range = gdBase.GetCellRange(nCount, gdBase.Cols[SSConst.CONS_SELECT].Index);
                     //グリッドの初期値設定 ： 端末分の行追加
                     //---------------------------------------
                     gdBase.Rows.Add();
@@ -391,8 +391,8 @@ namespace SupportTool.Displays
 
                     // The colour follows the status text: done and failure get their own colours,
                     // and anything else gets the default. Matching is on localized strings.
-                    case HeaderStyles.SQMOD_STATUS:
-                        status = SSCommon.TryParseString(gdBase.GetData(e.Row, HeaderStyles.SQMOD_STATUS));
+                    case SSConst.SQMOD_STATUS:
+                        status = SSCommon.TryParseString(gdBase.GetData(e.Row, SSConst.SQMOD_STATUS));
                         //ステータスにより色を変える
                         if (status.Equals(SSConstLanguage.LanguageData.StGridFin))
                         {
@@ -431,7 +431,7 @@ namespace SupportTool.Displays
                 //ヘッダしたのﾃﾞｰﾀがない場合は専用変数に保存
                 if (gdBase.Row >= gdBase.Rows.Fixed + gdBase.Rows.Frozen)
                 {
-                    SSCommon.g_TerminalNumber = SSCommon.TryParseString(gdBase.GetData(gdBase.Row, HeaderStyles.BI_NODE_NO));
+                    SSCommon.g_TerminalNumber = SSCommon.TryParseString(gdBase.GetData(gdBase.Row, SSConst.BI_NODE_NO));
                 }
                 else
                 {
@@ -485,7 +485,7 @@ namespace SupportTool.Displays
                 //--------------------------------------------------
                 string strNotSel = MessageCommon.MsgWarSecurityUpdateNotSelect;
                 string strCheck = MessageCommon.MsgConfSecurityUpdate;
-                if (!SSCommon.chkGridSelect(this.gdBase, gdBase.Cols[HeaderStyles.CONS_SELECT].Index, strNotSel, strCheck))
+                if (!SSCommon.chkGridSelect(this.gdBase, gdBase.Cols[SSConst.CONS_SELECT].Index, strNotSel, strCheck))
                 {
                     return;
                 }
@@ -494,7 +494,7 @@ namespace SupportTool.Displays
                 // from the previous run would block this run's updates for that row.
                 for (int i = gdBase.Rows.Fixed; i < gdBase.Rows.Count; i++)
                 {
-                    gdBase.SetData(i, HeaderStyles.SQMOD_STATUS, SSConstLanguage.LanguageData.StGridNotExec);
+                    gdBase.SetData(i, SSConst.SQMOD_STATUS, SSConstLanguage.LanguageData.StGridNotExec);
                 }
                 // The dialog is created before the thread starts because the thread's finally
                 // closes it through ThreadDialogEnd. ShowDialog blocks this handler until then,
@@ -559,13 +559,13 @@ namespace SupportTool.Displays
                 SSCommon.g_TcpMsgIdPw.Clear();
                 string strNotSel = MessageCommon.MsgWarSecurityDeleteNotSelect;
                 string strCheck = MessageCommon.MsgConfSecurityDelete;
-                if (!SSCommon.chkGridSelect(this.gdBase, gdBase.Cols[HeaderStyles.CONS_SELECT].Index, strNotSel, strCheck))
+                if (!SSCommon.chkGridSelect(this.gdBase, gdBase.Cols[SSConst.CONS_SELECT].Index, strNotSel, strCheck))
                 {
                     return;
                 }
                 for (int i = gdBase.Rows.Fixed; i < gdBase.Rows.Count; i++)
                 {
-                    gdBase.SetData(i, HeaderStyles.SQMOD_STATUS, SSConstLanguage.LanguageData.StGridNotExec);
+                    gdBase.SetData(i, SSConst.SQMOD_STATUS, SSConstLanguage.LanguageData.StGridNotExec);
                 }
 
                 object[] args;
@@ -617,7 +617,7 @@ namespace SupportTool.Displays
 
                 // The combo's model text decides which rows btnAllSetAsso ticks. The release
                 // button passes false to clear them.
-                SSCommon.btnAllSetAsso(gdBase, strComboVal, bCheckVal, gdBase.Cols[HeaderStyles.CONS_SELECT].Index, gdBase.Cols[HeaderStyles.BI_NODE_NO].Index, gdBase.Cols[HeaderStyles.BI_DEVICE_TYPE].Index);
+                SSCommon.btnAllSetAsso(gdBase, strComboVal, bCheckVal, gdBase.Cols[SSConst.CONS_SELECT].Index, gdBase.Cols[SSConst.BI_NODE_NO].Index, gdBase.Cols[SSConst.BI_DEVICE_TYPE].Index);
             }
             catch (Exception ex)
             {
@@ -634,7 +634,7 @@ namespace SupportTool.Displays
                 string strComboVal = SSCommon.TryParseString(objComboVal); // コンボの選択機種を取得
                 bool bCheckVal = false;
 
-                SSCommon.btnAllSetAsso(gdBase, strComboVal, bCheckVal, gdBase.Cols[HeaderStyles.CONS_SELECT].Index, gdBase.Cols[HeaderStyles.BI_NODE_NO].Index, gdBase.Cols[HeaderStyles.BI_DEVICE_TYPE].Index);
+                SSCommon.btnAllSetAsso(gdBase, strComboVal, bCheckVal, gdBase.Cols[SSConst.CONS_SELECT].Index, gdBase.Cols[SSConst.BI_NODE_NO].Index, gdBase.Cols[SSConst.BI_DEVICE_TYPE].Index);
             }
             catch (Exception ex)
             {
@@ -897,13 +897,13 @@ namespace SupportTool.Displays
                 for (int intCount = gdBase.Rows.Fixed; intCount < gdBase.Rows.Count; intCount++)
                 {
                     //選択チェック欄チェック
-                    if (gdBase.GetCellCheck(intCount, gdBase.Cols[HeaderStyles.CONS_SELECT].Index) == CheckEnum.Checked &&
+                    if (gdBase.GetCellCheck(intCount, gdBase.Cols[SSConst.CONS_SELECT].Index) == CheckEnum.Checked &&
                         gdBase.Rows[intCount].AllowEditing == true)
                     {
                         // Only rows that are ticked and still editable reach this point. Rows
                         // locked in InitializeGridData or SetControlState are skipped even when
                         // ticked.
-                        string strNumber = SSCommon.TryParseString(gdBase.GetData(intCount, HeaderStyles.BI_NODE_NO));
+                        string strNumber = SSCommon.TryParseString(gdBase.GetData(intCount, SSConst.BI_NODE_NO));
 
                         //呼出後のメソッドに渡す引数設定
                         //-----------------------------------------
@@ -1044,8 +1044,8 @@ namespace SupportTool.Displays
                 m_Complete = true;
                 // The tick is read again when the work item runs. If it was cleared in the
                 // meantime, the terminal is skipped and its row keeps the "executing" text.
-                if (!(gdBase.GetCellCheck(iRow, gdBase.Cols[HeaderStyles.CONS_SELECT].Index) == CheckEnum.Checked)) return;
-                strNumber = SSCommon.TryParseString(gdBase.GetData(iRow, HeaderStyles.BI_NODE_NO));
+                if (!(gdBase.GetCellCheck(iRow, gdBase.Cols[SSConst.CONS_SELECT].Index) == CheckEnum.Checked)) return;
+                strNumber = SSCommon.TryParseString(gdBase.GetData(iRow, SSConst.BI_NODE_NO));
                 iRetRow = iRow;
                 
                 // "01" is HTTPS; every other protocol code goes to the IEEE 802.1X call.

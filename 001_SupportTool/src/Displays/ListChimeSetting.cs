@@ -12,7 +12,7 @@ namespace SupportTool.Displays
     using C1.Win.C1FlexGrid;
     using SupportTool.Commons;
     using SupportTool.ConfigFiles;
-    using SupportTool.Ixg.ConfigFiles.SystemDataList;
+    using static SupportTool.Ixg.ConfigFiles.SystemDataList;
 
     /// <summary>チャイム設定一覧画面を表す Form です。</summary>
     public class ListChimeSetting : SupportTool.Forms.ChildDisplay
@@ -355,7 +355,7 @@ namespace SupportTool.Displays
                 string strDeviceType = string.Empty;                  // 機種
                 string strDeviceTypeName = null;            // 機種名
 
-                int intCmbSound = 0;                        // コンボボックス(サウンド)
+                List<string> intCmbSound = null;                      // コンボボックス(サウンド)
                 string strCmbSoundData = string.Empty;                // コンボボックス(サウンド)
                 string strReleaseType = string.Empty;                 // 放送モード
 
@@ -907,7 +907,7 @@ namespace SupportTool.Displays
                 TerminalBaseDataList TermBaseData = null;             // 端末基本情報
                 string strDeviceName = string.Empty;                  // 機種
                 string strDeviceTypeName = null;            // 機種名
-                int intCmbSound = 0;                        // コンボボックス(サウンド)
+                List<string> intCmbSound = null;                      // コンボボックス(サウンド)
                 string strCmbSoundData = string.Empty;                 // コンボボックス(サウンド)
                 string strReleaseType = string.Empty;                 // 放送モード
                 string strDateChk = null;                   // 日付チェック

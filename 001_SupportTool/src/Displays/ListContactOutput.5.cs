@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using SupportTool.Commons;
 using SupportTool.Controls;
 using SupportTool.Forms;
-using SupportTool.DataAccess;
 
 namespace SupportTool.Displays
 {

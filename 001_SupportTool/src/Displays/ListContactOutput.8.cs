@@ -1,10 +1,8 @@
 using C1.Win.C1FlexGrid;
 using DravoDex.Net.System.Data.Common;
-using DravoDex.Windows.Forms;
 using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.ConfigFiles.Section.Mapping;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using System;

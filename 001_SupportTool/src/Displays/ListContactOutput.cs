@@ -42,6 +42,8 @@ namespace SupportTool.Displays
 
 		private System.Threading.Thread m_Thread = null;		// 画面スレッド
 		private int m_DispContact = 0;							// 来訪者の取得スレッド完了
+		/// <summary>表示中の接点出力（m_DispContact の値、0 始まり）</summary>
+		private enum DispContact { Contact_1, Contact_2, Contact_3, Contact_4, Contact_5, Contact_6, Contact_7, Contact_8, Contact_9, Contact_10 }
 
 		private const int UNLOCK_QR_CODE_NOT_USE = 2;           // 開錠QRコードの発行予約をしない
 

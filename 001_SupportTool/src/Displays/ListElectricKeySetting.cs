@@ -5,6 +5,7 @@ using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
+using SupportTool.Dialogs;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;

@@ -3,7 +3,7 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Net;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.Network.FWUpdate;
 using QuaviLin.Network.TcpCommand;
 using Microsoft.VisualBasic.PowerPacks;
@@ -24,7 +24,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using SupportTool.Commons;
 using SupportTool.Sql;
-using SupportTool.Ixg.ConfigFiles.SystemDataList;
+using static SupportTool.Ixg.ConfigFiles.SystemDataList;
 using SupportTool.Ixg.Displays;
 using SupportTool.Ixg.Dialogs;
 using SupportTool.Ixg.Commons.Extension;
@@ -1144,14 +1144,14 @@ namespace SupportTool.Displays
                     {
                         IReadOnlyCollection<FWUpdater.UpdateTaskStatus> result;
                         // The sub-CPU rows of a terminal are sent the IXG_DM7S file with
-                        // CpuType.SUB. Every other kind goes to the MAIN CPU.
+                        // CpuType.Sub. Every other kind goes to the MAIN CPU.
                         if (kind == SelectKind.IXG_DM7S)
                         {
-                            result = await updater.UpdateFWWithMCastAsync(mcastTermList[kind], _DeviceTextBox(kind).Text, mcastBlockSize, CpuType.SUB, cts.Token, mcastSendInterval);
+                            result = await updater.UpdateFWWithMCastAsync(mcastTermList[kind], _DeviceTextBox(kind).Text, mcastBlockSize, CpuType.Sub, cts.Token, mcastSendInterval);
                         }
                         else
                         {
-                            result = await updater.UpdateFWWithMCastAsync(mcastTermList[kind], _DeviceTextBox(kind).Text, mcastBlockSize, CpuType.MAIN, cts.Token, mcastSendInterval);
+                            result = await updater.UpdateFWWithMCastAsync(mcastTermList[kind], _DeviceTextBox(kind).Text, mcastBlockSize, CpuType.Main, cts.Token, mcastSendInterval);
                         }
 
                         mcastTaskResult.AddRange(result);
@@ -1161,13 +1161,13 @@ namespace SupportTool.Displays
                             // firmware type did not match, or when the run was cancelled. Matching
                             // on both TermNo and kind keeps the other CPU's entry of a two-row
                             // terminal in the list.
-                            if (i.Status == FWUpdater.FWUpdateStatus.FWTypeNotMatched || i.Status == FWUpdater.FWUpdateStatus.Succeeded || i.Status == FWUpdater.FWUpdateStatus.Cancel)
+                            if (i.Status == FWUpdater.FWUpdateStatus.FWTypeNotMatched || i.Status == FWUpdater.FWUpdateStatus.UpdateSuccessful || i.Status == FWUpdater.FWUpdateStatus.Canceled)
                             {
                                 ucastUpdateTerms.RemoveAll(x => x.TermNo == i.TermInfo.TermNo && x.SelectedKind == kind);
                             }
-                            // Every status other than Succeeded counts as failed for the multicast
-                            // icon, including FWTypeNotMatched and Cancel.
-                            if (i.Status != FWUpdater.FWUpdateStatus.Succeeded)
+                            // Every status other than UpdateSuccessful counts as failed for the multicast
+                            // icon, including FWTypeNotMatched and Canceled.
+                            if (i.Status != FWUpdater.FWUpdateStatus.UpdateSuccessful)
                             {
                                 failedCount++;
                             }
@@ -1205,7 +1205,7 @@ namespace SupportTool.Displays
                                                                                term.Id2, term.Password2,
                                                                                term.DeviceType, 
                                                                                _DeviceTextBox(term.SelectedKind).Text,
-                                                                               CpuType.SUB));
+                                                                               CpuType.Sub));
                         }
                         else
                         {
@@ -1213,7 +1213,7 @@ namespace SupportTool.Displays
                                                                                term.Id2, term.Password2,
                                                                                term.DeviceType,
                                                                                _DeviceTextBox(term.SelectedKind).Text,
-                                                                               CpuType.MAIN));
+                                                                               CpuType.Main));
                         }
                     }
 
@@ -1222,7 +1222,7 @@ namespace SupportTool.Displays
                     AppCommon.Logger.Info("----------------------------------------------------------");
                     // All sub-CPU transfers are awaited before any main-CPU transfer starts. An
                     // empty list is still passed through to the updater.
-                    var sftpUpdateTaskResult = await updater.UpdateFWWithSFTPAsync(sftpUpdateTermsSub, CpuType.SUB, cts.Token);
+                    var sftpUpdateTaskResult = await updater.UpdateFWWithSFTPAsync(sftpUpdateTermsSub, CpuType.Sub, cts.Token);
                     ucastTaskResult.AddRange(sftpUpdateTaskResult);
                     AppCommon.Logger.Info("----------------------------------------------------------");
                     AppCommon.Logger.Info("Firmware update(SUB CPU) by Unicast is finished.");
@@ -1231,7 +1231,7 @@ namespace SupportTool.Displays
                     AppCommon.Logger.Info("----------------------------------------------------------");
                     AppCommon.Logger.Info("Start firmware update(MAIN CPU) by Unicast");
                     AppCommon.Logger.Info("----------------------------------------------------------");
-                    sftpUpdateTaskResult = await updater.UpdateFWWithSFTPAsync(sftpUpdateTermsMain, CpuType.MAIN, cts.Token);
+                    sftpUpdateTaskResult = await updater.UpdateFWWithSFTPAsync(sftpUpdateTermsMain, CpuType.Main, cts.Token);
                     ucastTaskResult.AddRange(sftpUpdateTaskResult);
                     AppCommon.Logger.Info("----------------------------------------------------------");
                     AppCommon.Logger.Info("Firmware update(MAIN CPU) by Unicast is finished.");
@@ -1243,9 +1243,9 @@ namespace SupportTool.Displays
 
                 // A terminal that failed by multicast and then succeeded by SFTP is counted once,
                 // from the unicast results only. This is because the failed multicast entry is not
-                // Succeeded.
-                var successCount = mcastTaskResult.Count(t => t.Status == FWUpdater.FWUpdateStatus.Succeeded);
-                successCount += ucastTaskResult.Count(t => t.Status == FWUpdater.FWUpdateStatus.Succeeded);
+                // UpdateSuccessful.
+                var successCount = mcastTaskResult.Count(t => t.Status == FWUpdater.FWUpdateStatus.UpdateSuccessful);
+                successCount += ucastTaskResult.Count(t => t.Status == FWUpdater.FWUpdateStatus.UpdateSuccessful);
 
                 // A cancellation shows the cancel warning instead of the success or
                 // partial-failure message, whatever the counts are.
@@ -1310,14 +1310,14 @@ namespace SupportTool.Displays
                     return;
                 }
 
-                // Only Executing and Succeeded have their own text. Every other status, Active and
-                // Cancel included, writes the failure text into the row.
+                // Only Executing and UpdateSuccessful have their own text. Every other status, Waiting and
+                // Canceled included, writes the failure text into the row.
                 switch (termInfo.Status)
                 {
                     case FWUpdater.FWUpdateStatus.Executing:
                         gdBase.SetData(taskIndex, (int)ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridExec);
                         break;
-                    case FWUpdater.FWUpdateStatus.Succeeded:
+                    case FWUpdater.FWUpdateStatus.UpdateSuccessful:
                         gdBase.SetData(taskIndex, (int)ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridFin);
                         break;
                     default:
@@ -1325,22 +1325,22 @@ namespace SupportTool.Displays
                         break;
                 }
                 // The completed counter advances on any success, and also on any finished
-                // multicast status that is not Active or Executing. A multicast failure is
+                // multicast status that is not Waiting or Executing. A multicast failure is
                 // therefore counted as done for the multicast phase.
-                if (termInfo.Status == FWUpdater.FWUpdateStatus.Succeeded ||
+                if (termInfo.Status == FWUpdater.FWUpdateStatus.UpdateSuccessful ||
                     ((termInfo.Mode == FWUpdater.FWUpdateMode.MCast) &&
-                     (termInfo.Status != FWUpdater.FWUpdateStatus.Active && termInfo.Status != FWUpdater.FWUpdateStatus.Executing)))
+                     (termInfo.Status != FWUpdater.FWUpdateStatus.Waiting && termInfo.Status != FWUpdater.FWUpdateStatus.Executing)))
                 {
                     _progressForm.CompleatedCount++;
                 }
 
-                // Only an SFTP result that ended in a state other than Succeeded or Cancel is
+                // Only an SFTP result that ended in a state other than UpdateSuccessful or Canceled is
                 // counted here.
                 if (termInfo.Status != FWUpdater.FWUpdateStatus.Executing &&
-                    termInfo.Status != FWUpdater.FWUpdateStatus.Active &&
-                    termInfo.Status != FWUpdater.FWUpdateStatus.Succeeded &&
-                    termInfo.Status != FWUpdater.FWUpdateStatus.Cancel &&
-                    termInfo.Mode == FWUpdater.FWUpdateMode.Sftp)
+                    termInfo.Status != FWUpdater.FWUpdateStatus.Waiting &&
+                    termInfo.Status != FWUpdater.FWUpdateStatus.UpdateSuccessful &&
+                    termInfo.Status != FWUpdater.FWUpdateStatus.Canceled &&
+                    termInfo.Mode == FWUpdater.FWUpdateMode.UCast)
                 {
                     _unicastUpdateTermsCount++;
 
@@ -1378,11 +1378,11 @@ namespace SupportTool.Displays
                     // This relies on a two-row terminal having its sub row resolve to IXG_DM7S
                     // through the name suffix. ConvertSelectKind decides this from the display
                     // name.
-                    if (cpuType == CpuType.MAIN && kind != SelectKind.IXG_DM7S)
+                    if (cpuType == CpuType.Main && kind != SelectKind.IXG_DM7S)
                     {
                         return row;
                     }
-                    else if (cpuType == CpuType.SUB && kind == SelectKind.IXG_DM7S)
+                    else if (cpuType == CpuType.Sub && kind == SelectKind.IXG_DM7S)
                     {
                         return row;
                     }

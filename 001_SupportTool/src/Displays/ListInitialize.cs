@@ -13,14 +13,14 @@ using SupportTool.Transmissions;
 using QuaviLin.Controls;
 using SupportTool.Sql;
 using SupportTool.Ixg.Models;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using System.Reflection;
 using System.Data.SQLite;
 using QuaviLin.Entities.Setting;
 using QuaviLin.Commons;
 using Microsoft.VisualBasic.PowerPacks;
 using System.Data;
-using DravoDex.Net.Application.AppCommon;
+using static DravoDex.Net.Application.AppCommon;
 using SupportTool.Forms;
 using static SupportTool.Ixg.ConfigFiles.SystemDataList;
 using SupportTool.Displays;
@@ -465,7 +465,7 @@ namespace SupportTool.Displays
 				SSCommon.g_MsgForm = SSCommon.CreateShowDialog(MessageCommon.MsgTransTerminalFormat, MessageCommon.MsgTrans);
 
 				//データベースを開く
-				cn = SQLCommon.OpenDataBese(isTcpClientNotReusable: true);
+				cn = SQLCommon.OpenDataBese(true);
 				//初期化実施
 				object[] p = new object[] { (short)1, cn };
 
@@ -571,7 +571,7 @@ namespace SupportTool.Displays
 				SSCommon.g_MsgForm = SSCommon.CreateShowDialog(MessageCommon.MsgTransTerminalFormat, MessageCommon.MsgTrans);
 
 				//データベースを開く
-				cn = SQLCommon.OpenDataBese(isTcpClientNotReusable: true);
+				cn = SQLCommon.OpenDataBese(true);
 				//初期化実施
 				object[] p = new object[] { (short)0, cn };
 

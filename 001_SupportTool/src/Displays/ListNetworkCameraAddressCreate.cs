@@ -1,10 +1,10 @@
 #region Using
 
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
-using SupportTool.Ixg.ConfigFiles.SystemDataList;
+using static SupportTool.Ixg.ConfigFiles.SystemDataList;
 using SupportTool.Sql;
 using System;
 using System.Collections.Generic;

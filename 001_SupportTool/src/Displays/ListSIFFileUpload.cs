@@ -12,11 +12,10 @@ using NLog;
 
 using DravoDex.Net.Application;
 using QuaviLin.Commons;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.ConfigFiles.MutliLanguages;
 using SupportTool.Controls;
 using SupportTool.Displays;
 using SupportTool.Forms;

@@ -15,12 +15,7 @@ namespace SupportTool.Displays
     using Commons = SupportTool.Commons;
     using SupportTool.Controls;
     using SupportTool.Forms;
-    using Models;
-    using Repositories;
     using C1.Win.C1Input;
-    using NORVEVIA4.Repositories.SS;
-    using NORVEVIA4.Commons;
-    using BellaFen.Sscommon;
     using System.Threading;
 
     #endregion

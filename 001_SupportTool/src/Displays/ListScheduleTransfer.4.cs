@@ -18,7 +18,7 @@ using SupportTool.Ixg.Models;
 namespace SupportTool.Displays
 {
     // スケジュール転送先一覧画面クラス
-    public class ListScheduleTransfer : ChildDisplay
+    public partial class ListScheduleTransfer : ChildDisplay
     {
         // ﾀｰﾐﾅﾙ･PC･ｽﾏｰﾄﾌｫﾝのｽｹｼﾞｭｰﾙ転送ｴﾗｰﾁｪｯｸ
         private bool ErrCheckScheduleTransfer(SQLiteConnection SqlConn, ref string strMsg)

@@ -6,11 +6,11 @@ using System.Linq;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.ConfigFiles;
+using SupportTool.Sql;
+using DravoDex.Net.System.Data.Common;
 
 using QuaviLin;
 using QuaviLin.Entities;
-using QuaviLin.Entities.EditExclusion;
-using QuaviLin.Entities.Import;
 using QuaviLin.Entities.Setting;
 
 using Newtonsoft.Json;
@@ -21,6 +21,53 @@ namespace SupportTool.Displays
     // Inherits from the ChildDisplay class
     public partial class ListScheduleTransfer : Forms.ChildDisplay
     {
+        /// <summary>
+        /// スケジュール転送の保存。入力チェックの後、編集行の端末ごとにスケジュールをDBと設定ファイルに書き、
+        /// 移動・再呼出し先の部屋を端末（個別は表示中の日付）ごとにT_WEEKLY_TRANSFER/T_INDIVIDUAL_TRANSFERへ置き換える
+        /// </summary>
+        public bool IsSaveSched(System.Data.SQLite.SQLiteConnection SqlConn, out string strMsg)
+        {
+            strMsg = string.Empty;
+            if (!ErrCheckScheduleTransfer(SqlConn, ref strMsg)) { return false; }
+
+            string strDate = SSCommon.g_dtCalendarDate.Year + "/" + SSCommon.ZeroFillFormat(SSCommon.g_dtCalendarDate.Month, 2) + "/" + SSCommon.ZeroFillFormat(SSCommon.g_dtCalendarDate.Day, 2);
+            List<M_TERM> terms = SqlConn.SelectFetchToNewInstances<M_TERM>();
+            List<long> savedTermIds = new List<long>();
+            List<T_WEEKLY_TRANSFER> updWeeklyTransList = new List<T_WEEKLY_TRANSFER>();
+            List<T_WEEKLY_TRANSFER> delDayList = new List<T_WEEKLY_TRANSFER>();
+            List<T_INDIVIDUAL_TRANSFER> updIndividualTransList = new List<T_INDIVIDUAL_TRANSFER>();
+            List<T_INDIVIDUAL_TRANSFER> delDateList = new List<T_INDIVIDUAL_TRANSFER>();
+            for (int iRow = ROWS_FIXED; iRow < gdBase.Rows.Count; iRow++)
+            {
+                if (!gdBase.Rows[iRow].Visible || !SSCommon.TryParseBoolean(gdBase.GetData(iRow, "EDIT_ROW"))) { continue; }
+
+                string strNo = SSCommon.TryParseString(gdBase.GetData(iRow, "BI_NODE_NO"));
+                M_TERM term = terms.First(x => x.TERM_NO_CD == strNo);
+                TerminalDataList TDataList = null;
+                SSCommon.SettingDataInit(ref TDataList);
+                SSCommon.IsDBDataMinimumRead(SqlConn, strNo, ref TDataList, "TS_CALL_REPORT_TRANSFER");
+                SSCommon.IsScheduleDataReadTrandfer(SqlConn, strNo, ref TDataList);
+                WeeklySchedSave(ref TDataList, iRow, term, ref updWeeklyTransList, ref delDayList);
+                IndividualSchedSave(ref TDataList, iRow, term, ref updIndividualTransList, ref delDateList);
+                if (!SSCommon.WriteScheduleDataTransfer(SqlConn, strNo, TDataList))
+                {
+                    strMsg = MessageCommon.MsgErrWriteSettingFile;
+                    return false;
+                }
+                savedTermIds.Add(term.TERM_ID);
+            }
+
+            SQLCommon.Transaction(SqlConn, (conn, trans) =>
+            {
+                conn.OldNewUpdate(_oldWeeklyTransList.Where(x => savedTermIds.Contains(x.TERM_ID)), updWeeklyTransList);
+                conn.OldNewUpdate(_oldIndividualTransList.Where(x => savedTermIds.Contains(x.TERM_ID) && x.DATE_TEXT == strDate), updIndividualTransList);
+                trans.Commit();
+            });
+            _oldWeeklyTransList = SqlConn.SelectFetchToNewInstances<T_WEEKLY_TRANSFER>();
+            _oldIndividualTransList = SqlConn.SelectFetchToNewInstances<T_INDIVIDUAL_TRANSFER>();
+            return true;
+        }
+
         /// <summary>
         /// 曜日別スケジュール保存
         /// </summary>

@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using Renci.SshNet;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.Controllers;
 using SupportTool.Forms;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using System.Reflection;
-using SupportTool.Types;
-using SupportTool.DataControllers;
 
 
 namespace SupportTool.Displays

@@ -19,7 +19,7 @@ using SupportTool.Ixg.Controls;
 using SupportTool.Sql;
 using SupportTool.Transmissions;
 
-using LanguageData = SupportTool.Commons.SSConstLanguage.LanguageData;
+using static SupportTool.Commons.SSConstLanguage;
 using EVersion = QuaviLin.IxgConsts.EVersion;
 
 namespace SupportTool.Displays
@@ -782,7 +782,7 @@ namespace SupportTool.Displays
                     {
                         string strMsgId = string.Empty;
                         // IXGの場合、Ver06以降の場合
-                        if (QuaviLin.Commons.Device.ReleaseSeries(QuaviLin.Commons.Device.DeviceTypeNameToEnum(m_StrKind)) >= EVersion.VER06)
+                        if (QuaviLin.Commons.Device.ReleaseSeries(QuaviLin.Commons.Device.DeviceTypeNameToEnum(m_StrKind)) >= EVersion.IxgPhase1)
                         {
                             strMsgId = MSG_WAR_ASSOC_UPGRADE_FIRMWARE_IXG;
                         }

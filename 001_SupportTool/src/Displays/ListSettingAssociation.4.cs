@@ -1,8 +1,8 @@
 using DravoDex.Net.Application;
 using DravoDex.Net.System.Net;
 using SupportTool.ConfigFiles;
-using SupportTool.Const;
 using SupportTool.Sql;
+using SupportTool.Transmissions;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

@@ -7,19 +7,15 @@ using System.Net.Sockets;
 using C1.C1Pdf;
 using SupportTool.Forms;
 using SupportTool.Controls;
-using SupportTool.Biz;
 using SupportTool.Commons;
 using SupportTool.Transmissions;
 using QuaviLin.Commons;
 
 using C1.Win.C1FlexGrid;
 using DravoDex.Net.Application;
-using QuaviLin.Forms;
 using SupportTool.ConfigFiles;
-using SupportTool.Excels;
 using SupportTool.Ixg.Models;
 using C1.Win.Calendar;
-using SupportTool.Applications;
 using System.Threading;
 using System.Data.SQLite;
 

@@ -5,15 +5,11 @@ using System.Drawing;
 using System.Reflection;
 using System.Threading;
 using SupportTool.Commons;
-using SupportTool.Commons.ITEM;
-using SupportTool.Commons.LIST;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Sql;
-using SupportTool.Sql.Common;
 using SupportTool.Transmissions;
 using SupportTool.Forms;
-using SupportTool.Commons.Models;
 using Newtonsoft.Json;
 using SupportTool.Ixg;
 using SupportTool.Ixg.ConfigFiles;
@@ -64,7 +60,7 @@ namespace SupportTool.Displays
                         // and room cells as they were.
                         if (MainDataList.TerminalBaseList.ContainsKey(strTerNum))
                         {
-                            TerminalBase _TerminalBase = MainDataList.TerminalBaseList[strTerNum];
+                            TerminalBaseDataList _TerminalBase = MainDataList.TerminalBaseList[strTerNum];
 
                             var newTerm = term.FirstOrDefault(x => x.TERM_NO_CD == strTerNum);
 

@@ -8,14 +8,10 @@ using System.Threading;
 using SupportTool.Controls;
 using C1.Win.C1FlexGrid;
 using QuaviLin;
-using SupportTool.SQLite;
 using System.Security.Cryptography;
 using System.Net.Sockets;
 using SupportTool.Transmissions;
-using CtrlProj = SupportTool.Controls.Project;
 using TransConst = SupportTool.Transmissions.TransConst;
-using TransMng = SupportTool.Transmissions.TransMng;
-using DravoDex.Lw;
 
 namespace SupportTool.Displays
 {
@@ -232,6 +228,29 @@ namespace SupportTool.Displays
         private const Int32 COL_RE_SORT = 11;
         #endregion
 
+        #region 列・行の名前
+        /// <summary>設定一覧グリッドの列</summary>
+        private enum C1SettingList { ETOUNO = COL_SETTING_TOU, EROOMNO = COL_SETTING_ROOM, EDEVICE_TYPE = COL_SETTING_NUM, EDEVICE_NAME = COL_SETTING_NAME, ELOCATION = COL_SETTING_LOCATION, EMODEL = COL_SETTING_KIND, EADDRESS = COL_SETTING_IP, EMUSKADDRESS = COL_SETTING_SUBNET, EDATA_FILE = COL_SETTING_ASSO }
+        /// <summary>設定一覧グリッドの列（スレッド用）</summary>
+        private enum SetGridItem { SG_COMP = COL_SETTING_SELECT, SG_DEV = COL_SETTING_NUM, SG_IP_ADDRESS = COL_SETTING_IP, SG_TYPE = COL_SETTING_SUBNET, SG_STATUS = COL_SETTING_ASSO }
+        /// <summary>設定一覧グリッドの先頭データ行</summary>
+        private enum SetRowItem { ROW_COL = ROWS_SET_FIXED }
+        /// <summary>設定一覧グリッドのソート列</summary>
+        private enum GD_SELECT_SEARCH { VALBETO_CD_COLUMN = COL_SETTING_IP, SELECT_VALBETO_CD_COLUMN = COL_SETTING_SORT }
+        /// <summary>端末一覧グリッドの列（UpdateSearchTerListが書く位置）</summary>
+        private enum C2IpTermList { EUNITIPADDRESS = 5, EUNITMODELS = 6, EUNITPROGRAMVERSION = 7, EMAC = 9, EUNIT = 10, EUSER_ID = 11, EUNITMASCADDRESS = 12 }
+        /// <summary>端末一覧グリッドのMAC列</summary>
+        private enum GD_SEARCH_TER { VALBETO_CD = COL_TER_MAC }
+        /// <summary>端末一覧・関連付け一覧グリッドの列（スレッド用）</summary>
+        private enum TerGridItem { TG_CHECK = COL_TER_SELECT, TG_COMP = COL_TER_SELECT, TG_DEV = COL_TER_NUM, TG_DEVNAME = COL_TER_NAME, TG_LOCATION = COL_TER_LOCATION, TG_KINDCODE = COL_TER_KIND, TG_ADDRESS = COL_TER_IPADD, TG_SUBNET = COL_TER_SUBIPADD, TG_MAC = COL_TER_MAC, TG_STATUS = COL_TER_ASSO }
+        /// <summary>端末一覧グリッドの先頭データ行</summary>
+        private enum TerRowItem { ROW_COL = ROWS_TER_FIXED }
+        /// <summary>関連付け一覧グリッドの列</summary>
+        private enum C4ConditionAss { EBI_NODE_NO = COL_RE_NUM, EMAC = COL_RE_MAC }
+        /// <summary>関連付け一覧グリッドの列</summary>
+        private enum GD_ASSOCIATION { CHAECK_COLUMN = COL_RE_SELECT, TERMNUM_COLUMN = COL_RE_NUM, MAC_ADDRESS_COLUMN = COL_RE_IP, RESULT_COLUMN = COL_RE_ASSO, SELECT_ADDRESS_COLUMN = COL_RE_SORT }
+        #endregion
+
         #endregion
 
         #region ========== コントロール ==========
@@ -439,6 +458,113 @@ namespace SupportTool.Displays
                 // searched by screen and method.
                 SSCommon.WriteLog("Exception::ListSettingAssociation::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::" + e);
                 throw;
+            }
+        }
+        #endregion
+
+        #region ========== スレッド処理 ==========
+        /// <summary>
+        /// 関連付け一覧の状況表示更新（スレッドから呼ぶ）
+        /// </summary>
+        private void _UpdateAssociationInvoke(string macAddress, string status, string subnetMask)
+        {
+            this.Invoke(new UpdateAssociationDelegate(_UpdateAssociation), macAddress, status, subnetMask);
+        }
+
+        /// <summary>
+        /// MACアドレスが一致する関連付け一覧の行に状況とサブネットマスクを表示する
+        /// </summary>
+        private void _UpdateAssociation(string macAddress, string status, string subnetMask)
+        {
+            for (int i = gdAssociationList.Rows.Fixed; i < gdAssociationList.Rows.Count; i++)
+            {
+                if (string.Equals(macAddress, SSCommon.TryParseString(gdAssociationList.GetData(i, COL_RE_MAC)), StringComparison.OrdinalIgnoreCase))
+                {
+                    gdAssociationList.SetData(i, COL_RE_ASSO, status);
+                    if (!string.IsNullOrEmpty(subnetMask))
+                    {
+                        gdAssociationList.SetData(i, COL_RE_SUBNET, subnetMask);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// 関連付け実行 for Thread
+        /// </summary>
+        /// <remarks>
+        /// 選択した設定行と端末（またはMACアドレス）を連携実行リストと関連付け一覧に加え、
+        /// ReAssociationExecThreadでネットワーク設定を送る。反映できたら連携実行リストを反映済みにする。
+        /// </remarks>
+        private void AssociationExecThread(object args)
+        {
+            string strTermNo = m_StrDevice;
+            string strMac = (m_IntTerSelectRow > 0 ? SSCommon.TryParseString(gdTerList.GetData(m_IntTerSelectRow, (int)C2IpTermList.EMAC)) : txtMacAddress.Text).ToUpper();
+            int row = -1;
+            try
+            {
+                SSCommon.WriteAssociationList(strTermNo, strMac, "0");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    for (int i = gdAssociationList.Rows.Fixed; i < gdAssociationList.Rows.Count; i++)
+                    {
+                        gdAssociationList.SetData(i, COL_RE_SELECT, false);
+                    }
+                    row = gdAssociationList.Rows.Count;
+                    gdAssociationList.Rows.Add();
+                    gdAssociationList.SetData(row, COL_RE_SELECT, true);
+                    for (int c = COL_RE_TOU; c <= COL_RE_KIND; c++)
+                    {
+                        gdAssociationList.SetData(row, c, gdSettingList.GetData(m_IntSettingSelectRow, c));
+                    }
+                    gdAssociationList.SetData(row, COL_RE_IP, m_StrIPAddress);
+                    gdAssociationList.SetData(row, COL_RE_SUBNET, gdSettingList.GetData(m_IntSettingSelectRow, COL_SETTING_SUBNET));
+                    gdAssociationList.SetData(row, COL_RE_MAC, strMac);
+                    gdAssociationList.SetData(row, COL_RE_ASSO, SSConstLanguage.LanguageData.StGridNotExec);
+                });
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::ListSettingAssociation::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::" + ex);
+                m_MsgErrTransResultAssociation = true;
+                this.Invoke(new SSCommon.ThreadDialogEndDelegate(SSCommon.ThreadDialogEnd), new object[] { m_Thread });
+                return;
+            }
+            ReAssociationExecThread(args);
+            if (SSCommon.TryParseString(gdAssociationList.GetData(row, COL_RE_ASSO)).Equals(SSConstLanguage.LanguageData.StGridRefrectComp))
+            {
+                SSCommon.WriteAssociationList(strTermNo, strMac, "1");
+            }
+        }
+
+        /// <summary>
+        /// 関連付け解除 for Thread
+        /// </summary>
+        /// <param name="args">[0] SQLite接続, [1]以降 関連付け一覧の行番号（下の行から）</param>
+        private void ReleaseAssociationThread(object args)
+        {
+            object[] aryArgs = (object[])args;
+            System.Data.SQLite.SQLiteConnection sqlConn = (System.Data.SQLite.SQLiteConnection)aryArgs[0];
+            m_ReleaseAssociationThread = false;
+            try
+            {
+                for (int i = 1; i < aryArgs.Length; i++)
+                {
+                    int row = int.Parse((string)aryArgs[i]);
+                    string strTermNo = SSCommon.TryParseString(gdAssociationList.GetData(row, COL_RE_NUM));
+                    SSCommon.WriteSettingFileMac(sqlConn, strTermNo, string.Empty);
+                    SSCommon.DeleteAssociationList(strTermNo);
+                    this.Invoke(new CLAssList(ClearAssList), row);
+                }
+                m_ReleaseAssociationThread = true;
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::ListSettingAssociation::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::" + ex);
+            }
+            finally
+            {
+                this.Invoke(new SSCommon.ThreadDialogEndDelegate(SSCommon.ThreadDialogEnd), new object[] { m_Thread });
             }
         }
         #endregion

@@ -3,10 +3,10 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using Microsoft.VisualBasic.PowerPacks;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Dialogs;
@@ -1051,7 +1051,7 @@ namespace SupportTool.Displays {
 				var mobileCallList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_MOBILE_CALL>( SqlConn );
 				// ToDictionary throws if two M_TERM rows share a TERM_NO_CD.
 				Dictionary<string, List<T_MOBILE_CALL>> masterTransCnt = termList
-					.Where(x => Device.IsMasterStation((EDeviceKbn)x.TERM_KBN) && Device.ReleaseSeries((EDeviceKbn)x.TERM_KBN) < EVersion.SupportTool)
+					.Where(x => Device.IsMasterStation((EDeviceKbn)x.TERM_KBN) && Device.ReleaseSeries((EDeviceKbn)x.TERM_KBN) < EVersion.IxgPhase1)
 					.ToDictionary(k => k.TERM_NO_CD, v =>
 					{
 						var localMobileCallList = mobileCallList;
@@ -1079,7 +1079,7 @@ namespace SupportTool.Displays {
 
 					// Any selected station of this series turns on the IP phone count check after
 					// the loop.
-					if( Device.ReleaseSeries( strDevType ) == (int)EVersion.SupportTool )
+					if( Device.ReleaseSeries( strDevType ) == (int)EVersion.IxgPhase1 )
 					{
 						is80SeriesSelected = true;
 					}
@@ -1092,10 +1092,10 @@ namespace SupportTool.Displays {
 					//	アドレス帳整合性取得
 					//----------------------
 					if( Device.IsMasterStation( ek )
-						&& Device.ReleaseSeries(ek) < EVersion.SupportTool )
+						&& Device.ReleaseSeries(ek) < EVersion.IxgPhase1 )
 					{
 						SSCommon.DBAddressBookDataRead( SqlConn , strNo, ref dictTempAddressBookErr );
-						// Pre-SupportTool master stations allow at most 9999 address-book entries
+						// Pre-IXG master stations allow at most 9999 address-book entries
 						// plus mobile-call entries. For example, 9990 + 10 = 10000 is rejected.
 						// masterTransCnt has a key for each such station because both use the same
 						// filter.
@@ -1264,7 +1264,7 @@ namespace SupportTool.Displays {
 					// ルームごとに対象機種の端末数をカウントする
 					// カウント数が 2 以上 ⇒ NG
 					var selectNgList = SystemDataList.RoomList
-						.Where(x => termList.Count(y => x.ROOM_ID == y.ROOM_ID && (EDeviceKbn)y.TERM_KBN == EDeviceKbn.SupportTool) >= 2)
+						.Where(x => termList.Count(y => x.ROOM_ID == y.ROOM_ID && (EDeviceKbn)y.TERM_KBN == EDeviceKbn.IpPhone) >= 2)
 						.ToList();
 
 					foreach (var selectNg in selectNgList)

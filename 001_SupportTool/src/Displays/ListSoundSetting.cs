@@ -4,7 +4,6 @@ using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.ConfigFiles;
-using SupportTool.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

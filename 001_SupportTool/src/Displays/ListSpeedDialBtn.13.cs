@@ -3,7 +3,6 @@ using C1.Win.C1FlexGrid;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Rdb;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Sql;

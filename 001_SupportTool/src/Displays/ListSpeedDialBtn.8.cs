@@ -6,16 +6,11 @@ using System.Windows.Forms;
 using static SupportTool.Commons.SSConst;
 using static SupportTool.Commons.SSCommon;
 using System.Reflection;
-using QuaviLin.Consts;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Extensions;
-using QuaviLin.Logics;
-using static QuaviLin.Commons.Convert;
 using static QuaviLin.Commons.Device;
 using DravoDex.Net.System.Data.Common;
 using IxgConsts = QuaviLin.IxgConsts;
 using SupportTool.Forms;
-using static SupportTool.Logic.SpeedDialBtn;
 
 namespace SupportTool.Displays
 {

@@ -62,6 +62,16 @@ namespace SupportTool.Displays
         private const string KEY_FULL_PATH = "FullPath";
 
         /// <summary>
+        /// 画面キー
+        /// </summary>
+        private enum DisplayList { SI_USR_SOUND_SET, SI_USR_SOUND_SET_NO }
+
+        /// <summary>
+        /// グリッド項目キー
+        /// </summary>
+        private enum WholeItem { BI_NODE_NO, SI_USR_SOUND_SET_NAME, SI_USR_SOUND_SET_FNAME, SI_USR_SOUND_SET_FNAME_BTN, SI_USR_SOUND_SET_DELFLG }
+
+        /// <summary>
         /// 現在端末数ユーザーサウンド表示開始位置
         /// </summary>
         private int m_Start_Position;

@@ -2,7 +2,7 @@ using DravoDex.Net.Application;
 using QuaviLin.Commons;
 using NLog;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Commons.Extension;

@@ -11,7 +11,7 @@ using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Commons;
 using SupportTool.Ixg.Controls;
-using LanguageData = SupportTool.Commons.SSConstLanguage.LanguageData;
+using static SupportTool.Commons.SSConstLanguage;
 
 namespace SupportTool.Displays
 {

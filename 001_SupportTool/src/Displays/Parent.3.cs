@@ -176,7 +176,7 @@ namespace SupportTool.Displays
                             // The schedule is checked before the grid is saved, and SchedSave runs
                             // only when the grid save succeeded. This keeps schedules from being
                             // written against rows that failed to save.
-                            if (listRecordingSetting.IsCheckSched(out strMsg)) {
+                            if (listRecordingSetting.IsCheckSched(ref strMsg)) {
                                 retBool = this.BaseGridCommonFileSave(SqlConn, form2);
                                 if (retBool) {
                                     listRecordingSetting.SchedSave(SqlConn);
@@ -203,7 +203,7 @@ namespace SupportTool.Displays
                             // The consistency check comes first. The call-mobile data is then
                             // written before the common grid save, so it is stored even if that
                             // grid save reports nothing to save.
-                            if (listSetting.IsConsistency(out strMsg)) {
+                            if (listSetting.IsConsistency(ref strMsg)) {
                                 listSetting.SaveCallMobile(SqlConn);
                                 retBool = this.BaseGridCommonFileSave(SqlConn, form2);
                             } else {
@@ -231,7 +231,7 @@ namespace SupportTool.Displays
                         }
                         if (form2.GetType() == typeof(ListContactOutput)) {
                             ListContactOutput listContactOutput = (ListContactOutput) form2;
-                            if (listContactOutput.IsCheckSched(out strMsg)) {
+                            if (listContactOutput.IsCheckSched(ref strMsg)) {
                                 retBool = this.BaseGridCommonFileSave(SqlConn, form2);
                                 if (retBool) {
                                     // Relations are updated before the schedule is saved, and both
@@ -248,7 +248,7 @@ namespace SupportTool.Displays
                         }
                         if (form2.GetType() == typeof(ListCallSend)) {
                             ListCallSend listCallSend = (ListCallSend) form2;
-                            if (listCallSend.IsCheckSched(SqlConn, out strMsg)) {
+                            if (listCallSend.IsCheckSched(SqlConn, ref strMsg)) {
                                 // The call-room data is saved before the grid and whatever the
                                 // grid save returns. Only the schedule refresh depends on the grid
                                 // result.
@@ -276,7 +276,7 @@ namespace SupportTool.Displays
                         }
                         if (form2.GetType() == typeof(ListSpeedDialBtn)) {
                             ListSpeedDialBtn listSpeedDialBtn = (ListSpeedDialBtn) form2;
-                            if (listSpeedDialBtn.IsConsistency(SqlConn, out strMsg)) {
+                            if (listSpeedDialBtn.IsConsistency(SqlConn, ref strMsg)) {
                                 listSpeedDialBtn.IsSaveSpeedBtnIxg(SqlConn);
                                 retBool = this.BaseGridCommonFileSave(SqlConn, form2);
                             } else {
@@ -310,7 +310,7 @@ namespace SupportTool.Displays
                             continue;
                         }
                         if (form2.GetType() == typeof(ListSIFSetting)) {
-                            if (((ListSIFSetting) form2).IsConsistency(SqlConn, out strMsg)) {
+                            if (((ListSIFSetting) form2).IsConsistency(SqlConn, ref strMsg)) {
                                 retBool = this.BaseGridCommonFileSave(SqlConn, form2);
                             } else {
                                 base.Invoke(new EndMsgFormDelegate(this.EndMsgForm));
@@ -381,16 +381,16 @@ namespace SupportTool.Displays
                                     string strProductCode = MainDataList.DeviceTypes[strDeviceType].KeyName;
                                     if (Device.CanSip(strProductCode)) {
                                         writeData = new TerminalDataList();
-                                        SSCommon.SettingDataInit(out writeData);
+                                        SSCommon.SettingDataInit(ref writeData);
                                         List<string> keyList = new List<string>(SQLConst.ListKey_IPV4_PRIMARY_SIP_ADDR);
-                                        SSCommon.IsDBDataMinimumRead(SqlConn, terminalKeys[intWritePos], out writeData, "NE_IPV4_PRIMARY_SIP_ADDR", false);
+                                        SSCommon.IsDBDataMinimumRead(SqlConn, terminalKeys[intWritePos], ref writeData, "NE_IPV4_PRIMARY_SIP_ADDR", false);
                                         // Stations that have both an address book and SIP server
                                         // settings write their address book and ring tone keys.
                                         // Other SIP stations write the contact group keys instead.
                                         if (Device.CanAddressBook(strProductCode) && Device.CanSipServerSetting(strProductCode)) {
                                             Dictionary<string, List<string>> AddressBook = new Dictionary<string, List<string>>();
                                             Dictionary<string, string> ringToneKind = new Dictionary<string, string>();
-                                            SSCommon.DBAddressBookDataRead(SqlConn, terminalKeys[intWritePos], out AddressBook);
+                                            SSCommon.DBAddressBookDataRead(SqlConn, terminalKeys[intWritePos], ref AddressBook);
                                             SSCommon.DBRingToneKindDataRead(SqlConn, terminalKeys[intWritePos], out ringToneKind);
                                             writeData.AddressBook = AddressBook;
                                             writeData.RingToneKind = ringToneKind;
@@ -458,7 +458,7 @@ namespace SupportTool.Displays
                         // handled above reaches this generic DoSave.
                         if (form2 is IxgChildDisplayBase) {
                             IxgChildDisplayBase ixgChildDisplayBase = (IxgChildDisplayBase) form2;
-                            if (ixgChildDisplayBase.DoSave(SqlConn, out strMsg)) {
+                            if (ixgChildDisplayBase.DoSave(SqlConn, ref strMsg)) {
                                 SSCommon.g_EditFlag = false;
                                 retBool = true;
                                 IxgChildDisplayBase iCDB = ixgChildDisplayBase;
@@ -613,6 +613,121 @@ namespace SupportTool.Displays
                 throw;
             }
             return retBool;
+        }
+
+        /// <summary>
+        /// 設定一覧(gdSysConf)の編集行を検査し、表示列の値を既存端末(編集前の端末番号)のデータ(DB・設定ファイル)に書く。
+        /// 名称が変わった端末はM_TERMも書き換える。端末番号はここでは変えない。
+        /// nextIDは保存後に表示する区分、BI項目が変わると電話帳の作り直し、自アドレスが変わると旧→新アドレスを返す
+        /// </summary>
+        private bool IsSaveTerminalList(SQLiteConnection SqlConn, ListSetting form, out string strMsg, out string nextID, out bool bRecreatePhoneField, out Dictionary<string, string> addressBookPrimaryIPAddress)
+        {
+            strMsg = string.Empty;
+            nextID = SSCommon.g_NextSelectTag;
+            bRecreatePhoneField = false;
+            addressBookPrimaryIPAddress = new Dictionary<string, string>();
+            SystemConfigGrid grid = (SystemConfigGrid)form.Controls["gdSysConf"];
+            List<string> colList = new List<string>();
+            for (int i = grid.Cols.Fixed + grid.Cols.Frozen; i < grid.Cols.Count - 1; i++)
+            {
+                if (grid.Cols[i].Visible) colList.Add(grid.Cols[i].Name);
+            }
+            List<int> saveRows = new List<int>();
+            List<int> ipPhoneRows = new List<int>();
+            if (!new ErrChkCommon().IsSaveTerminalListCheck(SqlConn, form, nextID, ref strMsg, colList, ref saveRows, ref ipPhoneRows))
+            {
+                return false;
+            }
+            var nameChanged = new List<Ixg.Models.NewixDataConverter.NewIxToIxgTermInfo>();
+            foreach (int row in saveRows)
+            {
+                string termNo = SSCommon.TryParseString(grid.GetData(row, grid.Cols.Contains("BEFORE_EDIT_NODE") ? "BEFORE_EDIT_NODE" : "BI_NODE_NO"));
+                List<string> changed = _SaveGridRow(SqlConn, grid, row, termNo, colList, addressBookPrimaryIPAddress);
+                bRecreatePhoneField |= changed.Any(x => x.StartsWith("BI_", StringComparison.Ordinal));
+                if (changed.Contains("BI_DEVICE_NAME") || changed.Contains("BI_DEVICE_PRONUNCIATION_NAME"))
+                {
+                    TerminalBaseDataList tbData = MainDataList.TerminalBaseList[termNo];
+                    nameChanged.Add(new Ixg.Models.NewixDataConverter.NewIxToIxgTermInfo(termNo, termNo, SSCommon.TBDataListRead(tbData, "BI_DEVICE_NAME"), SSCommon.TBDataListRead(tbData, "BI_DEVICE_PRONUNCIATION_NAME")));
+                }
+            }
+            if (nameChanged.Any())
+            {
+                new Ixg.Models.NewixDataConverter().ConvertNewixToIxg_UserNameSetting(SqlConn, nameChanged);
+            }
+            foreach (int row in saveRows)
+            {
+                grid.SetData(row, "EDIT_ROW", false);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 一覧(gdBase)の編集行を検査し、表示列の値を端末のデータ(DB・設定ファイル)に書く。addRowsは書いた端末番号
+        /// </summary>
+        private bool IsSaveTerminalListBase(SQLiteConnection SqlConn, System.Windows.Forms.Form form, out string strMsg, out List<string> addRows, out string strWriteTerm)
+        {
+            strMsg = string.Empty;
+            addRows = new List<string>();
+            strWriteTerm = string.Empty;
+            List<string> colList = new List<string>();
+            List<int> saveRows = new List<int>();
+            if (!new ErrChkCommon().IsSaveTerminalListCheckBase(SqlConn, form, ref strMsg, ref colList, ref saveRows))
+            {
+                return false;
+            }
+            BaseGrid grid = (BaseGrid)form.Controls["gdBase"];
+            foreach (int row in saveRows)
+            {
+                strWriteTerm = SSCommon.TryParseString(grid.GetData(row, "BI_NODE_NO"));
+                if (_SaveGridRow(SqlConn, grid, row, strWriteTerm, colList, null).Any())
+                {
+                    addRows.Add(strWriteTerm);
+                }
+                grid.SetData(row, "EDIT_ROW", false);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 1行の列の値のうち端末が持つ項目を端末データに書き、変わった項目を返す。チェック列は"1"(ON)/"2"(OFF)。
+        /// changedAddressには自アドレスの旧→新を足す
+        /// </summary>
+        private List<string> _SaveGridRow(SQLiteConnection SqlConn, C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string termNo, List<string> colList, Dictionary<string, string> changedAddress)
+        {
+            List<string> changed = new List<string>();
+            if (!MainDataList.TerminalBaseList.TryGetValue(termNo, out TerminalBaseDataList tbData))
+            {
+                return changed;
+            }
+            TerminalDataList tdData = new TerminalDataList();
+            SSCommon.IsDBDataAllRead(SqlConn, termNo, ref tdData, true);
+            foreach (string key in colList.Where(x => x != "BI_NODE_NO"))
+            {
+                var check = grid.Cols[key].DataType == typeof(bool) ? grid.GetCellCheck(row, grid.Cols[key].Index) : C1.Win.C1FlexGrid.CheckEnum.None;
+                string value = check == C1.Win.C1FlexGrid.CheckEnum.Checked ? "1" : check == C1.Win.C1FlexGrid.CheckEnum.Unchecked ? "2" : SSCommon.TryParseString(grid.GetData(row, key));
+                bool isBase = tbData.TerminalData.ContainsKey(key);
+                if (!isBase && !tdData.TerminalData.ContainsKey(key))
+                {
+                    continue;
+                }
+                string old = isBase ? SSCommon.TBDataListRead(tbData, key) : SSCommon.TDataListRead(tdData, key);
+                if (old == value)
+                {
+                    continue;
+                }
+                if (changedAddress != null && (key == "NE_IPV4_SRC_ADDR" || key == "NE_IPV6_SRC_ADDR") && !string.IsNullOrEmpty(old))
+                {
+                    changedAddress[old] = value;
+                }
+                if (isBase) SSCommon.TBDataListWrite(ref tbData, key, value);
+                SSCommon.TDataListWrite(ref tdData, key, value);
+                changed.Add(key);
+            }
+            if (changed.Any())
+            {
+                SSCommon.ReadWriteSettingFile(SqlConn, termNo, tdData, null, null, changed, MainDataList.SupportData.bConfigFileOutput);
+            }
+            return changed;
         }
     }
 }

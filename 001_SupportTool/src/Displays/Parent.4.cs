@@ -6,7 +6,6 @@ using SupportTool.Controls;
 using SupportTool.Dialogs;
 using SupportTool.Forms;
 using SupportTool.Ixg.ConfigFiles;
-using SupportTool.Ixg.Connection;
 using SupportTool.Ixg.Dialogs;
 using SupportTool.Ixg.Displays;
 using SupportTool.Ixg.Models;
@@ -77,7 +76,7 @@ public partial class Parent : ParentDisplay
             if (!string.IsNullOrEmpty(SSCommon.g_LoadSystemDirectry))
             {
                 // Open
-                SqlConn = SQLCommon.OpenDataBese();
+                SqlConn = SQLCommon.OpenDataBese(true);
                 
                 try
                 {
@@ -88,7 +87,7 @@ public partial class Parent : ParentDisplay
                     // システム設定ファイルを復号化
                     var result = DecryptDPAPIUtil.DecryptAtSystemLoading(systemPassword);
 
-                    this.InitializeListAndSwitchDefaultForm(SqlConn, SSCommon.g_LoadSystemDirectry);
+                    this.InitializeListAndSwitchDefaultForm(SqlConn, SSCommon.g_LoadSystemDirectry, false);
                     // Returning here skips the select dialog. The finally block still closes the
                     // connection.
                     return;
@@ -107,7 +106,7 @@ public partial class Parent : ParentDisplay
             // When no system exists, the new-system wizard opens instead of the select dialog.
             if (SSCommon.IsSystemExists(SSCommon.g_ProgramDataPath + "\\SystemData"))
             {
-                using var cForm = new SystemSelect(this);
+                using var cForm = new SystemSelect(this, false);
                 cForm.ShowDialog();
                 if (cForm.ClosedMode == SystemSelect.CloseMode.Kill)
                 {
@@ -120,7 +119,7 @@ public partial class Parent : ParentDisplay
             else
             {
                 var formName = "SupportTool.Dialogs.NewSystemCreate";
-                WizardMenu(formName);
+                WizardMenu(formName, false);
             }
         }
         catch (OutOfMemoryException exception)
@@ -159,7 +158,7 @@ public partial class Parent : ParentDisplay
             // Saving is disabled before the save runs.
             this.SetSaveEnable(false);
 
-            SqlConn = SQLCommon.OpenDataBese();
+            SqlConn = SQLCommon.OpenDataBese(true);
 
             this.ShowZeroManualMessage();
 
@@ -199,7 +198,7 @@ public partial class Parent : ParentDisplay
 
         try
         {
-            SqlConn = SQLCommon.OpenDataBese();
+            SqlConn = SQLCommon.OpenDataBese(true);
 
             if (SSCommon.frmHelp != null)
             {
@@ -328,7 +327,7 @@ public partial class Parent : ParentDisplay
                 SSCommon.frmHelp?.Close();
             }
 
-            SqlConn = SQLCommon.OpenDataBese();
+            SqlConn = SQLCommon.OpenDataBese(true);
 
             // The change is cancelled when the user cancels the save prompt or the display check
             // blocks it. Otherwise a message thread is started, and the finally block of
@@ -576,7 +575,7 @@ public partial class Parent : ParentDisplay
             // Kill mode closes without the save prompt.
             if (m_CloseMode != CloseMode.Kill)
             {
-                SqlConn = SQLCommon.OpenDataBese();
+                SqlConn = SQLCommon.OpenDataBese(true);
                 dRslt = this.IsFinishSave(SqlConn);
 
                 if (DialogResult.Cancel == dRslt)
@@ -715,7 +714,7 @@ public partial class Parent : ParentDisplay
             SQLiteConnection? prevSqlConn = null;
             try
             {
-                prevSqlConn = SQLCommon.OpenDataBese();
+                prevSqlConn = SQLCommon.OpenDataBese(true);
                 dlRslt = this.IsFinishSave(prevSqlConn);
 
                 if (DialogResult.Cancel == dlRslt)
@@ -772,7 +771,7 @@ public partial class Parent : ParentDisplay
         {
             var key = SSCommon.TryParseString(menuItem);
 
-            SqlConn = SQLCommon.OpenDataBese();
+            SqlConn = SQLCommon.OpenDataBese(true);
 
             // MainMenuItems maps the item text to its command code.
             if (MainDataList.MainMenuItems[key].Equals("FILE_NEW"))
@@ -802,7 +801,7 @@ public partial class Parent : ParentDisplay
             }
             else if (MainDataList.MainMenuItems[key].Equals("FILE_RESTORE"))
             {
-                using var frm = new SystemRestore(this);
+                using var frm = new SystemRestore(this, false);
                 if (System.Windows.Forms.DialogResult.OK == frm.ShowDialog())
                 {
                     // A successful restore becomes the last session.
@@ -833,7 +832,7 @@ public partial class Parent : ParentDisplay
                 using var frm = new SupportSoftSetting();
 
                 frm.ShowDialog();
-                if (SupportSoftSetting.CloseMode.Ok == frm.ClosedMode
+                if (SupportSoftSetting.CloseMode.OK == frm.ClosedMode
                     && tmpTransmission != MainDataList.SystemData.Transmission)
                 {
                     var childForm = this.MdiChildren[0];

@@ -21,8 +21,6 @@ using SupportTool.Ixg.Dialogs;
 using SupportTool.ConfigFiles;
 using SupportTool.Sql;
 using SupportTool.Dialogs;
-using SupportTool.Dialogs.Properties;
-using SupportTool.Ixg.Sql;
 using System.Data.SQLite;
 
 
@@ -144,7 +142,7 @@ namespace SupportTool.Displays
                     foreach (M_GWA gw in registedGW)
                     {
                         M_TERM gwTerm = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(
-                                conn, $"{M_TERM.CNm.TERM_ID}={gw.GWA_ID}")
+                                conn, $"{nameof(M_TERM.TERM_ID)}={gw.GWA_ID}")
                             .FirstOrDefault();
                         // gwTerm comes from FirstOrDefault. If no M_TERM row matches the gateway
                         // ID, this dereference throws.
@@ -172,7 +170,7 @@ namespace SupportTool.Displays
                         SSCommon.MessageError(SSConstLanguage.LanguageData.Get("MSG_AWS_PROP_NOT_FOUND"));
                         return;
                     }
-                    List<M_ROOM> rooms = NorveviaDbEntityLight.SelectFetchToNewInstances<M_ROOM>(conn, $" {M_ROOM.CNm.AWS_ROOM_AUTH_CODE} IS NULL OR {M_ROOM.CNm.AWS_ROOM_AUTH_CODE} = ''").ToList();
+                    List<M_ROOM> rooms = NorveviaDbEntityLight.SelectFetchToNewInstances<M_ROOM>(conn, $" {nameof(M_ROOM.AWS_ROOM_AUTH_CODE)} IS NULL OR {nameof(M_ROOM.AWS_ROOM_AUTH_CODE)} = ''").ToList();
                     // QR codes are offered only when every room already has an auth code, meaning
                     // the upload is complete. Otherwise the user is told to upload first.
                     if (rooms.Count == 0)
@@ -196,7 +194,7 @@ namespace SupportTool.Displays
                         SSCommon.MessageError(SSConstLanguage.LanguageData.Get("MSG_AWS_PROP_NOT_FOUND"));
                         return;
                     }
-                    List<M_ROOM> rooms = NorveviaDbEntityLight.SelectFetchToNewInstances<M_ROOM>(conn, $" {M_ROOM.CNm.AWS_ROOM_AUTH_CODE} IS NULL OR {M_ROOM.CNm.AWS_ROOM_AUTH_CODE} = ''").ToList();
+                    List<M_ROOM> rooms = NorveviaDbEntityLight.SelectFetchToNewInstances<M_ROOM>(conn, $" {nameof(M_ROOM.AWS_ROOM_AUTH_CODE)} IS NULL OR {nameof(M_ROOM.AWS_ROOM_AUTH_CODE)} = ''").ToList();
                     if (rooms.Count == 0)
                     {
                         var login = new AWSLogin(MainDataList.SupportData.OperationMode);
@@ -296,7 +294,7 @@ namespace SupportTool.Displays
             // The font is recreated from the default font name at 9pt, since the new language may
             // use a different typeface. FontInit then applies it to child controls.
             this.Font = new Font(SSCommon.g_DefaultFont, 9f);
-            ControlExtensions.FontInit(this);
+            SupportTool.Ixg.Controls.ControlExtensions.FontInit(this);
             CreateMenu();
             CreateTreeView();
             SysConfTreeMenu.HideSelection = true;
@@ -365,7 +363,7 @@ namespace SupportTool.Displays
 
                     case "SETTING_CERTIFICATE":
                         // 証明書更新
-                        CertificateSelectMode languageMode = CertificateSelectMode.B;
+                        CertificateSelectMode languageMode = CertificateSelectMode.CertificateUpload;
                         _SwitchShowChildForm(null, MainDataList.MainMenuItems[keyName],
                             new ListCertificateUpload(languageMode),
                             SSConst.MainPanel.None, conn);

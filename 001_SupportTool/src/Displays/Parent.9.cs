@@ -6,17 +6,14 @@ using System.Windows.Forms;
 using SupportTool.ConfigFiles;
 using SupportTool.Commons;
 using SupportTool.Forms;
-using SupportTool.LOGManage;
 using System.ComponentModel;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using System.Drawing;
 using System;
 
 using static SupportTool.Commons.SSCommon;
 using Timer = System.Windows.Forms.Timer;
 using DravoDex.Net.Application;
-using DravoDex.Net.Utils;
-using DravoDex.Net.Properties;
 
 namespace SupportTool.Displays
 {
@@ -32,12 +29,12 @@ namespace SupportTool.Displays
             var menuType = SwitchDisplay.MenuTypeSelected;
             // Only these two modes restart the program. The other menu types only change the
             // selection.
-            if (menuType == Controls.SwicthButton.EMenuType.IxgUserMode ||
-                menuType == Controls.SwicthButton.EMenuType.IxgInstallerMode)
+            if (menuType == SupportTool.Controls.SwicthButton.EMenuType.IxgUserMode ||
+                menuType == SupportTool.Controls.SwicthButton.EMenuType.IxgAdminMode)
             {
-                SupportTool.ConfigFiles.MainDataList.SupportData.OperationMode = SwitchDisplay.MenuTypeSelected == Controls.SwicthButton.EMenuType.IxgUserMode ?
-                    SupportSoftData.EOperationMode.UserMode :
-                    SupportSoftData.EOperationMode.InstallerMode;
+                SupportTool.ConfigFiles.MainDataList.SupportData.OperationMode = SwitchDisplay.MenuTypeSelected == SupportTool.Controls.SwicthButton.EMenuType.IxgUserMode ?
+                    SupportSoftData.EOperationMode.Manager :
+                    SupportSoftData.EOperationMode.Constructor;
                 SupportTool.Commons.SSCommon.WriteSupportSoftSettingFile();
                 string arg = string.Empty;
                 string[] commandLineArgs = Environment.GetCommandLineArgs();
@@ -141,14 +138,14 @@ namespace SupportTool.Displays
             SupportTool.Ixg.ConfigFiles.TreeMenuUtil.ETreeMenuType ixgMenu;
             switch (SwitchDisplay.MenuTypeSelected)
             {
-                case Controls.SwicthButton.EMenuType.IxList:
-                case Controls.SwicthButton.EMenuType.IxTerminal:
+                case SupportTool.Controls.SwicthButton.EMenuType.IxList:
+                case SupportTool.Controls.SwicthButton.EMenuType.IxTerminal:
                     ixgMenu = SupportTool.Ixg.ConfigFiles.TreeMenuUtil.ETreeMenuType.Ix;
                     break;
-                case Controls.SwicthButton.EMenuType.IxgAdvanced:
+                case SupportTool.Controls.SwicthButton.EMenuType.IxgAdvanced:
                     ixgMenu = SupportTool.Ixg.ConfigFiles.TreeMenuUtil.ETreeMenuType.IxgAdvanced;
                     break;
-                case Controls.SwicthButton.EMenuType.IxgManagement:
+                case SupportTool.Controls.SwicthButton.EMenuType.IxgManagement:
                     ixgMenu = SupportTool.Ixg.ConfigFiles.TreeMenuUtil.ETreeMenuType.IxgManagement;
                     break;
                 default:

@@ -16,20 +16,13 @@ using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Dialogs;
 using SupportTool.Forms;
-using SupportTool.Ixg.Commons.Properties;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;
 using SupportTool.Ixg.Displays;
 using SupportTool.Ixg.Models;
-using SupportTool.Ixg.Models.Ixg;
-using SupportTool.Ixg.Models.UnitData;
 using C1.Win.C1FlexGrid.Util;
 using DravoDex.Net.Application;
-using DravoDex.Net.Rdat.Models;
-using DravoDex.Net.Rdat.Models.Tables;
-using DravoDex.Net.Common;
 using SupportTool.Ixg.Commons;
-using SupportTool.Ixg.Commons.Resources;
 using System.Drawing.Printing;
 using C1.Win.C1FlexGrid;
 using System.Collections.Concurrent;
@@ -79,26 +72,56 @@ namespace SupportTool.Displays
         /// Activator.CreateInstance and cast to that base.
         /// </summary>
         private static readonly IReadOnlyList<_IxgDisplayInfo> _ixgDisplayList = new[] {
-            new _IxgDisplayInfo(SSConst.MainPanel.LogDownLoad, "LOG_DOWNLOAD", typeof(LogDownLoad)),
-            new _IxgDisplayInfo(SSConst.MainPanel.AccessControlLogDownload, "ACCESS_CONTROL_LOG_DOWNLOAD", typeof(AccessControlLogDownload)),
+            new _IxgDisplayInfo("LOG_DOWNLOAD", typeof(LogDownLoad), SSConst.MainPanel.LogDownLoad),
+            new _IxgDisplayInfo("ACCESS_CONTROL_LOG_DOWNLOAD", typeof(AccessControlLogDownload), SSConst.MainPanel.AccessControlLogDownload),
+            new _IxgDisplayInfo("THING", typeof(Thing), SSConst.MainPanel.Thing),
+            new _IxgDisplayInfo("TOU", typeof(ListTou), SSConst.MainPanel.ListTou),
+            new _IxgDisplayInfo("ROOM", typeof(ListRoom), SSConst.MainPanel.ListRoom),
+            new _IxgDisplayInfo("ROOM_DELETE", typeof(ListRoomDelete), SSConst.MainPanel.ListRoomDelete),
+            new _IxgDisplayInfo("RESIDENCE_MASTER_TERM_SETTING", typeof(ListResidenceMasterTermSetting), SSConst.MainPanel.ListResidenceMasterTermSetting),
+            new _IxgDisplayInfo("MA", typeof(ListMa), SSConst.MainPanel.ListMa),
+            new _IxgDisplayInfo("FULLKEY", typeof(ListFullkey), SSConst.MainPanel.ListFullkey),
+            new _IxgDisplayInfo("QUICK_SELECTION", typeof(ListQuickSelection), SSConst.MainPanel.ListQuickSelection),
+            new _IxgDisplayInfo("DISP", typeof(ListDisp), SSConst.MainPanel.ListDisp),
+            new _IxgDisplayInfo("THUMBNAIL", typeof(ListThumbnail), SSConst.MainPanel.ListThumbnail),
+            new _IxgDisplayInfo("MISC", typeof(ListMisc), SSConst.MainPanel.ListMisc),
+            new _IxgDisplayInfo("GUARD_BTN_LIST", typeof(ListGuardBtnList), SSConst.MainPanel.ListGuardBtnList),
+            new _IxgDisplayInfo("TOU_PAGING", typeof(ListTouPaging), SSConst.MainPanel.ListTouPaging),
+            new _IxgDisplayInfo("MOBILE_CALL", typeof(ListMobileCall), SSConst.MainPanel.ListMobileCall),
+            new _IxgDisplayInfo("CALL_RESTRICTION", typeof(ListCallRestriction), SSConst.MainPanel.ListCallRestriction),
+            new _IxgDisplayInfo("RECEPTION_CALL", typeof(ListReceptionCall), SSConst.MainPanel.ListReceptionCall),
+            new _IxgDisplayInfo("RECEPTION_MODE_NOTIFICATION", typeof(ListReceptionModeNotification), SSConst.MainPanel.ListReceptionModeNotification),
+            new _IxgDisplayInfo("LCA", typeof(ListLca), SSConst.MainPanel.ListLca),
+            new _IxgDisplayInfo("LCA_FLOOR", typeof(ListLcaFloor), SSConst.MainPanel.ListLcaFloor),
+            new _IxgDisplayInfo("LCA_OUT", typeof(ListLcaOut), SSConst.MainPanel.ListLcaOut),
+            new _IxgDisplayInfo("LCA_WELCOME", typeof(ListLcaWelcome), SSConst.MainPanel.ListLcaWelcome),
+            new _IxgDisplayInfo("TEN_KEY_UNLOCK", typeof(ListTenKeyUnlock), SSConst.MainPanel.ListTenKeyUnlock),
+            new _IxgDisplayInfo("UNLOCK_CARD_SETTING", typeof(ListUnlockCardSetting), SSConst.MainPanel.ListUnlockCardSetting),
+            new _IxgDisplayInfo("UNLOCK_CARD_BULK_SETTING", typeof(ListUnlockCardBulkSetting), SSConst.MainPanel.ListUnlockCardBulkSetting),
+            new _IxgDisplayInfo("CARD_UNLOCK_SCHEDULE", typeof(ListCardUnlockSchedule), SSConst.MainPanel.ListCardUnlockSchedule),
+            new _IxgDisplayInfo("QR_UNLOCK_AREA", typeof(ListQRUnlockArea), SSConst.MainPanel.ListQRUnlockArea),
+            new _IxgDisplayInfo("AUTOMATIC_OPEN_CONTACT_OUTPUT", typeof(ListAutomaticOpenContactOutput), SSConst.MainPanel.ListAutomaticOpenContactOutput),
+            new _IxgDisplayInfo("ACCESS_CONTROLLER_COOPERATION", typeof(ListAccessControllerCooperation), SSConst.MainPanel.ListAccessControllerCooperation),
+            new _IxgDisplayInfo("GATEWAY_INFO", typeof(ListGatewayInfo), SSConst.MainPanel.ListGatewayInfo),
+            new _IxgDisplayInfo("GATEWAY_ADAPTER", typeof(ListGatewayAdapter), SSConst.MainPanel.ListGatewayAdapter),
+            new _IxgDisplayInfo("PHONE_INFO_CONFIRMATION", typeof(ListPhoneInfoConfirmation), SSConst.MainPanel.ListPhoneInfoConfirmation),
+            new _IxgDisplayInfo("SIGNATURE_REQUEST", typeof(ListSignatureRequest), SSConst.MainPanel.ListSignatureRequest),
+            new _IxgDisplayInfo("LEAVE", typeof(ListLeave), SSConst.MainPanel.ListLeave),
+            new _IxgDisplayInfo("SIM_PIN_CODE_CHANGE", typeof(ListSimPinCodeChange), SSConst.MainPanel.ListSimPinCodeChange),
+            new _IxgDisplayInfo("SERVER_GATEWAY_SYNC", typeof(ListServerGatewaySync), SSConst.MainPanel.None),
         };
 
         /// <summary>
-        /// This maps tree menu keys to switch-button menu types. A key not in the table has no
+        /// This maps VIEW menu keys to switch-button menu types. A key not in the table has no
         /// matching switch position, and a duplicate key would throw when the class is first
         /// initialized.
         /// </summary>
         private static readonly IReadOnlyDictionary<string, SwicthButton.EMenuType> _menu2MenuTypeDic = new Dictionary<string, SwicthButton.EMenuType> {
-            { "SI_SYSTEM_INFO", SwicthButton.EMenuType.SystemInfomation },
-            { "ON_DOORPHONE", SwicthButton.EMenuType.OutdoorUnit },
-            { "IX_STATION", SwicthButton.EMenuType.IxUnit },
-            { "ON_VPORT", SwicthButton.EMenuType.VPort },
-            { "ON_OUTDOOR_OPTION", SwicthButton.EMenuType.OutdoorOption },
-            { "IX_INDOOR", SwicthButton.EMenuType.IndoorMonitor },
-            { "VC_MASTER", SwicthButton.EMenuType.Master },
-            { "AI_MAIN_POWER", SwicthButton.EMenuType.ValbeTo },
-            { "AC_ENTRANCE", SwicthButton.EMenuType.AccessControl },
-            { "EC_ELEVATOR", SwicthButton.EMenuType.LiftControl },
+            { "VIEW_ADVANCED", SwicthButton.EMenuType.IxgAdvanced },
+            { "VIEW_BASIC", SwicthButton.EMenuType.IxgBasic },
+            { "VIEW_MANAGEMENT", SwicthButton.EMenuType.IxgManagement },
+            { "VIEW_USER_MODE", SwicthButton.EMenuType.IxgUserMode },
+            { "VIEW_ADMIN_MODE", SwicthButton.EMenuType.IxgAdminMode },
         };
 
         #endregion 定数
@@ -251,7 +274,7 @@ namespace SupportTool.Displays
             // 動作モード選択スイッチ
             //------------------------------------------------------------------
             // 動作モードに応じて初期選択を設定
-            SwitchDisplay.MenuTypeSelected = SupportTool.ConfigFiles.MainDataList.SupportData.OperationMode == OperationMode.VideoCall ? SwicthButton.EMenuType.IxUnit : SwicthButton.EMenuType.IndoorMonitor;
+            SwitchDisplay.MenuTypeSelected = SupportTool.ConfigFiles.MainDataList.SupportData.OperationMode == SupportSoftData.EOperationMode.Manager ? SwicthButton.EMenuType.IxgUserMode : SwicthButton.EMenuType.IxgAdminMode;
 
             // 動作モード切替時処理（スイッチを押した）
             this.SwitchDisplay.OnMenuTypeChanged += new EventHandler<SwicthButton.ChangedEventArgs>(this.SwitchDisplay_OnMenuTypeChanged);

@@ -13,7 +13,7 @@ using SupportTool.Ixg.Controls;
 namespace SupportTool.Forms
 {
     // child display
-    public class ChildDisplay : DravoDex.WinForms.Controls.FormBase
+    public class ChildDisplay : DravoDex.WinForms.Controls.FormBase, ICautionList
     {
         private Form _loadingForm;
         private Task _showLoadingFormTask;

@@ -3,7 +3,6 @@
 using DravoDex.Net.Application;
 using DravoDex.Net.System;
 using DravoDex.Net.System.Data.Common;
-using DravoDex.Net.System.Linq;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using System;

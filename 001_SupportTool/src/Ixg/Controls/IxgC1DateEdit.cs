@@ -4,7 +4,7 @@ using C1.Win.C1FlexGrid;
 using Diagnostics = System.Diagnostics;
 using C1.Win.C1Input;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 
 namespace SupportTool.Ixg.Controls
 {

@@ -144,7 +144,7 @@ namespace SupportTool.Ixg.Controls
         }
 
         public void SetupComplete(
-            object dataSource,
+            object dataSource = null,
             Dictionary<int, CellUpdateDelegate> cellUpdateHandlerDic = null,
             RowCellsStatusUpdateDelegate rowCellsStatusUpdateHandler = null)
         {
@@ -669,11 +669,12 @@ namespace SupportTool.Ixg.Controls
         /// <param name="col">セットアップする列の参照</param>
         /// <param name="dataMapDic">データマップ（＝コンボボックスの項目リスト: KeyがComboBoxのItemData，columValueがComboBoxのItemText</param>
         /// <param name="emptyIfZero">値が0で、ラベルが「----」など文字列の時に、ラベル表示を「空白」にする</param>
-        public void ColumnDataMapSet<T>(C1.Win.C1FlexGrid.Column col, Dictionary<T, string> dataMapDic, bool emptyIfZero = true)
+        /// <param name="isSort">項目をキーの順に並べる</param>
+        public void ColumnDataMapSet<T>(C1.Win.C1FlexGrid.Column col, Dictionary<T, string> dataMapDic, bool emptyIfZero = true, bool isSort = false)
         {
             _DataMapSet_HeaderStyleCheck(col.Name);
             col.DataType = typeof(T);
-            col.DataMap = dataMapDic;
+            col.DataMap = isSort ? dataMapDic.OrderBy(x => x.Key).ToDictionary(x => x.Key, x => x.Value) : dataMapDic;
             if (emptyIfZero)
             {
                 // With the "#" format, a zero value is shown as blank instead of "0" or its label.

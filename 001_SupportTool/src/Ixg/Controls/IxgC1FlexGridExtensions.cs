@@ -23,7 +23,7 @@ namespace SupportTool.Ixg.Controls
         /// <param name="grid"></param>
         /// <param name="keyNames">項目キーリスト</param>
         /// <param name="fixedColCnt">固定列数</param>
-        public static void RowsColsSetup(this IxgC1FlexGrid grid, IEnumerable<string> keyNames, int fixedColCnt)
+        public static void RowsColsSetup(this IxgC1FlexGrid grid, IEnumerable<string> keyNames, int fixedColCnt = 0)
         {
             // The first fixedColCnt keys are both frozen and given the fixed-column style.
             grid.RowsColsSetup(keyNames, fixedColCnt, keyNames.Take(fixedColCnt));

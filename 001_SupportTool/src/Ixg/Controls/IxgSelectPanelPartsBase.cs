@@ -15,6 +15,7 @@ using SupportTool.Controls;
 
 namespace SupportTool.Ixg.Controls
 {
+    using Commons = SupportTool.Commons;
     /// <summary>
     /// Base for the selection panel parts. A subclass fills the lists below in its constructor. The
     /// list order defines the index that the public Get/Set methods and the events use, so the
@@ -199,7 +200,7 @@ namespace SupportTool.Ixg.Controls
             cmb.SelectedIndex = -1;
             cmb.SelectedIndexChanged += _ComboBoxOnSelectedIndexChanged;
             // GetOrAdd keeps the stored value if the same combo box is initialised again.
-            _comboBoxOldSelectedValue.GetOrAdd(cmb, null);
+            _comboBoxOldSelectedValue.GetOrAdd(cmb, (string)null);
         }
         private void _ComboBoxOnSelectedIndexChanged(object sender, EventArgs e)
         {

@@ -9,6 +9,7 @@ using SupportTool.Controls;
 
 namespace SupportTool.Ixg.Controls
 {
+    using Commons = SupportTool.Commons;
     /// <summary>
     /// The index enums below map to positions in the lists filled in the constructor.
     /// </summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using QuaviLin.Controls;
-using QuaviLin.Extension;
 using SupportTool.Controls;
 
 namespace SupportTool.Ixg.Controls

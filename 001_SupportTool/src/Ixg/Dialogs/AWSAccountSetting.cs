@@ -12,20 +12,22 @@ using SupportTool.Commons;
 using SupportTool.Forms;
 using SupportTool.Ixg.Commons;
 using SupportTool.Ixg.Commons.Network;
+using SupportTool.Ixg.Commons.Network.RequestType.Admin;
+using SupportTool.Ixg.Commons.Network.ResponseType.Admin;
 using SupportTool.Ixg.Controls;
-using SupportTool.Ixg.Forms;
 using SupportTool.Ixg.Models;
 
 using DravoDex.Net.Application;
 
-using QuaviLin.Extensions;
 
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 
 namespace SupportTool.Ixg.Dialogs
 {
+    using ConfigFiles = SupportTool.ConfigFiles;
+
     /// <summary>
     /// This dialog shows the mobile-link server account and changes its mail address and password
     /// through _client.
@@ -78,7 +80,7 @@ namespace SupportTool.Ixg.Dialogs
 
             // Only non-default operation modes replace the title label, and they use the manager
             // title for the window caption too.
-            if (ConfigFiles.MainDataList.SupportData.OperationMode == OperationMode.Default) {
+            if (ConfigFiles.MainDataList.SupportData.OperationMode == SupportSoftData.EOperationMode.Constructor) {
 
                 this.Text = LanguageData.CmnMainCaption + " - " + $"[{LanguageData.Get("AWS_ACT_MNG_TITLE")}]";
 

@@ -6,7 +6,7 @@ using SupportTool.Commons;
 using SupportTool.Forms;
 using SupportTool.Ixg.Commons.Network;
 using SupportTool.Ixg.Controls;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using Amazon.CognitoIdentityProvider;
 using DravoDex.Net.Application;
 using QuaviLin;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DravoDex.Net.Application;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Commons.Network;
@@ -45,8 +45,8 @@ namespace SupportTool.Ixg.Dialogs
             AutoScaleMode = AutoScaleMode.None;
             StartPosition = FormStartPosition.CenterParent;
 
-            FontInit(this);  // フォント初期化
-            InitializeControlsLabel(this);  // コントロールにラベルを設定
+            this.FontInit();  // フォント初期化
+            this.InitializeControlsLabel();  // コントロールにラベルを設定
 
             // キャプション設定
             Text = $"{LanguageData.CmnMainCaption} - [{LanguageData.Get("AWS_CHG_PASS_WIN_TITLE")}]";
@@ -129,7 +129,7 @@ namespace SupportTool.Ixg.Dialogs
 
             // Only the first failing field is reported and focused. A null or empty result counts
             // as all fields passing.
-            var errInputControl = ControlsInputCheck(this, inputCheckItems)?.FirstOrDefault();
+            var errInputControl = this.ControlsInputCheck(inputCheckItems)?.FirstOrDefault();
 
             if (errInputControl != null)
             {

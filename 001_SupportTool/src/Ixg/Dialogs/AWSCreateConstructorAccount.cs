@@ -5,16 +5,16 @@ using System.Linq;
 using System.Windows.Forms;
 using DravoDex.Net.Application;
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstNS;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Commons.Network;
 using SupportTool.Ixg.Controls;
-using static SupportTool.Ixg.Commons.Network.AWSApi;
+using SupportTool.Ixg.Commons.Network.RequestType.Admin;
+using SupportTool.Ixg.Commons.Network.ResponseType.Admin;
 
 namespace SupportTool.Ixg.Dialogs
 {

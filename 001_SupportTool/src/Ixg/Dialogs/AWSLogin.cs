@@ -2,7 +2,7 @@ using Amazon.CognitoIdentityProvider.Model;
 using Amazon.Extensions.CognitoAuthentication;
 using DravoDex.Net.Application;
 using QuaviLin.Controls;
-using SupportTool.ConfigFiles.MainDataList;
+using static SupportTool.ConfigFiles.MainDataList;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Commons.Extension;
@@ -80,7 +80,7 @@ namespace SupportTool.Ixg.Dialogs
 
             // The caption follows the global SupportData.OperationMode, while the account-type
             // check in btnLogin_Click uses the mode passed to the constructor.
-            if (SupportData.OperationMode == EOperationMode.Cns)
+            if (SupportData.OperationMode == EOperationMode.Constructor)
             {
                 this.Text = SupportTool.Commons.SSConstLanguage.LanguageData.CmnMainCaption + " - [" + SupportTool.Commons.SSConstLanguage.LanguageData.Get("AWS_LOGIN_TITLE") + "]";
             }
@@ -187,7 +187,7 @@ namespace SupportTool.Ixg.Dialogs
 
                 // These are exact string matches: Cns mode accepts only "5", and every other mode
                 // accepts only "6".
-                if (_mode == EOperationMode.Cns)
+                if (_mode == EOperationMode.Constructor)
                 {
                     if (authority != "5")
                     {

@@ -1,5 +1,5 @@
 using C1.Win.C1FlexGrid;
-using SupportTool.ConfigFiles.SupportSoftData;
+using static SupportTool.ConfigFiles.SupportSoftData;
 using DravoDex.Net.Application;
 using QuaviLin.Controls;
 using SupportTool.Commons;

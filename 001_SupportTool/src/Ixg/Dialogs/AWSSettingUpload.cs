@@ -12,12 +12,13 @@ using DravoDex.Net.System.Security.Hash;
 using QuaviLin;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.SupportTool;
 using SupportTool.Commons;
-using SupportTool.DataBase;
 using SupportTool.Dialogs;
 using SupportTool.Ixg.Commons.Network;
+using SupportTool.Ixg.Commons.Network.RequestType.Admin;
+using SupportTool.Ixg.Commons.Network.ResponseType.Admin;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Displays;
 using SupportTool.Ixg.Models;
@@ -25,6 +26,8 @@ using SupportTool.Sql;
 
 namespace SupportTool.Ixg.Dialogs
 {
+    using ConfigFiles = SupportTool.ConfigFiles;
+
     /// <summary>
     /// AWS設定アップロードのダイアログクラス
     /// </summary>
@@ -668,7 +671,7 @@ namespace SupportTool.Ixg.Dialogs
                 var gwaList = new List<M_GWA_Append>();
                 foreach (var gwa in DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_GWA>(sqlConn).ToList())
                 {
-                    var v = new M_GWA_Append(DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{M_TERM._TERM_ID}={gwa.GWA_ID}").First());
+                    var v = new M_GWA_Append(DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{nameof(M_TERM.TERM_ID)}={gwa.GWA_ID}").First());
                     v.GWA_ID = gwa.GWA_ID;
                     v.GWA_NO = gwa.GWA_NO;
                     v.BUSY_PRIORYTY_KBN = gwa.BUSY_PRIORYTY_KBN;
@@ -790,7 +793,7 @@ namespace SupportTool.Ixg.Dialogs
 
                         // 音声通信のコーデックは暗号化するときだけモバイルで設定する。暗号化しないときはコーデックの設定無し (==G.711) だが、ID=0
                         // 用意する必要がある。
-                        var audioCodecId = SQLCommon.ListSingleReadByTermNo(sqlConn, term.TERM_NO_CD, NewixTermTable._NE_AUDIO_ENCODER).FirstOrDefault();
+                        var audioCodecId = SQLCommon.ListSingleReadByTermNo(sqlConn, term.TERM_NO_CD, "NE_AUDIO_ENCODER").FirstOrDefault();
                         // A codec that is not set is sent as 0. Stored text that is not numeric
                         // makes int.Parse throw.
                         day.Add(!string.IsNullOrEmpty(audioCodecId) ? int.Parse(audioCodecId) : 0);
@@ -877,16 +880,16 @@ namespace SupportTool.Ixg.Dialogs
             var countryCode = string.IsNullOrEmpty(thing.THING_COUNTRY_CD) ? "999" : thing.THING_COUNTRY_CD;
             var countryInfo = CountryAddressFieldFile.LoadFromJsonFile(SSCommon.g_ApplicationPath).ToArray().First(x => x.CountryCode == countryCode);
             propertyData.PropertyName = new List<string> {thing.THING_NM};
-            propertyData.PropertyAddressDetail.Address1 = thing.AddressFieldGet(countryInfo, ECountryAddressField.Address1) ?? string.Empty;
-            propertyData.PropertyAddressDetail.Address2 = thing.AddressFieldGet(countryInfo, ECountryAddressField.Address2) ?? string.Empty;
+            propertyData.PropertyAddressDetail.Address1 = thing.AddressFieldGet(countryInfo, ECountryAddressField.Address7) ?? string.Empty;
+            propertyData.PropertyAddressDetail.Address2 = thing.AddressFieldGet(countryInfo, ECountryAddressField.Building) ?? string.Empty;
             propertyData.PropertyAddressDetail.Address3 = thing.AddressFieldGet(countryInfo, ECountryAddressField.Address3) ?? string.Empty;
             propertyData.PropertyAddressDetail.City = thing.AddressFieldGet(countryInfo, ECountryAddressField.City) ?? string.Empty;
             propertyData.PropertyAddressDetail.State = thing.AddressFieldGet(countryInfo, ECountryAddressField.State) ?? string.Empty;
-            propertyData.PropertyAddressDetail.ZipCode = thing.AddressFieldGet(countryInfo, ECountryAddressField.Zip) ?? string.Empty;
+            propertyData.PropertyAddressDetail.ZipCode = thing.AddressFieldGet(countryInfo, ECountryAddressField.PostalCode) ?? string.Empty;
             propertyData.PropertyAddressDetail.AreaCode = thing.PhoneNoFieldGet(countryInfo, ECountryPhoneNoField.AreaCode) ?? string.Empty;
-            propertyData.PropertyAddressDetail.PhoneNumber = thing.PhoneNoFieldGet(countryInfo, ECountryPhoneNoField.PhoneNumber) ?? string.Empty;
+            propertyData.PropertyAddressDetail.PhoneNumber = thing.PhoneNoFieldGet(countryInfo, ECountryPhoneNoField.PhoneNo) ?? string.Empty;
             propertyData.PropertyAddressDetail.Area = thing.AddressFieldGet(countryInfo, ECountryAddressField.Area) ?? string.Empty;
-            propertyData.PropertyAddressDetail.District = thing.AddressFieldGet(countryInfo, ECountryAddressField.District) ?? string.Empty;
+            propertyData.PropertyAddressDetail.District = thing.AddressFieldGet(countryInfo, ECountryAddressField.Section) ?? string.Empty;
             propertyData.Remarks = thing.THING_NOTE_TEXT;
             propertyData.ConstructorCompanyName = thing.CONT_CORP_NM;
             propertyData.ConstructorStaffName = thing.CONT_PIC_NM;
@@ -988,10 +991,10 @@ namespace SupportTool.Ixg.Dialogs
 
         private M_GWA_Append _GwaAdditionalInfo(SQLiteConnection sqlConn, M_GWA gwa)
         {
-            var term = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{M_TERM._TERM_ID}={gwa.GWA_ID}").First();
+            var term = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{nameof(M_TERM.TERM_ID)}={gwa.GWA_ID}").First();
             // Unlike the upload path, this requires the association key and throws when it is
             // missing.
-            var macAddress = SQLCommon.ListSingleReadByTermNo(sqlConn, term.TERM_NO_CD, NewixTermTable._BI_ASSOCIATION_KEY).First();
+            var macAddress = SQLCommon.ListSingleReadByTermNo(sqlConn, term.TERM_NO_CD, "BI_ASSOCIATION_KEY").First();
             var uppercase = macAddress.ToUpper();
             var hash = HashUtil.GettFNV1aString(uppercase);
             return new M_GWA_Append(term)

@@ -3,7 +3,7 @@ using DravoDex.Net.Application;
 using QuaviLin.Controls;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.ConfigFiles.SupportSoftData;
+using static SupportTool.ConfigFiles.SupportSoftData;
 using SupportTool.Forms;
 using SupportTool.Ixg.Controls;
 using System;

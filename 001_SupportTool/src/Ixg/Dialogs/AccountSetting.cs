@@ -1,7 +1,7 @@
 using DravoDex.Net.Application;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
@@ -16,6 +16,7 @@ using System.Windows.Forms;
 
 namespace SupportTool.Ixg.Dialogs
 {
+    using ConfigFiles = SupportTool.ConfigFiles;
     /// <summary>
     /// アカウント追加編集画面
     /// </summary>
@@ -168,7 +169,7 @@ namespace SupportTool.Ixg.Dialogs
                 // after the other keys.
                 ConfigFiles.SupportSoftData.EOperationMode var = (ConfigFiles.SupportSoftData.EOperationMode)this.cmbACCOUNT_TYPE.SelectedIndex;
 
-                if (var == ConfigFiles.SupportSoftData.EOperationMode.User)    // 追加するアカウントがユーザーの場合
+                if (var == ConfigFiles.SupportSoftData.EOperationMode.Constructor)    // 追加するアカウントがユーザーの場合
                 {
                     accountInfoList = ConfigFiles.MainDataList.SupportData.GetAdminAccountList;
                     accountInfoList.AddRange(ConfigFiles.MainDataList.SupportData.GetValbetoAccountList);

@@ -5,12 +5,10 @@ using System.Linq;
 using DravoDex.Net.Application;
 using QuaviLin.Controls;
 using QuaviLin.SupportTool;
-using QuaviLin.Utilities;
 using SupportTool.Commons;
 using SupportTool.Forms;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Models;
-using SupportTool.Models;
 
 namespace SupportTool.Ixg.Dialogs
 {

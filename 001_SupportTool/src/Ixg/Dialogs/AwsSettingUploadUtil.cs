@@ -1,6 +1,7 @@
 using DravoDex.Net.Application;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
+using QuaviLin.SupportTool;
 using SupportTool.Ixg.Models;
 using System;
 using System.Collections.Generic;
@@ -137,6 +138,35 @@ namespace SupportTool.Ixg.Dialogs
                                  LoginPw = lcIx.AdminPassword
                              };
             }
+        }
+
+        /* -------------------------------------------------------
+         * 部屋の端末一覧を作成する (端末テーブルを持つ機器のみ)
+         * -------------------------------------------------------*/
+        public static List<ClientInfoDetail> CreateTermListByRoom(SQLiteConnection sqlConn,
+                                                                  IReadOnlyDictionary<string, IxTermInfo> ixTermList,
+                                                                  M_ROOM room)
+            => ConvertToClientInfoList(DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, "ROOM_ID=@ROOM_ID", null, null, new SQLiteParameter("@ROOM_ID", room.ROOM_ID))
+                                           .Where(x => ixTermList.ContainsKey(x.TERM_NO_CD)),
+                                       ixTermList)
+               .ToList();
+
+        /* -------------------------------------------------------
+         * 国の欄の並びで物件の住所・電話番号を取り出す
+         *   n番目の住所欄 = THING_ADDRESS(_n)_TEXT, n番目の電話番号欄 = THING_PHONE_NO_n_TEXT
+         *   国にない欄はnull
+         * -------------------------------------------------------*/
+        public static string AddressFieldGet(this M_THING thing, CountryAddressFieldInfo countryInfo, ECountryAddressField field)
+        {
+            var index = countryInfo.AddressFields.FindIndex(x => x.Field == field);
+            return index < 0 ? null : new[] { thing.THING_ADDRESS_TEXT, thing.THING_ADDRESS_2_TEXT, thing.THING_ADDRESS_3_TEXT,
+                                              thing.THING_ADDRESS_4_TEXT, thing.THING_ADDRESS_5_TEXT, thing.THING_ADDRESS_6_TEXT }[index];
+        }
+
+        public static string PhoneNoFieldGet(this M_THING thing, CountryAddressFieldInfo countryInfo, ECountryPhoneNoField field)
+        {
+            var index = countryInfo.PhoneNoFields.FindIndex(x => x.Field == field);
+            return index < 0 ? null : new[] { thing.THING_PHONE_NO_1_TEXT, thing.THING_PHONE_NO_2_TEXT }[index];
         }
 
         /* -------------------------------------------------------

@@ -3,7 +3,6 @@ using QuaviLin.Controls;
 using SupportTool.Commons;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Models;
-using SupportTool.Models;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,10 +1,10 @@
+using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
-using SupportTool.Ixg.Dialogs.ManagementSelect;
 using SupportTool.Sql;
 using SupportTool.Ixg.Models;
 using System;

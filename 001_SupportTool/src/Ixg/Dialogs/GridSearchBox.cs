@@ -1,5 +1,5 @@
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Forms;

@@ -9,7 +9,7 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Forms;
 using SupportTool.Ixg.Controls;
 using SupportTool.Sql;
@@ -66,7 +66,7 @@ namespace SupportTool.Ixg.Dialogs
 
             try
             {
-                con = SQLCommon.OpenDataBese(isReadOnly: true);
+                con = SQLCommon.ROpenDataBese();
 
                 // サムネイルエンティティ
                 var thumbnailEntity = NorveviaDbEntityLight.SelectFetchToNewInstances<M_THUMBNAIL>(con,
@@ -112,7 +112,7 @@ namespace SupportTool.Ixg.Dialogs
         /// </summary>
         private void InitializeFontAndLabelText()
         {
-            FontInit(this);
+            this.FontInit();
 
             // プレビュー
             Text = LanguageData.DtlCommonBtnPreview;

@@ -3,9 +3,9 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
-using SupportTool.Commons.MethodCommon;
+using static SupportTool.Commons.MethodCommon;
 using SupportTool.Forms;
 using SupportTool.Ixg;
 using SupportTool.Ixg.Controls;
@@ -489,7 +489,7 @@ namespace SupportTool.Ixg.Dialogs
                             room = SystemDataList.RoomList.First(x => x.ROOM_ID == term.ROOM_ID);
                             // Only rooms in the same building as the terminal's room that hold at
                             // least one terminal are kept, and entrance halls are excluded.
-                            var touRoomList = SystemDataList.RoomList.Where(x => termList.Any(y => y.ROOM_ID == x.ROOM_ID) && x.TOU_ID == room.TOU_ID && x.ROOM_KBN != (int)ERoomKbn.EntranceHall).ToList();
+                            var touRoomList = SystemDataList.RoomList.Where(x => termList.Any(y => y.ROOM_ID == x.ROOM_ID) && x.TOU_ID == room.TOU_ID && x.ROOM_KBN != (int)ERoomKbn.Entrance).ToList();
                             _dispItemList = touRoomList.Select(x => new ListItem(x.Clone(), _selectedRoomList)).OrderBy(x => x.DS_MANAGEMENT_SELECT_TOU_NO_CD).ThenBy(x => int.TryParse(x.DS_MANAGEMENT_SELECT_ROOM_NO_CD, out int j) ? j : int.MaxValue).ToList();
                             break;
 
@@ -502,10 +502,10 @@ namespace SupportTool.Ixg.Dialogs
                             // Candidates are rooms holding an IP entrance phone or with doorphone
                             // use on. They are then narrowed by what AutomaticRegistration allows
                             // this terminal to call.
-                            var touRoomQuery = SystemDataList.RoomList.Where(x => termList.Any(y => y.ROOM_ID == x.ROOM_ID && y.TERM_KBN == (int)EDeviceKbn.IpEntrancePhone) || x.PHONE_USE_KBN == (int)EDoorphoneUseKbn.Use);
+                            var touRoomQuery = SystemDataList.RoomList.Where(x => termList.Any(y => y.ROOM_ID == x.ROOM_ID && y.TERM_KBN == (int)EDeviceKbn.IpPhone) || x.PHONE_USE_KBN == (int)EPhoneUseKbn.Use);
 
                             var automaticRegistration = new AutomaticRegistration(con,term.TERM_NO_CD);
-                            _dispItemList = touRoomQuery.Where(x =>( x.PHONE_USE_KBN == (int)EDoorphoneUseKbn.Use && automaticRegistration.CanCallPhoneRoom(x)) || automaticRegistration.CanCallMobileRoom(x.ROOM_ID)).Select(x => new ListItem(x.Clone(), _selectedRoomList)).OrderBy(x => x.DS_MANAGEMENT_SELECT_TOU_NO_CD).ThenBy(x => int.TryParse(x.DS_MANAGEMENT_SELECT_ROOM_NO_CD, out int j) ? j : int.MaxValue).ToList();
+                            _dispItemList = touRoomQuery.Where(x =>( x.PHONE_USE_KBN == (int)EPhoneUseKbn.Use && automaticRegistration.CanCallPhoneRoom(x)) || automaticRegistration.CanCallMobileRoom(x.ROOM_ID)).Select(x => new ListItem(x.Clone(), _selectedRoomList)).OrderBy(x => x.DS_MANAGEMENT_SELECT_TOU_NO_CD).ThenBy(x => int.TryParse(x.DS_MANAGEMENT_SELECT_ROOM_NO_CD, out int j) ? j : int.MaxValue).ToList();
                             break;
 
                         case ManagementSelectRoomType.MOBILE_ROOM_GROUP_CONTACT:
@@ -555,7 +555,7 @@ namespace SupportTool.Ixg.Dialogs
                             break;
 
                         case ManagementSelectRoomType.FULLKEY_CALL_ROOM:
-                            var displayRoom2 = SystemDataList.RoomList.Where(x => x.ROOM_KBN != (int)ERoomKbn.EntranceHall && x.ROOM_KBN != (int)ERoomKbn.RepeaterHall).ToList();
+                            var displayRoom2 = SystemDataList.RoomList.Where(x => x.ROOM_KBN != (int)ERoomKbn.Entrance && x.ROOM_KBN != (int)ERoomKbn.OutdoorCommonArea).ToList();
                             _dispItemList = displayRoom2.Select(x => new ListItem(x.Clone(), _selectedRoomList)).OrderBy(x => x.DS_MANAGEMENT_SELECT_TOU_NO_CD).ThenBy(x => int.TryParse(x.DS_MANAGEMENT_SELECT_ROOM_NO_CD, out int j) ? j : int.MaxValue).ToList();
                             break;
 
@@ -576,9 +576,9 @@ namespace SupportTool.Ixg.Dialogs
 
                         case ManagementSelectRoomType.QUICK_CALL_ROOM:
                             termList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(con);
-                            // Only General, Dispatch, Reception and GuardCalleeTone rooms are
+                            // Only MasterRoom, Residence, Tenant and IndoorCommonArea rooms are
                             // candidates. Mobile-call rooms below are added regardless of kind.
-                            var displayRoom4 = SystemDataList.RoomList.Where(x => x.ROOM_KBN == (int)ERoomKbn.General || x.ROOM_KBN == (int)ERoomKbn.Dispatch || x.ROOM_KBN == (int)ERoomKbn.Reception || x.ROOM_KBN == (int)ERoomKbn.GuardCalleeTone).ToList();
+                            var displayRoom4 = SystemDataList.RoomList.Where(x => x.ROOM_KBN == (int)ERoomKbn.MasterRoom || x.ROOM_KBN == (int)ERoomKbn.Residence || x.ROOM_KBN == (int)ERoomKbn.Tenant || x.ROOM_KBN == (int)ERoomKbn.IndoorCommonArea).ToList();
                             var rAddressBook3 = new Dictionary<string, List<string>>();
                             SSCommon.DBAddressBookDataRead(con, _termNo, ref rAddressBook3);
                             var displayRoomList3 = displayRoom4.Where(x => termList.Any(y => x.ROOM_ID == y.ROOM_ID && rAddressBook3.ContainsKey(y.TERM_NO_CD) && Device.IsCalleeMasterStationsQuickSelection((EDeviceKbn)y.TERM_KBN))).ToList();
@@ -594,7 +594,7 @@ namespace SupportTool.Ixg.Dialogs
 
                         case ManagementSelectRoomType.CALL_RESTRICTION_CALL_ROOM:
                             termList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(con);
-                            var displayRoom5 = SystemDataList.RoomList.Where(x => x.ROOM_KBN == (int)ERoomKbn.General || x.ROOM_KBN == (int)ERoomKbn.Dispatch || x.ROOM_KBN == (int)ERoomKbn.Reception || x.ROOM_KBN == (int)ERoomKbn.GuardCalleeTone).ToList();
+                            var displayRoom5 = SystemDataList.RoomList.Where(x => x.ROOM_KBN == (int)ERoomKbn.MasterRoom || x.ROOM_KBN == (int)ERoomKbn.Residence || x.ROOM_KBN == (int)ERoomKbn.Tenant || x.ROOM_KBN == (int)ERoomKbn.IndoorCommonArea).ToList();
                             var rAddressBook4 = new Dictionary<string, List<string>>();
                             SSCommon.DBAddressBookDataRead(con, _termNo, ref rAddressBook4);
                             var displayRoomList4 = displayRoom5.Where(x => termList.Any(y => x.ROOM_ID == y.ROOM_ID && rAddressBook4.ContainsKey(y.TERM_NO_CD) && Device.CanCalledByCallRestriction(Device.EnumToTypeName((EDeviceKbn)y.TERM_KBN)))).ToList();
@@ -702,7 +702,7 @@ namespace SupportTool.Ixg.Dialogs
                         case ManagementSelectTermType.UNLOCK_CARD_READ:
                             // All copy and card modes list every master-station terminal. The
                             // filter is a SQL fragment built from the enum's integer value.
-                            _dispItemList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(con, $"{nameof(M_TERM.TERM_KBN)} IN ({(int)EDeviceKbn.MasterStation})").Select(x => new ListItem(x.Clone(), _selectedTerminalList)).OrderBy(x => x.DS_MANAGEMENT_SELECT_TOU_NO_CD).ThenBy(x => int.TryParse(x.DS_MANAGEMENT_SELECT_ROOM_NO_CD, out int j) ? j : int.MaxValue).ToList();
+                            _dispItemList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(con, $"{nameof(M_TERM.TERM_KBN)} IN ({(int)EDeviceKbn.IxgDm7})").Select(x => new ListItem(x.Clone(), _selectedTerminalList)).OrderBy(x => x.DS_MANAGEMENT_SELECT_TOU_NO_CD).ThenBy(x => int.TryParse(x.DS_MANAGEMENT_SELECT_ROOM_NO_CD, out int j) ? j : int.MaxValue).ToList();
                             break;
                     }
                 }

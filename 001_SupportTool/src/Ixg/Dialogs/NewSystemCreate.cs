@@ -83,7 +83,7 @@ namespace SupportTool.Ixg.Dialogs
         //物件,棟設定画面
         private readonly ThingInputSupport _thingInputSupport;
         //メインパネルクラス
-        private Displays.Parent _mainForm;
+        private SupportTool.Displays.Parent _mainForm;
         #endregion
 
         #region "コンストラクタ"
@@ -93,7 +93,7 @@ namespace SupportTool.Ixg.Dialogs
         /// </summary>
         /// <param name="mainForm">親フォームを設定</param>
         /// <param name="bolFirst">初回の操作</param>
-        public NewSystemCreate(Displays.Parent mainForm, bool bolFirst)
+        public NewSystemCreate(SupportTool.Displays.Parent mainForm, bool bolFirst)
         {
             try
             {
@@ -743,7 +743,9 @@ namespace SupportTool.Ixg.Dialogs
                 case ThingInputSupport.EPostalCodeCheckResult.NG_ThingAddress1Empty:
                 case ThingInputSupport.EPostalCodeCheckResult.NG_CountryAndZipNotFound:
                     strErrMsg = string.Format(SSConstLanguage.LanguageData.Get("MSG_COM_ERR_INPUT"), errorKeyName);
-                    break;
+                    SSCommon.MessageWarning(strErrMsg);
+                    dialogCloseCallbackControl?.Focus();
+                    return false;
                 default:
                     throw new ArgumentOutOfRangeException();
             }

@@ -3,7 +3,7 @@ using SupportTool.ConfigFiles;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Forms;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
@@ -14,7 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Environment = System.Environment;
 using QuaviLin.Commons;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using C1.Win.C1FlexGrid;
 using DravoDex.Net.System.Data.Common;
 

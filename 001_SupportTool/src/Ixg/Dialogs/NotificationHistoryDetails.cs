@@ -14,7 +14,7 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.Network.TcpCommand.Cmd;
 using QuaviLin.Util;
 using SupportTool.Commons;
@@ -375,9 +375,9 @@ namespace SupportTool.Ixg.Dialogs
                 // Rows must be appended in _headerList order, because every row lookup in this
                 // class depends on it.
                 Row dstRow = gdList.Rows.Add();
-                dstRow[(int)_EField.SEND_HISTORY_TOU_NO_CD]= item.Header.TOU_NO_CD;
-                dstRow[(int)_EField.SEND_HISTORY_ROOM_NO_CD]= item.Header.ROOM_NO_CD;
-                dstRow[(int)_EField.SEND_HISTORY_ROOM_NM]= item.Header.ROOM_NM;
+                dstRow[(int)_EField.SEND_HISTORY_TOU_NO_CD]= item.TOU_NO_CD;
+                dstRow[(int)_EField.SEND_HISTORY_ROOM_NO_CD]= item.ROOM_NO_CD;
+                dstRow[(int)_EField.SEND_HISTORY_ROOM_NM]= item.Room?.ROOM_NM;
 
                 if (isSetInitialStatus)
                 {
@@ -817,7 +817,7 @@ namespace SupportTool.Ixg.Dialogs
                         // Delete overrides the ReceiveReadComplete set above. The station then
                         // counts as a failed read check and triggers the error message after the
                         // loop.
-                        if (res.ReadStatus == EMessageReadStatus.Delete)
+                        if (res.ReadStatus == EMessageReadStatus.NotExist)
                         {
                             statusKbn = ENotificationStatusKbn.ReceiveUnderProcess;
                             // 送信完了している場合、サーバーデータを削除する
@@ -1489,13 +1489,13 @@ namespace SupportTool.Ixg.Dialogs
                     // The reply must echo the Delete operation to count.
                     if (res.Result == ECmdResult.Success && res.Operation == EMessageOperation.Delete)
                     {
-                        // DoneSome also marks the station copy as deleted, but it shows
+                        // NotFound also marks the station copy as deleted, but it shows
                         // ReceiveUnderProcess instead of DeletionConfirmed.
-                        if (res.OperationResult == EMessageOperationResult.Complete || res.OperationResult == EMessageOperationResult.DoneSome)
+                        if (res.OperationResult == EMessageOperationResult.Success || res.OperationResult == EMessageOperationResult.NotFound)
                         {
                             termDetail.Detail.DELETE_KBN = 1;
                             lock (_lockObject) { termDetail.Detail.Update(sqlConn); }
-                            statusKbn = res.OperationResult == EMessageOperationResult.Complete
+                            statusKbn = res.OperationResult == EMessageOperationResult.Success
                                            ? ENotificationStatusKbn.DeletionConfirmed : ENotificationStatusKbn.ReceiveUnderProcess;
                         }
                         else

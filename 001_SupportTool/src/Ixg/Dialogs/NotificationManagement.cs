@@ -3,7 +3,8 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using QuaviLin.Util;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Forms;
@@ -107,19 +108,19 @@ namespace SupportTool.Ixg.Dialogs
             //フォーム・タスクバーのタイトル
             this.Text = $"{SSConstLanguage.LanguageData.CmnMainCaption}" + " - [" + $"{SSConstLanguage.LanguageData.Get("NOTIFICATION_MANAGEMENT_LBL_DISPLAY_TITLE")}" + "]";
 
-            imgSendCompIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.SendComp);
+            imgSendCompIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Completed);
             NOTIFICATION_LBL_STATUS_SEND_COMP.Text = _CONNECT_TEXT + SSConstLanguage.LanguageData.Get(nameof(NOTIFICATION_LBL_STATUS_SEND_COMP));
 
-            imgSendPartiallyFailedIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.SendPartiallyFailed);
+            imgSendPartiallyFailedIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.PartialFailure);
             NOTIFICATION_LBL_STATUS_SEND_PARTIALLY_FAILED.Text = _CONNECT_TEXT + SSConstLanguage.LanguageData.Get(nameof(NOTIFICATION_LBL_STATUS_SEND_PARTIALLY_FAILED));
 
-            imgSendFailureIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.SendFailure);
+            imgSendFailureIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Fail);
             NOTIFICATION_LBL_STATUS_SEND_FAILURE.Text = _CONNECT_TEXT + SSConstLanguage.LanguageData.Get(nameof(NOTIFICATION_LBL_STATUS_SEND_FAILURE));
 
-            imgReadIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.SendComp);
+            imgReadIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Completed);
             NOTIFICATION_LBL_STATUS_READ.Text = _CONNECT_TEXT + SSConstLanguage.LanguageData.Get(nameof(NOTIFICATION_LBL_STATUS_READ));
 
-            imgPartiallyUnreadIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.SendPartiallyFailed);
+            imgPartiallyUnreadIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.PartialFailure);
             NOTIFICATION_LBL_STATUS_PARTIALLY_UNREAD.Text = _CONNECT_TEXT + SSConstLanguage.LanguageData.Get(nameof(NOTIFICATION_LBL_STATUS_PARTIALLY_UNREAD));
 
             //配信・既読ステータスの位置調整
@@ -748,7 +749,7 @@ namespace SupportTool.Ixg.Dialogs
                 if (result)
                 {
                     //結果別に保存
-                    if (res.Result == QuaviLin.Network.TcpCommand.Cmd.ECmdResult.Normal)
+                    if (res.Result == QuaviLin.Network.TcpCommand.Cmd.ECmdResult.Success)
                     {
                         // 取得確認要求におけるレスポンスパラメータ「is_read」が「1(既読)」かつ、T_DESTINATION_DETAILS.READ_DATETIMEが未設定の場合
                         if (res.ReadStatus == QuaviLin.Network.TcpCommand.Cmd.EMessageReadStatus.Read && string.IsNullOrEmpty(termDetail.READ_DATETIME))
@@ -765,7 +766,7 @@ namespace SupportTool.Ixg.Dialogs
                             }
                         }
                         // 取得確認要求におけるレスポンスパラメータ「is_read」が「2(本文なし)」且つT_DESTINATION_DETAILS.SEND_KBNが「1(未送信)」の場合
-                        else if (res.ReadStatus == QuaviLin.Network.TcpCommand.Cmd.EMessageReadStatus.Empty && termDetail.SEND_KBN == 1)
+                        else if (res.ReadStatus == QuaviLin.Network.TcpCommand.Cmd.EMessageReadStatus.NotExist && termDetail.SEND_KBN == 1)
                         {
                             // A row marked as not sent whose message the station reports as empty
                             // is flagged by DELETE_KBN. The row itself is not deleted.

@@ -1,13 +1,13 @@
 namespace SupportTool.Ixg.Dialogs
 {
+	using ConfigFiles = SupportTool.ConfigFiles;
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using QuaviLin.IxgConsts;
-	using QuaviLin.Ixg.Dto.Common.Commons;
-	using QuaviLin.Ixg.Tables.Common.Commons;
+	using static QuaviLin.IxgConsts;
+	using QuaviLin.Util;
 	using SupportTool.Commons;
-	using SupportTool.Commons.SSConstLanguage;
+	using static SupportTool.Commons.SSConstLanguage;
 	using SupportTool.Forms;
 	using SupportTool.Ixg.Controls;
 
@@ -86,14 +86,14 @@ namespace SupportTool.Ixg.Dialogs
 			this.Text = LanguageData.CmnMainCaption + " - [" + LanguageData.Get(SEND_SITUATION_LBL_DISPLAY_TITLE) + "]";
 
 			//帳票送信状況アイコン
-			imgSendCompIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Success);
+			imgSendCompIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Completed);
 			NOTIFICATION_LBL_STATUS_SEND_COMP.Text = _CONNECT_TEXT + LanguageData.Get("NOTIFICATION_LBL_STATUS_SEND_COMP");
 
-			imgSendFailureIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Failed);
+			imgSendFailureIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Fail);
 			NOTIFICATION_LBL_STATUS_SEND_FAILURE.Text = _CONNECT_TEXT + LanguageData.Get("NOTIFICATION_LBL_STATUS_SEND_FAILURE");
 
 			//削除アイコン
-			imgDeleteIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Success);
+			imgDeleteIcon.Image = NotificationCommon.GetSendTotalStatusIcon(ENotificationSendStatusKbn.Completed);
 			NOTIFICATION_LBL_STATUS_DELETE.Text = _CONNECT_TEXT + LanguageData.Get("NOTIFICATION_LBL_STATUS_DELETE");
 
 			// Both captions are AutoSize, so their Right follows whatever text they hold when this
@@ -133,10 +133,10 @@ namespace SupportTool.Ixg.Dialogs
 			foreach (var wkData in this._header.DetailList)
 			{
 				var wkRow = this.gdList.Rows.Add();
-				wkRow[(int)_EField.SEND_SITUATION_TOU_NO_CD] = this._header.Header.TOU_NO_CD;
-				wkRow[(int)_EField.SEND_SITUATION_ROOM_NO_CD] = this._header.Header.ROOM_NO_CD;
+				wkRow[(int)_EField.SEND_SITUATION_TOU_NO_CD] = this._header.TOU_NO_CD;
+				wkRow[(int)_EField.SEND_SITUATION_ROOM_NO_CD] = this._header.ROOM_NO_CD;
 				wkRow[(int)_EField.SEND_SITUATION_TERM_NO] = wkData.Detail.TERM_NO_CD;
-				wkRow[(int)_EField.SEND_SITUATION_TERM_NM] = wkData.Detail.TERM_NM;
+				wkRow[(int)_EField.SEND_SITUATION_TERM_NM] = wkData.TERM_NM;
 
 				//送信状況ステータス
 				this.gdList.SetCellData(wkRow.Index, (int)_EField.SEND_SITUATION_IMAGE_SEND_SITUATION, NotificationCommon.SendStatusDic[(ENotificationSendKbn)wkData.Detail.SEND_KBN]);
@@ -164,10 +164,10 @@ namespace SupportTool.Ixg.Dialogs
 			{
 				// The mobile row always comes after the terminal rows and has no terminal number.
 				var wkRow = this.gdList.Rows.Add();
-				wkRow[(int)_EField.SEND_SITUATION_TOU_NO_CD] = this._header.Header.TOU_NO_CD;
-				wkRow[(int)_EField.SEND_SITUATION_ROOM_NO_CD] = this._header.Header.ROOM_NO_CD;
+				wkRow[(int)_EField.SEND_SITUATION_TOU_NO_CD] = this._header.TOU_NO_CD;
+				wkRow[(int)_EField.SEND_SITUATION_ROOM_NO_CD] = this._header.ROOM_NO_CD;
 				// The name comes from the device type settings, not from the history record.
-				wkRow[(int)_EField.SEND_SITUATION_TERM_NM] = ConfigFiles.MainDataList.DeviceTypes[((int)EDeviceTypes.NotificationMobile).ToString()].InitialName;
+				wkRow[(int)_EField.SEND_SITUATION_TERM_NM] = ConfigFiles.MainDataList.DeviceTypes[((int)EDeviceKbn.IxgAsp).ToString()].InitialName;
 
 				//送信状況ステータス
 				this.gdList.SetCellData(wkRow.Index, (int)_EField.SEND_SITUATION_IMAGE_SEND_SITUATION, NotificationCommon.SendStatusDic[(ENotificationSendKbn)this._header.Header.MOBILE_SEND_KBN]);

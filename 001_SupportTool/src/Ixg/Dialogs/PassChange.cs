@@ -5,7 +5,7 @@ using QuaviLin.Commons;
 using QuaviLin.Controls;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.ConfigFiles.SupportSoftData;
+using static SupportTool.ConfigFiles.SupportSoftData;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Controls;

@@ -7,18 +7,18 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using DravoDex.Net.Application;
-using DravoDex.Net.Application.Helpers;
 using DravoDex.Net.System.Data.Common;
 using DravoDex.Net.System.Data.SQLite;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Forms;
 using SupportTool.Ixg.Controls;
 
 namespace SupportTool.Ixg.Dialogs
 {
+    using Commons = SupportTool.Commons;
     /// <summary>
     /// 電話番号復元時の復元対象選択ダイアログ。
     /// </summary>
@@ -184,7 +184,7 @@ namespace SupportTool.Ixg.Dialogs
                     }
                     // Clearing every check first keeps at most one row checked, which is the
                     // single backup the restore handler looks up.
-                    gdBase._RadioButtonUncheckAll();
+                    gdBase._RadioButtonUncheckAll((int)_EField.PHONE_NUMBER_SELECT_RESTORE_TARGET_SELECT);
                     gdBase.SetData(iRow, (int)_EField.PHONE_NUMBER_SELECT_RESTORE_TARGET_SELECT, CheckEnum.Checked);
                 }
             }

@@ -6,16 +6,16 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.Controls;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Models;
 using SupportTool.Sql;
-using ManagementSelectDialog = SupportTool.Ixg.Dialogs.ManagementSelect.Dialog;
 
 namespace SupportTool.Ixg.Dialogs;
+using Commons = SupportTool.Commons;
 #pragma warning disable S1450 // プライベートフィールドをローカル変数に宣言することを検討
 /// <summary>
 /// 階層選局のコピーダイアログ

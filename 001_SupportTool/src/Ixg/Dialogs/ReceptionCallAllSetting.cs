@@ -5,7 +5,7 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using Newtonsoft.Json;
 using SupportTool.Commons;
 using SupportTool.Controls;
@@ -142,7 +142,7 @@ namespace SupportTool.Ixg.Dialogs
         {
             // Only the first three enum names become data columns. Save and validation read them
             // by index 0 and 1, so reordering _EField changes which values they read.
-            gdBase.RowsColsSetup(Enum.GetNames(typeof(_EField)).Take(3), rows: 3);
+            gdBase.RowsColsSetup(Enum.GetNames(typeof(_EField)).Take(3), 3);
 
             //フリーズライン初期化（行・列見出し固定完了記事参考ソース：20170220）
             gdBase.Cols.Frozen = 0;

@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using QuaviLin.Entities.Setting;
 using QuaviLin.Controls;
-using QuaviLin.Instructions.Setting;
 using SupportTool.Controls;
 using SupportTool.Forms;
 using SupportTool.Ixg.Controls;

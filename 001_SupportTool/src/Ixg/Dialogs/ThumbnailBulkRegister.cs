@@ -5,15 +5,14 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 
 using QuaviLin.Controls;
-using QuaviLin.Controls.Converter;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 
 using Newtonsoft.Json;
 
 using SupportTool.Commons;
+using SupportTool.ConfigFiles;
 using SupportTool.Controls;
-using SupportTool.DataProcess.SubFunc;
 using SupportTool.Forms;
 using SupportTool.Ixg.Commons;
 using SupportTool.Ixg.ConfigFiles;
@@ -36,7 +35,7 @@ using static SupportTool.Commons.SSConstLanguage;
 using static SupportTool.Commons.SSCommon;
 using static System.Windows.Forms.DialogResult;
 using static SupportTool.ConfigFiles.MainDataList;
-using static SupportTool.Ixg.Commons.Consts;
+using static SupportTool.Commons.SSConst;
 using QuaviLin.Commons;
 
 namespace SupportTool.Ixg.Dialogs
@@ -182,7 +181,7 @@ namespace SupportTool.Ixg.Dialogs
                 // Only terminals whose TERM_KBN is 15 are loaded, so no other kind of terminal can
                 // appear in the grid or be registered.
                 _termList = conn
-                    .SelectFetchToNewInstances<M_TERM>(condition: $"{nameof(M_TERM.TERM_KBN)}={15}")
+                    .SelectFetchToNewInstances<M_TERM>(sqlWhere: $"{nameof(M_TERM.TERM_KBN)}={15}")
                     ;
             }
         }
@@ -578,7 +577,7 @@ namespace SupportTool.Ixg.Dialogs
 
                             //ファイルを取得する検索条件反映
                             M_THUMBNAIL thumbnail = sqlConn
-                                .SelectFetchToNewInstances<M_THUMBNAIL>(condition: $"{nameof(M_THUMBNAIL.TERM_ID)}={term.TERM_ID}" + $" AND {nameof(M_THUMBNAIL.THUMBNAIL_NO)}={setThumbnailNo}")
+                                .SelectFetchToNewInstances<M_THUMBNAIL>(sqlWhere: $"{nameof(M_THUMBNAIL.TERM_ID)}={term.TERM_ID}" + $" AND {nameof(M_THUMBNAIL.THUMBNAIL_NO)}={setThumbnailNo}")
                                 .FirstOrDefault() ?? new M_THUMBNAIL();
 
                             //サムネイル画像関係

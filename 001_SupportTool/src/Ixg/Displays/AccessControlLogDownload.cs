@@ -14,7 +14,6 @@ using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Models;
-using SupportTool.Models;
 using SupportTool.Transmissions;
 using IXG = QuaviLin.IxgConsts;
 using static SupportTool.Ixg.ConfigFiles.SystemDataList;
@@ -740,10 +739,10 @@ namespace SupportTool.Ixg.Displays
                 // アクセス制御ログ取得要求
                 var getReq = new IxCmdAccessControlLogGetReq();
                 var getRes = default(IxCmdAccessControlLogGetRes);
-                // Failure is either a failed round trip or an NG status from the device. In both
+                // Failure is either a failed round trip or a NotFound status from the device. In both
                 // cases the row ends as Failure and nothing is downloaded.
                 if( !networkCommon.TcpCmdSendAndReceiveRetry(out getRes, _termNo, _ipAddress, getReq)
-                    || getRes.Status == EAccessControlLogGetStatus.NG ) //通信or取得結果が失敗したらエラー
+                    || getRes.Status == EAccessControlLogGetStatus.NotFound ) //通信or取得結果が失敗したらエラー
                 {
                     this.Invoke(new ChangeListValueDelegate(ChangeListValue), _termNo, SSConstLanguage.LanguageData.StGridFailure);
                     return;

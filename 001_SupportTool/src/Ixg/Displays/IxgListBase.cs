@@ -39,7 +39,7 @@ namespace SupportTool.Ixg.Displays
         /// </summary>
         protected void _GridSetupComplete(
             IxgC1FlexGrid grid,
-            object dataSource,
+            object dataSource = null,
             Dictionary<int, IxgC1FlexGrid.CellUpdateDelegate> cellUpdateHandlerDic = null,
             IxgC1FlexGrid.RowCellsStatusUpdateDelegate rowCellsStatusUpdateHandler = null)
         {

@@ -186,7 +186,7 @@ namespace SupportTool.Ixg.Displays
 
             // データ取得
             var termTouRoomList = ConfigFiles.SystemDataList.TouRoomInfoGet(sqlConn,
-                QuaviLin.IxgConsts.EDeviceKbn.コントローラ付親機);
+                QuaviLin.IxgConsts.EDeviceKbn.IxgDm7);
 
             // 表示用リスト作成
             DispItemList = termTouRoomList.Select(x =>

@@ -3,7 +3,7 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.Controls;
 using SupportTool.Displays;
@@ -149,7 +149,7 @@ namespace SupportTool.Ixg.Displays
                 _GridSetupComplete(gdBase);
 
                 // 明示的な警告メッセージを表示
-                _CautionListSet(SSConstLanguage.LanguageData.Get("FU_LBL_DISPLAY_AUTOMATIC_OPEN_BUTTON_ANNOTATION"));
+                _CautionListSet(new[] { SSConstLanguage.LanguageData.Get("FU_LBL_DISPLAY_AUTOMATIC_OPEN_BUTTON_ANNOTATION") });
             }
             catch (Exception ex)
             {

@@ -12,7 +12,7 @@ using SupportTool.Displays;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;
-using SupportTool.Ixg.Models.ThumbnailDataCommon;
+using static SupportTool.Ixg.Models.ThumbnailDataCommon;
 using SupportTool.Sql;
 using System;
 using System.Collections.Generic;

@@ -271,7 +271,7 @@ namespace SupportTool.Ixg.Displays
 		private void _DataLoad(SQLiteConnection sqlConn)
 		{
 			// 学期情報データ取得
-			this._sgList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0} IN ({1})",nameof(M_TERM.TERM_KBN), (int)QuaviLin_StaticEnum.TERM_KBN.GRADE));
+			this._sgList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0} IN ({1})",nameof(M_TERM.TERM_KBN), (int)QuaviLin.IxgConsts.EDeviceKbn.IxgDm7));
 
             // カードアンロックスケジュールデータ取得
             this._unlockCardList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_UNLOCK_CARD>(sqlConn);
@@ -637,7 +637,7 @@ namespace SupportTool.Ixg.Displays
 					case (int)_ETouTermPartsComboBoxIndex.TouNo:
 						// Every term is wrapped for the building filter. ToDictionary throws on a
 						// repeated TERM_ID within one building; the catch below shows that error.
-						List<SupportTool.Ixg.ConfigFiles.TouRoomJoinInfo<M_TERM>> touRoomList = this._sgList.Aggregate(new List<TouRoomJoinInfo<M_TERM>>(), (list, x) =>
+						List<TouRoomJoinInfo<M_TERM>> touRoomList = this._sgList.Aggregate(new List<TouRoomJoinInfo<M_TERM>>(), (list, x) =>
 						{
 							list.Add(new TouRoomJoinInfo<M_TERM>(x, x.ROOM_ID));
 							return list;

@@ -10,7 +10,7 @@ using SupportTool.Displays;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;
-using SupportTool.Ixg.Models.ThumbnailDataCommon;
+using static SupportTool.Ixg.Models.ThumbnailDataCommon;
 using SupportTool.Sql;
 using System;
 using System.Collections.Generic;
@@ -230,7 +230,7 @@ namespace SupportTool.Ixg.Displays
             _oldSgList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_SG>(sqlConn);
 
             // 部屋情報
-            _termTouRoomList = SystemDataList.TouRoomInfoGet(sqlConn, QuaviLin.IxgConsts.EDeviceKbn.SIP_SG).ToList();
+            _termTouRoomList = SystemDataList.TouRoomInfoGet(sqlConn, QuaviLin.IxgConsts.EDeviceKbn.IxgDm7).ToList();
 
             // フルキー情報
             _oldFullkeyList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_FULLKEY_CALL>(sqlConn);

@@ -2,7 +2,6 @@ using C1.Win.C1FlexGrid;
 using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin;
-using QuaviLin.Bases;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
 using QuaviLin.SettingData;
@@ -142,7 +141,7 @@ namespace SupportTool.Ixg.Displays
     private void _DataLoad(SQLiteConnection sqlConn)
     {
       // 更新前の値
-      _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0}={1}", "TERM_KBN", (int)QuaviLin.IxgConsts.EDeviceKbn.Gw)).ToList();
+      _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0}={1}", "TERM_KBN", (int)QuaviLin.IxgConsts.EDeviceKbn.IxgwGw)).ToList();
       _oldGwaList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_GWA>(sqlConn).ToList();
 
       // 表示用データ
@@ -156,7 +155,7 @@ namespace SupportTool.Ixg.Displays
           // OldNewUpdate compares against.
           gwa = gwa != null ? gwa.Clone() : new M_GWA { GWA_NO = x };
           var term = _oldTermList.FirstOrDefault(y => y.TERM_ID == gwa.GWA_ID);
-          term = term != null ? term.Clone() : new M_TERM { TERM_KBN = (int)QuaviLin.IxgConsts.EDeviceKbn.Gw };
+          term = term != null ? term.Clone() : new M_TERM { TERM_KBN = (int)QuaviLin.IxgConsts.EDeviceKbn.IxgwGw };
           return new ListItem(gwa, term);
         }).ToList();
     }
@@ -592,7 +591,7 @@ namespace SupportTool.Ixg.Displays
 
         GW_GATEWAY_INFO_GWA_NO = gwa.GWA_NO;
         // This throws if the device type table has no entry for the Gw kind.
-        GW_GATEWAY_INFO_DEVICE_TYPE = MainDataList.DeviceTypes[((int)QuaviLin.IxgConsts.EDeviceKbn.Gw).ToString()].TypeName;
+        GW_GATEWAY_INFO_DEVICE_TYPE = MainDataList.DeviceTypes[((int)QuaviLin.IxgConsts.EDeviceKbn.IxgwGw).ToString()].TypeName;
         // A row counts as in use only when its gateway already has a stored ID.
         GW_GATEWAY_INFO_USE_KBN = gwa.GWA_ID > 0;
       }

@@ -13,7 +13,7 @@ using QuaviLin;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.ConfigFiles;
@@ -88,7 +88,7 @@ namespace SupportTool.Ixg.Displays
 
             // A room is listed only if it holds at least one terminal with TERM_KBN 14, 15 or 19.
             var oldTermResidenceList = sqlConn.SelectFetchToNewInstances<M_TERM>(
-                condition: $"{nameof(M_TERM.TERM_KBN)} IN (14, 15, 19)"
+                sqlWhere: $"{nameof(M_TERM.TERM_KBN)} IN (14, 15, 19)"
             ).ToList();
 
             // Kept as the baseline. Rows receive clones, so edits leave it unchanged.
@@ -454,7 +454,7 @@ namespace SupportTool.Ixg.Displays
                 // Only TERM_KBN 14 and 15 are read here, a narrower set than the 14, 15 and 19
                 // used to pick the displayed rooms.
                 var oldManagementTerms = sqlConn.SelectFetchToNewInstances<M_TERM>(
-                    condition: $"{nameof(M_TERM.TERM_KBN)} IN (14, 15)"
+                    sqlWhere: $"{nameof(M_TERM.TERM_KBN)} IN (14, 15)"
                 ).ToList();
 
                 for (int intRowIndex = minrow; intRowIndex < this.gdBase.Rows.Count; intRowIndex++)
@@ -931,7 +931,7 @@ namespace SupportTool.Ixg.Displays
                 .ToArray();
             var mobileAppExistRoomIds = sqlConn
                 .SelectFetchToNewInstances<M_TERM>(
-                    condition: $"{nameof(M_TERM.TERM_KBN)} IN ({string.Join(",", mobileAppList.Cast<int>())})"
+                    sqlWhere: $"{nameof(M_TERM.TERM_KBN)} IN ({string.Join(",", mobileAppList.Cast<int>())})"
                 )
                 .Select(x => x.ROOM_ID)
                 .Distinct()

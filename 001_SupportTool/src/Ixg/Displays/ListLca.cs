@@ -130,7 +130,7 @@ namespace SupportTool.Ixg.Displays
 
         private void _DataLoad(SQLiteConnection sqlConn)
         {
-            _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{nameof(M_TERM.TERM_KBN)}={(int)IxgConsts.ETermKbn.AreaNumber}").ToList();
+            _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{nameof(M_TERM.TERM_KBN)}={(int)IxgConsts.EDeviceKbn.IxgwLc}").ToList();
             _oldLcaList  = NorveviaDbEntityLight.SelectFetchToNewInstances<M_LCA>(sqlConn).ToList();
 
             DispItemList.Clear();
@@ -147,7 +147,7 @@ namespace SupportTool.Ixg.Displays
                     var lca  = _oldLcaList.FirstOrDefault(x => x.TOU_ID == touListItem.TOU_ID && x.LCA_NO == lcaNum)?.Clone() ?? new M_LCA { TOU_ID = touListItem.TOU_ID, LCA_NO = lcaNum };
                     // LCA_ID holds the ID of the matching area-number term, so the term is looked
                     // up by that ID. An area with no term gets a new one of the area-number kind.
-                    var term = _oldTermList.FirstOrDefault(x => x.TERM_ID == lca.LCA_ID)?.Clone()                             ?? new M_TERM { TERM_KBN = (int)IxgConsts.ETermKbn.AreaNumber };
+                    var term = _oldTermList.FirstOrDefault(x => x.TERM_ID == lca.LCA_ID)?.Clone()                             ?? new M_TERM { TERM_KBN = (int)IxgConsts.EDeviceKbn.IxgwLc };
 
                     // 行表示項目を生成して取得リストに加える
                     var dispItem = new ListItem(touListItem, lca, term);
@@ -344,7 +344,7 @@ namespace SupportTool.Ixg.Displays
             // Counts switched-on areas across all time-of-use entries and checks them against the
             // limit for LC and mobile app device kinds.
             var termCount    = DispItemList.Count(x => x.LC_LCA_USE_KBN == true);
-            var connectTypes = ((IxgConsts.EDeviceKbn[])Enum.GetValues(typeof(IxgConsts.EDeviceKbn))).Where(x => x.IsLc() || x.IsMobileApp()).ToArray();
+            var connectTypes = ((IxgConsts.EDeviceKbn[])Enum.GetValues(typeof(IxgConsts.EDeviceKbn))).Where(x => Device.IsLc(x) || Device.IsMobileApp(x)).ToArray();
             var termHasErr   = ErrChkCommon.UpperLimitCheckTermCount(sqlConn, termCount, connectTypes);
             if (termHasErr != null)
             {

@@ -16,8 +16,6 @@ using C1.Win.C1FlexGrid;
 using SupportTool.Commons;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.ConfigFiles;
-using SupportTool.Ixg.ExportsEntities;
-using SupportTool.Ixg.ImportEntities;
 using SupportTool.Sql;
 using SupportTool.ConfigFiles;
 
@@ -237,9 +235,9 @@ namespace SupportTool.Ixg.Displays
                     // is in the database now.
                     _DataLoad(sqlConn);
 
-                    // Only rooms in the selected building whose ROOM_KBN is ROOM_KBN_04_LCA_OUT
+                    // Only rooms in the selected building whose ROOM_KBN is Residence
                     // become rows.
-                    DispItemList = SystemDataList.RoomList.Where(x => x.TOU_ID.ToString() == touId && x.ROOM_KBN == (int)M_ROOM._EField.ROOM_KBN_04_LCA_OUT)
+                    DispItemList = SystemDataList.RoomList.Where(x => x.TOU_ID.ToString() == touId && x.ROOM_KBN == (int)QuaviLin.IxgConsts.ERoomKbn.Residence)
                         .Select(x => 
                     {
                         // A room with no saved output row for this adapter gets a new T_LCA_OUT
@@ -330,7 +328,7 @@ namespace SupportTool.Ixg.Displays
             var colIndex = startColIndex;
 
             //「LCA使用区分」が[1.使用可]の場合のみ入力させる
-            bool canUse = ((ListItem)gdBase.Rows[rowIndex].DataSource).LC_LCA_OUT_USE_KBN == (int)M_ROOM._EUseKbn.USE_KBN_1_USABLE;
+            bool canUse = ((ListItem)gdBase.Rows[rowIndex].DataSource).LC_LCA_OUT_USE_KBN == (int)QuaviLin.IxgConsts.EUseKbn.Use;
 
             // 接点01～20のセルを対象とする
             for (; (int)_EField.LC_LCA_OUT_CONTACT01_USE_KBN <= colIndex && colIndex <= (int)_EField.LC_LCA_OUT_CONTACT20_USE_KBN; ++colIndex)

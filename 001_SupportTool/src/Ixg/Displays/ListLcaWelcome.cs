@@ -9,16 +9,13 @@ using C1.Win.C1FlexGrid;
 using DravoDex.Net.System.Data.Common;
 using DravoDex.Net.Application;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Entities.Setting.EntityAdds;
 
 using SupportTool.Commons;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Displays;
 using SupportTool.Sql;
-using SupportTool.Ixg.Widgets;
 using System.Security.Cryptography;
-using SupportTool.Ixg.SettingEdit.Widgets;
 
 namespace SupportTool.Ixg.Displays
 {

@@ -15,12 +15,12 @@ using DravoDex.Net.System.Data.Common;
 
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.Network.Common;
 using QuaviLin.Network.Initialize;
 using QuaviLin.Network.QrCode;
 using QuaviLin.Network.TcpCommand.Cmd;
-using QuaviLin.Network.TcpCommand.TcpCommandClient;
+using static QuaviLin.Network.TcpCommand.TcpCommandClient;
 
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
@@ -494,11 +494,11 @@ namespace SupportTool.Ixg.Displays
             var cell = gdBase.Rows[rowIndex];
             switch (termInfo.Status)
             {
-                case Initializer.InitializeTaskStatus.StartInitialize:
+                case Initializer.InitializeTaskStatus.Waiting:
                     gdBase.GetCellRange(rowIndex, (int)_EField.LS_LEAVE_INIT_STAT).StyleNew.ForeColor = StatusCommon.ColorDefault;
                     cell[(int)_EField.LS_LEAVE_INIT_STAT] = SSConstLanguage.LanguageData.StGridExec;
                     break;
-                case Initializer.InitializeTaskStatus.EndInitialize:
+                case Initializer.InitializeTaskStatus.Successful:
                     gdBase.GetCellRange(rowIndex, (int)_EField.LS_LEAVE_INIT_STAT).StyleNew.ForeColor = StatusCommon.ColorFin;
                     cell[(int)_EField.LS_LEAVE_INIT_STAT] = SSConstLanguage.LanguageData.StGridFin;
                     break;
@@ -523,7 +523,7 @@ namespace SupportTool.Ixg.Displays
                     gdBase.GetCellRange(rowIndex, (int)_EField.LS_LEAVE_QR_STAT).StyleNew.ForeColor = StatusCommon.ColorDefault;
                     gdBase.SetData(rowIndex, (int)_EField.LS_LEAVE_QR_STAT, SSConstLanguage.LanguageData.StGridExec);
                     break;
-                case QrCodeSender.QrImageSendStatus.Complete:
+                case QrCodeSender.QrImageSendStatus.UpdateSuccessful:
                     gdBase.GetCellRange(rowIndex, (int)_EField.LS_LEAVE_QR_STAT).StyleNew.ForeColor = StatusCommon.ColorFin;
                     gdBase.SetData(rowIndex, (int)_EField.LS_LEAVE_QR_STAT, SSConstLanguage.LanguageData.StGridFin);
                     break;
@@ -814,12 +814,12 @@ namespace SupportTool.Ixg.Displays
                     initrializeTermList.Add(new Initializer.InitializationTerm(term.TermNo, (EDeviceKbn)term.TermKbn, term.RemoteHost, term.Id1, term.Password1, term.Id2, term.Password2));
                 }
 
-                termInitializeResult = await initializer.StartInitializeAsync(initrializeTermList, TerminalInitializeMode.All, SupportTool.ConfigFiles.MainDataList.SupportData.iGetWaitInitializationTime);
+                termInitializeResult = await initializer.StartInitializeAsync(initrializeTermList, TerminalInitializeMode.FactoryReset, SupportTool.ConfigFiles.MainDataList.SupportData.iGetWaitInitializationTime);
 
                 // 失敗したものを解約失敗として登録。
                 foreach (var task in leaveTaskList)
                 {
-                    if (termInitializeResult.FirstOrDefault(x => x.TermInfo.TermNo == task.TermNo).Status != Initializer.InitializeTaskStatus.EndInitialize)
+                    if (termInitializeResult.FirstOrDefault(x => x.TermInfo.TermNo == task.TermNo).Status != Initializer.InitializeTaskStatus.Successful)
                     {
                         task.Status = LeaveTermStatus.Error;
                     }
@@ -831,7 +831,7 @@ namespace SupportTool.Ixg.Displays
                 // EndInitialize.
                 foreach (var task in termInitializeResult)
                 {
-                    if (task.Status != Initializer.InitializeTaskStatus.EndInitialize)
+                    if (task.Status != Initializer.InitializeTaskStatus.Successful)
                     {
                         continue;
                     }
@@ -877,7 +877,7 @@ namespace SupportTool.Ixg.Displays
                     var initializeTarget = initializeResult.FirstOrDefault(x => x.TermInfo.TermNo == leaveTask.TermNo);
                     // The null-conditional treats an entry with no initialization result like a
                     // failed one and leaves it out.
-                    if (initializeTarget?.Status != Initializer.InitializeTaskStatus.EndInitialize)
+                    if (initializeTarget?.Status != Initializer.InitializeTaskStatus.Successful)
                     {
                         continue;
                     }
@@ -909,7 +909,7 @@ namespace SupportTool.Ixg.Displays
                                                                            leaveTask.Id2,
                                                                            leaveTask.Password2,
                                                                            roomIdAuthCodePair[leaveTask.RoomId],
-                                                                           PngUploadMode.Clear));
+                                                                           PngUploadMode.Delete));
                     }
                 }
 
@@ -926,7 +926,7 @@ namespace SupportTool.Ixg.Displays
                 foreach (var task in sendTasks)
                 {
 
-                    if (task.Status == QrCodeSender.QrImageSendStatus.Complete)
+                    if (task.Status == QrCodeSender.QrImageSendStatus.UpdateSuccessful)
                     {
                         M_TERM termInfo = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(
                             sqlConn,
@@ -936,7 +936,7 @@ namespace SupportTool.Ixg.Displays
                             new System.Data.SQLite.SQLiteParameter("@TermNo", task.TermInfo.TermNo)).FirstOrDefault();
                         if (termInfo != null)
                         {
-                            if (task.TermInfo.Mode == PngUploadMode.Clear)
+                            if (task.TermInfo.Mode == PngUploadMode.Delete)
                             {
                                 termInfo.REFECTED_AWS_ROOM_AUTH_CODE = roomIdAuthCodePair[termInfo.ROOM_ID];
                             }
@@ -1435,7 +1435,7 @@ namespace SupportTool.Ixg.Displays
             // non-numeric room numbers last. Example: "101", "12", "A1" come from SQL in that text
             // order and end up as 12, 101, A1. OrderBy is stable, so ties keep the SQL order by
             // term number.
-            _termList = sqlCommand.FetchToNewInstances<SlectTermSqlResult>().OrderBy(x => x.TOU_NO_CD).ThenBy(x => int.TryParse(x.ROOM_NO_CD, out int r) ? r : int.MaxValue).ToList();
+            _termList = NorveviaDbEntityLight.FetchToNewInstances<SlectTermSqlResult>(sqlCommand).OrderBy(x => x.TOU_NO_CD).ThenBy(x => int.TryParse(x.ROOM_NO_CD, out int r) ? r : int.MaxValue).ToList();
 
             foreach (var term in _termList)
             {
@@ -1716,7 +1716,7 @@ namespace SupportTool.Ixg.Displays
             // whose BI_ASSOCIATION_KEY is empty, so callers that need a known terminal must check
             // that separately.
             if (SupportTool.ConfigFiles.MainDataList.TerminalBaseList.ContainsKey(termNo)
-             && string.IsNullOrEmpty(SupportTool.ConfigFiles.MainDataList.TerminalBaseList[termNo].TerminalData[nameof(SupportToolTerminalListData.BI_ASSOCIATION_KEY)]))
+             && string.IsNullOrEmpty(SupportTool.ConfigFiles.MainDataList.TerminalBaseList[termNo].TerminalData["BI_ASSOCIATION_KEY"]))
             {
                 return false;
             }

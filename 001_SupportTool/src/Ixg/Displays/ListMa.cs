@@ -85,7 +85,7 @@ namespace SupportTool.Ixg.Displays
 
         private void _DataLoad(SQLiteConnection sqlConn)
         {
-            _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn,$"{nameof(M_TERM.TERM_KBN)}={(int)IxgConsts.ETermKbn.Ma}").ToList();
+            _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn,$"{nameof(M_TERM.TERM_KBN)}={(int)IxgConsts.EDeviceKbn.IxwMa}").ToList();
 
             _oldMaList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_MA>(sqlConn).ToList();
 
@@ -97,7 +97,7 @@ namespace SupportTool.Ixg.Displays
                 // Slots 1 to 500 always exist in the list. Stored rows are cloned so the old lists
                 // keep the saved values for the comparison on save.
                 var ma = _oldMaList.FirstOrDefault(x => x.MA_NO == maNum)?.Clone() ?? new M_MA() { MA_NO = maNum };
-                var term = _oldTermList.FirstOrDefault(x => x.TERM_ID == ma.MA_ID)?.Clone() ?? new M_TERM() { TERM_KBN = (int)IxgConsts.ETermKbn.Ma };
+                var term = _oldTermList.FirstOrDefault(x => x.TERM_ID == ma.MA_ID)?.Clone() ?? new M_TERM() { TERM_KBN = (int)IxgConsts.EDeviceKbn.IxwMa };
 
                 var item = new ListItem(ma, term);
 
@@ -113,7 +113,7 @@ namespace SupportTool.Ixg.Displays
         {
             // The number column comes before the display start, so it is not shown as an editable
             // column.
-            gdBase.RowsColsSetup(Enum.GetNames(typeof(_EField)), dispColStartIndex: (int)_EField.BK_MA_USE_KBN);
+            gdBase.RowsColsSetup(Enum.GetNames(typeof(_EField)), fixedColCnt: (int)_EField.BK_MA_USE_KBN);
         }
 
         #endregion
@@ -201,8 +201,8 @@ namespace SupportTool.Ixg.Displays
                     // Stored terminals missing from the enabled set are deleted with their related
                     // rows; new ones are inserted.
                     NorveviaDbEntityLight.OldNewUpdate(sqlConn, _oldTermList, newDispItems.Select(x => x.Term),
-                        dbDelete: (__, term) => term.RelationDelete(sqlConn),
-                        dbInsert: (__, term) =>
+                        deleteHandler: (__, term) => term.RelationDelete(sqlConn),
+                        insertHandler: (__, term) =>
                         {
                             // Newly inserted terminals join the enabled slots that already had a
                             // number, and this combined list goes to the data conversion.

@@ -1,9 +1,7 @@
 using C1.Win.C1FlexGrid;
 using SupportTool.ConfigFiles;
-using SupportTool.Entities;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.ConfigFiles;
-using SupportTool.Ixg.Properties;
 using SupportTool.Sql;
 using System;
 using System.Collections.Generic;
@@ -12,7 +10,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SupportTool.Commons;
 using System.Data.SQLite;
-using Resources = SupportTool.Ixg.Properties.Resources;
 
 
 using DravoDex.Net.Application;
@@ -294,7 +291,7 @@ namespace SupportTool.Ixg.Displays
             try
             {
                 //DispItemList (表示) から取得したいトランザクションの前に行うことは禁じ手！
-                sqlConn.Transaction((conn, trans) =>
+                SQLCommon.Transaction(sqlConn, (conn, trans) =>
                 {
                     // Only rows flagged EDIT_ROW are saved. Cloning keeps the forced default below
                     // out of the displayed row.

@@ -279,7 +279,7 @@ namespace SupportTool.Ixg.Displays
 
             param_main.ButtonClick += FilterOnButtonClick;
 
-            SelectPanelPartsList = new() { param_main };
+            SelectPanelPartsList = new List<IxgSelectPanelPartsBase> { param_main };
         }
 
         void FilterOnButtonClick(object sender, int index)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using SupportTool.Commons;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Ixg.Controls;
 using System.Text;
 using QuaviLin;
@@ -184,7 +185,7 @@ iJ5yOcWAKKvgUcs0gVUU1Jb8Z6wXuj+Sl1M7NOn88NX1uP8avxy6hCMCAwEAAQ==
             
             // Rooms sort by TOU_NO_CD, then by numeric room number, with non-numeric numbers
             // placed last; for example "20", "101", "A1" come out in that order.
-            _roomList = cmd.FetchToNewInstances<SlectRoomSqlResult>().OrderBy(x => x.TOU_NO_CD).ThenBy(x => int.TryParse(x.ROOM_NO_CD, out var companyID) ? companyID : int.MaxValue ).ToList();
+            _roomList = NorveviaDbEntityLight.FetchToNewInstances<SlectRoomSqlResult>(cmd).OrderBy(x => x.TOU_NO_CD).ThenBy(x => int.TryParse(x.ROOM_NO_CD, out var companyID) ? companyID : int.MaxValue ).ToList();
         }
 
         /// <summary>
@@ -271,7 +272,7 @@ iJ5yOcWAKKvgUcs0gVUU1Jb8Z6wXuj+Sl1M7NOn88NX1uP8avxy6hCMCAwEAAQ==
                 var authCodes = await awsClient.GetRoomAuthCodeAsync(propertyId, roomList.Select(x =>x.ROOM_ID).ToList());
                 
                 //DB更新
-                sqlConn.Transaction((_, trans) =>
+                SQLCommon.Transaction(sqlConn, (_, trans) =>
                 {
                     // Codes for room IDs not found in M_ROOM are skipped, and every update commits
                     // together at the end.

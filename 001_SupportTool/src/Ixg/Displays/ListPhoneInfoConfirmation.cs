@@ -547,7 +547,7 @@ namespace SupportTool.Ixg.Displays
                 // row's checkbox disabled.
                 term.PhoneInfoStatus = phoneInfo.Status;
 
-                if (phoneInfo.Status != QuaviLin.SupportTool.EPhoneInfoStatus.Normal)
+                if (phoneInfo.Status != QuaviLin.SupportTool.EPhoneInfoStatus.Success)
                 {
                     AppCommon.Logger.Debug($"TermNo[{termNoCd}]: WirelessModuleInitializeError error.");
                 }
@@ -562,7 +562,7 @@ namespace SupportTool.Ixg.Displays
                 // temp directory.
                 if (!string.IsNullOrEmpty(downloadFilePath))
                 {
-                    downloadFilePath.DeleteFile();
+                    File.Delete(downloadFilePath);
                 }
             }
         }
@@ -698,7 +698,7 @@ namespace SupportTool.Ixg.Displays
                         gdBase.SetData(index, _NOT_MASK_INDEX, phoneNumber == null ? string.Empty : PhoneNumberDecrypt(phoneNumber.PHONE_NUMBER_CIPHER_TEXT));
 
                         // 編集可否制御
-                        _SetEditable(index, gateway != null && gateway.PhoneInfoStatus == QuaviLin.SupportTool.EPhoneInfoStatus.Normal && room.CanInstallPhone);
+                        _SetEditable(index, gateway != null && gateway.PhoneInfoStatus == QuaviLin.SupportTool.EPhoneInfoStatus.Success && room.CanInstallPhone);
 
                         // IVRパスワード
                         // IVR一時通知パスワード
@@ -721,7 +721,7 @@ namespace SupportTool.Ixg.Displays
 
                         // 端末登録電話番号
                         // 取得できていれば表示する、対象が存在しない時は空白、失敗していれば失敗表示
-                        gdBase.SetData(index, $"{_EField.PHONE_INFO_GWA_PHONE_NUMBER}", (gateway == null || (gateway.PhoneInfoStatus == QuaviLin.SupportTool.EPhoneInfoStatus.Normal && room.IsRoomDataRetrieved))
+                        gdBase.SetData(index, $"{_EField.PHONE_INFO_GWA_PHONE_NUMBER}", (gateway == null || (gateway.PhoneInfoStatus == QuaviLin.SupportTool.EPhoneInfoStatus.Success && room.IsRoomDataRetrieved))
                             ? room.GwaPhoneNumDisplay
                             : Language.LanguageData.StGetFailure);
 
@@ -1071,7 +1071,7 @@ namespace SupportTool.Ixg.Displays
             }
 
             // DB更新
-            sqlConn.Transaction((_, trans) =>
+            SQLCommon.Transaction(sqlConn, (_, trans) =>
             {
                 // 各部屋編集
                 for (var index = gdBase.Rows.Fixed; index < gdBase.Rows.Count; index++)
@@ -1189,7 +1189,7 @@ namespace SupportTool.Ixg.Displays
         /// <param name="sqlConn">SQLiteConnection</param>
         private void _DoUpdatePhoneNumber(SQLiteConnection sqlConn)
         {
-            sqlConn.Transaction((_, trans) =>
+            SQLCommon.Transaction(sqlConn, (_, trans) =>
             {
                 foreach (var room in _roomList)
                 {
@@ -1259,7 +1259,7 @@ namespace SupportTool.Ixg.Displays
                 // BACKUP_DT and the later one replaces the earlier.
                 var backupDt = sqlConn.DateTimeToJulianDay(_GetTruncateSecondsDateTime(System.DateTime.Now));
 
-                sqlConn.Transaction((_, trans) =>
+                SQLCommon.Transaction(sqlConn, (_, trans) =>
                 {
                     // Runs before the over-limit delete, so a repeat backup in the same second
                     // replaces its own rows instead of taking one of the kept slots.
@@ -1323,7 +1323,7 @@ namespace SupportTool.Ixg.Displays
         /// <param name="phoneNumberBackupList">phoneNumberBackupList</param>
         private void _DoSaveRestoredPhoneNumber(SQLiteConnection sqlConn, List<T_PHONE_NUMBER_BACKUP> phoneNumberBackupList)
         {
-            sqlConn.Transaction((_, trans) =>
+            SQLCommon.Transaction(sqlConn, (_, trans) =>
             {
                 foreach (var restoredPhoneNumber in phoneNumberBackupList)
                 {

@@ -103,9 +103,9 @@ namespace SupportTool.Ixg.Displays
         private void _DataLoad(DbConnection sqlConn)
         {
             this._oldQRUnlockAreaList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_QR_CODE_UNLOCK_AREA>(sqlConn);
-            // Only rooms of the three terminal room kinds become rows.
+            // Only rooms of the room kinds that can hold a QR unlock area become rows.
             this._allRoomList = SystemDataList.RoomList
-                .Where(x => x.ROOM_KBN == (int)M_ROOM._ROOM_KBN.TERMINAL || x.ROOM_KBN == (int)M_ROOM._ROOM_KBN.INTERIOR_TERM || x.ROOM_KBN == (int)M_ROOM._ROOM_KBN.EXTERIOR_TERM)
+                .Where(x => x.ROOM_KBN == (int)QuaviLin.IxgConsts.ERoomKbn.MasterRoom || x.ROOM_KBN == (int)QuaviLin.IxgConsts.ERoomKbn.Tenant || x.ROOM_KBN == (int)QuaviLin.IxgConsts.ERoomKbn.Residence)
                 .Select(x => new ListItem(x))
                 .ToList()
                 .OrderBy(x => x.TouRoom.TOU_NO_CD)
@@ -115,7 +115,7 @@ namespace SupportTool.Ixg.Displays
             // Only TANTO_TERMINAL terms become columns, ordered like the rooms and then by term
             // number.
             this._allTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn,
-                $"{nameof(M_TERM.TERM_KBN)} IN ({(int)M_TERM._TERM_KBN.TANTO_TERMINAL})")
+                $"{nameof(M_TERM.TERM_KBN)} IN ({(int)QuaviLin.IxgConsts.EDeviceKbn.IxgDm7})")
                 .Select(x => new ListItem(x))
                 .ToList()
                 .OrderBy(x => x.TouRoom.TOU_NO_CD)

@@ -16,15 +16,14 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Entities.System;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Displays;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;
-using SupportTool.Ixg.Models.ThumbnailDataCommon;
+using static SupportTool.Ixg.Models.ThumbnailDataCommon;
 using SupportTool.Sql;
 using static SupportTool.Ixg.Dialogs.ManagementSelectDialog;
 using SQLite3 = System.Data.SQLite.SQLiteConnection;
@@ -484,7 +483,7 @@ namespace SupportTool.Ixg.Displays
                     try
                     {
                         // T_QUICK_SELECTION
-                        _oldQuickSelectionList.OldNewUpdate(sqlConn, newQuickSelectionList);
+                        NorveviaDbEntityLight.OldNewUpdate(sqlConn, _oldQuickSelectionList, newQuickSelectionList);
                         trans.Commit(); // コミット
                     }
                     catch
@@ -685,7 +684,7 @@ namespace SupportTool.Ixg.Displays
             // クイック選択
             var cmd = sqlConn.CreateCommand();
             cmd.CommandText = _createQuickSelectSql(termId);
-            _quickList = cmd.FetchToNewInstances<SelectQuickSqlResult>().ToList();
+            _quickList = NorveviaDbEntityLight.FetchToNewInstances<SelectQuickSqlResult>(cmd).ToList();
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using C1.Win.C1FlexGrid;
 using QuaviLin;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.Displays;
 using SupportTool.Ixg.Controls;
@@ -20,11 +20,10 @@ using DravoDex.Net.System;
 using DravoDex.Net.System.Collections;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Forms;
-using SupportTool.Ixg.Properties;
 
 namespace SupportTool.Ixg.Displays
 {

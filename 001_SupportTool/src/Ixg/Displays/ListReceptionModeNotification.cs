@@ -4,7 +4,7 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;

@@ -1,7 +1,6 @@
 using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Extensions;
 using SupportTool.Commons;
 using SupportTool.Ixg.Controls;
 using System;
@@ -33,13 +32,13 @@ namespace SupportTool.Ixg.Displays {
         class ListItem : ListItemBase {
             #region プロパティ
 
-            public ConfigFiles.TouRoomJoinInfo<M_TERM> TouRoom { get; }
+            public TouRoomJoinInfo<M_TERM> TouRoom { get; }
 
             #endregion
             #region コンストラクタ
 
             public ListItem(M_TERM term) {
-                TouRoom = new ConfigFiles.TouRoomJoinInfo<M_TERM>(term, term.ROOM_ID);
+                TouRoom = new TouRoomJoinInfo<M_TERM>(term, term.ROOM_ID);
             }
 
 			#endregion

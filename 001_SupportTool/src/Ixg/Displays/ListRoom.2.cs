@@ -2,7 +2,7 @@ using C1.Win.C1FlexGrid;
 using DravoDex.Net.Application;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using Newtonsoft.Json;
 using SupportTool.ConfigFiles;
 using SupportTool.Commons;
@@ -31,11 +31,11 @@ namespace SupportTool.Ixg.Displays
             if (!cellStatusUpdate) return;
 
             var changeRow = gdBase.Rows[rowIndex].DataSource as ListRoom.ListItem;
-            var oldRoomKindColor = gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_KIND).StyleDisplay.BackColor;
+            var oldRoomKindColor = gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_ROOM_KBN).StyleDisplay.BackColor;
             var oldRoomNmColor = gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_ROOM_NM).StyleDisplay.BackColor;
             var oldRoomKanaNmColor = gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_ROOM_KANA_NM).StyleDisplay.BackColor;
             _RoomNameDefaultSet(rowIndex);
-            gdBase.RowCellsStatusUpdate(rowIndex, _EField.BK_ROOM_KIND); //居室名の表示/入力可否を更新させるため
+            gdBase.RowCellsStatusUpdate(rowIndex, (int)_EField.BK_ROOM_ROOM_KBN); //居室名の表示/入力可否を更新させるため
 
             //空でない時だけ編集中色処理
             if (!string.IsNullOrWhiteSpace(changeRow.BK_ROOM_TOU_NO_CD_CMB) && !string.IsNullOrWhiteSpace(changeRow.BK_ROOM_ROOM_NO_CD))
@@ -43,7 +43,7 @@ namespace SupportTool.Ixg.Displays
                 //一時保存時にEditFlagが立たないので強制的に編集状態色にする
                 if (oldRoomKindColor == SSConst.m_ColorEditing)
                 {
-                    gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_KIND).StyleNew.BackColor = SSConst.m_ColorEditing;
+                    gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_ROOM_KBN).StyleNew.BackColor = SSConst.m_ColorEditing;
                 }
                 if (oldRoomNmColor == SSConst.m_ColorEditing)
                 {
@@ -71,7 +71,7 @@ namespace SupportTool.Ixg.Displays
                     ? _masterTermItemsDic[(ERoomKbn)roomItem.Room.ROOM_KBN]
                     : new Dictionary<int, string> { { 0, "" } }; //必ずNot Nullにする
 
-                for (var col = _EField.BK_ROOM_MASTER1_DEVICE_TYPE; col <= _EField.BK_ROOM_MASTER5_BTN; col++)
+                for (var col = _EField.BK_ROOM_MASTER1_DEVICE_TYPE; col <= _EField.BK_ROOM_MASTER8_DEVICE_TYPE_BTN; col++)
                 {
                     if (col.ToString().EndsWith("_BTN")) continue;
                     _Grid_CellComboBoxSet(rowIndex, (int)col, collection, roomItem.IsRoomTypeChanged);
@@ -83,7 +83,7 @@ namespace SupportTool.Ixg.Displays
                     ? _childTermItemsDic[(ERoomKbn)roomItem.Room.ROOM_KBN]
                     : new Dictionary<int, string> { { 0, "" } }; //必ずNot Nullにする
 
-                for (var col = _EField.BK_ROOM_DOORPHONE_OR_SG1_DEVICE_TYPE; col <= _EField.BK_ROOM_MOBILE5_BTN; col++)
+                for (var col = _EField.BK_ROOM_DOORPHONE_OR_SG1_DEVICE_TYPE; col <= _EField.BK_ROOM_DOORPHONE_OR_SG10_DEVICE_TYPE_BTN; col++)
                 {
                     if (col.ToString().EndsWith("_BTN")) continue;
                     _Grid_CellComboBoxSet(rowIndex, (int)col, collection, roomItem.IsRoomTypeChanged);
@@ -96,13 +96,13 @@ namespace SupportTool.Ixg.Displays
                 roomItem.Room.ROOM_ID = 0;
 
                 roomItem.BK_ROOM_MOBILE_DEVICE_TYPE_COUNT = 0;
-                roomItem.MobileTermArray.ToList().ForEach(x => x.TERM_SUB_KBN = (int)ETermSubType.Default);
+                roomItem.MobileTermArray.ToList().ForEach(x => x.TERM_SUB_KBN = (int)EDeviceSubKbn.Default);
             }
 
-            roomItem.MasterTermArray.ToList().ForEach(x => x.RELATION_DEVICE_TYPE_KBN = (int)ERelationDeviceType.Master);
+            roomItem.MasterTermArray.ToList().ForEach(x => x.RELATION_DEVICE_TYPE_KBN = (int)ERoomDeviceKbn.Master);
             roomItem.DoorphoneOrSgTermArray.ToList().ForEach(x => x.RELATION_DEVICE_TYPE_KBN =
-                roomItem.Room.ROOM_KBN == (int)ERoomKbn.Guardian ? (int)ERelationDeviceType.SG : (int)ERelationDeviceType.Doorphone);
-            roomItem.MobileTermArray.ToList().ForEach(x => x.RELATION_DEVICE_TYPE_KBN = (int)ERelationDeviceType.Mobile);
+                roomItem.Room.ROOM_KBN == (int)ERoomKbn.Entrance ? (int)ERoomDeviceKbn.SG : (int)ERoomDeviceKbn.DoorPhone);
+            roomItem.MobileTermArray.ToList().ForEach(x => x.RELATION_DEVICE_TYPE_KBN = (int)ERoomDeviceKbn.Mobile);
 
             if (cellStatusUpdate)
             {
@@ -114,7 +114,7 @@ namespace SupportTool.Ixg.Displays
                 var oldRoomKanaColor = gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_ROOM_KANA_NM).StyleDisplay.BackColor;
 
                 _RoomNameDefaultSet(rowIndex);
-                gdBase.RowCellsStatusUpdate(rowIndex, _EField.BK_ROOM_KIND_BTN);
+                gdBase.RowCellsStatusUpdate(rowIndex, (int)_EField.BK_ROOM_ROOM_KBN_BTN);
 
                 //一時保存時にEditFlagが立たないので強制的に編集状態色にする
                 if (oldRoomName != roomItem.BK_ROOM_ROOM_NM || oldRoomNameColor == SSConst.m_ColorEditing)
@@ -131,7 +131,7 @@ namespace SupportTool.Ixg.Displays
                     roomItem.BK_ROOM_TOU_NO_CD_CMB = "";
                     roomItem.BK_ROOM_ROOM_NO_CD = "";
 
-                    gdBase.RowCellsStatusUpdate(rowIndex, _EField.BK_ROOM_KIND);
+                    gdBase.RowCellsStatusUpdate(rowIndex, (int)_EField.BK_ROOM_ROOM_KBN);
 
                     gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_TOU_NO_CD_CMB).StyleNew.BackColor = SSConst.m_ColorEditing;
                     gdBase.GetCellRange(rowIndex, (int)_EField.BK_ROOM_ROOM_NO_CD).StyleNew.BackColor = SSConst.m_ColorEditing;
@@ -164,7 +164,7 @@ namespace SupportTool.Ixg.Displays
                             row.BK_ROOM_ROOM_KANA_NM = SSConstLanguage.RoomKanaNameDefaultGet((ERoomKbn)row.Room.ROOM_KBN) + row.BK_ROOM_ROOM_NO_CD;
                         }
 
-                        if (row.Room.ROOM_KBN != (int)ERoomKbn.NightService)
+                        if (row.Room.ROOM_KBN != (int)ERoomKbn.MasterRoom)
                         {
                             // 夜間管理人室の場合は姓と名が使われていないので、設定しない
                             row.BK_ROOM_FIRST_NM = defaultStr;
@@ -203,18 +203,18 @@ namespace SupportTool.Ixg.Displays
                     changeRow.BK_ROOM_FIRST_NM = string.Empty;
                     changeRow.BK_ROOM_LAST_NM = string.Empty;
                     break;
-                case ERoomKbn.NightService:
+                case ERoomKbn.MasterRoom:
                     return;
                 default:
                     {
                         var style1 = MainDataList.InputStyle[_EField.BK_ROOM_FIRST_NM.ToString()];
-                        var name = StringUtil.SubStringByte(changeRow.BK_ROOM_ROOM_NM, 0, style1.MaxLength);
+                        var name = DravoDex.Net.System.StringExtensions.SubstringByte(changeRow.BK_ROOM_ROOM_NM, System.Text.Encoding.UTF8, style1.MaxLength);
                         changeRow.BK_ROOM_FIRST_NM = name;
                         changeRow.BK_ROOM_LAST_NM = changeRow.BK_ROOM_ROOM_NM == changeRow.BK_ROOM_FIRST_NM ? string.Empty : "...";
                     }
                     break;
             }
-            gdBase.RowCellsStatusUpdate(rowIndex, _EField.BK_ROOM_FIRST_NM);
+            gdBase.RowCellsStatusUpdate(rowIndex, (int)_EField.BK_ROOM_FIRST_NM);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace SupportTool.Ixg.Displays
             var row = gdBase.Rows[rowIndex].DataSource as ListRoom.ListItem;
             if (!Enum.IsDefined(typeof(ERoomKbn), row.Room.ROOM_KBN) || !Room.CanUsePhoneRoom((ERoomKbn)row.Room.ROOM_KBN) || row.IsRoomTypeChanged)
             {
-                row.Room.PHONE_USE_KBN = (int)EPhoneUse.NotUse;
+                row.Room.PHONE_USE_KBN = (int)EPhoneUseKbn.NotUse;
             }
         }
 
@@ -237,7 +237,7 @@ namespace SupportTool.Ixg.Displays
         {
             switch (e.Col)
             {
-                case (int)_EField.BK_ROOM_KIND_BTN:
+                case (int)_EField.BK_ROOM_ROOM_KBN_BTN:
                     _RoomTypeSelect(e.Row);
                     break;
 
@@ -267,7 +267,7 @@ namespace SupportTool.Ixg.Displays
         bool _CutOrPasteExecConfirm(IReadOnlyCollection<NorveviaC1FlexGridBase.PasteCell> cells)
         {
             // 居室区分が貼り付け先に含まれているとき確認する
-            if (cells.Any(x => x.Col == (int)_EField.BK_ROOM_KIND && gdBase.CellIsEditable(x.Row, x.Col) && gdBase.GetDataDisplay(x.Row, x.Col) != string.Empty))
+            if (cells.Any(x => x.Col == (int)_EField.BK_ROOM_ROOM_KBN && gdBase.CellIsEditable(x.Row, x.Col) && gdBase.GetDataDisplay(x.Row, x.Col) != string.Empty))
             {
                 if (MessageBox.Show(this, SSConstLanguage.LanguageData.Get(MSG_CONF_ROOM_CHANGE), SSConstLanguage.LanguageData.Get("GENERIC_SELECTOR_BUTTON_DIALOG_ROOM_CHANGE"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
@@ -275,10 +275,10 @@ namespace SupportTool.Ixg.Displays
                 }
 
                 // 変更前の居室区分を保持する
-                foreach (var item in cells.Where(x => x.Col == (int)_EField.BK_ROOM_KIND))
+                foreach (var item in cells.Where(x => x.Col == (int)_EField.BK_ROOM_ROOM_KBN))
                 {
                     var row = gdBase.Rows[item.Row].DataSource as ListRoom.ListItem;
-                    row.OldRoomKbn = (ERoomKbn)gdBase[item.Row, (int)_EField.BK_ROOM_KIND];
+                    row.OldRoomKbn = (ERoomKbn)gdBase[item.Row, (int)_EField.BK_ROOM_ROOM_KBN];
                 }
 
                 return false;
@@ -346,12 +346,12 @@ namespace SupportTool.Ixg.Displays
 
             //居室番号
             gdBase[gdBase.Row, gdBase.Col] = nextRoomNo.ToString($"D{preRoomNoDigits}");
-            gdBase.RowCellsStatusUpdate(gdBase.Row, _EField.BK_ROOM_KIND);
+            gdBase.RowCellsStatusUpdate(gdBase.Row, (int)_EField.BK_ROOM_ROOM_KBN);
 
             if (!string.IsNullOrWhiteSpace(nextRow.BK_ROOM_TOU_NO_CD_CMB) && nextRow.BK_ROOM_ROOM_KBN == (int)ERoomKbn.NoRoom)
             {
                 // 居室区分が未設定の場合は前の行の居室区分をセットする
-                gdBase[gdBase.Row, (int)_EField.BK_ROOM_KIND] = preRow.BK_ROOM_ROOM_KBN;
+                gdBase[gdBase.Row, (int)_EField.BK_ROOM_ROOM_KBN] = preRow.BK_ROOM_ROOM_KBN;
                 if (nextRow.BK_ROOM_ROOM_KBN != (int)ERoomKbn.NoRoom)
                 {
                     _OnRoomTypeChanged(gdBase.Row);
@@ -368,7 +368,7 @@ namespace SupportTool.Ixg.Displays
             //居室区分
             if (!string.IsNullOrWhiteSpace(nextRow.BK_ROOM_TOU_NO_CD_CMB) && nextRow.BK_ROOM_ROOM_KBN != (int)ERoomKbn.NoRoom)
             {
-                gdBase.GetCellRange(gdBase.Row, (int)_EField.BK_ROOM_KIND).StyleNew.BackColor = SSConst.m_ColorEditing;
+                gdBase.GetCellRange(gdBase.Row, (int)_EField.BK_ROOM_ROOM_KBN).StyleNew.BackColor = SSConst.m_ColorEditing;
             }
             // 編集フラグをON
             nextRow.EDIT_ROW = true;
@@ -449,7 +449,7 @@ namespace SupportTool.Ixg.Displays
         /// <param name="rowIndex">対象の行</param>
         void _RoomTypeSelect(int rowIndex)
         {
-            var col = (int)_EField.BK_ROOM_KIND;
+            var col = (int)_EField.BK_ROOM_ROOM_KBN;
             var row = (ListRoom.ListItem)gdBase.Rows[rowIndex].DataSource;
             var oldRoomKind = gdBase[rowIndex, col];
 

@@ -1,10 +1,7 @@
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util.BaseControls;
-using DravoDex.Logger;
 using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
-using DravoDex.Net.System.Windows.Forms.FormsBase.Grid;
-using DravoDex.Net.System.Windows.Forms.FormsBase.Panel;
 using QuaviLin;
 using QuaviLin.Entities.Setting;
 using System;
@@ -16,9 +13,7 @@ using SupportTool.Ixg.ConfigFiles;
 using System.Collections;
 using SupportTool.Ixg.Controls;
 using System.Windows.Forms;
-using SupportTool.Ixg.Controls.Parts;
 using SupportTool.Ixg.Dialogs;
-using SupportTool.Ixg.Services;
 using SupportTool.Sql;
 using QuaviLin.Commons;
 using static QuaviLin.IxgConsts;
@@ -232,7 +227,7 @@ namespace SupportTool.Ixg.Displays
                     gdBase.Cols[i].Visible = localVisible;
                 }
             }
-            if (LanguageDic[Commons.LanguageCommon.Ixg_DisplayLanguage].NeedKana)
+            if (LanguageDic[SupportTool.Commons.LanguageCommon.Ixg_DisplayLanguage].NeedKana)
             {
                 gdBase.Cols[5].Visible = localVisible;
             }
@@ -347,23 +342,9 @@ namespace SupportTool.Ixg.Displays
 
                 SQLCommon.Transaction(sqlConn, (conn, sqlTran) =>
                 {
-                    // The steps run in this order because later steps use what _DoSaveRoom
-                    // outputs, including added terminals and the lookup tables. _DoSaveTerms fills
-                    // newTermIdList, which _DoSaveAddress needs in order to resolve new IDs.
-                    _DoSaveRoom(sqlConn, sqlTran, out List<M_TERM> termListAdded, 
-                                                  out Dictionary<string, SystemDataList.TermTouRoom> termTouRoomDic,
-                                                  out Dictionary<string, M_TERM> termDic,
-                                                  out M_TERM[] existAspTermList);
-
-                    _DoSaveProperty(sqlConn, sqlTran);
-
-                    _DoSaveTerms(sqlConn, sqlTran, termListAdded, termTouRoomDic, newTermIdList);
-
-                    _DoSaveTouConstSys(sqlConn, sqlTran);
-
-                    CallerIDConvertConst.ToM_CALLER_ID_REPLACE(sqlConn, sqlTran, true);
-
-                    _DoSaveAddress(sqlConn, sqlTran, termListAdded, existAspTermList, termTouRoomDic, termDic, newTermIdList);
+                    // SaveRooms saves rooms, then terminals (filling newTermIdList), then the
+                    // linked settings, and commits.
+                    new SaveScope { listRoom = this, sqlConn = sqlConn, newTermIdList = newTermIdList }.SaveRooms(conn, sqlTran);
                 });
 
                 //画面再読込
@@ -525,7 +506,7 @@ namespace SupportTool.Ixg.Displays
             if (Device.CanMobileAddressBookSettingTerminal(targetTerm.Term.TERM_KBN) == false) {
                 return false;
             }
-            if (editLevel.JudgeColAutoLevel(targetTerm.TERM_NO_CD) != EditLevel.Auto) {
+            if (editLevel.JudgeColAutoLevel(targetTerm.TERM_NO_CD) != EnmColAutoLevel.Auto) {
                 return false;
             }
             return true;

@@ -8,7 +8,7 @@ using QuaviLin;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
 using SupportTool.Commons;
-using SupportTool.Commons.MethodCommon;
+using static SupportTool.Commons.MethodCommon;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Models;
@@ -42,7 +42,7 @@ namespace SupportTool.Ixg.Displays
                     .ToDictionary(k => k.Key, v => v.Select(x => x.BOOK_ROOM_ID).ToList());
 
                 // 管理ガード、玄関モニタの親端末のみの部屋を抽出（具体的には、モバイル不可）
-                Dictionary<long, M_TERM[]> aspRoomDic = termDic.Values.Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.AspMaster)
+                Dictionary<long, M_TERM[]> aspRoomDic = termDic.Values.Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)
                     .GroupBy(x => x.ROOM_ID)
                     .ToDictionary(k => k.Key, v => v.ToArray());
                 // Only rooms that contain a guard terminal are candidates for the newly added
@@ -75,7 +75,7 @@ namespace SupportTool.Ixg.Displays
 
                 // 既に登録済みの管理ガードが囲繞できるのか確認
                 List<M_TERM> oldTermsAsp = existTermList
-                    .Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.AspMaster)
+                    .Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)
                     .ToList();
 
                 // モバイル不可端末が登録対象だった場合もあるので、他のモバイル不可端末を登録していた場合はスルー、旧室に管理ガードが登録されている場合はスルー
@@ -216,7 +216,7 @@ namespace SupportTool.Ixg.Displays
             }
 
             IEnumerable<M_TERM> oldMobileList = existTermList
-                .Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.AspMaster);
+                .Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp);
 
             // Phone-use rooms that have no existing guard terminal and did not already use phones
             // before this save. Only these rooms are offered to existing devices, so pairs that
@@ -309,7 +309,7 @@ namespace SupportTool.Ixg.Displays
 
             // An empty new list makes every old row count as deleted. Each one is removed with
             // RelationDelete, and errors are not ignored.
-            sqlConn.OldNewUpdate(updList, new List<T_MOBILE_CALL>(), delDelegate: (_, mobileCall) => mobileCall.RelationDelete(sqlConn, errorAndTransactionIgnoreFlg: false));
+            sqlConn.OldNewUpdate(updList, new List<T_MOBILE_CALL>(), deleteHandler: (_, mobileCall) => mobileCall.RelationDelete(sqlConn, false));
 
         }
 

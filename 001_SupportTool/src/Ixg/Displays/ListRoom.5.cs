@@ -157,7 +157,7 @@ namespace SupportTool.Ixg.Displays
 
 			// 新規追加端末
 			var addTermList = termListAdded
-				.Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.QRコードリーダー)
+				.Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgDm7)
 				.ToList();
 
 			// ■新規追加端末 × 新規追加機能ありの室
@@ -171,7 +171,7 @@ namespace SupportTool.Ixg.Displays
 
 			// 既存端末
 			var existTermList = termDic.Values
-				.Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.QRコードリーダー
+				.Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgDm7
 					&& !newTermIdList.ContainsKey(x.TERM_NO_CD))
 				.ToList();
 
@@ -227,8 +227,8 @@ namespace SupportTool.Ixg.Displays
 				// 結合後の室と機器情報を引っ張ってくる
 				foreach (var roomRow in roomList)
 				{
-					if ((roomRow.ROOM_KBN == (int)IxgConsts.ERoomKbn.住戸
-						 || roomRow.ROOM_KBN == (int)IxgConsts.ERoomKbn.居室)
+					if ((roomRow.ROOM_KBN == (int)IxgConsts.ERoomKbn.Residence
+						 || roomRow.ROOM_KBN == (int)IxgConsts.ERoomKbn.Tenant)
 						&& termTouRoomDic[termRow.TERM_NO_CD].TOU_ID != roomRow.TOU_ID)
 					{
 						// 住戸・居室であれば同じ棟に割り当てられていない場合はスルーする・そうでなければ追加
@@ -312,7 +312,7 @@ namespace SupportTool.Ixg.Displays
 			}
 
 			// 携帯電話緊発ボタン変換テーブルの修正
-			var phonelistnew = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{nameof(M_TERM.TERM_KBN)} = {(int)IxgConsts.EDeviceKbn.ドア子機}");
+			var phonelistnew = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{nameof(M_TERM.TERM_KBN)} = {(int)IxgConsts.EDeviceKbn.IxgAsp}");
 			DoDoorPhoneDefalutMobileCallSetting(sqlConn, phonelistnew, touRooms, terms, masterRooms);
 		}
 

@@ -5,7 +5,7 @@ using DravoDex.Net.System.Data.Common;
 using QuaviLin;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -15,7 +15,7 @@ using SupportTool.Ixg;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Commons;
-using SupportTool.Commons.MethodCommon;
+using static SupportTool.Commons.MethodCommon;
 using static DravoDex.Net.System.Data.Common.NorveviaDbEntityLight;
 using SupportTool.ConfigFiles;
 using static SupportTool.Commons.SSConstLanguage;
@@ -41,9 +41,9 @@ namespace SupportTool.Ixg.Displays
         {
             // ホーム機能付きの親機が、登録している部屋
             List<M_TERM> allAspTermList = new List<M_TERM>();
-            // Newly added stations count only if they are of kind _19Ix_MHC, while
+            // Newly added stations count only if they are of kind IxgAsp, while
             // existAspTermList is taken as given.
-            allAspTermList.AddRange(termListAdded.Where(x => x.TERM_KBN == (int)EDeviceKbn._19Ix_MHC));
+            allAspTermList.AddRange(termListAdded.Where(x => x.TERM_KBN == (int)EDeviceKbn.IxgAsp));
             allAspTermList.AddRange(existAspTermList);
 
             //最年少の部屋IDを作成する
@@ -116,7 +116,7 @@ namespace SupportTool.Ixg.Displays
             }
 
             //呼出設定情報を更新し、ローカルに保持する。
-            OldNewUpdate(sqlConn, oldInfo, updList);
+            sqlConn.OldNewUpdate(oldInfo, updList);
         }
 
         /// <summary>
@@ -432,11 +432,11 @@ namespace SupportTool.Ixg.Displays
                         && col.Index <= 25
                         && !col.Name.EndsWith("_BTN"))      // ボタン領域
                     {
-                        if (szValue.Equals(((int)EDeviceKbn._13_IX_Door).ToString()))
+                        if (szValue.Equals(((int)EDeviceKbn.IpPhone).ToString()))
                         {
                             // This counts the row's MasterTermArray rather than the grid cells, so
-                            // the limit of one _13_IX_Door is judged on the item's device data.
-                            if (currentData.MasterTermArray.Count(x => x.TERM_KBN == (int)EDeviceKbn._13_IX_Door) >= 2)
+                            // the limit of one IpPhone is judged on the item's device data.
+                            if (currentData.MasterTermArray.Count(x => x.TERM_KBN == (int)EDeviceKbn.IpPhone) >= 2)
                             {
                                 errMsg = LanguageData.Get("MSG_ERR_IPPHONE_COUNT_OVER");
                                 blnResult = true;

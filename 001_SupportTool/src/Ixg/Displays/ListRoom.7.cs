@@ -134,17 +134,17 @@ namespace SupportTool.Ixg.Displays
                 UpdateRoomId = Room.ROOM_ID;
 
                 // 主装置 上限8端末
-                MasterTermArray = createTermData(deviceArray, IxgConsts.ERoomDeviceKbn.MASTER, 8);
+                MasterTermArray = createTermData(deviceArray, IxgConsts.ERoomDeviceKbn.Master, 8);
 
                 // 玄関子機 上限10端末
-                DoorphoneOrSgTermArray = room.ROOM_KBN == (int)IxgConsts.ERoomKbn.MOBILE
+                DoorphoneOrSgTermArray = room.ROOM_KBN == (int)IxgConsts.ERoomKbn.Entrance
                                                ? createTermData(deviceArray, IxgConsts.ERoomDeviceKbn.SG, 10)
-                                               : createTermData(deviceArray, IxgConsts.ERoomDeviceKbn.DOORPHONE, 10);
+                                               : createTermData(deviceArray, IxgConsts.ERoomDeviceKbn.DoorPhone, 10);
 
 
                 //--------------モバイル設定------------//
                 // 端末使用数(モバイル部屋限定)
-                MobileTermArray = createTermData(deviceArray, IxgConsts.ERoomDeviceKbn.MOBILE, 8);
+                MobileTermArray = createTermData(deviceArray, IxgConsts.ERoomDeviceKbn.Mobile, 8);
                 // Blank padding slots have TERM_ID 0, so only stored mobile devices are counted.
                 BK_ROOM_MOBILE_DEVICE_TYPE_COUNT = MobileTermArray.Count(x => x.TERM_ID != 0);
 
@@ -290,11 +290,11 @@ namespace SupportTool.Ixg.Displays
             // 指定端末情報から、登録可能な端末番号の長さと、最大個数を特定
             int serialNoDigit;
             int maxHitCount;
-            // Direction indicators use a three-digit serial with 8 candidates, from "000" to
+            // Mobile apps (IxgAsp) use a three-digit serial with 8 candidates, from "000" to
             // "007". Other devices use one digit, with 8 candidates for a room with a master plus
             // its door phone or camera count. For example, a master room with 2 door phones gives
             // 0 to 9.
-            if (termListItem.TERM_KBN == (int)IxgConsts.EDeviceKbn.DIRECTION_INDICATOR)
+            if (termListItem.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)
             {
                 serialNoDigit = 3; // 方向指示版は行先3桁でユニークキー化
                 maxHitCount = 8;   // 方向指示版は個数制限8個
@@ -318,7 +318,7 @@ namespace SupportTool.Ixg.Displays
 
             // 未使用番号生成
             var nextSerialNoStr = Enumerable.Range(0, maxHitCount).FirstOrDefault(x => !typeStrTargetNo.Select(y => y.Substring(touRoomNo.Length)).Any(y => int.Parse(y) == x)).ToString("D" + serialNoDigit);
-            return Commons.Device.TermNoGetFreeNo(touRoomNo + nextSerialNoStr, termNosAndRoomNosAndTouNoRoomNos);
+            return QuaviLin.Commons.Device.TermNoGetFreeNo(touRoomNo + nextSerialNoStr, termNosAndRoomNosAndTouNoRoomNos);
         }
 
         /// <summary>
@@ -332,13 +332,13 @@ namespace SupportTool.Ixg.Displays
             // Relation kinds not listed here, such as 0 on a blank slot, get no default name.
             switch ((IxgConsts.ERoomDeviceKbn)termListItem.RELATION_DEVICE_TYPE_KBN)
             {
-                case IxgConsts.ERoomDeviceKbn.MASTER:
+                case IxgConsts.ERoomDeviceKbn.Master:
                     maxCount = 8;
                     break;
-                case IxgConsts.ERoomDeviceKbn.DOORPHONE:
+                case IxgConsts.ERoomDeviceKbn.DoorPhone:
                     maxCount = IxgConsts.RoomAvailableFieldDic[roomKbn].DoorPhoneOrSgNum;
                     break;
-                case IxgConsts.ERoomDeviceKbn.MOBILE:
+                case IxgConsts.ERoomDeviceKbn.Mobile:
                     maxCount = 8;
                     break;
                 case IxgConsts.ERoomDeviceKbn.SG:
@@ -402,8 +402,8 @@ namespace SupportTool.Ixg.Displays
                 // それぞれのデータに合わせて、表示ラベル、表示非表示処理
                 _OnRoomUseChanged(row, false);        // 使用モード別表示
                 _OnRoomTypeChanged(row, false);
-                // Each row is left in the non-admin edit state after its display is set.
-                gdBase.RowCellsStatusUpdate(row, IxgC1FlexGrid.EEditStatus.NON_ADMIN);// 初期状態はAdmin未使用として扱う
+                // Every cell of the row is refreshed after its display is set.
+                gdBase.RowCellsStatusUpdate(row, 0);// 初期状態はAdmin未使用として扱う
             }
 
             // パネルが軒毎/棟毎切り替わった場合には通常選択モードの処理を流用できないのでエラーとならない範囲で呼び出しておく

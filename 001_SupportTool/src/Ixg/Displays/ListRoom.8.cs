@@ -18,6 +18,12 @@ namespace SupportTool.Ixg.Displays
     {
         private sealed partial class SaveScope
         {
+            internal ListRoom listRoom;
+            internal SQLiteConnection sqlConn;
+            internal Func<ListItem.Term, M_TERM> oldTermSelector;
+            internal Dictionary<string, long> newTermIdList;
+            private SaveScope outerScope => this;
+
             internal void SaveRooms(SQLiteConnection c, SQLiteTransaction trans)
             {
                 // Only rows flagged EDIT_ROW take part in the save, so untouched rooms are never

@@ -5,7 +5,6 @@ using QuaviLin;
 using QuaviLin.Commons;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Models.SqlTables;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
@@ -305,18 +304,18 @@ namespace SupportTool.Ixg.Displays
             }
 
             // カタカナ住戸名表示設定
-            grid.Cols[(int)_EField.BK_ROOM_ROOM_NM_KANA].Visible = IxgConsts.LanguageDic[SupportTool.Commons.LanguageCommon.Ixg_DisplayLanguage].NeedKana;
+            grid.Cols[(int)_EField.BK_ROOM_ROOM_KANA_NM].Visible = IxgConsts.LanguageDic[SupportTool.Commons.LanguageCommon.Ixg_DisplayLanguage].NeedKana;
 
             // 英語住戸名表示設定
             if (SupportData.Language.Equals("1"))
             {
-                grid.Cols[(int)_EField.BK_ROOM_ROOM_NM_ENG].Visible = true;
-                grid.Cols[(int)_EField.BK_ROOM_ROOM_NMCP_ENG].Visible = true;
+                grid.Cols[(int)_EField.BK_ROOM_FIRST_NM_OTHER_LANGUAGES].Visible = true;
+                grid.Cols[(int)_EField.BK_ROOM_LAST_NM_OTHER_LANGUAGES].Visible = true;
             }
             else
             {
-                grid.Cols[(int)_EField.BK_ROOM_ROOM_NM_ENG].Visible = false;
-                grid.Cols[(int)_EField.BK_ROOM_ROOM_NMCP_ENG].Visible = false;
+                grid.Cols[(int)_EField.BK_ROOM_FIRST_NM_OTHER_LANGUAGES].Visible = false;
+                grid.Cols[(int)_EField.BK_ROOM_LAST_NM_OTHER_LANGUAGES].Visible = false;
             }
 
             // Every _EField whose name contains "_BTN" is treated as a button column.
@@ -357,10 +356,10 @@ namespace SupportTool.Ixg.Displays
                 _childTermItemsDic.Add(pair.Key, _DeviceComboboxSourceCreate(ChildDeviceAvailableDic[pair.Key]));
             }
 
-            // The wander detect day combo offers 0 to 8.
-            grid.ColumnDataMapSet(grid.Cols[(int)_EField.BK_ROOM_WANDER_DETECT_DAY], Enumerable.Range(0, 9).ToDictionary(k => k, y => y.ToString()));
-            grid.Cols[(int)_EField.BK_ROOM_WANDER_DETECT_DAY].Style.DisplayStyleSet(false);
-            grid.Cols[(int)_EField.BK_ROOM_WANDER_DETECT_DAY].TextAlign = TextAlignEnum.RightCenter;
+            // The mobile app count combo offers 0 to 8.
+            grid.ColumnDataMapSet(grid.Cols[(int)_EField.BK_ROOM_MOBILE_DEVICE_TYPE_COUNT], Enumerable.Range(0, 9).ToDictionary(k => k, y => y.ToString()));
+            grid.Cols[(int)_EField.BK_ROOM_MOBILE_DEVICE_TYPE_COUNT].Style.DisplayStyleSet(false);
+            grid.Cols[(int)_EField.BK_ROOM_MOBILE_DEVICE_TYPE_COUNT].TextAlign = TextAlignEnum.RightCenter;
 
             // Eventハンドラ
             this.gdBase.ButtonCellClick += this._Grid_OnButtonCellClick;

@@ -2,7 +2,7 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

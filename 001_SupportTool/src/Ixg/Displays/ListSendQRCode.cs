@@ -2,7 +2,7 @@ using C1.Win.C1FlexGrid;
 using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.Network;
 using QuaviLin.Network.Common;
 using QuaviLin.Network.QrCode;
@@ -453,7 +453,7 @@ namespace SupportTool.Ixg.Displays {
 
             // Stations are sorted by building number as text, then by room number as an integer.
             // Non-numeric room numbers go last, so rooms "10", "2" and "A1" order as 2, 10, A1.
-            _termInfos = dbCmd.FetchToNewInstances<SlectTermSqlResult>().OrderBy(x => x.TOU_NO_CD).ThenBy(x => {
+            _termInfos = NorveviaDbEntityLight.FetchToNewInstances<SlectTermSqlResult>(dbCmd).OrderBy(x => x.TOU_NO_CD).ThenBy(x => {
                 if (int.TryParse(x.ROOM_NO_CD, out int r)) {
                     return r;
                 }
@@ -555,13 +555,13 @@ namespace SupportTool.Ixg.Displays {
                             SetStatus(termInfo.TERM_NO_CD, _TermStatus.UPDATED);
                         }
                         else {
-                            dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.ClearQR;
+                            dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.Delete;
                             SetStatus(termInfo.TERM_NO_CD, _TermStatus.REQUIRE_UPDATE);
                         }
                         continue;
                     }
 
-                    dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.ROOMNOQR;
+                    dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.Update;
                     SetStatus(termInfo.TERM_NO_CD, _TermStatus.REQUIRE_UPDATE);
                     continue;
                 }
@@ -569,7 +569,7 @@ namespace SupportTool.Ixg.Displays {
                 // モバイル登録がないなら更新する必要はないが変更されたことにしておく。
                 if (termInfo.MOBILE_COUNT == 0) {
 
-                    dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.ClearQR;
+                    dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.Delete;
                     SetStatus(termInfo.TERM_NO_CD, _TermStatus.REQUIRE_UPDATE);
                     continue;
                 }
@@ -577,7 +577,7 @@ namespace SupportTool.Ixg.Displays {
                 // Codes match and mobiles exist, so the station is up to date. The row is greyed,
                 // which keeps auto mode from selecting it, though ROOMNOQR is kept as its mode.
                 gdBase.GetCellRange(gdBase.Rows.Count - 1, 0).StyleNew.BackColor = SSConst.m_ColorUnEditable;
-                dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.ROOMNOQR;
+                dataRow[(int)_EField.SEND_QRCODE_UPDATE_KBN] = (int)TcpCommandClient.PngUploadMode.Update;
                 SetStatus(termInfo.TERM_NO_CD, _TermStatus.UPDATED);
             }
         }
@@ -739,7 +739,7 @@ namespace SupportTool.Ixg.Displays {
 
                     // Only successful sends are written back. A failed station keeps its old sent
                     // code and shows as needing an update again on the next load.
-                    if (term.Status == QrCodeSender.QrImageSendStatus.StatusSucceed) {
+                    if (term.Status == QrCodeSender.QrImageSendStatus.UpdateSuccessful) {
 
                         // A failure for one station is logged and the loop goes on, so the other
                         // stations' results are still saved.
@@ -749,7 +749,7 @@ namespace SupportTool.Ixg.Displays {
                             // Only a ROOMNOQR send records the code that was sent. Any other mode
                             // stores "", so the next load compares the room code against an empty
                             // value.
-                            if (term.TermInfo.Mode == TcpCommandClient.PngUploadMode.ROOMNOQR) {
+                            if (term.TermInfo.Mode == TcpCommandClient.PngUploadMode.Update) {
                                 // Storing the sent code makes it equal to the room code, so the
                                 // next load shows this station as up to date.
                                 m_term.REFECTED_AWS_ROOM_AUTH_CODE = term.TermInfo.RoomAuthCode;
@@ -770,7 +770,7 @@ namespace SupportTool.Ixg.Displays {
             }
 
             // 送信に失敗した子機があればエラーメッセージ、なければ完了メッセージを表示する。
-            if (response.Any(x => x.Status != QrCodeSender.QrImageSendStatus.StatusSucceed)) {
+            if (response.Any(x => x.Status != QrCodeSender.QrImageSendStatus.UpdateSuccessful)) {
                 SSCommon.MessageError(SSConstLanguage.LanguageData.Get("MSG_ERR_QRCODE_SEND"));
             }
             else {
@@ -829,11 +829,11 @@ namespace SupportTool.Ixg.Displays {
                 }
 
                 switch (termInfo.Status) {
-                    case QrCodeSender.QrImageSendStatus.StatusExecuting:
+                    case QrCodeSender.QrImageSendStatus.Executing:
                         gdBase.SetData(rowIdx, (int)_EField.SEND_QRCODE_UPDATE_STATUS, SSConstLanguage.LanguageData.StGridExec);
                         gdBase.GetCellRange(rowIdx, (int)_EField.SEND_QRCODE_UPDATE_STATUS).StyleNew.ForeColor = StatusCommon.ColorDefault;
                         break;
-                    case QrCodeSender.QrImageSendStatus.StatusSucceed:
+                    case QrCodeSender.QrImageSendStatus.UpdateSuccessful:
                         gdBase.SetData(rowIdx, (int)_EField.SEND_QRCODE_UPDATE_STATUS, SSConstLanguage.LanguageData.StGridFin);
                         gdBase.GetCellRange(rowIdx, (int)_EField.SEND_QRCODE_UPDATE_STATUS).StyleNew.ForeColor = StatusCommon.ColorFin;
                         break;

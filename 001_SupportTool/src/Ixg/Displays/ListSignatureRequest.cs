@@ -1,10 +1,7 @@
 using QuaviLin.Entities.Setting;
-using QuaviLin.LangControl;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.Controls;
-using SupportTool.Ixg.PanelIFIpPhoneServer.Views;
-using SupportTool.Properties;
 using SupportTool.Transmissions;
 using System;
 using System.Collections.Generic;
@@ -17,7 +14,6 @@ using C1.Win.C1FlexGrid;
 using TransConst = SupportTool.Transmissions.TransConst;
 using static SupportTool.Ixg.ConfigFiles.SystemDataList;
 using QuaviLin.Commons;
-using LangControl = QuaviLin.LangControl.LangControl;
 using static SupportTool.Commons.SSConstLanguage;
 
 namespace SupportTool.Ixg.Displays
@@ -316,7 +312,7 @@ namespace SupportTool.Ixg.Displays
                     sfd.Filter = SSConstLanguage.LanguageData.DlgFilterAllSelectDialog;
                     // When the save dialog is cancelled, nothing is sent and no progress message
                     // is shown.
-                    if (sfd.ShowDialog(true, null) == DialogResult.OK)
+                    if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         csrPath = sfd.FileName;
 

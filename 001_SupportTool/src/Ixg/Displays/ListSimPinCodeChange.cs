@@ -16,7 +16,7 @@ using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
 using QuaviLin.Network.TcpCommand.Cmd;
 using System.Data.SQLite;
-using SupportTool.Commons.SSConstLanguage;
+using static SupportTool.Commons.SSConstLanguage;
 using SupportTool.Sql;
 using SupportTool.Transmissions;
 
@@ -112,9 +112,9 @@ namespace SupportTool.Ixg.Displays
         {
             new StatusPatternItem(
                 EReqMode.SimStatusReq,
-                ECmdResult.Normal,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Normal,
+                ECmdResult.Success,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Unlocked,
                 () => LanguageData.Get(ST_NORMAL),
                 StatusCommon.ColorDefault,
                 true
@@ -122,9 +122,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.SimStatusReq,
-                ECmdResult.Normal,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Locked,
+                ECmdResult.Success,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Lock,
                 () => LanguageData.Get(ST_INPUT_PUK_CODE),
                 StatusCommon.ColorFailure,
                 true
@@ -132,9 +132,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.SimStatusReq,
-                ECmdResult.Normal,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Disable,
+                ECmdResult.Success,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.FullLock,
                 () => LanguageData.Get(ST_BUSINESS_PERSON_CONTACT),
                 StatusCommon.ColorFailure,
                 false
@@ -143,8 +143,8 @@ namespace SupportTool.Ixg.Displays
             new StatusPatternItem(
                 EReqMode.SimStatusReq,
                 ECmdResult.CommunicationError,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Normal,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Unlocked,
                 () => LanguageData.Get(ST_GW_UNAVAILABLE),
                 StatusCommon.ColorFailure,
                 false
@@ -152,9 +152,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.SimStatusReq,
-                ECmdResult.DataException,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Normal,
+                ECmdResult.Failed,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Unlocked,
                 () => LanguageData.Get(ST_GW_UNAVAILABLE),
                 StatusCommon.ColorFailure,
                 false
@@ -162,9 +162,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.PinUpdateReq,
-                ECmdResult.Normal,
-                ETypeCertificationResult.Normality,
-                ETypeSimCardStatus.Normal,
+                ECmdResult.Success,
+                ETypeCertificationResult.Success,
+                ETypeSimCardStatus.Unlocked,
                 () => LanguageData.StGridFin,
                 StatusCommon.ColorFin,
                 true
@@ -172,9 +172,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.PinUpdateReq,
-                ECmdResult.Normal,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Normal,
+                ECmdResult.Success,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Unlocked,
                 () => AddTextStatusAuthFailure(ST_INPUT_PIN_CODE),
                 StatusCommon.ColorFailure,
                 true
@@ -182,9 +182,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.PinUpdateReq,
-                ECmdResult.Normal,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Locked,
+                ECmdResult.Success,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Lock,
                 () => AddTextStatusAuthFailure(ST_INPUT_PUK_CODE),
                 StatusCommon.ColorFailure,
                 true
@@ -192,9 +192,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.PinUpdateReq,
-                ECmdResult.Normal,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Disable,
+                ECmdResult.Success,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.FullLock,
                 () => AddTextStatusAuthFailure(ST_BUSINESS_PERSON_CONTACT),
                 StatusCommon.ColorFailure,
                 false
@@ -203,8 +203,8 @@ namespace SupportTool.Ixg.Displays
             new StatusPatternItem(
                 EReqMode.PinUpdateReq,
                 ECmdResult.CommunicationError,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Normal,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Unlocked,
                 () => LanguageData.Get(ST_GW_UNAVAILABLE),
                 StatusCommon.ColorFailure,
                 false
@@ -212,9 +212,9 @@ namespace SupportTool.Ixg.Displays
 
             new StatusPatternItem(
                 EReqMode.PinUpdateReq,
-                ECmdResult.DataException,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Normal,
+                ECmdResult.Failed,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Unlocked,
                 () => LanguageData.Get(ST_GW_UNAVAILABLE),
                 StatusCommon.ColorFailure,
                 false
@@ -223,8 +223,8 @@ namespace SupportTool.Ixg.Displays
             new StatusPatternItem(
                 EReqMode.Error,
                 ECmdResult.CommunicationError,
-                ETypeCertificationResult.Unauthorized,
-                ETypeSimCardStatus.Normal,
+                ETypeCertificationResult.Failed,
+                ETypeSimCardStatus.Unlocked,
                 () => LanguageData.Get(ST_GW_UNAVAILABLE),
                 StatusCommon.ColorFailure,
                 false
@@ -308,12 +308,12 @@ namespace SupportTool.Ixg.Displays
                 // Both code columns start from the decrypted stored PIN.
                 PIN_PUK_CODE = DecryptDPAPIUtil.Decrypt(sim.PIN_CD_CIPHER_TEXT);
                 GwaSim = sim;
-                Status = ETypeSimCardStatus.Normal;
+                Status = ETypeSimCardStatus.Unlocked;
                 RequestMode = EReqMode.SimStatusReq;
                 // These defaults match the gateway-unavailable row, which is what a row shows
                 // until a status reply replaces them.
                 CommandResult = ECmdResult.CommunicationError;
-                CertificationResult = ETypeCertificationResult.Unauthorized;
+                CertificationResult = ETypeCertificationResult.Failed;
             }
         }
         public ListSimPinCodeChange(SQLiteConnection sqlConn)
@@ -686,7 +686,7 @@ namespace SupportTool.Ixg.Displays
                 else
                 {
                     term.CommandResult = ECmdResult.CommunicationError;
-                    term.Status = ETypeSimCardStatus.Normal;
+                    term.Status = ETypeSimCardStatus.Unlocked;
                 }
 
                 // Only one worker at a time updates the grid.
@@ -724,43 +724,43 @@ namespace SupportTool.Ixg.Displays
 
                 // 完了メッセージ表示
                 string errMsg = string.Empty;
-                const ETypeSimCardStatus noCheckStatus = ETypeSimCardStatus.Normal;
+                const ETypeSimCardStatus noCheckStatus = ETypeSimCardStatus.Unlocked;
                 // True when any target got no usable reply or had its current PIN/PUK refused.
                 // Only those targets feed the status-based message below.
                 var anyCertPass = termList.Any(x => x.CommandResult == ECmdResult.CommunicationError
                                                 || (x.RequestMode == EReqMode.PinUpdateReq
-                                                    && x.CertificationResult == ETypeCertificationResult.Unauthorized));
+                                                    && x.CertificationResult == ETypeCertificationResult.Failed));
                 if (anyCertPass)
                 {
                     // Max relies on the numeric order of ETypeSimCardStatus. The largest status
                     // among the failed gateways picks one message for the whole run, so a mix of
-                    // Disable and Locked reports whichever has the higher value.
+                    // FullLock and Lock reports whichever has the higher value.
                     var maxStatus = termList
                         .Where(x => x.CommandResult == ECmdResult.CommunicationError
                                     || (x.RequestMode == EReqMode.PinUpdateReq
-                                        && x.CertificationResult == ETypeCertificationResult.Unauthorized))
+                                        && x.CertificationResult == ETypeCertificationResult.Failed))
                         .Max(x => x.Status);
                     switch (maxStatus)
                     {
-                        case ETypeSimCardStatus.Disable:
+                        case ETypeSimCardStatus.FullLock:
                             errMsg = LanguageData.Get(MSG_ERR_SIM_INACCESSIBLE_BUSINESS_PERSON_CONTACT);
                             break;
-                        case ETypeSimCardStatus.Locked:
+                        case ETypeSimCardStatus.Lock:
                             errMsg = LanguageData.Get(MSG_ERR_SIM_INACCESSIBLE_INPUT_PUK_CODE);
                             break;
-                        case ETypeSimCardStatus.Normal:
+                        case ETypeSimCardStatus.Unlocked:
                             errMsg = LanguageData.Get(MSG_ERR_PIN_CODE_UPDATE);
                             break;
                     }
                 }
 
-                // Reached when nothing was refused. A data error or any SIM left in a non-Normal
+                // Reached when nothing was refused. A data error or any SIM left in a non-Unlocked
                 // state still turns the run into a general update error. Max needs a non-empty
                 // list, which holds because the Execute handler stops earlier when no row is
                 // checked.
                 if (errMsg == string.Empty)
                 {
-                    if (termList.Any(x => x.CommandResult == ECmdResult.DataException)
+                    if (termList.Any(x => x.CommandResult == ECmdResult.Failed)
                         || termList.Max(x => x.Status) != noCheckStatus)
                     {
                         errMsg = LanguageData.Get(MSG_ERR_PIN_CODE_UPDATE);
@@ -793,9 +793,9 @@ namespace SupportTool.Ixg.Displays
 
                 var txData = new IxCmdTypePinUpdateReq
                 {
-                    OperationClassification = term.Status == ETypeSimCardStatus.Locked
-                        ? EOperationClassification.Lock
-                        : EOperationClassification.Operation,
+                    OperationClassification = term.Status == ETypeSimCardStatus.Lock
+                        ? EOperationClassification.PukCode
+                        : EOperationClassification.PinCode,
                     CurrentPinPukCode = term.PIN_PUK_CODE,
                     NewPinCode = term.NEW_PIN_CODE
                 };
@@ -818,8 +818,8 @@ namespace SupportTool.Ixg.Displays
                 else
                 {
                     term.CommandResult = ECmdResult.CommunicationError;
-                    term.CertificationResult = ETypeCertificationResult.Unauthorized;
-                    term.Status = ETypeSimCardStatus.Normal;
+                    term.CertificationResult = ETypeCertificationResult.Failed;
+                    term.Status = ETypeSimCardStatus.Unlocked;
                 }
 
                 // Parallel.ForEach runs workers on pool threads. The lock lets only one at a time
@@ -829,7 +829,7 @@ namespace SupportTool.Ixg.Displays
                     ResultsDisplay(term);
                     if (result)
                     {
-                        if (term.CertificationResult == ETypeCertificationResult.Normality)
+                        if (term.CertificationResult == ETypeCertificationResult.Success)
                         {
                             DoSaveNewPINCode(sqlConn, term);
                             // Rebuilding replaces every ListItem in DispItemList with new objects
@@ -910,7 +910,7 @@ namespace SupportTool.Ixg.Displays
                 // A Locked SIM needs its PUK, and a SIM with a stored PIN (PIN_SETTING_KBN 1)
                 // needs its current PIN. An empty current code is an error only for these rows.
                 var displayItem = GetRowListItem(rowIndex);
-                if (displayItem.Status == ETypeSimCardStatus.Locked ||
+                if (displayItem.Status == ETypeSimCardStatus.Lock ||
                     displayItem.GwaSim.PIN_SETTING_KBN == 1)
                 {
                     if (string.IsNullOrEmpty(gdTerminalList.GetData(rowIndex, (int)_EField.SIM_PIN_CODE_CHANGE_CURRENT_PIN_PUK_CODE).TryParseString()))
@@ -991,13 +991,13 @@ namespace SupportTool.Ixg.Displays
             {
                 switch (term.Status)
                 {
-                    case ETypeSimCardStatus.Locked:
+                    case ETypeSimCardStatus.Lock:
                         // After a status read, a Locked SIM clears the current field so a PUK must
                         // be typed. A Disabled SIM clears both fields.
                         term.PIN_PUK_CODE = string.Empty;
                         gdTerminalList.SetData(term.ROW_INDEX, (int)_EField.SIM_PIN_CODE_CHANGE_CURRENT_PIN_PUK_CODE, term.PIN_PUK_CODE);
                         break;
-                    case ETypeSimCardStatus.Disable:
+                    case ETypeSimCardStatus.FullLock:
                         term.PIN_PUK_CODE = string.Empty;
                         gdTerminalList.SetData(term.ROW_INDEX, (int)_EField.SIM_PIN_CODE_CHANGE_CURRENT_PIN_PUK_CODE, term.PIN_PUK_CODE);
                         // Clearing NEW_PIN_CODE also overwrites the cipher text held in GwaSim.
@@ -1006,18 +1006,18 @@ namespace SupportTool.Ixg.Displays
                         break;
                 }
             }
-            else if (term.CommandResult == ECmdResult.Normal && term.CertificationResult == ETypeCertificationResult.Unauthorized)
+            else if (term.CommandResult == ECmdResult.Success && term.CertificationResult == ETypeCertificationResult.Failed)
             {
                 // After a refused change, the current field is cleared for re-entry. A Disabled
                 // SIM also loses the new PIN.
                 switch (term.Status)
                 {
-                    case ETypeSimCardStatus.Normal:
-                    case ETypeSimCardStatus.Locked:
+                    case ETypeSimCardStatus.Unlocked:
+                    case ETypeSimCardStatus.Lock:
                         term.PIN_PUK_CODE = string.Empty;
                         gdTerminalList.SetData(term.ROW_INDEX, (int)_EField.SIM_PIN_CODE_CHANGE_CURRENT_PIN_PUK_CODE, term.PIN_PUK_CODE);
                         break;
-                    case ETypeSimCardStatus.Disable:
+                    case ETypeSimCardStatus.FullLock:
                         term.PIN_PUK_CODE = string.Empty;
                         gdTerminalList.SetData(term.ROW_INDEX, (int)_EField.SIM_PIN_CODE_CHANGE_CURRENT_PIN_PUK_CODE, term.PIN_PUK_CODE);
                         term.NEW_PIN_CODE = string.Empty;

@@ -13,7 +13,7 @@ namespace SupportTool.Ixg.Displays
     using DravoDex.Net.System.Data.Common;
     using QuaviLin.Commons;
     using QuaviLin.Entities.Setting;
-    using QuaviLin.IxgConsts;
+    using static QuaviLin.IxgConsts;
     using SupportTool.Commons;
     using SupportTool.ConfigFiles;
     using SupportTool.Controls;
@@ -145,9 +145,9 @@ namespace SupportTool.Ixg.Displays
         /// <param name="sqlConn">DBコネクション</param>
         private void _DataLoad(SQLiteConnection sqlConn)
         {
-            // Only terminals of the external-device kind are loaded; every other list in this
+            // Only IxgDm7 terminals are loaded; every other list in this
             // screen is built from this set.
-            _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0} IN ({1})", "TERM_KBN", (int)SSConst.ETermItemTab.ExternalDevice)).ToList();
+            _oldTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0} IN ({1})", "TERM_KBN", (int)EDeviceKbn.IxgDm7)).ToList();
             _oldUnlockTenkeyList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_UNLOCK_TENKEY>(sqlConn).ToList();
 
             _electricUnlockInfoList = new List<ElectricUnlockInfoDm7>();
@@ -200,7 +200,7 @@ namespace SupportTool.Ixg.Displays
             // DoSave.
             foreach (var termDm7 in _editTermList)
             {
-                foreach (var room in SystemDataList.RoomList.Where(x => x.ROOM_KBN != (int)SSConst.ERoomKbn.Building).ToList())
+                foreach (var room in SystemDataList.RoomList.Where(x => x.ROOM_KBN != (int)ERoomKbn.Entrance).ToList())
                 {
                     if (!_editUnlockTenkeyList.Any(x => x.UnlockTenkey.ROOM_ID == room.ROOM_ID && x.UnlockTenkey.TERM_ID == termDm7.TERM_ID))
                     {
@@ -242,11 +242,11 @@ namespace SupportTool.Ixg.Displays
         private void _SelectPanelParamInit()
         {
             var parts = new IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton();
-            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ERow.ComboBox1, SSConstLanguage.LanguageData.Get("PANEL_GRP_SETTING_TARGET_TERM_DISPLAY"));
-            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ERow.Label1, SSConstLanguage.LanguageData.Get("PANEL_LBL_TOU_NO_NAME"));
-            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ERow.Label2, SSConstLanguage.LanguageData.Get("PANEL_LBL_TERM_NO_NAME"));
-            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ERow.BtnAction, SSConstLanguage.LanguageData.Get("PANEL_BTN_DISPLAY"));
-            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ERow.Label4, SSConstLanguage.LanguageData.Get("PANEL_LBL_UNLOCK_DIGIT_NUM"));
+            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ELabelIndexTwoComboBoxOneTextBoxWithThreeActionButton.Group, SSConstLanguage.LanguageData.Get("PANEL_GRP_SETTING_TARGET_TERM_DISPLAY"));
+            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ELabelIndexTwoComboBoxOneTextBoxWithThreeActionButton.ComboBox1, SSConstLanguage.LanguageData.Get("PANEL_LBL_TOU_NO_NAME"));
+            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ELabelIndexTwoComboBoxOneTextBoxWithThreeActionButton.ComboBox2, SSConstLanguage.LanguageData.Get("PANEL_LBL_TERM_NO_NAME"));
+            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ELabelIndexTwoComboBoxOneTextBoxWithThreeActionButton.Button1, SSConstLanguage.LanguageData.Get("PANEL_BTN_DISPLAY"));
+            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ELabelIndexTwoComboBoxOneTextBoxWithThreeActionButton.TextBox1, SSConstLanguage.LanguageData.Get("PANEL_LBL_UNLOCK_DIGIT_NUM"));
             // 解錠キー桁数初期化
             _txtUnlockDigitNum = parts._textBoxList[(int)_ETouTermTypePartsTextBoxIndex.UnlockDigitNum];
             _txtUnlockDigitNum.KeyName = SG_TENKEY_UNLOCK_DIGIT_TENKEY_UNLOCK_DIGIT_NUM;
@@ -256,8 +256,8 @@ namespace SupportTool.Ixg.Displays
             parts.AddNumericStyleTextBox(0);
             _txtUnlockDigitNum.TextChanged += _UnlockKeyDigitNumTextBoxTextChanged;
             _txtUnlockDigitNum.Leave += _UnlockKeyDigitNumTextBoxLeave;
-            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ERow.BtnAction2, SSConstLanguage.LanguageData.Get("PANEL_BTN_UNLOCK_KEY_ADD"));
-            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ERow.BtnAction3, SSConstLanguage.LanguageData.Get("PANEL_BTN_UNLOCK_KEY_DEL"));
+            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ELabelIndexTwoComboBoxOneTextBoxWithThreeActionButton.Button2, SSConstLanguage.LanguageData.Get("PANEL_BTN_UNLOCK_KEY_ADD"));
+            parts.LabelSet((int)IxgSelectPanelPartsTwoComboBoxOneTextBoxWithThreeActionButton.ELabelIndexTwoComboBoxOneTextBoxWithThreeActionButton.Button3, SSConstLanguage.LanguageData.Get("PANEL_BTN_UNLOCK_KEY_DEL"));
             // 各種データソースの登録
             parts.ComboBoxDataSourceSet((int)_ETouTermTypePartsComboBoxIndex.TouNo, SystemDataList.TouList.ToDictionary(x => x.TOU_ID.ToString(), x => x.FullText()));
             // The terminal list starts empty and is filled only when a building is chosen.

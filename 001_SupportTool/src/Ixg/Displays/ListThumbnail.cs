@@ -7,13 +7,13 @@ using C1.Win.C1FlexGrid;
 using DravoDex.Net.Application;
 using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.Commons;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;
-using SupportTool.Ixg.Models.ThumbnailDataCommon;
+using static SupportTool.Ixg.Models.ThumbnailDataCommon;
 using SupportTool.Sql;
 using DravoDex.Net.System.Data;
 using DravoDex.Net.System.Data.Common;
@@ -22,7 +22,7 @@ using System.Drawing;
 using SupportTool.Ixg.ConfigFiles;
 using System.Text;
 using SupportTool.Controls;
-using LanguageData = SupportTool.Commons.SSConstLanguage.LanguageData;
+using static SupportTool.Commons.SSConstLanguage;
 
 namespace SupportTool.Ixg.Displays
 {
@@ -144,7 +144,7 @@ namespace SupportTool.Ixg.Displays
         {
             // Only terminals of the thumbnail kind are listed. All thumbnails are fetched once and
             // split per terminal in ListItem.
-            this._termList = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0}={1}", nameof(M_TERM.TERM_KBN), (int)TERM_KBN.THUMBNAIL));
+            this._termList = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, string.Format("{0}={1}", nameof(M_TERM.TERM_KBN), (int)EDeviceKbn.IxgDm7));
             var thumbnailList = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<ThumbnailInfo>(sqlConn);
 
             // Grid row i maps to _dispItemList[i - Rows.Fixed], so this list and the rows added in

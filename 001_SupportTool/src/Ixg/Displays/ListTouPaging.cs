@@ -10,7 +10,6 @@ using QuaviLin.Controls;
 using QuaviLin.Entities.Setting;
 
 using SupportTool.Commons;
-using SupportTool.Commons.Attributes;
 using SupportTool.ConfigFiles;
 using SupportTool.Controls;
 using SupportTool.Dialogs;
@@ -18,7 +17,6 @@ using SupportTool.Displays;
 using SupportTool.Ixg.Commons;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
-using SupportTool.Ixg.Controls.Utilities;
 using SupportTool.Sql;
 
 using System;
@@ -184,9 +182,9 @@ namespace SupportTool.Ixg.Displays
 		{
 			// This holds the paging records for every tower. Readers filter it by tower and
 			// terminal.
-			this._oldTouPagingList = M_TERM.SelectFetchToNewInstances< T_TOU_PAGING>( sqlConn );
+			this._oldTouPagingList = NorveviaDbEntityLight.SelectFetchToNewInstances< T_TOU_PAGING>( sqlConn );
 
-			List<M_TERM> terms = M_TERM.SelectFetchToNewInstances<M_TERM>(sqlConn);
+			List<M_TERM> terms = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn);
 
 			// Rows are the terminals that pass CanTouPaging, and columns the ones that pass
 			// CanCallTouPaging.
@@ -372,11 +370,11 @@ namespace SupportTool.Ixg.Displays
 				this.gdBase.Cols[6].Editor.Text = SSConstLanguage.LanguageData.SelTermLblDisplayTitle;
 
 				//アドレス情報取得
-				SSCommon.SettingDataInit(out data);
+				SSCommon.SettingDataInit(ref data);
 
 				oldAddress = new Dictionary<string, List<string>>();
 
-				SSCommon.DBAddressBookDataRead(sqlConn, termRow.Term.TERM_NO_CD, out oldAddress);
+				SSCommon.DBAddressBookDataRead(sqlConn, termRow.Term.TERM_NO_CD, ref oldAddress);
 
 				data.AddressBook = oldAddress;
 
@@ -1242,7 +1240,7 @@ namespace SupportTool.Ixg.Displays
 						// The screen values are compared with the database values, and rows are
 						// updated, added or deleted to match. Commit or rollback happens here,
 						// inside the transaction delegate.
-						T_TOU_PAGING.OldNewUpdate(sqlConn, oldList, newList);
+						NorveviaDbEntityLight.OldNewUpdate(sqlConn, oldList, newList);
 
 						trans.Commit();
 					}
@@ -1255,7 +1253,7 @@ namespace SupportTool.Ixg.Displays
 				});
 
 				//更新後のデータを取りなおす。
-				this._oldTouPagingList = M_TERM.SelectFetchToNewInstances<T_TOU_PAGING>(sqlConn);
+				this._oldTouPagingList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_TOU_PAGING>(sqlConn);
 
 				// 編集フラグクリア
 				this.gdBase.CellsEditClear();
@@ -1382,9 +1380,9 @@ namespace SupportTool.Ixg.Displays
 							return true;
 						}
 
-						SSCommon.SettingDataInit(out oldData);
+						SSCommon.SettingDataInit(ref oldData);
 
-						SSCommon.SettingDataInit(out data);
+						SSCommon.SettingDataInit(ref data);
 
 						SSCommon.IsDBDataMinimumRead(sqlConn, termNoRow, ref oldData, "CU_CONTACT_INPUT_1_NAME", false, null);
 

@@ -1,3 +1,4 @@
+using DravoDex.Net.System.Data.Common;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;
 using SupportTool.Ixg.Models;
@@ -51,9 +52,9 @@ namespace SupportTool.Ixg.Displays
                 InitializeComponent();
                 Ixg.Controls.ControlExtensions.FontInit(this);
 
-                this.Text = Commons.SSConstLanguage.LanguageData.Get("SG_UNLOCK_CARD_BULK_TITLE")
+                this.Text = SupportTool.Commons.SSConstLanguage.LanguageData.Get("SG_UNLOCK_CARD_BULK_TITLE")
                         + "] - ["
-                        + Commons.SSConstLanguage.LanguageData.SysLblSysName
+                        + SupportTool.Commons.SSConstLanguage.LanguageData.SysLblSysName
                         + SupportTool.ConfigFiles.MainDataList.SystemData.SystemName;
 
                 // @@@ DB内容を取得
@@ -78,8 +79,8 @@ namespace SupportTool.Ixg.Displays
                 _CautionListSet(
                     new[]
                     {
-                        Commons.SSConstLanguage.LanguageData.Get("SG_LBL_UNLOCK_CARD_FORMAT_ANNOTATION") + System.Environment.NewLine
-                        , Commons.SSConstLanguage.LanguageData.Get("SG_LBL_UNLOCK_CARD_FACILITY_CD_ANNOTATION"),
+                        SupportTool.Commons.SSConstLanguage.LanguageData.Get("SG_LBL_UNLOCK_CARD_FORMAT_ANNOTATION") + System.Environment.NewLine
+                        , SupportTool.Commons.SSConstLanguage.LanguageData.Get("SG_LBL_UNLOCK_CARD_FACILITY_CD_ANNOTATION"),
                     });
 
                 // SG情報
@@ -88,7 +89,7 @@ namespace SupportTool.Ixg.Displays
             catch (Exception ex)
             {
                 DravoDex.Net.Application.AppCommon.Logger.Error(ex, ex.Message);
-                Commons.SSCommon.MessageError(ex.Message);
+                SupportTool.Commons.SSCommon.MessageError(ex.Message);
             }
             finally
             {
@@ -183,7 +184,7 @@ namespace SupportTool.Ixg.Displays
                 gridRow[(int)EField.SG_UNLOCK_CARD_BULK_USER_NM] = room.ROOM_NM;
 
                 // タイトル列の色変更
-                gdBase.GetCellRange(gridRow.Index, (int)EField.SG_UNLOCK_CARD_BULK_USER_NM).StyleNew.BackColor = Commons.SSConst.m_TitleGridColor;
+                gdBase.GetCellRange(gridRow.Index, (int)EField.SG_UNLOCK_CARD_BULK_USER_NM).StyleNew.BackColor = SupportTool.Commons.SSConst.m_TitleGridColor;
 
                 var cardBulkRoom = this._oldCardBulkList.FirstOrDefault(x => x.CARD_BASE_ROOM_ID == room.ROOM_ID) // 室の一括登録解錠カード情報を取得(なければnull)
                         ?? new QuaviLin.Entities.Setting.M_CARD_BASE();
@@ -223,7 +224,7 @@ namespace SupportTool.Ixg.Displays
 
             for (int i = 1; i <= 10; i++)
             {
-                row[GetColName((int)EField.SG_UNLOCK_CARD_BULK_NO, i)] = UnlockCardCommon.GetPlainCardNo(cardBulk, nameof(QuaviLin.Entities.Setting.M_CARD_BASE.CARD_BASE_NO), i);
+                row[GetColName((int)EField.SG_UNLOCK_CARD_BULK_NO, i)] = UnlockCardCommon.GetPlainCardNo(cardBulk, "CARD_BASE_NO", i);
             }
         }
 
@@ -272,16 +273,16 @@ namespace SupportTool.Ixg.Displays
 
                     // The edit flag is only ever set here, never cleared. Choosing the loaded
                     // format again leaves the flag as it is.
-                    if (!Commons.SSCommon.g_EditFlag && this._oldCardFormatBase.BASE_UNLCOK_CARD_FORMAT_KBN != intVal)
+                    if (!SupportTool.Commons.SSCommon.g_EditFlag && this._oldCardFormatBase.BASE_UNLCOK_CARD_FORMAT_KBN != intVal)
                     {
-                        Commons.SSCommon.g_EditFlag = true;
+                        SupportTool.Commons.SSCommon.g_EditFlag = true;
                     }
                 }
             }
             catch (Exception ex)
             {
                 DravoDex.Net.Application.AppCommon.Logger.Error(ex, ex.Message);
-                Commons.SSCommon.MessageError(ex.Message);
+                SupportTool.Commons.SSCommon.MessageError(ex.Message);
             }
         }
 
@@ -315,7 +316,7 @@ namespace SupportTool.Ixg.Displays
             catch (Exception ex)
             {
                 DravoDex.Net.Application.AppCommon.Logger.Error(ex, ex.Message);
-                Commons.SSCommon.MessageError(ex.Message);
+                SupportTool.Commons.SSCommon.MessageError(ex.Message);
             }
             finally
             {
@@ -338,15 +339,15 @@ namespace SupportTool.Ixg.Displays
 
                 // Compared with the stored decrypted code, so leaving the box unchanged does not
                 // mark the screen as edited.
-                if (!Commons.SSCommon.g_EditFlag && Models.DecryptDPAPIUtil.Decrypt(this._oldCardFormatBase.BASE_UNLOCK_CARD_FACILITY_CD_CIPHER_TEXT) != textBox.Text)
+                if (!SupportTool.Commons.SSCommon.g_EditFlag && Models.DecryptDPAPIUtil.Decrypt(this._oldCardFormatBase.BASE_UNLOCK_CARD_FACILITY_CD_CIPHER_TEXT) != textBox.Text)
                 {
-                    Commons.SSCommon.g_EditFlag = true;
+                    SupportTool.Commons.SSCommon.g_EditFlag = true;
                 }
             }
             catch (Exception exception)
             {
                 DravoDex.Net.Application.AppCommon.Logger.Error(exception, exception.Message);
-                Commons.SSCommon.MessageError(exception.Message);
+                SupportTool.Commons.SSCommon.MessageError(exception.Message);
             }
         }
         #endregion
@@ -412,7 +413,7 @@ namespace SupportTool.Ixg.Displays
                             newCard.CARD_GROUP_NM = cardBulk.CARD_BASE_GROUP_NM;
                         }
 
-                        UnlockCardCommon.CopyCardNo(newCard, cardBulk, nameof(newCard.CARD_NO), nameof(cardBulk.CARD_BASE_NO));
+                        UnlockCardCommon.CopyCardNo(newCard, cardBulk, "CARD_NO", "CARD_BASE_NO");
 
                         return newCard;
                     }).ToList();
@@ -429,7 +430,7 @@ namespace SupportTool.Ixg.Displays
                                                             ).ToList();
 
                         List<SupportTool.ConfigFiles.DBTerminalData> terminalSettingList = null;
-                        Commons.SSCommon.DBContactOuntputUsageRead(sqlConn, sg.TERM_NO_CD, ref terminalSettingList);
+                        SupportTool.Commons.SSCommon.DBContactOuntputUsageRead(sqlConn, sg.TERM_NO_CD, ref terminalSettingList);
                         // A missing key, or any value other than "4", gives false. In that case
                         // new cards get CONTACT_OUTPUT1 = 2; otherwise the field keeps the new
                         // entity's default.
@@ -449,7 +450,7 @@ namespace SupportTool.Ixg.Displays
                                 regCard.CARD_GROUP_NM = cardBulk.CARD_BASE_GROUP_NM;
                             }
 
-                            UnlockCardCommon.CopyCardNo(regCard, cardBulk, nameof(regCard.CARD_NO), nameof(cardBulk.CARD_BASE_NO));
+                            UnlockCardCommon.CopyCardNo(regCard, cardBulk, "CARD_NO", "CARD_BASE_NO");
 
                             if (!isVer3)
                             {
@@ -474,7 +475,7 @@ namespace SupportTool.Ixg.Displays
                     });
 
                     // 処理完了メッセージ
-                    Commons.SSCommon.MessageComplete(Commons.MessageCommon.MsgCompUpdate);
+                    SupportTool.Commons.SSCommon.MessageComplete(SupportTool.Commons.MessageCommon.MsgCompUpdate);
                 }
 
                 // Reached after a push or a cancelled dialog; an OK with no selection returns
@@ -537,13 +538,13 @@ namespace SupportTool.Ixg.Displays
                             newCardBulk.CARD_BASE_GROUP_NM = card.CARD_GROUP_NM;
                         }
 
-                        UnlockCardCommon.CopyCardNo(newCardBulk, card, nameof(newCardBulk.CARD_BASE_NO), nameof(card.CARD_NO));
+                        UnlockCardCommon.CopyCardNo(newCardBulk, card, "CARD_BASE_NO", "CARD_NO");
 
                         newCardBulkList.Add(newCardBulk);
                     }
 
                     // 確認
-                    if (Commons.SSCommon.MessageQuestion(Commons.SSConstLanguage.LanguageData.Get("MSG_CONF_UNLOCK_CARD_READ")) != DialogResult.Yes)
+                    if (SupportTool.Commons.SSCommon.MessageQuestion(SupportTool.Commons.SSConstLanguage.LanguageData.Get("MSG_CONF_UNLOCK_CARD_READ")) != DialogResult.Yes)
                     {
                         // Declining returns before any write or redraw. The lists built above are
                         // simply dropped.
@@ -571,7 +572,7 @@ namespace SupportTool.Ixg.Displays
                     });
 
                     // 処理完了メッセージ
-                    Commons.SSCommon.MessageComplete(Commons.SSConstLanguage.LanguageData.Get("MSG_COM_COMP_READING"));
+                    SupportTool.Commons.SSCommon.MessageComplete(SupportTool.Commons.SSConstLanguage.LanguageData.Get("MSG_COM_COMP_READING"));
                 } // if end
 
                 // ----------------------------
@@ -632,14 +633,14 @@ namespace SupportTool.Ixg.Displays
 
             for (int r = gdBase.Rows.Fixed; r < gdBase.Rows.Count; r++)
             {
-                if (Commons.SSCommon.TryParseBoolean(gdBase.GetData(r, "EDIT_ROW")))
+                if (SupportTool.Commons.SSCommon.TryParseBoolean(gdBase.GetData(r, "EDIT_ROW")))
                 {
                     // グリッドのIDが存在するならそれを取る
-                    var newCardBulk = _oldCardBulkList.FirstOrDefault(x => x.CARD_BASE_ID == Commons.SSCommon.TryParseInt64(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_ID)))
+                    var newCardBulk = _oldCardBulkList.FirstOrDefault(x => x.CARD_BASE_ID == SupportTool.Commons.SSCommon.TryParseInt64(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_ID)))
                             ?? new QuaviLin.Entities.Setting.M_CARD_BASE();
 
                     // 室が存在するか
-                    var room = ConfigFiles.SystemDataList.RoomList.FirstOrDefault(x => x.ROOM_NO_CD == Commons.SSCommon.TryParseString(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_ROOM_NO)) && ConfigFiles.SystemDataList.TouDic[x.TOU_ID].TOU_NO_CD == Commons.SSCommon.TryParseString(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_TOU_NO)));
+                    var room = ConfigFiles.SystemDataList.RoomList.FirstOrDefault(x => x.ROOM_NO_CD == SupportTool.Commons.SSCommon.TryParseString(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_ROOM_NO)) && ConfigFiles.SystemDataList.TouDic[x.TOU_ID].TOU_NO_CD == SupportTool.Commons.SSCommon.TryParseString(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_TOU_NO)));
                     // Group rows have an empty TOU_NO cell and the group label in ROOM_NO, so no
                     // room matches them. A row counts as a room only when both its building number
                     // and its room number match. For a group, the number is recovered by stripping
@@ -651,8 +652,8 @@ namespace SupportTool.Ixg.Displays
                         // ※室が存在しない場合はグループ
 
                         // グループ番号//室番の文字列は削除
-                        newCardBulk.CARD_BASE_GROUP_NO = Commons.SSCommon.TryParseInt32(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_ROOM_NO).ToString().Replace(Commons.SSConstLanguage.LanguageData.Get("DEFAULT_CARD_GROUP_NAME"), string.Empty));
-                        newCardBulk.CARD_BASE_GROUP_NM = Commons.SSCommon.TryParseString(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_USER_NM));
+                        newCardBulk.CARD_BASE_GROUP_NO = SupportTool.Commons.SSCommon.TryParseInt32(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_ROOM_NO).ToString().Replace(SupportTool.Commons.SSConstLanguage.LanguageData.Get("DEFAULT_CARD_GROUP_NAME"), string.Empty));
+                        newCardBulk.CARD_BASE_GROUP_NM = SupportTool.Commons.SSCommon.TryParseString(gdBase.GetData(r, (int)EField.SG_UNLOCK_CARD_BULK_USER_NM));
                     }
                     else
                     {
@@ -662,10 +663,10 @@ namespace SupportTool.Ixg.Displays
 
                     for (int i = 1; i <= 10; i++)
                     {
-                        var cardNoStr = Commons.SSCommon.TryParseString(gdBase.GetData(r, gdBase.Cols[GetColName((int)EField.SG_UNLOCK_CARD_BULK_NO, i)].Index));
+                        var cardNoStr = SupportTool.Commons.SSCommon.TryParseString(gdBase.GetData(r, gdBase.Cols[GetColName((int)EField.SG_UNLOCK_CARD_BULK_NO, i)].Index));
                         // Numbers are normalized through long, so "007" is stored as "7". Empty or
                         // non-numeric cells store an empty number.
-                        UnlockCardCommon.SetCipherCardNo(ref newCardBulk, nameof(newCardBulk.CARD_BASE_NO), i, long.TryParse(cardNoStr, out long newCardNo) ? newCardNo.ToString() : string.Empty);
+                        UnlockCardCommon.SetCipherCardNo(ref newCardBulk, "CARD_BASE_NO", i, long.TryParse(cardNoStr, out long newCardNo) ? newCardNo.ToString() : string.Empty);
                     }
 
                     // Only edited rows are saved. The old side given to OldNewUpdate is narrowed
@@ -768,7 +769,7 @@ namespace SupportTool.Ixg.Displays
                     int colNum = gdBase.Cols[GetColName((int)EField.SG_UNLOCK_CARD_BULK_NO, c)].Index;
 
                     // カード番号
-                    if ((long.TryParse(Commons.SSCommon.TryParseString(gdBase.GetData(r, colNum)), out long cardNo)) // 代入は見にくいが、TryParseString を再びかけることもないので
+                    if ((long.TryParse(SupportTool.Commons.SSCommon.TryParseString(gdBase.GetData(r, colNum)), out long cardNo)) // 代入は見にくいが、TryParseString を再びかけることもないので
                             )
                     {
                         // Empty or non-numeric cells are skipped, so they are never range-checked
@@ -783,7 +784,7 @@ namespace SupportTool.Ixg.Displays
                             // range.
                             gdBase.SetCellErrorState(r, colNum);
                             // errMsg keeps only the last message set.
-                            errMsg = Commons.MessageCommon.MsgWarListUpdate;
+                            errMsg = SupportTool.Commons.MessageCommon.MsgWarListUpdate;
                             hasErr = true;
                         }
 
@@ -801,13 +802,13 @@ namespace SupportTool.Ixg.Displays
             // 重複チェック
             foreach (var card in cardInfoList.Where(x => cardInfoList.Count(y => x.CardNo == y.CardNo) > 1)) // 重複しているカードの行列をエラー状態にする（重複以外の場所が色塗ってあるかは、チェックしない。理由はダイアログ側と表示を合わせたいから）
             {
-                if (gdBase.GetCellRange(card.RowIndex, card.ColIndex).StyleDisplay.BackColor != Commons.SSConst.m_ColorErr) // 入力チェックで引っかかっていた場合は色を変えないようにする
+                if (gdBase.GetCellRange(card.RowIndex, card.ColIndex).StyleDisplay.BackColor != SupportTool.Commons.SSConst.m_ColorErr) // 入力チェックで引っかかっていた場合は色を変えないようにする
                 {
                     gdBase.SetCellErrorState(card.RowIndex, card.ColIndex);
                 }
 
                 // If any duplicate exists, this message replaces a range message set above.
-                errMsg = Commons.SSConstLanguage.LanguageData.Get("MSG_ERR_DUPLICATE_CARD_NUM");
+                errMsg = SupportTool.Commons.SSConstLanguage.LanguageData.Get("MSG_ERR_DUPLICATE_CARD_NUM");
                 hasErr = true;
             }
 
@@ -821,7 +822,7 @@ namespace SupportTool.Ixg.Displays
         private void StandardCheck(int rowIndex, EField colField, ref string errMsg, ref bool hasErr)
         {
             // 入力値
-            string inputVal = Commons.SSCommon.TryParseString(gdBase.GetData(rowIndex, (int)colField));
+            string inputVal = SupportTool.Commons.SSCommon.TryParseString(gdBase.GetData(rowIndex, (int)colField));
 
             if (colField == EField.SG_UNLOCK_CARD_BULK_USER_NM)
             {

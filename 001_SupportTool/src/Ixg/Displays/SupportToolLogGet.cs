@@ -55,7 +55,7 @@ namespace SupportTool.Ixg.Displays
 			this.InitializeControlsLabel();
 
 			// タイトル動的設定
-			Text = $"{SSConstLanguage.LanguageData.Get("SUPPORT_TOOL_LOG_GET_TITLE")}] - [{SSConstLanguage.LanguageData.SysLblSysName}{ConfigFiles.MainDataList.SystemData.SystemName}";
+			Text = $"{SSConstLanguage.LanguageData.Get("SUPPORT_TOOL_LOG_GET_TITLE")}] - [{SSConstLanguage.LanguageData.SysLblSysName}{SupportTool.ConfigFiles.MainDataList.SystemData.SystemName}";
 		}
 
 

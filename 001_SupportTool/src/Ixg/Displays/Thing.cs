@@ -114,12 +114,12 @@ namespace SupportTool.Ixg.Displays
             Boolean isValue = _oldThing.AWS_PROPERTY_ID == 0;
             cmbGCM_NEWSYS_THING_COUNTRY.Enabled = isValue;
             btnGCM_NEWSYS_THING_COUNTRY_GET.Enabled = !isValue && string.IsNullOrEmpty(thing.THING_COUNTRY_CD);
-            _thingInputSupport.AddressValueSet(1, thing.THING_ADDRESS_TEXT);
-            _thingInputSupport.AddressValueSet(2, thing.THING_ADDRESS_2_TEXT);
-            _thingInputSupport.AddressValueSet(3, thing.THING_ADDRESS_3_TEXT);
-            _thingInputSupport.AddressValueSet(4, thing.THING_ADDRESS_4_TEXT);
-            _thingInputSupport.AddressValueSet(5, thing.THING_ADDRESS_5_TEXT);
-            _thingInputSupport.AddressValueSet(6, thing.THING_ADDRESS_6_TEXT);
+            _thingInputSupport.AddressValueSet(ThingInputSupport.EAddressIndex.Address1, thing.THING_ADDRESS_TEXT);
+            _thingInputSupport.AddressValueSet(ThingInputSupport.EAddressIndex.Address2, thing.THING_ADDRESS_2_TEXT);
+            _thingInputSupport.AddressValueSet(ThingInputSupport.EAddressIndex.Address3, thing.THING_ADDRESS_3_TEXT);
+            _thingInputSupport.AddressValueSet(ThingInputSupport.EAddressIndex.Address4, thing.THING_ADDRESS_4_TEXT);
+            _thingInputSupport.AddressValueSet(ThingInputSupport.EAddressIndex.Address5, thing.THING_ADDRESS_5_TEXT);
+            _thingInputSupport.AddressValueSet(ThingInputSupport.EAddressIndex.Address6, thing.THING_ADDRESS_6_TEXT);
 
             txtGCM_NEWSYS_THING_PHONE_NO_1.Text = thing.THING_PHONE_NO_1_TEXT;
             txtGCM_NEWSYS_THING_PHONE_NO_2.Text = thing.THING_PHONE_NO_2_TEXT;
@@ -350,12 +350,12 @@ namespace SupportTool.Ixg.Displays
                           newThing.THING_NM             = thingNameNew.Trim();
                           // With no selection, an empty string is stored instead of null.
                           newThing.THING_COUNTRY_CD     = cmbGCM_NEWSYS_THING_COUNTRY.SelectedValue?.ToString() ?? string.Empty;
-                          newThing.THING_ADDRESS_TEXT   = _thingInputSupport.AddressValueGet(1);
-                          newThing.THING_ADDRESS_2_TEXT = _thingInputSupport.AddressValueGet(2);
-                          newThing.THING_ADDRESS_3_TEXT = _thingInputSupport.AddressValueGet(3);
-                          newThing.THING_ADDRESS_4_TEXT = _thingInputSupport.AddressValueGet(4);
-                          newThing.THING_ADDRESS_5_TEXT = _thingInputSupport.AddressValueGet(5);
-                          newThing.THING_ADDRESS_6_TEXT = _thingInputSupport.AddressValueGet(6);
+                          newThing.THING_ADDRESS_TEXT   = _thingInputSupport.AddressValueGet(ThingInputSupport.EAddressIndex.Address1);
+                          newThing.THING_ADDRESS_2_TEXT = _thingInputSupport.AddressValueGet(ThingInputSupport.EAddressIndex.Address2);
+                          newThing.THING_ADDRESS_3_TEXT = _thingInputSupport.AddressValueGet(ThingInputSupport.EAddressIndex.Address3);
+                          newThing.THING_ADDRESS_4_TEXT = _thingInputSupport.AddressValueGet(ThingInputSupport.EAddressIndex.Address4);
+                          newThing.THING_ADDRESS_5_TEXT = _thingInputSupport.AddressValueGet(ThingInputSupport.EAddressIndex.Address5);
+                          newThing.THING_ADDRESS_6_TEXT = _thingInputSupport.AddressValueGet(ThingInputSupport.EAddressIndex.Address6);
                           newThing.THING_PHONE_NO_1_TEXT = txtGCM_NEWSYS_THING_PHONE_NO_1.Text;
                           newThing.THING_PHONE_NO_2_TEXT = txtGCM_NEWSYS_THING_PHONE_NO_2.Text;
                           newThing.THING_NOTE_TEXT = txtGCM_NEWSYS_THING_NOTE.Text;
@@ -493,10 +493,10 @@ namespace SupportTool.Ixg.Displays
             // not listed throws.
             switch (_thingInputSupport.PostalCodeCheck(out var errItemName, out Control errFocus))
             {
-                case ThingInputSupport.EPostalCodeCheckResult.Ok:
+                case ThingInputSupport.EPostalCodeCheckResult.OK:
                     break;
-                case ThingInputSupport.EPostalCodeCheckResult.AysUp:
-                case ThingInputSupport.EPostalCodeCheckResult.Russian:
+                case ThingInputSupport.EPostalCodeCheckResult.NG_ThingAddress1Empty:
+                case ThingInputSupport.EPostalCodeCheckResult.NG_CountryAndZipNotFound:
                     errMsg = string.Format(SSConstLanguage.LanguageData.Get("MSG_COM_ERR_INPUT"), errItemName);
                     return true; // エラー
                 default:

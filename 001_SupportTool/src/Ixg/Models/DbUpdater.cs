@@ -413,6 +413,7 @@ namespace SupportTool.Ixg.Models
 						break;
 
 					case DB_VERSION_0500_0047:
+					case DB_VERSION_0500_0048:
 						UpdateToProtectDPAPI(sqlConnDst, patch.Version);
 						break;
 				}

@@ -2,7 +2,7 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.ConfigFiles;
@@ -1123,8 +1123,8 @@ namespace SupportTool.Ixg.Models
             if (fileOutput)
             {
                 // Mobile-call entries through the gateway are added only for release series before
-                // Ver1_7.
-                if (QuaviLin.Commons.Device.ReleaseSeries(myDeviceKind) < EVersion.Ver1_7)
+                // IxgPhase1A.
+                if (QuaviLin.Commons.Device.ReleaseSeries(myDeviceKind) < EVersion.IxgPhase1A)
                 {
                     // ToArray runs the iterator. Its skip logs are written only at this point, not
                     // when the method is called.
@@ -1493,10 +1493,10 @@ namespace SupportTool.Ixg.Models
                     fileDataList.Add(
                         SSCommon.CreateFileFormatLine(keyName, MobileCallTermNoGet(makeParam.Thing, makeParam.TouList, (EDeviceKbn)termTouRoom.Term.TERM_KBN, myTou.TOU_NO_CD, myRoom.ROOM_NO_CD)));
                     var deviceKind = (EDeviceKbn)Enum.Parse(typeof(EDeviceKbn), termTouRoom.Term.TERM_KBN.ToString());
-                    // Before Ver1_7 the database gets the empty converted value and the method
-                    // returns here. Ver1_7 and later continue, so the file can get a second line
+                    // Before IxgPhase1A the database gets the empty converted value and the method
+                    // returns here. IxgPhase1A and later continue, so the file can get a second line
                     // for this key.
-                    if (QuaviLin.Commons.Device.ReleaseSeries(deviceKind) < EVersion.Ver1_7)
+                    if (QuaviLin.Commons.Device.ReleaseSeries(deviceKind) < EVersion.IxgPhase1A)
                     {
                         dbInsertSqlList.Add(new NewixTermTable(keyName, SSCommon.DBGetTable(sqlConn, string.Empty)));
                         return;
@@ -1585,9 +1585,9 @@ namespace SupportTool.Ixg.Models
         private static string _DeviceTypeNoDowngrade(string myDeviceTypeNo, string deviceTypeNo)
         {
             EDeviceKbn myTermKind = (EDeviceKbn)Enum.Parse(typeof(EDeviceKbn), myDeviceTypeNo);
-            // Ver1_0 series devices do not use the downgrade table. They write "2" when ItemFlag
+            // Ix series devices do not use the downgrade table. They write "2" when ItemFlag
             // is "1" and write "1" otherwise.
-            if (QuaviLin.Commons.Device.ReleaseSeries(myTermKind) == EVersion.Ver1_0)
+            if (QuaviLin.Commons.Device.ReleaseSeries(myTermKind) == EVersion.Ix)
             {
                 // 送話器の有無で判断する
                 if (MainDataList.DeviceTypes[deviceTypeNo].ItemFlag == "1")

@@ -3,7 +3,7 @@ using DravoDex.Net.System.Data.Common;
 using DravoDex.Net.System.IO.FileSystem;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using QuaviLin.SettingData;
 using QuaviLin.SipServer.Entities;
 using QuaviLin.SupportTool;

@@ -1,3 +1,4 @@
+using SupportTool.Commons;
 using SupportTool.Transmissions;
 using static SupportTool.Transmissions.TransConst;
 
@@ -105,14 +106,14 @@ namespace SupportTool.Ixg.Models
                 ref strRecieveMessage,
                 null))
             {
-                // The reply fields are not in property order: index 3 is the host, 0 the user and
-                // 1 the password, and index 2 is not used.
+                // The reply fields are not in property order: index 3 is the host, 1 the user and
+                // 2 the password (both Base64), and index 0 is the command code.
                 return new FtpConnectionInfo(
                     strRecieveMessage[3],
                     ipAddress,
                     termNo,
-                    strRecieveMessage[0],
-                    strRecieveMessage[1]);
+                    SSCommon.Base64Decode(strRecieveMessage[1]),
+                    SSCommon.Base64Decode(strRecieveMessage[2]));
             }
 
             // Null means the station could not be asked or did not answer as expected, so callers

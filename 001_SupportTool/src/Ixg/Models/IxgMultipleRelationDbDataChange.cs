@@ -2,10 +2,9 @@ using DravoDex.Net.Application;
 using DravoDex.Net.System.Data.Common;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.IxgConsts;
+using static QuaviLin.IxgConsts;
 using SupportTool.Commons;
 using SupportTool.Ixg.ConfigFiles;
-using SupportTool.Ixg.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -394,7 +393,7 @@ namespace SupportTool.Ixg.Models
             }
             var quickSelectionList = NorveviaDbEntityLight.SelectFetchToNewInstances<T_QUICK_SELECTION>(
                 sqlConn,
-                $"{nameof(T_QUICK_SELECTION.TERM_ID)}={term.TERM_ID} AND {nameof(T_QUICK_SELECTION.QUICK_SELECTION_KBN)}={(int)EQuickSelectionKbn.User}")
+                $"{nameof(T_QUICK_SELECTION.TERM_ID)}={term.TERM_ID} AND {nameof(T_QUICK_SELECTION.QUICK_SELECTION_KBN)}={(int)ESgQuickSelectionKbn.Call}")
                 .ToList();
             if (quickSelectionList.Any())
             {

@@ -12,9 +12,8 @@ using DravoDex.Net.System.Data.Common;
 using DravoDex.Net.System.Exceptions;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
-using QuaviLin.Entities.Setting.Socket;
-using QuaviLin.IxgConsts;
-using QuaviLin.SettingData.NewixDb;
+using static QuaviLin.IxgConsts;
+using static QuaviLin.SettingData.NewixDb;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.Commons.Extension;
@@ -132,8 +131,8 @@ namespace SupportTool.Ixg.Models
             // A station counts as deleted when its TERM_ID no longer appears in the new list. The
             // IP phone lists below are split into added and deleted in the same way.
             var deleteTermsAsp = oldAspTerms.Where(x => newAspTerms.All(y => y.TERM_ID != x.TERM_ID)).ToArray();
-            var oldIpPhones = oldTerms.Where(x => x.TERM_KBN == (int) EDeviceKbn.SIP).ToArray();
-            var updIpPhones = newTerms.Where(x => x.TERM_KBN == (int) EDeviceKbn.SIP).ToArray();
+            var oldIpPhones = oldTerms.Where(x => x.TERM_KBN == (int) EDeviceKbn.IpPhone).ToArray();
+            var updIpPhones = newTerms.Where(x => x.TERM_KBN == (int) EDeviceKbn.IpPhone).ToArray();
 
             // 追加
             var newIpPhones = updIpPhones.Where(x => oldIpPhones.All(y => y.TERM_ID != x.TERM_ID)).ToList();
@@ -1283,7 +1282,7 @@ namespace SupportTool.Ixg.Models
                 TermName = SSCommon.TBDataListRead(ipTBDataList, "SI_IP_TERMINAL_NAME");
                 TermNameKana = SSCommon.TBDataListRead(ipTBDataList, "SI_IP_TERMINAL_KANA") ?? string.Empty;
                 Location = SSCommon.TBDataListRead(ipTBDataList, "SI_IP_TERMINAL_LOC") ?? string.Empty;
-                DeviceKbn = EDeviceKbn.SIP;
+                DeviceKbn = EDeviceKbn.IpPhone;
                 DeviceTypeName = Device.EnumToTypeName(DeviceKbn);
                 // IP phones have no table and are treated as extend mode on, so ToSystemExtendOn
                 // passes over them.

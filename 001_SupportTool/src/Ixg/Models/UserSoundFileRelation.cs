@@ -9,12 +9,11 @@ using SupportTool.Sql;
 using System.Linq;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
-using SupportTool.Ixg.Forms;
 using DravoDex.Net.System.Data.Common;
 using System.Data.Common;
 using System.Reflection;
 using QuaviLin.Commons;
-using QuaviLin.Commons.SettingFile;
+using static QuaviLin.Commons.SettingFile;
 
 namespace SupportTool.Ixg.Models
 {

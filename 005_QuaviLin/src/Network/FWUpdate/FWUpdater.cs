@@ -131,7 +131,8 @@ namespace QuaviLin.Network.FWUpdate
 			Canceled,
 			FWUpdateFailure,
 			PublicKeyRegistrationFailed,
-			NoPrivateKeyFile
+			NoPrivateKeyFile,
+			FWTypeNotMatched
 		}
 
 		public delegate void UpdateTaskStatusChangedAEventHandler(UpdateTaskStatus termInfo);
@@ -151,6 +152,9 @@ namespace QuaviLin.Network.FWUpdate
 		public List<int> MulticastDelay { get; set; } = new List<int>();
 
 		public string SftpUploadDirectory { get; set; } = "/home/root/valbeto/tmp/supportsoft/";
+
+		// Used when no public-key registration callback is given
+		public string SftpPrivateKeyFilePath { get; set; }
 
 		public bool SystemExtendMode { get; set; } = false;
 
@@ -773,8 +777,8 @@ namespace QuaviLin.Network.FWUpdate
 			IReadOnlyCollection<SftpUpdateTerm> updateTerms,
 			CpuType cpuType,
 			CancellationToken cancelToken,
-			SFTPUtil.RegisterPublicKeyCallback registerPublicKeyCallback,
-			SFTPUtil.DeleteRsaKeyPairCallback deleteRsaKeyPairCallback)
+			SFTPUtil.RegisterPublicKeyCallback registerPublicKeyCallback = null,
+			SFTPUtil.DeleteRsaKeyPairCallback deleteRsaKeyPairCallback = null)
 		{
 			var updateTaskStatuses = new List<UpdateTaskStatus>();
 			foreach (var term in updateTerms)
@@ -838,7 +842,7 @@ namespace QuaviLin.Network.FWUpdate
 									SftpUploadDirectory,
 							        firmwareFileName,
 									termInfo.TermInfo.TermNo,
-									registerPublicKeyCallback,
+									registerPublicKeyCallback ?? SFTPUtil.PrivateKeyFileCallback(SftpPrivateKeyFilePath, response.FtpUser),
 								    deleteRsaKeyPairCallback);
                             }
                             else

@@ -38,6 +38,11 @@ namespace QuaviLin.Network.QrCode
         public string SftpUploadDirectory { get; set; } = "/home/root/valbeto/tmp/supportsoft/";
 
         /// <summary>
+        /// 公開鍵登録コールバックがない時に使う秘密鍵ファイルのパス
+        /// </summary>
+        public string SftpPrivateKeyFilePath { get; set; }
+
+        /// <summary>
         /// 作業用の一時フォルダを取得、設定します。
         /// </summary>
         public string TempDirectory { get; set; } = "";
@@ -57,7 +62,7 @@ namespace QuaviLin.Network.QrCode
         /// <param name="registerPublicKeyCallback">SFTP用、公開鍵をデバイスへ登録する処理(ユーザIDとパスワード使用時はnull)</param>
         /// <param name="deleteRsaKeyPairCallback">SFTP用、RSAキーペアを削除する処理</param>
         /// <returns>送信タスクステータスリストを返すタスク。</returns>
-        public async Task<List<SendTaskStatus>> UpdateQrImageAsync(List<QrCodeSendTerm> terms, int concurrency, SFTPUtil.RegisterPublicKeyCallback registerPublicKeyCallback, SFTPUtil.DeleteRsaKeyPairCallback deleteRsaKeyPairCallback)
+        public async Task<List<SendTaskStatus>> UpdateQrImageAsync(List<QrCodeSendTerm> terms, int concurrency, SFTPUtil.RegisterPublicKeyCallback registerPublicKeyCallback = null, SFTPUtil.DeleteRsaKeyPairCallback deleteRsaKeyPairCallback = null)
         {
             // TempDirectory defaults to an empty string, so a caller must set it before every
             // update run; the check fails before any terminal is touched or any status object is
@@ -160,7 +165,7 @@ namespace QuaviLin.Network.QrCode
                                         // through the callbacks.
                                         if (ftp.FtpPassword == "")
                                         {
-                                            upload = SFTPUtil.UploadWithPrivateKey(termInfo.TermInfo.RemoteHost, imagePath, SftpUploadDirectory, "qrcode.png", termInfo.TermInfo.TermNo, registerPublicKeyCallback, deleteRsaKeyPairCallback);
+                                            upload = SFTPUtil.UploadWithPrivateKey(termInfo.TermInfo.RemoteHost, imagePath, SftpUploadDirectory, "qrcode.png", termInfo.TermInfo.TermNo, registerPublicKeyCallback ?? SFTPUtil.PrivateKeyFileCallback(SftpPrivateKeyFilePath, ftp.FtpUser), deleteRsaKeyPairCallback);
                                         }
                                         else
                                         {

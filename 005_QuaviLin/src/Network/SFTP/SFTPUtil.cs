@@ -37,6 +37,19 @@ namespace QuaviLin.Network.SFTP
         }
 
         /// <summary>
+        /// 登録コールバックがない時の代わり: 端末に登録済みの公開鍵と対になる秘密鍵ファイルを、応答のユーザー名で使う
+        /// </summary>
+        public static RegisterPublicKeyCallback PrivateKeyFileCallback(string privateKeyFilePath, string user)
+        {
+            return (string hostName, string termNo, out PrivateKeyFile privateKeyFile, string adminId, string adminPassword, ref string successAdminId, ref string successAdminPassword) =>
+            {
+                privateKeyFile = File.Exists(privateKeyFilePath) ? new PrivateKeyFile(privateKeyFilePath) : null;
+                successAdminId = user;
+                return privateKeyFile == null ? IxgConsts.EPublicKeyRegistrationStatus.NoPrivateKeyFile : IxgConsts.EPublicKeyRegistrationStatus.Success;
+            };
+        }
+
+        /// <summary>
         /// サーバ側と公開鍵認証情報をやり取りしてSFTPでファイル転送する
         /// </summary>
         public static async Task<SFTPUploadResult> UploadAsyncWithPrivateKey(IPAddress remoteHost, string uploadFilePath, string remotePath, string remoteFileName, string termNo, RegisterPublicKeyCallback registerPublicKeyCallback, DeleteRsaKeyPairCallback deleteRsaKeyPairCallback)
@@ -89,7 +102,7 @@ namespace QuaviLin.Network.SFTP
                 // NoPrivateKeyFile and after an exception. The registration status is passed along
                 // so the callback can decide what, if anything, to remove. If registration never
                 // set the admin credentials, they are still string.Empty here.
-                deleteRsaKeyPairCallback(remoteHost.ToString(), termNo, publicKeyRegistrationStatus, successAdminId, successAdminPassword);
+                deleteRsaKeyPairCallback?.Invoke(remoteHost.ToString(), termNo, publicKeyRegistrationStatus, successAdminId, successAdminPassword);
             }
             return result;
         }
@@ -135,7 +148,7 @@ namespace QuaviLin.Network.SFTP
             }
             finally
             {
-                deleteRsaKeyPairCallback(remoteHost.ToString(), termNo, publicKeyRegistrationStatus, successAdminId, successAdminPassword);
+                deleteRsaKeyPairCallback?.Invoke(remoteHost.ToString(), termNo, publicKeyRegistrationStatus, successAdminId, successAdminPassword);
             }
             return result;
         }

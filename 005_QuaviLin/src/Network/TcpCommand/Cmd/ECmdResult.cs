@@ -24,6 +24,10 @@ namespace QuaviLin.Network.TcpCommand.Cmd
         /// <summary>実行不可（実行中）</summary>
         [Description("実行不可(実行中)")]
         CannotExec,
+
+        /// <summary>通信エラー（応答なし。装置の結果ではなくツール側の状態）</summary>
+        [Description("通信エラー")]
+        CommunicationError,
     }
 
 }

@@ -477,7 +477,7 @@ namespace DravoDex.Net.System.Data.Common
             }
         }
 
-        public static List<T> SelectFetchToNewInstances<T>(DbConnection dbConnection, string sqlWhere = null, string sqlOrderBy = null, string sqlOther = null, params DbParameter[] dbParameters) where T : INorveviaDbEntityLight
+        public static List<T> SelectFetchToNewInstances<T>(this DbConnection dbConnection, string sqlWhere = null, string sqlOrderBy = null, string sqlOther = null, params DbParameter[] dbParameters) where T : INorveviaDbEntityLight
         {
             try
             {
@@ -635,7 +635,7 @@ namespace DravoDex.Net.System.Data.Common
         public delegate void DbUpdateDelegate<in T>(DbConnection dbConnection, T oldData, T newData) where T : INorveviaDbEntityLight;
         public delegate void DbInsertDelegate<in T>(DbConnection dbConnection, T data) where T : INorveviaDbEntityLight;
 
-        public static void OldNewUpdate<T>(DbConnection dbConnection, IEnumerable<T> oldEntities, IEnumerable<T> newEntities,
+        public static void OldNewUpdate<T>(this DbConnection dbConnection, IEnumerable<T> oldEntities, IEnumerable<T> newEntities,
             DbDeleteDelegate<T> deleteHandler = null,
             DbUpdateDelegate<T> updateHandler = null,
             DbInsertDelegate<T> insertHandler = null)

@@ -17,7 +17,8 @@ namespace DravoDex.Net.System.IO.FileSystem
             Path = path;
             if (Directory.Exists(path)) Directory.Delete(path, true);
             var info = Directory.CreateDirectory(path);
-            if (hidden) info.Attributes |= FileAttributes.Hidden;
+            // Mono on Linux has no hidden attribute for folders.
+            if (hidden) try { info.Attributes |= FileAttributes.Hidden; } catch (ArgumentException) { }
         }
 
         public void Dispose()
