@@ -58,7 +58,7 @@ namespace QuaviLin
         public enum ELanguage { Japanese = 1, English, French, Spanish, Dutch, German = 8, Italian, Norwegian, Finnish }
 
         /// <summary>言語区分（IVR）</summary>
-        public enum ELanguageKbn { Japanese = 1, English, French, Spanish, Dutch, German, Italian, Norwegian, Finnish }
+        public enum ELanguageKbn { Japanese = 1, English, French, Spanish, Dutch, German = 8, Italian, Norwegian, Finnish }
 
         /// <summary>端末初期表示順</summary>
         public enum ETermInitialDisplayOrder { IxgwLc, IxgwGw, IxwMa, Other }

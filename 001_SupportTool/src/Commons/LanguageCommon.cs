@@ -78,6 +78,7 @@ namespace SupportTool.Commons
             GetDialogXML();
             GetConfigMemberXML();
             ListHeaderData.LoadFromFile();
+            ListHeaderStyle.LoadFromFile();
         }
 
         /// <summary>
@@ -114,7 +115,7 @@ namespace SupportTool.Commons
             try
             {
                 // _DETAIL.XMLファイルのパスを取得
-                string sSuginsoPath = Application.StartupPath + "\\Config" + SSCommon.g_FileDetailCaptionList;
+                string sSuginsoPath = SSCommon.g_ApplicationPath + "\\Config" + SSCommon.g_FileDetailCaptionList;
                 // _DETAIL.XMLファイルの存在チェック
                 if (!File.Exists(sSuginsoPath))
                 {
@@ -1161,7 +1162,7 @@ namespace SupportTool.Commons
             try
             {
                 // ファイルが存在しない場合
-                string filePath = Application.StartupPath + @"\Config" + SSCommon.g_FileDialogCaptionList;
+                string filePath = SSCommon.g_ApplicationPath + @"\Config" + SSCommon.g_FileDialogCaptionList;
                 // The existence check happens before any reader is opened, so a missing file is
                 // reported with its full path and not as an error from deep inside the stream.
                 if (!File.Exists(filePath))
@@ -2772,7 +2773,7 @@ namespace SupportTool.Commons
             try
             {
                 // ファイルフルパス
-                string filepath = Application.StartupPath + @"\Config" + SSCommon.g_FileConfigCaptionList;
+                string filepath = SSCommon.g_ApplicationPath + @"\Config" + SSCommon.g_FileConfigCaptionList;
 
                 // 画面表示データの格納先を用意
                 Type writetype = SSConstLanguage.LanguageData.GetType();

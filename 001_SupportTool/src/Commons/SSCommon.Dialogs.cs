@@ -122,8 +122,6 @@ namespace SupportTool.Commons
                 top += 34;
             }
             form.ClientSize = new Size(Math.Max(360, form.Controls.OfType<Label>().Select(x => x.PreferredWidth + 40).DefaultIfEmpty(0).Max()), top + 16);
-            // 処理側が閉じるまで閉じさせない
-            form.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing && !g_EndFormFlag && form.Tag == null) e.Cancel = true; };
             return form;
         }
 
@@ -219,6 +217,10 @@ namespace SupportTool.Commons
         {
             g_EndFormFlag = false;
             g_MsgForm = form;
+            // Mono's X11 driver hangs when a second thread runs windows: the form stays unshown there
+            if (Type.GetType("Mono.Runtime") != null) return;
+            // 処理側が閉じるまで閉じさせない
+            form.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing && !g_EndFormFlag && form.Tag == null) e.Cancel = true; };
             try
             {
                 Application.Run(form);

@@ -278,7 +278,8 @@ namespace SupportTool.Commons
                 LanguageCommon.g_DisplayLanguage = data.Language;
             }
             // 前回のシステムはデータフォルダからの相対パスでも探す
-            string path = data.LastSessionPath;
+            // Mono joins listed folders with '/'; the code splits paths at backslashes (a leading '/' stays the root)
+            string path = data.LastSessionPath = string.IsNullOrEmpty(data.LastSessionPath) ? data.LastSessionPath : data.LastSessionPath[0] + data.LastSessionPath.Substring(1).Replace('/', '\\');
             if (!string.IsNullOrEmpty(path) && !Directory.Exists(path) && !string.IsNullOrEmpty(data.LastSessionRelativePath))
             {
                 path = Path.Combine(g_ProgramDataPath, data.LastSessionRelativePath);
@@ -458,6 +459,7 @@ namespace SupportTool.Commons
         public static void CopyFolder(string strSrc, string strDst)
         {
             Directory.CreateDirectory(strDst);
+            if (!Directory.Exists(strSrc)) return;
             foreach (var file in Directory.GetFiles(strSrc)) File.Copy(file, Path.Combine(strDst, Path.GetFileName(file)), true);
             foreach (var dir in Directory.GetDirectories(strSrc)) CopyFolder(dir, Path.Combine(strDst, Path.GetFileName(dir)));
         }

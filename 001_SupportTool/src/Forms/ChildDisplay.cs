@@ -43,7 +43,8 @@ namespace SupportTool.Forms
                 this.VScroll = true;
                 this.HScroll = true;
                 this.BackColor = Color.LightYellow;
-                this.WindowState = FormWindowState.Maximized;
+                // Under Mono a maximized child that also fills the window lays itself out forever.
+                if (Type.GetType("Mono.Runtime") == null) this.WindowState = FormWindowState.Maximized;
             }
             catch (Exception err)
             {

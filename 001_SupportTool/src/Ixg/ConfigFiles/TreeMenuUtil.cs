@@ -71,7 +71,7 @@ namespace SupportTool.Ixg.ConfigFiles
                // makes the whole check return false.
                foreach (var language in ((QuaviLin.IxgConsts.ELanguage[])Enum.GetValues(typeof(QuaviLin.IxgConsts.ELanguage))).Cast<QuaviLin.IxgConsts.ELanguage>())
                {
-                  string filePath = System.IO.Path.Combine(Application.StartupPath + "\\Config", String.Format(treeMenuFile.TreeMenuCaptionFileNameBase, QuaviLin.IxgConsts.LanguageDic[language].Abbreviation));
+                  string filePath = System.IO.Path.Combine(SSCommon.g_ApplicationPath + "\\Config", String.Format(treeMenuFile.TreeMenuCaptionFileNameBase, QuaviLin.IxgConsts.LanguageDic[language].Abbreviation));
                   if (!File.Exists(filePath))
                   {
                      // The exception only ends both loops early. It is caught below and logged
@@ -100,7 +100,7 @@ namespace SupportTool.Ixg.ConfigFiles
          // the display language, e.g. the advanced tree with language code "xx" gives
          // "IxgATreeMenuCaption_xx.xml".
          string fileName = String.Format(_treeMenuFiles.First(x => x.MenuType == treeMenuType).TreeMenuCaptionFileNameBase, LanguageCommon.LanguageDetailDic[LanguageCommon.g_DisplayLanguage].CodeShort);
-         string xmlFilePath = Application.StartupPath + "\\Config\\" + fileName;
+         string xmlFilePath = SSCommon.g_ApplicationPath + "\\Config\\" + fileName;
          // This is checked before anything is cleared, so a missing file leaves the current tree
          // nodes untouched.
          if (!File.Exists(xmlFilePath))
@@ -220,7 +220,7 @@ namespace SupportTool.Ixg.ConfigFiles
                // missing one stops the loop.
                foreach (var language in ((QuaviLin.IxgConsts.ELanguage[])Enum.GetValues(typeof(QuaviLin.IxgConsts.ELanguage))).Cast<QuaviLin.IxgConsts.ELanguage>())
                {
-                  string filePath = System.IO.Path.Combine(Application.StartupPath + "\\Config", String.Format(treeMenuFile.MenuBarCaptionFileNameBase, QuaviLin.IxgConsts.LanguageDic[language].Abbreviation));
+                  string filePath = System.IO.Path.Combine(SSCommon.g_ApplicationPath + "\\Config", String.Format(treeMenuFile.MenuBarCaptionFileNameBase, QuaviLin.IxgConsts.LanguageDic[language].Abbreviation));
                   if (!File.Exists(filePath))
                   {
                      throw new FileNotFoundException(filePath);
@@ -245,7 +245,7 @@ namespace SupportTool.Ixg.ConfigFiles
       {
          // The same type lookup as the tree loader, so ETreeMenuType.Ix also throws here.
          string fileName = String.Format(_treeMenuFiles.First(x => x.MenuType == treeMenuType).MenuBarCaptionFileNameBase, LanguageCommon.LanguageDetailDic[LanguageCommon.g_DisplayLanguage].CodeShort);
-         string xmlFilePath = Application.StartupPath + "\\Config\\" + fileName;
+         string xmlFilePath = SSCommon.g_ApplicationPath + "\\Config\\" + fileName;
          if (!File.Exists(xmlFilePath))
          {
             throw new FileNotFoundException("MenuBarCaption", fileName);

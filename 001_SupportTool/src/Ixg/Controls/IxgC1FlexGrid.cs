@@ -369,7 +369,9 @@ namespace SupportTool.Ixg.Controls
                         switch (hs.SetControl)
                         {
                             case "COMBOBOX":
+                                break;
                             case "BUTTON":
+                                column.Editor = new GridButton();
                                 break;
                             case "CHECKBOX":
                                 column.DataType = typeof(bool);

@@ -67,6 +67,8 @@ namespace SupportTool.Ixg.Models
 
 		public static string SettingDirPathToDbFilePath(string settingDirPath)
 		{
+			// Under Mono a backslash is no separator for Path
+			settingDirPath = settingDirPath.Replace('\\', Path.DirectorySeparatorChar);
 			var parentDirPath = Path.GetDirectoryName(settingDirPath);
 			var settingDirName = Path.GetFileName(settingDirPath);
 

@@ -26,7 +26,7 @@ namespace QuaviLin.Entities.Setting
         [Column(nameof(IVR_TIMEOUT_NUM))]
         public int IVR_TIMEOUT_NUM { get; set; }
         [Column(nameof(IVR_INITIAL_LANGUAGE_KBN))]
-        public int IVR_INITIAL_LANGUAGE_KBN { get; set; }
+        public int IVR_INITIAL_LANGUAGE_KBN { get; set; } = (int)IxgConsts.ELanguageKbn.English;
         [Column(nameof(IVR_LANGUAGE_JPN_KBN))]
         public int IVR_LANGUAGE_JPN_KBN { get; set; }
         [Column(nameof(IVR_LANGUAGE_ENG_KBN))]

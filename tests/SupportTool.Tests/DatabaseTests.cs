@@ -1,0 +1,139 @@
+using System;
+using System.Data.SQLite;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using DravoDex.Net.System.Data.Common;
+using QuaviLin.Commons;
+using QuaviLin.Entities.Setting;
+using SupportTool.Commons;
+using SupportTool.ConfigFiles;
+using SupportTool.Dialogs;
+using SupportTool.Displays;
+using SupportTool.Ixg.Dialogs;
+using SupportTool.Ixg.ConfigFiles;
+using SupportTool.Ixg.Models;
+using SupportTool.Sql;
+using Xunit;
+
+namespace SupportTool.Tests
+{
+    public class DatabaseTests
+    {
+        [Fact]
+        public void CreatedSystemIsListedAndReloaded()
+        {
+            using (var conn = TestSystem.Create("Site A"))
+            {
+                SystemDataList.Reload(conn, SystemDataList.EReloadData.All);
+            }
+            Assert.Equal("Site A", SystemDataList.Thing.THING_NM);
+            Assert.Equal("Building1", SystemDataList.TouList.Single().TOU_NM);
+            Directory.CreateDirectory(SSCommon.g_ProgramDataPath + "/SystemData/NoDb/CommonData");
+            File.WriteAllText(SSCommon.g_ProgramDataPath + "/SystemData/NoDb/CommonData/SettingFileList.txt", "");
+            Assert.True(SSCommon.IsSystemExists(SSCommon.g_ProgramDataPath + "\\SystemData"));
+            SystemSelect select = null;
+            Assert.Null(MessageShown(() => select = new SystemSelect(null, true)));
+            using (select)
+            {
+                var combo = (ComboBox)select.Controls.Find("cmbSystem", true).Single();
+                Assert.Equal(new object[] { "Site A" }, combo.Items.Cast<object>());
+            }
+        }
+
+        [Fact]
+        public void DbUpdaterMigratesOlderVersionAndRefusesUnknown()
+        {
+            TestSystem.Create("Old").Dispose();
+            var path = SQLCommon.CreateFilePath("Old");
+            var old = NorveviaDbPatch.CreateFromDirectory(Path.Combine(SSCommon.g_ApplicationPath, "Config", DbUpdater.VERSIONS_DIR, "05.00-00.47"), ";");
+            using (var conn = SQLCommon.Create(path, true))
+            {
+                conn.ExecuteNonQueryMulti(old.SchemaSqlList);
+                conn.ExecuteNonQueryMulti(old.UpdateSqlList);
+                Exec(conn, "INSERT INTO M_THING (THING_NM) VALUES (@p)", "Old");
+                Exec(conn, "INSERT INTO T_PHONE_UNLOCK_KEY (CONTACT_OUTPUT1_TEXT) VALUES (@p)", "1234");
+                SQLCommon.TermTableCreate(conn, "0001");
+                new TermNoList { TERMNO = "0001", TABLENAME = "Tbl0001" }.Insert(conn);
+                Exec(conn, "INSERT INTO Tbl0001 (KEYNAME, VALUE) VALUES ('BI_DEVICE_NAME', @p)", "Front door");
+            }
+            Assert.True(DbUpdater.IsSupportedDbVersion(path));
+            Assert.False(DbUpdater.IsUpToDate());
+            new DbUpdater().UpdateLatestAndReplace();
+            Assert.True(DbUpdater.IsUpToDate());
+            using (var conn = SQLCommon.Open(path, true))
+            {
+                SystemDataList.Reload(conn, SystemDataList.EReloadData.Thing);
+                Assert.Equal("Old", SystemDataList.Thing.THING_NM);
+                Assert.Equal("Front door", SSCommon.DBDataRead(conn, "0001", "BI_DEVICE_NAME"));
+                using (var cmd = new SQLiteCommand("SELECT CONTACT_OUTPUT1_TEXT, CONTACT_OUTPUT1_CIPHER_TEXT FROM T_PHONE_UNLOCK_KEY", conn))
+                using (var reader = cmd.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("", reader.GetString(0));
+                    Assert.Equal("1234", DPAPIUtil.Decrypt(reader.GetString(1)));
+                }
+                Exec(conn, "UPDATE M_VERSION SET VERSION_CD = @p", "00.01");
+            }
+            Assert.False(DbUpdater.IsSupportedDbVersion(path));
+        }
+
+        [Fact]
+        public void WizardRefusesEmptyName()
+        {
+            TestSystem.Create("Existing").Dispose();
+            Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
+            SSCommon.SetSystemLanguage();
+            LanguageCommon.ChangeLanguage();
+            MainDataList.InputStyle.Clear();
+            typeof(Parent).GetMethod("InputItemStyleFileLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(FormatterServices.GetUninitializedObject(typeof(Parent)), null);
+            NewSystemCreate wizard = null;
+            Assert.Null(MessageShown(() => wizard = new NewSystemCreate(null, false)));
+            using (wizard)
+            {
+                var name = wizard.Controls.Find("txtGCM_NEWSYS_THING", true).Single();
+                var label = wizard.Controls.Find("lblGCM_NEWSYS_THING", true).Single().Text;
+                var ok = typeof(NewSystemCreate).GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                name.Text = "";
+                Assert.Equal(string.Format(SSConstLanguage.LanguageData.Get("MSG_COM_ERR_INPUT"), label), MessageShown(() => ok.Invoke(wizard, new object[] { null, EventArgs.Empty })));
+                name.Text = "  ";
+                Assert.Equal(MessageCommon.MsgWarAppSettingNoInputSysName, MessageShown(() => ok.Invoke(wizard, new object[] { null, EventArgs.Empty })));
+                Assert.Equal(NewSystemCreate.CloseMode.Cancel, wizard.ClosedMode);
+            }
+            Assert.Equal(new[] { "Existing" }, Directory.GetDirectories(SSCommon.g_ProgramDataPath + "/SystemData").Select(Path.GetFileName));
+        }
+
+        /// <summary>Runs action, closes the message box it shows and returns its text.</summary>
+        private static string MessageShown(Action action)
+        {
+            string text = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return text;
+        }
+
+        private static void Exec(SQLiteConnection conn, string sql, string value)
+        {
+            using (var cmd = new SQLiteCommand(sql, conn))
+            {
+                cmd.Parameters.AddWithValue("@p", value);
+                cmd.ExecuteNonQuery();
+            }
+        }
+    }
+}

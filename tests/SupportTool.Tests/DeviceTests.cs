@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Threading;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using QuaviLin;
+using QuaviLin.Network.FWUpdate;
+using QuaviLin.Network.TcpCommand;
+using QuaviLin.Network.TcpCommand.Cmd;
+using SupportTool.Commons;
+using SupportTool.ConfigFiles;
+using SupportTool.Transmissions;
+using Xunit;
+
+namespace SupportTool.Tests
+{
+    // Two stations of stubs/DeviceStandIn (0001 IXG-2C7 on 127.0.0.11, 0002 IXG-DM7 on 127.0.0.12; ID admin/admin,
+    // second pair admin2/pass2), started for these tests and killed after them. Run inside a network namespace (.ci/run).
+    public sealed class DeviceStandIn : IDisposable
+    {
+        readonly Process _p;
+        public readonly List<string> Output = new List<string>();
+
+        public DeviceStandIn()
+        {
+            if (NetworkInterface.GetAllNetworkInterfaces().Any(x => x.Name != "lo"))
+            {
+                throw new Exception("the device tests run only in a network namespace with loopback alone (.ci/run)");
+            }
+            var root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "SupportTool.sln")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            _p = new Process { StartInfo = new ProcessStartInfo("mono", Path.Combine(root, "stubs/DeviceStandIn/bin/Debug/DeviceStandIn.exe")
+                + " --station 0001:IXG-2C7:127.0.0.11 --station 0002:IXG-DM7:127.0.0.12 --id2 admin2 --password2 pass2 --dir /var/lib/device-standin-tests")
+                { UseShellExecute = false, RedirectStandardOutput = true } };
+            var up = new ManualResetEventSlim();
+            _p.OutputDataReceived += (s, e) =>
+            {
+                lock (Output) Output.Add(e.Data);
+                if (e.Data?.Contains("station(s) up") == true) up.Set();
+            };
+            _p.Start();
+            _p.BeginOutputReadLine();
+            if (!up.Wait(30000)) throw new Exception("the device stand-in did not start: " + string.Join("\n", Output));
+        }
+
+        public void Dispose()
+        {
+            _p.Kill();
+            _p.WaitForExit();
+        }
+    }
+
+    public class DeviceTests : IClassFixture<DeviceStandIn>, IDisposable
+    {
+        readonly DeviceStandIn _dev;
+
+        // The tool settings and terminal data pointed at the stand-in (0002 starts with a communication pair the station refuses).
+        public DeviceTests(DeviceStandIn dev)
+        {
+            _dev = dev;
+            var s = MainDataList.SupportData;
+            (s.iUDPPortNumber, s.iTCPPortNumber, s.iTCPFileTransferPortNumber, s.BroadcastNicName) = (8700, 8715, 22, "");
+            (s.iBroadCastWaitTime, s.iGetWaitTcpTransmissionTime, s.iGetWaitFtpConnectionTime) = (1500, 5000, 5000);
+            MainDataList.SystemData.Transmission = "IPv4";
+            MainDataList.TerminalBaseList["0001"] = Term("127.0.0.11", "admin", "admin", "", "");
+            MainDataList.TerminalBaseList["0002"] = Term("127.0.0.12", "admin2", "pass2", "installer", "wrong");
+            SSCommon.g_TcpMsgIdPw.Clear();
+            SSCommon.g_isProcessCancel = false;
+        }
+
+        public void Dispose()
+        {
+            MainDataList.TerminalBaseList.Remove("0001");
+            MainDataList.TerminalBaseList.Remove("0002");
+        }
+
+        static TerminalBaseDataList Term(string ip, string id, string pw, string commId, string commPw) => new TerminalBaseDataList
+        {
+            TerminalData = { ["NE_IPV4_SRC_ADDR"] = ip, ["BI_ADMIN_ID"] = id, ["BI_ADMIN_PASS"] = pw, ["BI_COMMUNICATION_MEMO_A"] = commId, ["BI_COMMUNICATION_MEMO_B"] = commPw }
+        };
+
+        [Fact]
+        public void SearchListsBothStations()
+        {
+            var found = new List<string[]>();
+            using (var form = new Form())
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                (TerminalSearchCommon.gdTerm, TerminalSearchCommon.m_dForm, TerminalSearchCommon.m_mForm) = (new C1FlexGrid(), form, null);
+                TerminalSearchCommon.m_SearchType = TerminalSearchCommon.SearchType.Search;
+                TerminalSearchCommon.UpdateListProc = (msg, row) => found.Add(msg);
+                var thread = new Thread(new TerminalSearchCommon().TermSearchThread);
+                thread.Start();
+                while (thread.IsAlive)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            Assert.Equal(new[] { ("127.0.0.11", "02:00:7F:00:00:0B", "IXG-2C7"), ("127.0.0.12", "02:00:7F:00:00:0C", "IXG-DM7") },
+                found.Select(x => (x[3], x[1], x[5])).OrderBy(x => x.Item1));
+        }
+
+        [Fact]
+        public void UploadedSettingsComeBackOnDownload()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            File.WriteAllText(Path.Combine(dir, "sif_conf.ini"), "[SIF]\r\nPORT=1\r\n");
+            var net = new NetworkCommon();
+            Assert.True(net.SIFUpLoad("0001", "01", Path.Combine(dir, "sif_conf.ini")));
+            Assert.True(net.SIFDownLoad("0001", "IXG-2C7", "01", Path.Combine(dir, "back.ini")));
+            Assert.Equal("[SIF]\r\nPORT=1\r\n", File.ReadAllText(Path.Combine(dir, "back.ini")));
+        }
+
+        [Fact]
+        public void FirmwareUpdateBySftpSucceeds()
+        {
+            var file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, "IXG-DM7_0710.bin");
+            File.WriteAllBytes(file, new byte[5000]);
+            var term = new FWUpdater.SftpUpdateTerm("0002", IPAddress.Parse("127.0.0.12"), "admin", "admin", "", "", IxgConsts.EDeviceKbn.IxgDm7, file, TcpCommandClient.CpuType.Main);
+            var result = new FWUpdater(System.Net.Sockets.AddressFamily.InterNetwork, null).UpdateFWWithSFTPAsync(new[] { term }, TcpCommandClient.CpuType.Main, CancellationToken.None).Result;
+            Assert.Equal(FWUpdater.FWUpdateStatus.UpdateSuccessful, result.Single().Status);
+        }
+
+        [Fact]
+        public void RefusedPasswordIsRetriedWithTheSecondPair()
+        {
+            var net = new NetworkCommon();
+            string[] recv = null;
+            // The screens: a refused request, then SetAdminIdPw and the same request with the admin pair
+            Assert.False(net.IsSendRecieveTcpMsgRetry("127.0.0.12", net.CreateFtpGetMsg("0002", null, null), TransConst.MessageType.FtpGet, "0103", ref recv));
+            lock (_dev.Output) Assert.Contains(_dev.Output, x => x != null && x.Contains("ID[installer] refused"));
+            Assert.True(SSCommon.SetAdminIdPw(MainDataList.TerminalBaseList["0002"], "0002", ref recv));
+            Assert.True(net.IsSendRecieveTcpMsgRetry("127.0.0.12", net.CreateFtpGetMsg("0002", null, null), TransConst.MessageType.FtpGet, "0103", ref recv));
+            Assert.Equal("st0002", SSCommon.Base64Decode(recv[1]));
+            // NetworkCommon's own retry with the second pair
+            SSCommon.g_TcpMsgIdPw.Clear();
+            Assert.True(net.TcpCmdSendAndReceiveRetry(out IxCmdLogGetRes res, "0002", "127.0.0.12", new IxCmdLogGetReq()));
+            Assert.Equal(ECmdResult.Success, res.Result);
+        }
+
+        [Fact]
+        public void NoStationAnswerEndsInTimeout()
+        {
+            var net = new NetworkCommon();
+            string[] recv = null;
+            Assert.False(net.IsSendRecieveTcpMsgRetry("127.0.0.99", net.CreateFtpGetMsg("0001", null, null), TransConst.MessageType.FtpGet, "0103", ref recv));
+            // A network setting for a MAC no station has: the wait ends with no answer
+            MainDataList.TerminalSearchRecieve.Clear();
+            string subnet = "255.0.0.0";
+            Assert.True(net.IsSendUDPBroadcastSearch(net.CreateNetworkSettingMsg("0009", "02:00:7F:00:00:63", "127.0.0.99", ref subnet, "0.0.0.0", TransConst.FirmwareVersion.VER2, null)));
+            net.ReceiveUDPBroadcastSearch(1000);
+            Assert.True(SpinWait.SpinUntil(() => NetworkCommon.m_TimeOut, 5000));
+            net.CloseUDPBroadcastSearch();
+            Assert.Empty(MainDataList.TerminalSearchRecieve);
+        }
+    }
+}

@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using SupportTool.Commons;
+using SupportTool.ConfigFiles;
+using SupportTool.Displays;
+using SupportTool.Forms;
+using SupportTool.Ixg.ConfigFiles;
+using SupportTool.Ixg.Controls;
+using SupportTool.Ixg.Displays;
+using SupportTool.Ixg.Models;
+using DravoDex.Net.System.Data.Common;
+using QuaviLin.Entities.Setting;
+using Xunit;
+
+namespace SupportTool.Tests
+{
+    public class ScreenTests
+    {
+        // Closes each message box as it opens and keeps its text.
+        sealed class Boxes : IDisposable
+        {
+            public readonly List<string> Texts = new List<string>();
+            public string Folder;
+            private readonly Timer _timer = new Timer { Interval = 50 };
+            public Boxes()
+            {
+                _timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Close();
+                    }
+                    // A folder dialog picks Folder and answers OK.
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "DialogForm" && x.Visible).ToList())
+                    {
+                        var owner = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        owner.GetType().GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, Folder);
+                        form.DialogResult = DialogResult.OK;
+                    }
+                };
+                _timer.Start();
+            }
+            public void Dispose() => _timer.Dispose();
+        }
+
+        // A temporary system loaded as Parent loads it (tool settings, device types, input styles, combo items, system lists).
+        static SQLiteConnection Open(string name)
+        {
+            var conn = TestSystem.Create(name);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            Assert.True(SSCommon.ReplaceXMLFileVerstion(SSCommon.SetSystemLanguage()));
+            SSCommon.LoadFileSupportSoft();
+            LanguageCommon.ChangeLanguage();
+            TreeMenuUtil.TreeMenuCaptionFileLoad(TreeMenuUtil.ETreeMenuType.IxgAdvanced);
+            MainDataList.InputStyle.Clear();
+            typeof(Parent).GetMethod("InputItemStyleFileLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(FormatterServices.GetUninitializedObject(typeof(Parent)), null);
+            SSCommon.ComboBoxItemsFileLoadJPN();
+            SystemDataList.Reload(conn, SystemDataList.EReloadData.All);
+            SSCommon.g_EditFlag = false;
+            return conn;
+        }
+
+        // A screen made with the connection as Parent makes it, shown as the program shows it.
+        static T Show<T>(SQLiteConnection conn) where T : Form
+        {
+            var form = (T)Activator.CreateInstance(typeof(T), conn);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static IxgC1FlexGrid Grid(Form form) => (IxgC1FlexGrid)form.Controls.Find("gdBase", true).Single();
+
+        // Types text into a cell through the grid's editor; a cell that opens no editor (check box, selected by button) is set and marked edited as the grid marks edits.
+        static void Edit(IxgC1FlexGrid grid, int row, string col, object value)
+        {
+            int c = grid.Cols[col].Index;
+            grid.Select(row, c);
+            if (value is string text)
+            {
+                grid.StartEditing(row, c, text.Length > 0 ? text[0] : ' ');
+                if (grid.Editor != null)
+                {
+                    grid.Editor.Text = text;
+                    grid.FinishEditing();
+                    return;
+                }
+            }
+            grid.CellEditable(row, c, value.ToString());
+            grid[row, c] = value;
+        }
+
+        static int Row(IxgC1FlexGrid grid, string col, object value) =>
+            Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).First(r => Equals(grid[r, col]?.ToString(), value));
+
+        static void Exec(SQLiteConnection conn, string sql, object value)
+        {
+            using (var cmd = new SQLiteCommand(sql, conn))
+            {
+                cmd.Parameters.AddWithValue("@p", value);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void BuildingAddedSavedAndReloadedEmptyNameRefused()
+        {
+            using (var conn = Open("Tou"))
+            {
+                Exec(conn, "UPDATE M_THING SET MULTI_TOU_KBN = @p", 1);
+                SystemDataList.Reload(conn, SystemDataList.EReloadData.All);
+                string err = null;
+                using (var screen = Show<ListTou>(conn))
+                {
+                    var grid = Grid(screen);
+                    var row = Row(grid, "BK_TOU_TOU_NO_CD", "02");
+                    Edit(grid, row, "BK_TOU_TOU_USE", true);
+                    Edit(grid, row, "BK_TOU_TOU_NM", "");
+                    Assert.False(screen.DoSave(conn, ref err));
+                    Assert.False(string.IsNullOrEmpty(err));
+                    Edit(grid, row, "BK_TOU_TOU_NM", "Tower B");
+                    Assert.True(screen.DoSave(conn, ref err), err);
+                }
+                Assert.Contains(SystemDataList.TouList, x => x.TOU_NO_CD == "02" && x.TOU_NM == "Tower B");
+                using (var screen = Show<ListTou>(conn))
+                {
+                    var grid = Grid(screen);
+                    var row = Row(grid, "BK_TOU_TOU_NO_CD", "02");
+                    Assert.Equal("Tower B", grid[row, "BK_TOU_TOU_NM"]);
+                    Assert.Equal(true, grid[row, "BK_TOU_TOU_USE"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void RoomAddedSavedAndReloadedDuplicateRefused()
+        {
+            using (var conn = Open("Room"))
+            {
+                string err = null;
+                using (var screen = Show<ListRoom>(conn))
+                {
+                    var grid = Grid(screen);
+                    int row = grid.Rows.Fixed + grid.Rows.Frozen;
+                    foreach (var r in new[] { row, row + 1 })
+                    {
+                        Edit(grid, r, "BK_ROOM_TOU_NO_CD_CMB", "01");
+                        Edit(grid, r, "BK_ROOM_ROOM_KBN", 4);
+                        Edit(grid, r, "BK_ROOM_ROOM_NO_CD", "101");
+                        Edit(grid, r, "BK_ROOM_ROOM_NM", "Room " + r);
+                    }
+                    Assert.False(screen.DoSave(conn, ref err));
+                    Assert.Equal(SSConstLanguage.LanguageData.Get("MSG_ERR_ROOM_NO_DUPLICATE"), err);
+                    Edit(grid, row + 1, "BK_ROOM_ROOM_NO_CD", "102");
+                    Assert.True(screen.DoSave(conn, ref err), err);
+                }
+                SystemDataList.Reload(conn, SystemDataList.EReloadData.All);
+                Assert.Equal(new[] { "101", "102" }, SystemDataList.RoomList.Select(x => x.ROOM_NO_CD).OrderBy(x => x));
+                using (var screen = Show<ListRoom>(conn))
+                {
+                    var grid = Grid(screen);
+                    Assert.Equal("101", grid[grid.Rows.Fixed + grid.Rows.Frozen, "BK_ROOM_ROOM_NO_CD"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void GatewayAddedSavedAndReloaded()
+        {
+            using (var conn = Open("Gw"))
+            {
+                string err = null;
+                using (var screen = Show<ListGatewayInfo>(conn))
+                {
+                    var grid = Grid(screen);
+                    var row = Row(grid, "GW_GATEWAY_INFO_GWA_NO", "1");
+                    Edit(grid, row, "GW_GATEWAY_INFO_USE_KBN", true);
+                    Edit(grid, row, "GW_GATEWAY_INFO_GWA_NM", "Gate A");
+                    Assert.True(screen.DoSave(conn, ref err), err);
+                }
+                var gw = conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_KBN == (int)QuaviLin.IxgConsts.EDeviceKbn.IxgwGw);
+                Assert.Equal("Gate A", gw.TERM_NM);
+                Assert.Equal(1, conn.SelectFetchToNewInstances<M_GWA>().Single(x => x.GWA_ID == gw.TERM_ID).GWA_NO);
+                using (var screen = Show<ListGatewayInfo>(conn))
+                {
+                    var grid = Grid(screen);
+                    Assert.Equal("Gate A", grid[Row(grid, "GW_GATEWAY_INFO_GWA_NO", "1"), "GW_GATEWAY_INFO_GWA_NM"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void SupervisionToolFileWritten()
+        {
+            var dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(dir);
+            using (var boxes = new Boxes())
+            using (var conn = Open("Sup"))
+            using (var screen = new SuperVisionFileOutput(conn))
+            {
+                screen.Show();
+                screen.Controls.Find("txtFile", true).Single().Text = dir;
+                ((Button)screen.Controls.Find("btnExe", true).Single()).PerformClick();
+                Assert.Equal(new[] { MessageCommon.MsgComCompFileoutput }, boxes.Texts);
+            }
+            Assert.Equal("SupervisionToolSettingData", System.IO.File.ReadAllLines(System.IO.Path.Combine(dir, "IXGSettingAddressList.txt"))[0]);
+        }
+
+        [Fact]
+        public void BackupFolderWritten()
+        {
+            var dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(dir);
+            using (var boxes = new Boxes { Folder = dir })
+            using (Open("Bak"))
+            using (var dialog = new SupportTool.Dialogs.SystemConfigOutputDialog(false, false))
+            {
+                dialog.Show();
+                ((Button)dialog.Controls.Find("btnFileOutput", true).Single()).PerformClick();
+                Assert.Empty(boxes.Texts);
+            }
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(dir, "Bak", "NewIXSystemBak.db")));
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(dir, "Bak", "CommonData", "SystemSetting.XML")));
+        }
+
+        // The settings screens of Parent.TreeMenuSwitchChildForm's switch, made as it makes them.
+        static readonly Dictionary<string, Func<SQLiteConnection, ChildDisplay>> _settingScreens = new Dictionary<string, Func<SQLiteConnection, ChildDisplay>>
+        {
+            { "NE_PICTURE_DELIVERY_USE", c => new ListVideoSetting(c) }, { "NE_AUDIO_ENCODER", c => new ListAudioSetting(c) },
+            { "SI_NODE_LOCATION", c => new LocationRegistration() }, { "SI_ADDRESS_BOOK", c => new ListAddressCreate(c) },
+            // SI_OTHER_PRODUCT_BOOK and CA_DP_CONTACT_GROUP01_VER3 read the main window from ParentForm when shown.
+            { "SI_CALL_GROUP_INFO", c => new ListGroupCreate(c) },
+            { "SI_USR_SOUND_SET_NO", c => new ListUserSound(c) }, { "CU_CONTACT_OUTPUT_1_NAME", c => new ListContactOutput(c) },
+            { "CA_DP_CALL_DST", c => new ShowMessage("m", "t", Color.Black) },
+            { "CA_AUTO_ANSWER", c => new ListCallToneRegist(c) }, { "PA_ALL_PAGING_DST", c => new ListAllPaging(c) },
+            { "FU_UNLOCK_SOUND", c => new ListElectricKeySetting(c) }, { "FU_NW_CAMERA_REPORT_TONE_COUNT", c => new ListNwCameraEvent(c) },
+            { "FU_USE_SIF", c => new ListSIFSetting(c) }, { "FU_REC_MODE", c => new ListRecordingSetting(c) },
+            { "ME_FIRMWARE_UPDATE", c => new ListFirmwareVersionUp() }, { "ME_FORMAT", c => new ListInitialize() },
+            { "ME_BACKUP", c => new ListSettingFileDownload() }, { "DS_MAX_MONITOR_TIME", c => new ListMonitoring(c) },
+            { "DS_UNLOCK_OPERATION_GROUP1", c => new ListUnlockSetting(c) }, { "FU_CHIME_WEEKLY_SCHED_SUN", c => new ListChimeSetting(c) },
+            { "TS_CALL_REPORT_TRANSFER", c => new ListScheduleTransfer(c) }, { "DS_SPEEDDIAL_BTN_1_MODE", c => new ListSpeedDialBtn(c) },
+            { "DS_HS_SND_SOUND_VOLUME", c => new ListSoundSetting(c) }, { "CA_RING_CONF_TONE", c => new ListCallSend(c) },
+            { "BI_NODE_NO", c => new ListSetting() },
+        };
+
+        [Fact]
+        public void EveryScreenOpens()
+        {
+            var ixg = ((IEnumerable<Parent._IxgDisplayInfo>)typeof(Parent).GetField("_ixgDisplayList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+                .ToDictionary(x => x.MenuKey, x => (Func<SQLiteConnection, ChildDisplay>)(c => (ChildDisplay)Activator.CreateInstance(x.DisplayType, c)));
+            var faults = new List<string>();
+            using (var boxes = new Boxes())
+            using (var conn = Open("All"))
+            {
+                // What a screen rightly tells on a system without stations.
+                var expected = new[] { MessageCommon.MsgComWarTerminalNotFound, SSConstLanguage.LanguageData.Get("MSG_COMP_GET_PHONE_INFO") };
+                foreach (var screen in ixg.Concat(_settingScreens))
+                {
+                    SSCommon.g_NodeKey = SSCommon.g_NextSelectName = screen.Key;
+                    boxes.Texts.Clear();
+                    try
+                    {
+                        using (var form = screen.Value(conn))
+                        {
+                            form.Show();
+                            Application.DoEvents();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        faults.Add(screen.Key + ": " + (ex is TargetInvocationException ? ex.InnerException : ex));
+                    }
+                    faults.AddRange(boxes.Texts.Except(expected).Select(x => screen.Key + ": message " + x));
+                }
+            }
+            Assert.True(faults.Count == 0, string.Join("\n", faults));
+        }
+    }
+}
