@@ -107,6 +107,44 @@ namespace SupportTool.Tests
             Assert.Equal(new[] { "Existing" }, Directory.GetDirectories(SSCommon.g_ProgramDataPath + "/SystemData").Select(Path.GetFileName));
         }
 
+        [Fact]
+        public void FileDeleteRemovesOtherSystem()
+        {
+            TestSystem.Create("Kept").Dispose();
+            var kept = SSCommon.g_LoadSystemDirectry;
+            new Ixg.Models.CreateData.CreateSystem().Create(new Ixg.Models.CreateData.CreateSystem.CreateParams { Thing = new M_THING { THING_NM = "Gone" }, Tou = new System.Collections.Generic.List<M_TOU>() });
+            SSCommon.g_LoadSystemDirectry = kept;
+            using (var frm = new SystemDelete())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                var combo = frm.Controls.OfType<ComboBox>().Single();
+                Assert.Equal(new object[] { "Gone" }, combo.Items.Cast<object>());
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                frm.Shown += (s, e) =>
+                {
+                    combo.SelectedItem = "Gone";
+                    ((Button)frm.AcceptButton).PerformClick();
+                    frm.Close();
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.OK, frm.ShowDialog());
+            }
+            Assert.False(Directory.Exists(SSCommon.g_ProgramDataPath + "/SystemData/Gone"));
+            Assert.False(File.Exists(SQLCommon.CreateFilePath("Gone")));
+            SystemSelect select = null;
+            Assert.Null(MessageShown(() => select = new SystemSelect(null, true)));
+            using (select)
+            {
+                Assert.Equal(new object[] { "Kept" }, ((ComboBox)select.Controls.Find("cmbSystem", true).Single()).Items.Cast<object>());
+            }
+        }
+
         /// <summary>Runs action, closes the message box it shows and returns its text.</summary>
         private static string MessageShown(Action action)
         {

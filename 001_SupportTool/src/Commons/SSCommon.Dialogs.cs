@@ -238,13 +238,13 @@ namespace SupportTool.Commons
 
         #region 画面
         /// <summary>
-        /// コントロール名(接頭辞3文字+キー名)のキー名に対応する文言をTextに入れる。子コントロールも対象
+        /// コントロール名(接頭辞3文字+キー名)のキー名に対応する文言をTextに入れる。子コントロールも対象(入力欄は除く)
         /// </summary>
         public static void SetControlText(Control.ControlCollection controls, string strFormName)
         {
             foreach (Control control in controls)
             {
-                if (control.Name.Length > 3 && char.IsUpper(control.Name[3]))
+                if (control.Name.Length > 3 && char.IsUpper(control.Name[3]) && !(control is TextBoxBase) && !(control is ComboBox))
                 {
                     string key = control.Name.Substring(3);
                     string text = SSConstLanguage.LanguageData.Get(key);

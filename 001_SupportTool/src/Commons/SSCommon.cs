@@ -426,14 +426,14 @@ namespace SupportTool.Commons
         /// <summary>システムフォルダのDBファイルがあるか</summary>
         public static bool IsDBFile(string strDirectry)
         {
-            return File.Exists(g_ProgramDataPath + @"\SystemData\NewIXSystem" + Path.GetFileName(strDirectry) + ".db");
+            return File.Exists(g_ProgramDataPath + @"\SystemData\NewIXSystem" + Path.GetFileName(strDirectry.Replace('\\', Path.DirectorySeparatorChar)) + ".db");
         }
 
         /// <summary>システムフォルダとそのDBファイルを削除する</summary>
         public static void DBDeleteDirectory(string strDirectry)
         {
             if (string.IsNullOrEmpty(strDirectry)) return;
-            string db = g_ProgramDataPath + @"\SystemData\NewIXSystem" + Path.GetFileName(strDirectry) + ".db";
+            string db = g_ProgramDataPath + @"\SystemData\NewIXSystem" + Path.GetFileName(strDirectry.Replace('\\', Path.DirectorySeparatorChar)) + ".db";
             if (File.Exists(db)) File.Delete(db);
             if (Directory.Exists(strDirectry))
             {

@@ -39,7 +39,7 @@ namespace SupportTool.Dialogs
             var systemDataPath = SSCommon.g_ProgramDataPath + "\\SystemData";
             if (Directory.Exists(systemDataPath))
             {
-                foreach (var dir in Directory.GetDirectories(systemDataPath).Where(x => SSCommon.IsSettingFileList(x) && SSCommon.IsDBFile(x) && x != SSCommon.g_LoadSystemDirectry))
+                foreach (var dir in Directory.GetDirectories(systemDataPath).Where(x => SSCommon.IsSettingFileList(x) && SSCommon.IsDBFile(x) && x.Replace('\\', '/') != SSCommon.g_LoadSystemDirectry.Replace('\\', '/')))
                 {
                     _systemDirs.Add(Path.GetFileName(dir), dir);
                     cmbSystem.Items.Add(Path.GetFileName(dir));
