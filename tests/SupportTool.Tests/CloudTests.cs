@@ -216,6 +216,31 @@ namespace SupportTool.Tests
             }
         }
 
+        // Account settings: a changed mail address is confirmed in AWSConfirmEmail (as AWSAccountSetting opens it) with the mailed code.
+        [Fact]
+        public void ChangedMailIsConfirmedWithTheMailedCode()
+        {
+            var user = "acc" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var client = new AWSServerClient();
+            Task.Run(async () =>
+            {
+                await client.SignupAsync(user, "Passw0rdA", user + "@example.com", "1");
+                await client.ActivateAsync(user, Mail(user).Split(' ').Last());
+                await client.LoginAsync(user, "Passw0rdA");
+                await client.ChangeMailAsync(user + "@example.org");
+            }).Wait();
+            Assert.False(Task.Run(() => client.GetUserDetailAsync()).Result.UserAttributesEmailVerified());
+            using (var dialog = new AWSConfirmEmail(client))
+            {
+                Assert.Equal(DialogResult.OK, Show(dialog, () =>
+                {
+                    Type(dialog, "txtAWS_EMAIL_CONF_CODE", Mail(user).Split(' ').Last());
+                    Click(dialog, "btnAWS_EMAIL_CONF_ACTIVATE");
+                }));
+            }
+            Assert.True(Task.Run(() => client.GetUserDetailAsync()).Result.UserAttributesEmailVerified());
+        }
+
         [Fact]
         public void QrCodePdfHasAPagePerMobileUnit()
         {

@@ -32,7 +32,7 @@ namespace SupportTool.Ixg.Dialogs
 
         private List<NotificationDestination> _destinationList = new List<NotificationDestination>();
         private ENotificationSendKindKbn _sendKindKbn = ENotificationSendKindKbn.Room;
-        private byte[] _imageBin;
+        private byte[] _imageBin = new byte[0]; // no image chosen: empty, as the cloud send encodes it in Base64
 
         /// <summary>
         /// 登録したお知らせのID（未登録は 0）

@@ -727,6 +727,8 @@ namespace SupportTool.Ixg.Displays
                                     {
                                         room.AWS_ROOM_AUTH_CODE = aresult.RoomAuthCode;
                                         room.Update(sqlConn);
+                                        // InitializeRoomInfo saves the cached room later: it must carry the new code too.
+                                        SystemDataList.RoomList.First(x => x.ROOM_ID == room.ROOM_ID).AWS_ROOM_AUTH_CODE = room.AWS_ROOM_AUTH_CODE;
 
                                         trans.Commit();
                                     });
