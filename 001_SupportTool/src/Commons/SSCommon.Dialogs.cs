@@ -127,7 +127,10 @@ namespace SupportTool.Commons
 
         public static Form CreateShowDialog(string strMessage, string strTitle)
         {
-            return _CreateWaitDialog(strTitle, strMessage, null, null, false);
+            // Its callers find the message label by DialogDisplay's name for it.
+            var form = _CreateWaitDialog(strTitle, strMessage, null, null, false);
+            form.Controls["lbl1"].Name = Forms.DialogDisplay.MESSAGE_LABEL_CONTROL_NAME;
+            return form;
         }
 
         public static Form CreateTransferringDialog(string strMessage)
@@ -203,7 +206,7 @@ namespace SupportTool.Commons
         public static void MsgForm(object param)
         {
             var args = (object[])param;
-            _RunWaitForm(CreateShowDialog(TryParseString(args.ElementAtOrDefault(1)), TryParseString(args.ElementAtOrDefault(0))));
+            _RunWaitForm(_CreateWaitDialog(TryParseString(args.ElementAtOrDefault(0)), TryParseString(args.ElementAtOrDefault(1)), null, null, false));
         }
 
         /// <summary>件数付きの待機画面をこのスレッドで表示する(引数:{タイトル, メッセージ, 件数})</summary>

@@ -260,8 +260,7 @@ iJ5yOcWAKKvgUcs0gVUU1Jb8Z6wXuj+Sl1M7NOn88NX1uP8avxy6hCMCAwEAAQ==
             // Cleared first so that an empty message after the call means the refresh succeeded.
             _errMessage = "";
             //ダイアログを表示してからExceptionが発生することがあるので、先にタスクを受け取っておく
-            // Off the UI thread: Mono's X11 driver hangs on a window of a second thread, so none is shown there.
-            var progressDialogTask = Type.GetType("Mono.Runtime") != null ? Task.FromResult(DialogResult.OK) : progressDialog.ShowDialogAsync();
+            var progressDialogTask = progressDialog.ShowDialogAsync();
             try
             {
                 //物件IDの取得

@@ -616,8 +616,7 @@ namespace SupportTool.Ixg.Displays {
             _errMessage = "";
 
             // 通信量が多い場合にプログレスバーにメッセージが表示されてないとユーザーが混乱するので非同期で処理する。
-            // Off the UI thread: Mono's X11 driver hangs on a window of a second thread, so none is shown there.
-            var progressDialogTask = Type.GetType("Mono.Runtime") != null ? Task.FromResult(DialogResult.OK) : progressDialog.ShowDialogAsync();
+            var progressDialogTask = progressDialog.ShowDialogAsync();
 
             try {
                 // 物件情報を取得する。

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -11,6 +13,8 @@ namespace SupportTool.Ixg.Commons.Extension
         /// </summary>
         public static async Task<DialogResult> ShowDialogAsync(this Form form, IWin32Window owner = null)
         {
+            // Under Mono a window shown from a second thread hangs its X11 driver: off the UI thread none is shown.
+            if (SynchronizationContext.Current == null && Type.GetType("Mono.Runtime") != null) return DialogResult.OK;
             await Task.Yield(); // ShowDialog()をUIスレッドが処理することを確実にする
             return form.IsDisposed ? DialogResult.OK : form.ShowDialog(owner);
         }

@@ -54,7 +54,7 @@ namespace SupportTool.Ixg.Models.CreateData
 
             SSCommon.NormalCreateFolder(systemDir + "\\Setting");
             SSCommon.NormalCreateFolder(systemDir + "\\CommonData");
-            var systemData = new SystemSettingData { SystemName = systemName };
+            var systemData = new SystemSettingData { SystemName = systemName, Transmission = "IPv4" };
             systemData.SaveToFile(SystemSettingData.DefaultFilePath(systemDir));
             SSCommon.WriteTerminalList(new List<string>(), systemDir + "\\CommonData\\SettingFileList.txt");
             SSCommon.WriteTerminalList(new List<string>(), systemDir + "\\CommonData\\LocationList.txt");
