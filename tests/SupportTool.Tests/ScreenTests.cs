@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
+using SupportTool.Controls;
 using SupportTool.Displays;
 using SupportTool.Forms;
 using SupportTool.Ixg.ConfigFiles;
@@ -79,7 +80,7 @@ namespace SupportTool.Tests
         static IxgC1FlexGrid Grid(Form form) => (IxgC1FlexGrid)form.Controls.Find("gdBase", true).Single();
 
         // Types text into a cell through the grid's editor; a cell that opens no editor (check box, selected by button) is set and marked edited as the grid marks edits.
-        static void Edit(IxgC1FlexGrid grid, int row, string col, object value)
+        static void Edit(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, object value)
         {
             int c = grid.Cols[col].Index;
             grid.Select(row, c);
@@ -93,11 +94,11 @@ namespace SupportTool.Tests
                     return;
                 }
             }
-            grid.CellEditable(row, c, value.ToString());
+            ((IxgC1FlexGrid)grid).CellEditable(row, c, value.ToString());
             grid[row, c] = value;
         }
 
-        static int Row(IxgC1FlexGrid grid, string col, object value) =>
+        static int Row(C1.Win.C1FlexGrid.C1FlexGrid grid, string col, object value) =>
             Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).First(r => Equals(grid[r, col]?.ToString(), value));
 
         static void Exec(SQLiteConnection conn, string sql, object value)
@@ -281,6 +282,145 @@ namespace SupportTool.Tests
                 }
             }
             Assert.True(faults.Count == 0, string.Join("\n", faults));
+        }
+
+        // The main window on a new system, as the program opens it, in the advanced view (every tree node).
+        static Parent Main(string name)
+        {
+            TestSystem.Create(name).Dispose();
+            Assert.True(SSCommon.ReplaceXMLFileVerstion(SSCommon.SetSystemLanguage()));
+            SSCommon.LoadFileSupportSoft();
+            Assert.True(SSCommon.IsLoadFileSystemData());
+            LanguageCommon.ChangeLanguage();
+            SSCommon.g_EditFlag = false;
+            var parent = new Parent();
+            parent.Show();
+            // As the new-system wizard's completion loads the new system.
+            using (var conn = SupportTool.Sql.SQLCommon.OpenDataBese(true))
+            {
+                SSCommon.InitializeDispParam();
+                parent.InitializeListAndSwitchDefaultForm(conn, SSCommon.g_LoadSystemDirectry, false);
+            }
+            ((SwicthButton)parent.Controls.Find("SwitchDisplay", true).Single()).MenuTypeSelected = SwicthButton.EMenuType.IxgAdvanced;
+            Application.DoEvents();
+            return parent;
+        }
+
+        // The screen of a tree node, opened as a click on the node opens it.
+        static Form Node(Parent parent, string key)
+        {
+            var tree = (TreeView)parent.Controls.Find("SysConfTreeMenu", true).Single();
+            tree.SelectedNode = tree.Nodes.Find(key, true).Single();
+            Application.DoEvents();
+            return parent.MdiChildren.Single();
+        }
+
+        // A click on Update (PAR_UPDATE).
+        static void Update(Parent parent)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(parent.Controls.Find("lblUpdateButton", true).Single(), new object[] { EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        // Picks the select panel's combo values in turn and clicks its first button (Display).
+        static void Display(Form screen, params string[] values)
+        {
+            var parts = ((IxgChildDisplayBase)screen).SelectPanelPartsList[0];
+            for (int i = 0; i < values.Length; i++) parts.ComboBoxValueSet(i, values[i]);
+            parts._buttonList[0].PerformClick();
+            Application.DoEvents();
+        }
+
+        // Stations added as the user adds them: on Units, residence 101 with an IXG-2C7 master station (1010) and entrance 001
+        // with an IXG-DM7 door station (0010); on Lift Control Adapter, adapter 1 of building 01.
+        static void Stations(Parent parent, Boxes boxes)
+        {
+            var grid = Grid(Node(parent, "ROOM"));
+            int row = grid.Rows.Fixed + grid.Rows.Frozen;
+            foreach (var room in new[] { new object[] { 4, "101", "BK_ROOM_MASTER1_DEVICE_TYPE", 14 }, new object[] { 2, "001", "BK_ROOM_DOORPHONE_OR_SG1_DEVICE_TYPE", 15 } })
+            {
+                Edit(grid, row, "BK_ROOM_TOU_NO_CD_CMB", "01");
+                Edit(grid, row, "BK_ROOM_ROOM_KBN", room[0]);
+                Edit(grid, row, "BK_ROOM_ROOM_NO_CD", room[1]);
+                Edit(grid, row++, (string)room[2], room[3]);
+            }
+            Update(parent);
+            grid = Grid(Node(parent, "LCA"));
+            Edit(grid, grid.Rows.Fixed + grid.Rows.Frozen, "LC_LCA_USE_KBN", true);
+            Update(parent);
+            Assert.Equal(new[] { MessageCommon.MsgCompUpdate, MessageCommon.MsgCompUpdate }, boxes.Texts);
+            boxes.Texts.Clear();
+        }
+
+        static SQLiteConnection Db(string name) => SupportTool.Sql.SQLCommon.Open(SupportTool.Sql.SQLCommon.CreateFilePath(name), true);
+
+        [Fact]
+        public void SettingGridValueCheckedSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Setting"))
+            {
+                Stations(parent, boxes);
+                var grid = (SystemConfigGrid)Node(parent, "BI_ADMIN_ID").Controls["gdSysConf"];
+                int row = Row(grid, "BI_NODE_NO", "1010");
+                Edit(grid, row, "BI_ADMIN_ID", "root");
+                Update(parent);
+                var refused = string.Format(SSConstLanguage.LanguageData.Get("MSG_COM_ERR_INPUT"), SSConstLanguage.LanguageData.Get("SYS_SETTING_USER_ID"));
+                Assert.Equal(new[] { refused }, boxes.Texts);
+                Edit(grid, row, "BI_ADMIN_ID", "installer");
+                Update(parent);
+                Assert.Equal(new[] { refused, MessageCommon.MsgCompUpdate }, boxes.Texts);
+                Assert.Equal("installer", grid[Row(grid, "BI_NODE_NO", "1010"), "BI_ADMIN_ID"]);
+                parent.Close();
+            }
+            var data = new TerminalDataList();
+            using (var conn = Db("Setting")) SSCommon.IsDBDataAllRead(conn, "1010", ref data, true);
+            Assert.Equal("installer", SSCommon.TDataListRead(data, "BI_ADMIN_ID"));
+        }
+
+        [Fact]
+        public void UnlockCardSetSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Card"))
+            {
+                Stations(parent, boxes);
+                var screen = Node(parent, "UNLOCK_CARD_SETTING");
+                M_TERM door;
+                using (var conn = Db("Card")) door = conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_KBN == 15);
+                Display(screen, SystemDataList.TouList.Single().TOU_ID.ToString(), door.TERM_ID.ToString());
+                var grid = Grid(screen);
+                Edit(grid, Row(grid, "SG_UNLOCK_CARD_ROOM_NO", "101"), "SG_UNLOCK_CARD_NO_1", "12345");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+                using (var conn = Db("Card"))
+                {
+                    var card = conn.SelectFetchToNewInstances<T_CARD>().Single(x => x.TERM_ID == door.TERM_ID && x.CARD_ROOM_ID == SystemDataList.RoomList.Single(y => y.ROOM_NO_CD == "101").ROOM_ID);
+                    Assert.Equal("12345", UnlockCardCommon.GetPlainCardNo(card, "CARD_NO", 1));
+                }
+            }
+        }
+
+        [Fact]
+        public void LiftFloorSetSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Lift"))
+            {
+                Stations(parent, boxes);
+                var screen = Node(parent, "LCA_FLOOR");
+                long lca;
+                using (var conn = Db("Lift")) lca = conn.SelectFetchToNewInstances<M_LCA>().Single().LCA_ID;
+                Display(screen, SystemDataList.TouList.Single().TOU_ID.ToString(), lca.ToString());
+                var grid = Grid(screen);
+                Edit(grid, Row(grid, "LC_LCA_FLOOR_ROOM_NO_CD", "101"), "LC_LCA_FLOOR_CONTACT01_USE_KBN", true);
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+                using (var conn = Db("Lift"))
+                    Assert.Equal(1, conn.SelectFetchToNewInstances<T_LCA_FLOOR>().Single(x => x.LCA_ID == lca && x.ROOM_ID == SystemDataList.RoomList.Single(y => y.ROOM_NO_CD == "101").ROOM_ID).CONTACT01_USE_KBN);
+            }
         }
     }
 }

@@ -203,22 +203,22 @@ namespace SupportTool.Commons
         public static void MsgForm(object param)
         {
             var args = (object[])param;
-            _RunWaitForm(CreateShowDialog(TryParseString(args.ElementAtOrDefault(1)), TryParseString(args.ElementAtOrDefault(0))));
+            _RunWaitForm(() => CreateShowDialog(TryParseString(args.ElementAtOrDefault(1)), TryParseString(args.ElementAtOrDefault(0))));
         }
 
         /// <summary>件数付きの待機画面をこのスレッドで表示する(引数:{タイトル, メッセージ, 件数})</summary>
         public static void MsgFormCnt(object param)
         {
             var args = (object[])param;
-            _RunWaitForm(CreateCountDialog(TryParseString(args.ElementAtOrDefault(0)), TryParseString(args.ElementAtOrDefault(1)), TryParseString(args.ElementAtOrDefault(2))));
+            _RunWaitForm(() => CreateCountDialog(TryParseString(args.ElementAtOrDefault(0)), TryParseString(args.ElementAtOrDefault(1)), TryParseString(args.ElementAtOrDefault(2))));
         }
 
-        private static void _RunWaitForm(Form form)
+        private static void _RunWaitForm(Func<Form> create)
         {
             g_EndFormFlag = false;
-            g_MsgForm = form;
-            // Mono's X11 driver hangs when a second thread runs windows: the form stays unshown there
+            // Mono's X11 driver hangs when a second thread runs windows, and making one there races the UI thread in libgdiplus: no form there
             if (Type.GetType("Mono.Runtime") != null) return;
+            Form form = g_MsgForm = create();
             // 処理側が閉じるまで閉じさせない
             form.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing && !g_EndFormFlag && form.Tag == null) e.Cancel = true; };
             try

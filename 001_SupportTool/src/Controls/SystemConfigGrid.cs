@@ -17,6 +17,12 @@ namespace SupportTool.Controls
         /// <summary>端末情報の列(固定列)</summary>
         private static readonly string[] _BaseCols = { "CONS_NUMBER", "BI_NODE_NO", "BI_DEVICE_NAME", "BI_LOCATION", "BI_DEVICE_TYPE" };
 
+        public SystemConfigGrid()
+        {
+            // 確定した値が変わったセルと行を編集中にする
+            ValidateEdit += BaseGrid_ValidateEdit;
+        }
+
         /// <summary>
         /// 列見出しを作る。端末情報の列の後に、ヘッダー表示ファイルの項目を並べ、最後に作業用の列を置く
         /// </summary>
@@ -49,7 +55,7 @@ namespace SupportTool.Controls
         /// <summary>端末情報の列(室の列XX_～を含む)の次の列</summary>
         private int _FirstItemCol
         {
-            get { return Cols.Cast<Column>().Where(x => _BaseCols.Contains(x.Name) || (x.Name ?? string.Empty).StartsWith("XX_", StringComparison.Ordinal)).Select(x => x.Index + 1).DefaultIfEmpty(0).Max(); }
+            get { return Cols.Cast<Column>().TakeWhile(x => _BaseCols.Contains(x.Name) || (x.Name ?? string.Empty).StartsWith("XX_", StringComparison.Ordinal)).Count(); }
         }
 
         /// <summary>

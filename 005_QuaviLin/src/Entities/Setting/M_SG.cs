@@ -51,7 +51,7 @@ namespace QuaviLin.Entities.Setting
         /// 2：ISO14443A
         /// </remarks>
         [Column(nameof(UNLOCK_CARD_FORMAT_KBN))]
-        public int UNLOCK_CARD_FORMAT_KBN { get; set; }
+        public int UNLOCK_CARD_FORMAT_KBN { get; set; } = 1;
 
         /// <summary>
         /// 省略画面ﾃﾝｷｰ解錠使用区分
