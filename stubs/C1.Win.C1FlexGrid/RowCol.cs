@@ -82,7 +82,7 @@ namespace C1.Win.C1FlexGrid
     public class Column : RowCol
     {
         internal int _width = -1;
-        string _name;
+        string _name = "";
         internal Type _bindType;
         internal string _bindName;
         internal System.ComponentModel.PropertyDescriptor _bindProp;
@@ -268,7 +268,7 @@ namespace C1.Win.C1FlexGrid
                     _names = new Dictionary<string, Column>();
                     foreach (Column c in _list)
                     {
-                        if (c.Name != null && !_names.ContainsKey(c.Name))
+                        if (!string.IsNullOrEmpty(c.Name) && !_names.ContainsKey(c.Name))
                         {
                             _names.Add(c.Name, c);
                         }

@@ -24,6 +24,51 @@ namespace SupportTool.Tests
             return output;
         }
 
+        static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SupportTool.exe");
+        static readonly string Log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "SupportTool.log");
+        long _start;
+
+        // The log written since the last Mark.
+        void Mark() => _start = File.Exists(Log) ? new FileInfo(Log).Length : 0;
+
+        string LogText()
+        {
+            using (var stream = new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Seek(_start, SeekOrigin.Begin);
+                return new StreamReader(stream).ReadToEnd();
+            }
+        }
+
+        void Wait(string text)
+        {
+            var end = DateTime.Now.AddSeconds(60);
+            while (!(File.Exists(Log) && LogText().Contains(text)) && DateTime.Now < end) Thread.Sleep(200);
+            Assert.Contains(text, File.Exists(Log) ? LogText() : "");
+        }
+
+        // The program as the user starts it, on its own display, in the data folder <dir>/Valbeto/Ixg/SupportTool.
+        static Process Start(string dir) => Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\"") { UseShellExecute = false, WorkingDirectory = dir });
+
+        // Every window opens centred, so the pointer stays over the one in front.
+        static void LogIn(string id, string password)
+        {
+            var size = Run("xdotool", "getdisplaygeometry").Split();
+            Run("xdotool", $"mousemove {int.Parse(size[0]) / 2} {int.Parse(size[1]) / 2} type --delay 30 {id}");
+            Run("xdotool", $"key Tab type --delay 30 {password}");
+            Run("xdotool", "key Return");
+        }
+
+        // The password change that the first login admin/admin forces.
+        void ChangePassword()
+        {
+            Wait("Name=[PassChange]");
+            Thread.Sleep(1000);
+            Run("xdotool", "type --delay 30 Passw0rd1");
+            Run("xdotool", "key Tab type --delay 30 Passw0rd1");
+            Run("xdotool", "key Return");
+        }
+
         // The program as the user starts it (its start reads its files beside the exe, so it runs as its
         // own process on the test's display), driven by the keyboard, on a clean data folder: a wrong
         // password is refused, admin/admin forces the password change, then the main window opens its
@@ -31,45 +76,21 @@ namespace SupportTool.Tests
         [Fact]
         public void ProgramLogsInToTheMainWindow()
         {
-            var exeDir = AppDomain.CurrentDomain.BaseDirectory;
-            var log = Path.Combine(exeDir, "Logs", "SupportTool.log");
-            var start = File.Exists(log) ? new FileInfo(log).Length : 0;
-            Func<string> logText = () =>
-            {
-                using (var stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                {
-                    stream.Seek(start, SeekOrigin.Begin);
-                    return new StreamReader(stream).ReadToEnd();
-                }
-            };
-            Action<string> wait = text =>
-            {
-                var end = DateTime.Now.AddSeconds(60);
-                while (!(File.Exists(log) && logText().Contains(text)) && DateTime.Now < end) Thread.Sleep(200);
-                Assert.Contains(text, File.Exists(log) ? logText() : "");
-            };
-            var size = Run("xdotool", "getdisplaygeometry").Split();
-            var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            using (var program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(exeDir, "SupportTool.exe") + "\"") { UseShellExecute = false, WorkingDirectory = data }))
+            Mark();
+            using (var program = Start(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName))
             {
                 try
                 {
-                    wait("Name=[Login]");
+                    Wait("Name=[Login]");
                     Thread.Sleep(1000);
-                    // Every window opens centred, so the pointer stays over the one in front.
-                    Run("xdotool", $"mousemove {int.Parse(size[0]) / 2} {int.Parse(size[1]) / 2} type --delay 30 admin");
-                    Run("xdotool", "key Tab type --delay 30 wrong");
-                    Run("xdotool", "key Return sleep 2 key Return");
-                    wait("User [admin] failed to login.");
+                    LogIn("admin", "wrong");
+                    Run("xdotool", "sleep 2 key Return");
+                    Wait("User [admin] failed to login.");
                     Run("xdotool", "key Tab End BackSpace BackSpace BackSpace BackSpace BackSpace type --delay 30 admin");
                     Run("xdotool", "key Return");
-                    wait("Name=[PassChange]");
-                    Thread.Sleep(1000);
-                    Run("xdotool", "type --delay 30 Passw0rd1");
-                    Run("xdotool", "key Tab type --delay 30 Passw0rd1");
-                    Run("xdotool", "key Return");
-                    wait("Name=[NewSystemCreate]");
-                    var text = logText();
+                    ChangePassword();
+                    Wait("Name=[NewSystemCreate]");
+                    var text = LogText();
                     Assert.Contains("User [admin] has successfully logged in.", text);
                     Assert.Contains("MenuBarCaption_", text);
                     Assert.Contains("TreeMenuCaption_", text);
@@ -78,6 +99,53 @@ namespace SupportTool.Tests
                 finally
                 {
                     program.Kill();
+                }
+            }
+        }
+
+        // On a system, View > Manager Mode ends the program and starts it anew in manager mode, where user/user logs in.
+        [Fact]
+        public void ViewMenuRestartsInManagerMode()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(dir, "Valbeto", "Ixg"));
+            using (TestSystem.Create("StartMode")) { }
+            Directory.Move(SSCommon.g_ProgramDataPath, Path.Combine(dir, "Valbeto", "Ixg", "SupportTool"));
+            // The program's processes, found by their command line.
+            Func<int[]> running = () => Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(x => x.All(char.IsDigit)).Where(x =>
+            {
+                try { return File.ReadAllText("/proc/" + x + "/cmdline").Contains(Exe); } catch (IOException) { return false; }
+            }).Select(int.Parse).ToArray();
+            Mark();
+            using (var program = Start(dir))
+            {
+                try
+                {
+                    Wait("Name=[Login]");
+                    Thread.Sleep(1000);
+                    LogIn("admin", "admin");
+                    ChangePassword();
+                    // With no last system the choice of systems opens; Tab moves to OK.
+                    Wait("Name=[SystemSelect]");
+                    Thread.Sleep(1000);
+                    Run("xdotool", "key Tab space");
+                    Wait("Close screen");
+                    Assert.DoesNotContain("ERROR", LogText());
+                    Mark();
+                    Thread.Sleep(2000);
+                    // The main window lies at the screen's top left: View in its menu bar, then its fourth item.
+                    Run("xdotool", "mousemove 252 19 click 1 sleep 1 mousemove 318 113 click 1");
+                    Assert.True(program.WaitForExit(30000));
+                    Wait("Name=[Login]");
+                    Thread.Sleep(1000);
+                    LogIn("user", "user");
+                    Wait("User [user] has successfully logged in.");
+                    Assert.Single(running());
+                    Assert.DoesNotContain("ERROR", LogText());
+                }
+                finally
+                {
+                    foreach (var id in running()) Process.GetProcessById(id).Kill();
                 }
             }
         }

@@ -50,6 +50,8 @@ namespace SupportTool.Displays
                 Application.Exit();
 
                 System.Diagnostics.Process.Start(Application.ExecutablePath, arg);
+                // Mono posts the quit message to the closed Login window, where it is lost, so Login's loop would never end.
+                if (Type.GetType("Mono.Runtime") != null) Environment.Exit(0);
             }
         }
 

@@ -58,6 +58,7 @@ namespace SupportTool.Ixg.Models.CreateData
             systemData.SaveToFile(SystemSettingData.DefaultFilePath(systemDir));
             SSCommon.WriteTerminalList(new List<string>(), systemDir + "\\CommonData\\SettingFileList.txt");
             SSCommon.WriteTerminalList(new List<string>(), systemDir + "\\CommonData\\LocationList.txt");
+            SSCommon.WriteTerminalList(new List<string>(), systemDir + "\\CommonData\\SettingAssociationList.txt");
             CreatingProgressHandler?.Invoke(++done, total);
 
             // 最新のスキーマを作り、全バージョンの更新SQL（M_VERSION の登録）を順に実行する
