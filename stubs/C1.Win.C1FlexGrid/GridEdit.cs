@@ -88,12 +88,15 @@ namespace C1.Win.C1FlexGrid
                 Controls.Add(_ed);
             }
             _ed.Font = st.Font;
-            _ed.Bounds = RangeRect(GetMergedRange(row, col));
+            var rc = RangeRect(GetMergedRange(row, col));
+            _ed.Bounds = rc;
             SetupEditor?.Invoke(this, new RowColEventArgs(row, col));
             if (_ed == null)
             {
                 return;
             }
+            // Mono keeps a one-line TextBox at its font height: centre it over the cell's text.
+            _ed.Top = rc.Y + (rc.Height - _ed.Height) / 2;
             _ed.Visible = true;
             _ed.BringToFront();
             _ed.Focus();

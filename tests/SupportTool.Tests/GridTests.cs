@@ -102,6 +102,14 @@ namespace SupportTool.Tests
         });
 
         [Fact]
+        public void ColumnStyleOverridesRowStyle() => OnGrid(g =>
+        {
+            g.Rows[1].StyleNew.BackColor = Color.LightGray;
+            g.Cols[1].StyleNew.BackColor = Color.White;
+            Assert.Equal((Color.White, Color.LightGray), (g.GetCellStyleDisplay(1, 1).BackColor, g.GetCellStyleDisplay(1, 2).BackColor));
+        });
+
+        [Fact]
         public void MergedRangeHitTest() => OnGrid(g =>
         {
             g.AllowMerging = AllowMergingEnum.Custom;
