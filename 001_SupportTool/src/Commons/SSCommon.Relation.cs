@@ -99,7 +99,7 @@ namespace SupportTool.Commons
             var book = tdData.AddressBook;
             foreach (string termNo in termBaseList.Where(x => x != self && termDic.ContainsKey(x) && !book.ContainsKey(x)).ToList())
             {
-                book[termNo] = new List<string>();
+                book[termNo] = new List<string> { string.Empty, string.Empty };
             }
             _TermBookWrite(SqlConn, self, "SI_ADDRESS_BOOK_VER3", tdData.AddressBook, "SI_ADDRESS_BOOK");
         }
@@ -111,7 +111,7 @@ namespace SupportTool.Commons
             foreach (string termNo in lstTermNo.Where(x => x != self))
             {
                 if (!termDic.ContainsKey(termNo)) tdData.AddressBook.Remove(termNo);
-                else if (!tdData.AddressBook.ContainsKey(termNo)) tdData.AddressBook[termNo] = new List<string>();
+                else if (!tdData.AddressBook.ContainsKey(termNo)) tdData.AddressBook[termNo] = new List<string> { string.Empty, string.Empty };
             }
             _TermBookWrite(SqlConn, self, "SI_ADDRESS_BOOK_VER3", tdData.AddressBook, "SI_ADDRESS_BOOK");
         }

@@ -17,6 +17,11 @@ namespace SupportTool.Controls
         /// <summary>端末情報の列(固定列)</summary>
         private static readonly string[] _BaseCols = { "CONS_NUMBER", "BI_NODE_NO", "BI_DEVICE_NAME", "BI_LOCATION", "BI_DEVICE_TYPE" };
 
+        public SystemConfigGrid()
+        {
+            ValidateEdit += BaseGrid_ValidateEdit;
+        }
+
         /// <summary>
         /// 列見出しを作る。端末情報の列の後に、ヘッダー表示ファイルの項目を並べ、最後に作業用の列を置く
         /// </summary>
@@ -25,7 +30,7 @@ namespace SupportTool.Controls
             try
             {
                 MakeHeader();
-                foreach (string key in MainDataList.HeaderCaptions.Keys.Where(x => !_BaseCols.Contains(x) && MainDataList.HeaderStyles.ContainsKey(x)))
+                foreach (string key in MainDataList.HeaderCaptions.Keys.Where(x => !_BaseCols.Contains(x) && MainDataList.HeaderStyles.ContainsKey(x)).OrderBy(x => !x.StartsWith("XX_", StringComparison.Ordinal)))
                 {
                     MakeListHeaderCode5(key, string.Empty);
                     Cols[key].Visible = false;

@@ -42,7 +42,7 @@ namespace SupportTool.Displays
             }
             else if (!td.AddressBook.ContainsKey(item))
             {
-                td.AddressBook[item] = new List<string>();
+                td.AddressBook[item] = new List<string> { string.Empty, string.Empty };
             }
         }
 

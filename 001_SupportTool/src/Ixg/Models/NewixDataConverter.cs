@@ -501,7 +501,7 @@ namespace SupportTool.Ixg.Models
                 index2++;
             }
 
-            var tempWriteList = new List<string>();
+            var tempWriteList = MainDataList.TerminalFileList.Where(x => MainDataList.TerminalBaseList.Values.Any(y => SSCommon.TBDataListRead(y, "LoadDirectory").EndsWith(x))).ToList();
 
             var tempExportPath = SSCommon.g_LoadSystemDirectry + "\\CommonData\\SettingFileList.txt";
             SSCommon.WriteTerminalList(tempWriteList, tempExportPath);

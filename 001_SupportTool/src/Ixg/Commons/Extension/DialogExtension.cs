@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -12,7 +13,12 @@ namespace SupportTool.Ixg.Commons.Extension
         public static async Task<DialogResult> ShowDialogAsync(this Form form, IWin32Window owner = null)
         {
             await Task.Yield(); // ShowDialog()をUIスレッドが処理することを確実にする
-            return form.IsDisposed ? DialogResult.OK : form.ShowDialog(owner);
+            if (form.IsDisposed) return DialogResult.OK;
+            // Mono leaves the other forms disabled when the dialog is disposed while shown
+            var enabled = Application.OpenForms.Cast<Form>().Where(x => x.Enabled).ToList();
+            var result = form.ShowDialog(owner);
+            enabled.Where(x => !x.IsDisposed).ToList().ForEach(x => x.Enabled = true);
+            return result;
         }
     }
 }
