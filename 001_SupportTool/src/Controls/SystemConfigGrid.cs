@@ -31,7 +31,7 @@ namespace SupportTool.Controls
             try
             {
                 MakeHeader();
-                foreach (string key in MainDataList.HeaderCaptions.Keys.Where(x => !_BaseCols.Contains(x) && MainDataList.HeaderStyles.ContainsKey(x)))
+                foreach (string key in MainDataList.HeaderCaptions.Keys.Where(x => !_BaseCols.Contains(x) && MainDataList.HeaderStyles.ContainsKey(x)).OrderBy(x => !x.StartsWith("XX_", StringComparison.Ordinal)))
                 {
                     MakeListHeaderCode5(key, string.Empty);
                     Cols[key].Visible = false;
