@@ -149,7 +149,7 @@ namespace SupportTool.Commons
             string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir).Select(Path.GetFileName).ToArray() : new string[0];
             if (nUploadKind == 0)
             {
-                string path = SSCommon.TBDataListRead(tb, "LoadDirectory");
+                string path = SSCommon.TBDataListRead(tb, "LoadDirectory").Replace('\\', Path.DirectorySeparatorChar);
                 if (!SSCommon.WriteSettingFile(SqlConn, strNo, false))
                 {
                     return SSConstLanguage.LanguageData.StGridFailure;

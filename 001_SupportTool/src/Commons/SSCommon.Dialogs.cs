@@ -288,7 +288,7 @@ namespace SupportTool.Commons
         {
             for (int i = grid.Rows.Fixed; i < grid.Rows.Count; i++)
             {
-                if (string.IsNullOrEmpty(strKind) || TryParseString(grid.GetData(i, iKindCol)) == strKind)
+                if (string.IsNullOrEmpty(strKind) || strKind == SSConstLanguage.LanguageData.CmnAllDevice || TryParseString(grid.GetData(i, iKindCol)) == strKind)
                 {
                     grid.SetData(i, iSelectCol, bCheck);
                 }
@@ -301,7 +301,7 @@ namespace SupportTool.Commons
             for (int i = grid.Rows.Fixed; i < grid.Rows.Count; i++)
             {
                 if (string.IsNullOrEmpty(TryParseString(grid.GetData(i, iNumberCol)))) continue;
-                if (string.IsNullOrEmpty(strKind) || TryParseString(grid.GetData(i, iKindCol)) == strKind)
+                if (string.IsNullOrEmpty(strKind) || strKind == SSConstLanguage.LanguageData.CmnAllDevice || TryParseString(grid.GetData(i, iKindCol)) == strKind)
                 {
                     grid.SetData(i, iSelectCol, bCheck);
                 }

@@ -378,10 +378,10 @@ namespace SupportTool.Commons
             ReadWriteSettingFile(SqlConn, strTermNo, null, tb, null, keys, true);
         }
 
-        /// <summary>連携した端末のMACアドレス(BI_MAC_ADDRESS)を書く</summary>
+        /// <summary>連携した端末のMACアドレス(BI_ASSOCIATION_KEY)を書く</summary>
         public static void WriteSettingFileMac(SQLiteConnection SqlConn, string strTermNo, string strMac)
         {
-            _WriteBaseValues(SqlConn, strTermNo, "BI_MAC_ADDRESS", strMac);
+            _WriteBaseValues(SqlConn, strTermNo, "BI_ASSOCIATION_KEY", strMac);
         }
 
         /// <summary>端末のIPアドレスを項目strItemId(NE_IPV4_SRC_ADDR/NE_IPV6_SRC_ADDR)に、サブネットマスク(IPv4のみ)とデフォルトゲートウェイをその版の項目に書く</summary>

@@ -342,7 +342,7 @@ namespace SupportTool.Commons
         {
             try
             {
-                var values = itemList.Distinct().Select(key => new KeyValuePair<string, string>(key,
+                var values = itemList.Select(SettingFile.LineDecode).Where(x => x != null).Select(x => x[0]).Distinct().Select(key => new KeyValuePair<string, string>(key,
                     tbData.TerminalData.ContainsKey(key) ? TBDataListRead(tbData, key) : TDataListRead(tdData, key)));
                 _TermRowsWrite(SqlConn, strTermNo, values);
                 return WriteSettingFile(SqlConn, strTermNo, false);

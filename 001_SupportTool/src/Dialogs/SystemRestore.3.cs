@@ -415,6 +415,7 @@ namespace SupportTool.Dialogs
                     }
                     trans.Commit();
                 });
+                masterData = new SettingFileRead.MasterData(sqlConn);
 
                 var dbTermList = NorveviaDbEntityLight.SelectFetchToNewInstances<QuaviLin.Entities.Setting.M_TERM>(sqlConn);
                 var dbRoomList = NorveviaDbEntityLight.SelectFetchToNewInstances<QuaviLin.Entities.Setting.M_ROOM>(sqlConn);

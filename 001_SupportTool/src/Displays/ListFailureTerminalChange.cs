@@ -133,7 +133,7 @@ namespace SupportTool.Displays {
 					gdBase.SetData(row, COL_ROOM, v.ROOM_NO_CD);
 					gdBase.SetData(row, COL_TERM, v.Term.TERM_NM);
 					gdBase.SetData(row, COL_DEVICE_TYPE, MainDataList.DeviceTypes[Convert.ToString(v.Term.TERM_KBN)].TypeName);
-					gdBase.SetData(row, COL_MAC, SSCommon.TBDataListRead(tbData, "BI_MAC_ADDRESS"));
+					gdBase.SetData(row, COL_MAC, SSCommon.TBDataListRead(tbData, "BI_ASSOCIATION_KEY"));
 					gdBase.SetData(row, COL_STATUS, LanguageData.StGridNotExec);
 				}
 			}

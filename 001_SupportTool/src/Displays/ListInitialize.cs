@@ -773,7 +773,7 @@ namespace SupportTool.Displays
 				{
 					SSCommon.ThreadStatus = SSCommon.THREAD_STATUS.CLOSE_REQUEST;
 				}
-				while (SSCommon.ThreadStatus != SSCommon.THREAD_STATUS.CLOSE)
+				while (SSCommon.ThreadStatus != SSCommon.THREAD_STATUS.STOP)
 				{
 					Thread.Sleep(WAIT_TIME);
 				}

@@ -170,7 +170,7 @@ namespace SupportTool.Transmissions
                 MacAddress = PhysicalAddress.Parse(mac.Replace(":", "").Replace("-", "").ToUpper()),
                 IpAddress = IPAddress.Parse(Value(ipv6 ? "NE_IPV6_SRC_ADDR" : "NE_IPV4_SRC_ADDR", ipAddress)),
                 SubNetMask = IPAddress.Parse(subnet),
-                GatewayIpAddress = IPAddress.Parse(Value(ipv6 ? "NE_IPV6_DEFAULT_GATEWAY" : "NE_IPV4_DEFAULT_GATEWAY", gateway)),
+                GatewayIpAddress = IPAddress.TryParse(Value(ipv6 ? "NE_IPV6_DEFAULT_GATEWAY" : "NE_IPV4_DEFAULT_GATEWAY", gateway), out var gw) ? gw : ipv6 ? IPAddress.IPv6Any : IPAddress.Any,
                 TermName = Value("BI_DEVICE_NAME", string.Empty)
             });
         }
@@ -445,7 +445,7 @@ namespace SupportTool.Transmissions
             return new string[]
             {
                 "0101", _Mac(res.MacAddress), ((int)res.IpVersion).ToString("D2"), res.IpAddress.ToString(), res.SubNetMask.ToString(), res.DeviceType,
-                res.ListenPortNo.ToString(), res.TermName, res.GatewayIpAddress.ToString(), ix?.TermNo ?? nx?.TermNo, ix?.Location ?? nx?.Location, ix?.FirmwareVersion ?? nx?.FirmwareVersion,
+                res.ListenPortNo.ToString(), res.TermName, (res.GatewayIpAddress.Equals(IPAddress.Any) ? string.Empty : res.GatewayIpAddress.ToString()), ix?.TermNo ?? nx?.TermNo, ix?.Location ?? nx?.Location, ix?.FirmwareVersion ?? nx?.FirmwareVersion,
                 JsonConvert.SerializeObject(opt)
             };
         }

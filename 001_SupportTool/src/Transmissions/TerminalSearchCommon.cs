@@ -54,6 +54,8 @@ namespace SupportTool.Transmissions
                             m_dForm.Invoke(new MethodInvoker(() => UpdateListProc(msg, gdTerm.Rows.Add().Index)));
                         }
                     };
+                    // 前回の検索結果を消してから表示する
+                    m_dForm.Invoke(new MethodInvoker(() => gdTerm.Rows.Count = gdTerm.Rows.Fixed));
                     search.Start();
                     var end = DateTime.Now.AddMilliseconds(MainDataList.SupportData.iBroadCastWaitTime);
                     while (DateTime.Now < end && !SSCommon.g_isProcessCancel)

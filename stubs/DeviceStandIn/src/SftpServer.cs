@@ -88,6 +88,26 @@ namespace DeviceStandIn
             var watch = $"/usr/sbin/sshd -D -e -f {config} & s=$!; while kill -0 {Process.GetCurrentProcess().Id} $s 2>/dev/null; do sleep 1; done; kill $s 2>/dev/null";
             _sshd = Process.Start(new ProcessStartInfo("unshare", $"-m sh -c \"{mounts} && {{ {watch}; }}\"") { UseShellExecute = false });
             Program.Print("sshd (SFTP) on port " + string.Join(", ", new[] { 22, _port }.Distinct()) + ": " + string.Join(", ", _Stations.Select(x => $"{x.TermNo} user {x.FtpUser}")));
+            // 端末が接続先を答える前に sshd が待ち受けているように
+            for (int i = 0; i < 50 && !_Stations.All(_Listening); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
+        private bool _Listening(Station st)
+        {
+            try
+            {
+                using (new System.Net.Sockets.TcpClient(st.Ip.ToString(), _port))
+                {
+                    return true;
+                }
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
         }
 
         public void Restart()
