@@ -1711,14 +1711,17 @@ namespace SupportTool.Ixg.Dialogs
                 // スレッド間のオープンを防ぐため、Invokeはダイアログの表示
                 progressDialog.Invoke((MethodInvoker)delegate
                 {
-                    // Disposing closes the modal progress dialog, which lets the ShowDialogAsync
+                    // Closing ends the modal progress dialog, which lets the ShowDialogAsync
                     // task finish. The caller awaits that task only after this work returns, so
-                    // without this step the caller would keep waiting.
+                    // without this step the caller would keep waiting. Closed first: under Mono
+                    // a modal dialog disposed unclosed leaves its owner disabled.
+                    progressDialog.Close();
                     progressDialog.Dispose();
                 });
             }
             else
             {
+                progressDialog.Close();
                 progressDialog.Dispose();
             }
         }

@@ -197,7 +197,7 @@ namespace SupportTool.Ixg.Dialogs
                         };
                         header.Insert(conn);
                         header.DESTINATION_HEADER_ID = header.InsertedSerialNoGet(conn);
-                        foreach (var term in destination.Data)
+                        foreach (var term in destination.Data.Where(x => !Device.IsMobileApp((EDeviceKbn)x.TERM_KBN)))
                         {
                             new T_DESTINATION_DETAILS { DESTINATION_HEADER_ID = header.DESTINATION_HEADER_ID, TERM_ID = term.TERM_ID, TERM_NO_CD = term.TERM_NO_CD }.Insert(conn);
                         }
