@@ -368,9 +368,14 @@ namespace SupportTool.Tests
                 var refused = string.Format(SSConstLanguage.LanguageData.Get("MSG_COM_ERR_INPUT"), SSConstLanguage.LanguageData.Get("SYS_SETTING_USER_ID"));
                 Assert.Equal(new[] { refused }, boxes.Texts);
                 Edit(grid, row, "BI_ADMIN_ID", "installer");
+                MainDataList.SupportData.bConfigFileOutput = true;
                 Update(parent);
+                MainDataList.SupportData.bConfigFileOutput = false;
                 Assert.Equal(new[] { refused, MessageCommon.MsgCompUpdate }, boxes.Texts);
                 Assert.Equal("installer", grid[Row(grid, "BI_NODE_NO", "1010"), "BI_ADMIN_ID"]);
+                // The station's setting file holds the value, once, under its key.
+                var file = System.IO.File.ReadAllLines(SSCommon.TBDataListRead(MainDataList.TerminalBaseList["1010"], "LoadDirectory").Replace('\\', '/'));
+                Assert.Equal(new[] { SSCommon.CreateFileFormatLine("BI_ADMIN_ID", "installer") }, file.Where(x => x.StartsWith("BI_ADMIN_ID=")));
                 parent.Close();
             }
             var data = new TerminalDataList();

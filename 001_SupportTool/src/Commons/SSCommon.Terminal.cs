@@ -168,6 +168,7 @@ namespace SupportTool.Commons
                 // 呼出グループ(行番号→{グループ番号, 名称, ...})とカメラ連動(行番号→{カメラ番号, 名称, イベント, ...})
                 tdData.CallGroupMain = _ListRowsRead(SqlConn, strTermNo, x => x == "SI_CALL_GROUP_INFO").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
                 tdData.NwCameraInterLock = _ListRowsRead(SqlConn, strTermNo, x => x == "FU_NW_CAMERA_INTERLOCK_VER3_ENC").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
+                tdData.AllSettingList = tdData.TerminalData.Keys.ToList();
                 return true;
             }
             catch (Exception ex)
@@ -337,12 +338,12 @@ namespace SupportTool.Commons
             return ReadWriteSettingFile(SqlConn, strTermNo, tdData, tbData, categories, null, fileOutput);
         }
 
-        /// <summary>新しい端末の項目(ひな形の項目順)をDBと設定ファイルに書く</summary>
+        /// <summary>新しい端末の項目(ひな形の行itemListの項目順)をDBと設定ファイルに書く</summary>
         public static bool WriteSettingFile(SQLiteConnection SqlConn, string strTermNo, TerminalDataList tdData, TerminalBaseDataList tbData, string[] itemList)
         {
             try
             {
-                var values = itemList.Distinct().Select(key => new KeyValuePair<string, string>(key,
+                var values = itemList.Select(SettingFile.LineDecode).Where(x => x != null).Select(x => x[0]).Distinct().Select(key => new KeyValuePair<string, string>(key,
                     tbData.TerminalData.ContainsKey(key) ? TBDataListRead(tbData, key) : TDataListRead(tdData, key)));
                 _TermRowsWrite(SqlConn, strTermNo, values);
                 return WriteSettingFile(SqlConn, strTermNo, false);

@@ -113,13 +113,14 @@ namespace SupportTool.Controls
                     TerminalBaseDataList tbData = MainDataList.TerminalBaseList[termNo];
                     TerminalDataList tdData = new TerminalDataList();
                     SSCommon.IsDBDataAllRead(SqlConn, termNo, ref tdData, true);
-                    tdData.AllSettingList = tdData.TerminalData.Keys.ToList();
                     MakeHeaderData(SqlConn, row, tbData, i + 1);
                     MakeListData(row, tdData, cols.Select(x => x.Name).ToList(), SSCommon.ChkReleaseType(tbData));
                     SetData(row, "EDIT_ROW", false);
                     SetData(row, "BEFORE_EDIT_NODE", termNo);
                     SetData(row, "ROW_STATUS", string.Empty);
                 }
+                // MakeHeaderDataが室の列(XX_～)用に幅0にした端末情報の列を戻す
+                foreach (string name in _BaseCols) Cols[name].Width = MainDataList.HeaderStyles[name].Width;
                 return true;
             }
             catch (Exception ex)
