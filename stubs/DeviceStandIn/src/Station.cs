@@ -349,7 +349,9 @@ namespace DeviceStandIn
                     return _Res<IxCmdFtpGetRes>(main, FtpUser == null ? ECmdResult.Failed : ECmdResult.Success,
                         r => (r.FtpUserName, r.FtpPassword, r.IpAddress) = (FtpUser, FtpPassword, Ip));
                 case IxCmdLogGetReq _:
-                    return _Ok<IxCmdLogGetRes>(main, r => r.FileName = _WriteTransfer($"log_{TermNo}.txt", Encoding.UTF8.GetBytes(string.Join("\r\n", _log) + "\r\n")));
+                    var logGz = new MemoryStream(); // the program keeps it as <no>_<time>_log.gz
+                    using (var gz = new GZipStream(logGz, CompressionMode.Compress)) { var b = Encoding.UTF8.GetBytes(string.Join("\r\n", _log) + "\r\n"); gz.Write(b, 0, b.Length); }
+                    return _Ok<IxCmdLogGetRes>(main, r => r.FileName = _WriteTransfer($"log_{TermNo}.gz", logGz.ToArray()));
                 case IxCmdFirmwareUnzipReq r:
                     if (r.UpdateMode == EFirmwareUpdateMode.Cancel)
                     {
@@ -484,7 +486,7 @@ namespace DeviceStandIn
                 case IxCmdAccessControlLogGetReq _:
                     var lines = _log.Skip(_accessLogStart).Select(x => x.Replace(' ', ',')).ToList();
                     return _Ok<IxCmdAccessControlLogGetRes>(main, x => (x.Status, x.LogFileName) = lines.Count == 0 ? (EAccessControlLogGetStatus.NotFound, string.Empty)
-                        : (EAccessControlLogGetStatus.Success, _WriteTransfer($"accesslog_{TermNo}.csv", IxCmdEncryptor.Encrypt(Encoding.UTF8.GetBytes(string.Join("\r\n", lines) + "\r\n")))));
+                        : (EAccessControlLogGetStatus.Success, _WriteTransfer($"accesslog_{TermNo}.tar", _Tar($"accesslog_{TermNo}.csv", IxCmdEncryptor.Encrypt(Encoding.UTF8.GetBytes(string.Join("\r\n", lines) + "\r\n"))))));
                 case IxCmdAccessControlLogDeleteReq _:
                     _accessLogStart = _log.Count;
                     return _Result(main, true);
@@ -558,6 +560,21 @@ namespace DeviceStandIn
 
         /// <summary>端末が自分で置いたファイル(取得待ち)か</summary>
         private bool _IsOwnFile(string path) => Regex.IsMatch(Path.GetFileName(path), $"^(log|soundlist|accesslog|phoneinfo|csr)_{Regex.Escape(TermNo)}\\.");
+
+        /// <summary>1ファイルの tar(無圧縮)</summary>
+        private static byte[] _Tar(string name, byte[] data)
+        {
+            var ms = new MemoryStream();
+            using (var tar = new ICSharpCode.SharpZipLib.Tar.TarOutputStream(ms, Encoding.UTF8))
+            {
+                var entry = ICSharpCode.SharpZipLib.Tar.TarEntry.CreateTarEntry(name);
+                entry.Size = data.Length;
+                tar.PutNextEntry(entry);
+                tar.Write(data, 0, data.Length);
+                tar.CloseEntry();
+            }
+            return ms.ToArray();
+        }
 
         private string _WriteTransfer(string name, byte[] data)
         {

@@ -13,6 +13,7 @@ using QuaviLin.Network.TcpCommand.Cmd;
 using SupportTool.Commons;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.Controls;
+using SupportTool.Ixg.Commons.Extension;
 using SupportTool.Ixg.Models;
 using SupportTool.Transmissions;
 using IXG = QuaviLin.IxgConsts;
@@ -589,7 +590,7 @@ namespace SupportTool.Ixg.Displays
                 //ダイアログ
                 this.Invoke(new MethodInvoker(delegate
                 {
-                    messageDialog.ShowDialog(this);
+                    _ = messageDialog.ShowDialogAsync(this);
                 }));
             }
             catch (Exception ex)
@@ -677,7 +678,7 @@ namespace SupportTool.Ixg.Displays
                 //ダイアログ
                 this.Invoke(new MethodInvoker(delegate
                 {
-                    messageDialog.ShowDialog(this);
+                    _ = messageDialog.ShowDialogAsync(this);
                 }));
             }
             catch (Exception ex)
@@ -940,12 +941,12 @@ namespace SupportTool.Ixg.Displays
         {
             // A trailing separator is forced onto the base. Without it "C:\w\_accessControlLog"
             // would also match "C:\w\_accessControlLogX\a".
-            string fullBase = System.IO.Path.GetFullPath(baseDirectory)
+            string fullBase = System.IO.Path.GetFullPath(baseDirectory.Replace('\\', '/'))
                 .TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar)
                 + System.IO.Path.DirectorySeparatorChar;
             // GetFullPath resolves ".." segments, so "C:\w\_accessControlLog\..\a.tar" becomes
             // "C:\w\a.tar" and fails the prefix test.
-            string fullPath = System.IO.Path.GetFullPath(path);
+            string fullPath = System.IO.Path.GetFullPath(path.Replace('\\', '/'));
             // The comparison ignores case, as Windows paths do.
             return fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
         }

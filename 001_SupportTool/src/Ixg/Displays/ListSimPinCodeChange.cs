@@ -651,6 +651,8 @@ namespace SupportTool.Ixg.Displays
                 await Task.WhenAll(execute);
                 //終了が確認出来たら進捗ダイアログを閉じる
                 _DisposeConnectingDialog(connectingDialog);
+                // Under Mono a message box shown in the dispose's turn closes at once and the dialog's loop runs on
+                await Task.Yield();
 
                 // 正常終了メッセージ
                 SSCommon.MessageComplete(LanguageData.Get(MSG_COMP_GET_SIM_CARD_STATUS));
@@ -721,6 +723,7 @@ namespace SupportTool.Ixg.Displays
                 await Task.WhenAll(execute);
                 //終了が確認出来たら進捗ダイアログを閉じる
                 _DisposeConnectingDialog(connectingDialog);
+                await Task.Yield();
 
                 // 完了メッセージ表示
                 string errMsg = string.Empty;

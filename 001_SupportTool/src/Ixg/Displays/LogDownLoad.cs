@@ -7,6 +7,7 @@ using SupportTool.Controls;
 using SupportTool.ConfigFiles;
 using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
+using SupportTool.Ixg.Commons.Extension;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -696,9 +697,8 @@ namespace SupportTool.Ixg.Displays
                 //収集中画面を表示する
                 Invoke((MethodInvoker)delegate
                 {
-                    // Invoke blocks this worker until the dialog is closed by the continuation
-                    // above.
-                    messageDialog.ShowDialog(this);
+                    // ShowDialogAsync enables the forms again after the continuation above disposes the dialog.
+                    _ = messageDialog.ShowDialogAsync(this);
                 });
 
             }
