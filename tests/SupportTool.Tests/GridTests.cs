@@ -120,5 +120,16 @@ namespace SupportTool.Tests
             var m = g.GetMergedRange(ht.Row, ht.Column);
             Assert.Equal((1, 1, 2, 2), (m.TopRow, m.LeftCol, m.BottomRow, m.RightCol));
         });
+
+        [Fact]
+        public void SpillMergesEqualHeaderCells() => OnGrid(g =>
+        {
+            g.AllowMerging = AllowMergingEnum.Spill;
+            g.Rows.Fixed = 3;
+            g.Cols[1].AllowMerging = true;
+            g[0, 1] = g[1, 1] = g[2, 1] = g[3, 1] = "Name";
+            var m = g.GetMergedRange(1, 1);
+            Assert.Equal((0, 1, 2, 1), (m.TopRow, m.LeftCol, m.BottomRow, m.RightCol));
+        });
     }
 }
