@@ -224,7 +224,9 @@ namespace SupportTool.Tests
             using (var dialog = new SupportTool.Dialogs.SystemConfigOutputDialog(false, false))
             {
                 dialog.Show();
-                ((Button)dialog.Controls.Find("btnFileOutput", true).Single()).PerformClick();
+                var button = (Button)dialog.Controls.Find("btnFileOutput", true).Single();
+                Assert.Equal(SSConstLanguage.LanguageData.SytemConfigOutputBtnOutput, button.Text);
+                button.PerformClick();
                 Assert.Empty(boxes.Texts);
             }
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(dir, "Bak", "NewIXSystemBak.db")));
