@@ -130,6 +130,16 @@ namespace SupportTool.Tests
             g[0, 1] = g[1, 1] = g[2, 1] = g[3, 1] = "Name";
             var m = g.GetMergedRange(1, 1);
             Assert.Equal((0, 1, 2, 1), (m.TopRow, m.LeftCol, m.BottomRow, m.RightCol));
+            // A caption over two columns and every header row is one block.
+            g.Cols.Count = 4;
+            g.Cols[2].AllowMerging = g.Cols[3].AllowMerging = true;
+            for (int r = 0; r < 3; r++)
+            {
+                g.Rows[r].AllowMerging = true;
+                g[r, 2] = g[r, 3] = "Type";
+            }
+            m = g.GetMergedRange(2, 3);
+            Assert.Equal((0, 2, 2, 3), (m.TopRow, m.LeftCol, m.BottomRow, m.RightCol));
         });
     }
 }
