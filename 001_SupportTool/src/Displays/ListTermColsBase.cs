@@ -23,7 +23,7 @@ namespace SupportTool.Displays
         /// <summary> 固定行数(ヘッダー) </summary>
         protected const int ROWS_FIXED = 5;
         /// <summary> 凍結列数(端末情報) </summary>
-        protected const int COLS_FROZEN = 5;
+        protected int COLS_FROZEN { get { return gdBase.Cols.Frozen; } }
 
         public BaseGrid gdBase;
 

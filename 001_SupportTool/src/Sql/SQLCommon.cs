@@ -191,9 +191,7 @@ namespace SupportTool.Sql
             // any query runs.
             var ret = keyNames.ToDictionary(k => k, v => new List<string>());
 
-            // The read runs inside a transaction that is never committed. Disposing it rolls back,
-            // which changes nothing because the query only reads.
-            Transaction(sqlConn, (sqlconn, _) =>
+            Execute(sqlConn, sqlconn =>
             {
                 using (var cmd = sqlConn.CreateCommand())
                 {

@@ -11,7 +11,7 @@ namespace QuaviLin.Entities.Setting
         [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public long BASE_UNLCOK_CARD_FORMAT_ID { get; set; }
         [Column(nameof(BASE_UNLCOK_CARD_FORMAT_KBN))]
-        public int BASE_UNLCOK_CARD_FORMAT_KBN { get; set; }
+        public int BASE_UNLCOK_CARD_FORMAT_KBN { get; set; } = 1;
         [Column(nameof(BASE_UNLOCK_CARD_FACILITY_CD))]
         public string BASE_UNLOCK_CARD_FACILITY_CD { get; set; } = "";
         [Column(nameof(BASE_UNLOCK_CARD_FACILITY_CD_CIPHER_TEXT))]
