@@ -145,8 +145,8 @@ namespace SupportTool.Commons
         {
             var tb = MainDataList.TerminalBaseList[strNo];
             string ip = tb.Ipv4AddressOrIpv6AddressOrHostNameGet();
-            string dir = Path.Combine(SSCommon.g_LoadSystemDirectry, nUploadKind == 1 ? "Sound" : "Image", strNo);
-            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir).Select(Path.GetFileName).ToArray() : new string[0];
+            string dir = Path.Combine(SSCommon.g_LoadSystemDirectry, nUploadKind == 1 ? "Setting" : "Image", strNo);
+            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, nUploadKind == 1 ? "*.wav" : "*").Select(Path.GetFileName).ToArray() : new string[0];
             if (nUploadKind == 0)
             {
                 string path = SSCommon.TBDataListRead(tb, "LoadDirectory").Replace('\\', Path.DirectorySeparatorChar);

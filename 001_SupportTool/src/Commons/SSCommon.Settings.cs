@@ -183,14 +183,13 @@ namespace SupportTool.Commons
             return items.Count > 0 ? items : ComboBoxItems.Get("ContactOutputUsageVer3");
         }
 
-        /// <summary>ユーザー音ファイル(Sound\ファイル名)を端末の音源フォルダ(SoundDirectory\端末番号)に複写する</summary>
+        /// <summary>選んだユーザー音ファイル(フルパス)を端末の音源フォルダ(SoundDirectory\端末番号)に複写する</summary>
         public static void CopySoundFile(TerminalDataList tdData, TerminalBaseDataList tbData, string strFileName)
         {
-            string src = Path.Combine(g_LoadSystemDirectry + @"\Sound", strFileName);
             string dst = Path.Combine(TDataListRead(tdData, "SoundDirectory"), TBDataListRead(tbData, "BI_NODE_NO"));
-            if (!File.Exists(src)) return;
+            if (!File.Exists(strFileName)) return;
             Directory.CreateDirectory(dst);
-            File.Copy(src, Path.Combine(dst, strFileName), true);
+            File.Copy(strFileName, Path.Combine(dst, Path.GetFileName(strFileName)), true);
         }
 
         /// <summary>音源一覧ファイル(番号&amp;&amp;&amp;ファイル名&amp;&amp;&amp;サイズ)を読む</summary>

@@ -445,14 +445,6 @@ namespace DeviceStandIn
                 case IxCmdSoundFileListDownloadReq _:
                     var sounds = _settings.Values.Where(x => new[] { ".wav", ".mp3", ".ogg", ".au" }.Contains(Path.GetExtension(x).ToLower())).Select(x => Path.GetFileName(x).Split(new[] { '_' }, 3)[2]);
                     return _Ok<IxCmdSoundFileListDownloadRes>(main, x => x.FileName = _WriteTransfer($"soundlist_{TermNo}.txt", Encoding.UTF8.GetBytes(string.Join("\r\n", sounds))));
-                case IxCmdScheduleUpdateReq r:
-                    var schedules = Directory.GetFiles(TransferDir).Where(x => !_IsOwnFile(x)).ToList();
-                    foreach (var file in schedules)
-                    {
-                        File.Copy(file, Path.Combine(_dir, $"schedule_{(int)r.ScheduleUpdateDataType}_{Path.GetFileName(file)}"), true);
-                        File.Delete(file);
-                    }
-                    return _Result(main, schedules.Count > 0);
                 case IxCmdPngUploadReq r:
                     var image = Path.Combine(_dir, $"image_{(int)r.ImageUpdateDataType}.png");
                     if (r.DataUpdateType == EDataUpdateType.Update)
@@ -505,6 +497,14 @@ namespace DeviceStandIn
             }
             switch (main)
             {
+                case 0x1A: // スケジュールデータ更新要求: 種別はビットの和(解錠カード 64 は列挙に無く、要求クラスに読めない)
+                    var schedules = Directory.GetFiles(TransferDir).Where(x => !_IsOwnFile(x)).ToList();
+                    foreach (var file in schedules)
+                    {
+                        File.Copy(file, Path.Combine(_dir, $"schedule_{msg[94]}_{Path.GetFileName(file)}"), true);
+                        File.Delete(file);
+                    }
+                    return _Result(main, schedules.Count > 0);
                 case 0x22: // データ取得要求(GW): 1 更新要求 2 待機要求
                     if (msg[94] == 1)
                     {
