@@ -55,7 +55,7 @@ namespace SupportTool.Controls
         /// <summary>端末情報の列(室の列XX_～を含む)の次の列</summary>
         private int _FirstItemCol
         {
-            get { return Cols.Cast<Column>().TakeWhile(x => _BaseCols.Contains(x.Name) || (x.Name ?? string.Empty).StartsWith("XX_", StringComparison.Ordinal)).Count(); }
+            get { return Cols.Cast<Column>().Where(x => _BaseCols.Contains(x.Name) || (x.Name ?? string.Empty).StartsWith("XX_", StringComparison.Ordinal)).Select(x => x.Index + 1).DefaultIfEmpty(0).Max(); }
         }
 
         /// <summary>
