@@ -88,8 +88,8 @@ namespace QuaviLin
         /// <summary>画像ファイル名の接頭辞</summary>
         public static class EImageFileNamePrefix
         {
-            public const string Thumbnail = "Thumbnail";
-            public const string Wallpaper = "Wallpaper";
+            public const string Thumbnail = "thm";
+            public const string Wallpaper = "top";
         }
 
         /// <summary>公開鍵登録状態</summary>

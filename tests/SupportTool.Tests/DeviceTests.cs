@@ -8,7 +8,9 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using DravoDex.Net.System.Data.Common;
 using QuaviLin;
+using QuaviLin.Entities.Setting;
 using QuaviLin.Network.FWUpdate;
 using QuaviLin.Network.TcpCommand;
 using QuaviLin.Network.TcpCommand.Cmd;
@@ -118,6 +120,26 @@ namespace SupportTool.Tests
             Assert.True(net.SIFUpLoad("0001", "01", Path.Combine(dir, "sif_conf.ini")));
             Assert.True(net.SIFDownLoad("0001", "IXG-2C7", "01", Path.Combine(dir, "back.ini")));
             Assert.Equal("[SIF]\r\nPORT=1\r\n", File.ReadAllText(Path.Combine(dir, "back.ini")));
+        }
+
+        [Fact]
+        public void ImagesOfTheDoorStationUploadAsOneArchive()
+        {
+            using (var conn = TestSystem.Create("Images"))
+            {
+                SSCommon.DeviceTypeFileLoad();
+                var term = new M_TERM { TERM_NO_CD = "0002", TERM_KBN = (int)IxgConsts.EDeviceKbn.IxgDm7 };
+                term.Insert(conn);
+                new M_THUMBNAIL { TERM_ID = term.InsertedSerialNoGet(conn), THUMBNAIL_NO = 3, THUMBNAIL_FILE_NAME_PATH = "Lobby", THUMBNAIL_BIN = new byte[] { 1, 2 } }.Insert(conn);
+                MainDataList.TerminalBaseList["0002"] = Term("127.0.0.12", "admin", "admin", "", "");
+                MainDataList.TerminalBaseList["0002"].TerminalData["BI_DEVICE_TYPE"] = ((int)IxgConsts.EDeviceKbn.IxgDm7).ToString();
+                Assert.Equal("", MethodCommon.FileUploadOneBase(conn, 2, "0002"));
+            }
+            // What the station was sent: one archive holding the image under the name the setting files give it.
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            DravoDex.Net.System.IO.FileSystem.Tar.ExtractToFile("/var/lib/device-standin-tests/station-0002/setting_6_images.tar.gz",
+                new DravoDex.Net.System.IO.FileSystem.Tar.Param { Compression = DravoDex.Net.System.IO.FileSystem.Tar.ECompression.Gzip }, dir);
+            Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Path.Combine(dir, "thm_3_Lobby.png")));
         }
 
         [Fact]

@@ -4,8 +4,10 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using DravoDex.Net.System.Data.Common;
+using DravoDex.Net.System.IO.FileSystem;
 using QuaviLin.Commons;
 using QuaviLin.Entities.Setting;
+using QuaviLin.SettingData;
 using static QuaviLin.IxgConsts;
 using QuaviLin.Network.TcpCommand.Cmd;
 using SupportTool.ConfigFiles;
@@ -157,10 +159,36 @@ namespace SupportTool.Commons
                 dir = Path.GetDirectoryName(path);
                 files = new[] { Path.GetFileName(path) };
             }
+            else if (nUploadKind == 2)
+            {
+                files = _ImageFilesWrite(SqlConn, tb, strNo, dir);
+            }
             var type = nUploadKind == 0 ? EUpdateDataType.AllInfo : nUploadKind == 1 ? EUpdateDataType.RingTone : EUpdateDataType.BodyEquipment;
             bool ok = _UploadFiles(strNo, ip, dir, files) && files.All(x => new NetworkCommon().TcpCmdSendAndReceiveRetry(out IxCmdSettingUpdateRes _, strNo, ip,
                 new IxCmdSettingUpdateReq { UpdateDataType = type, FileName = x }));
             return ok ? string.Empty : SSConstLanguage.LanguageData.StGridFailure;
+        }
+
+        /// <summary>端末の画像(DB)を転送名で dir へ書き出す。images.tar.gz を受ける機種へはその一つにまとめる</summary>
+        private static string[] _ImageFilesWrite(SQLiteConnection SqlConn, TerminalBaseDataList tb, string strNo, string dir)
+        {
+            var term = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(SqlConn, "TERM_NO_CD=@termNo", null, null, new SQLiteParameter("@termNo", strNo)).First();
+            if (Directory.Exists(dir))
+            {
+                Directory.Delete(dir, true);
+            }
+            Directory.CreateDirectory(dir);
+            var files = DbImageFiles.ImagesGet(SqlConn, term.TERM_ID, EImageFileType.All, true).Select(x =>
+            {
+                File.WriteAllBytes(Path.Combine(dir, x.ImageFileNameForTransfer), x.ImageData);
+                return x.ImageFileNameForTransfer;
+            }).ToArray();
+            if (!Device.ImagesArchiveAvailable(Device.DeviceTypeNameToEnum(MainDataList.DeviceTypes[SSCommon.TBDataListRead(tb, "BI_DEVICE_TYPE")].KeyName)))
+            {
+                return files;
+            }
+            Tar.CreateFromFiles(Path.Combine(dir, "images.tar.gz"), new Tar.Param { Compression = Tar.ECompression.Gzip }, files.Select(x => Path.Combine(dir, x)));
+            return new[] { "images.tar.gz" };
         }
 
         /// <summary>FTP接続情報取得要求(失敗時は管理者ID/パスワードで再送)で得た接続先へファイルを送る</summary>

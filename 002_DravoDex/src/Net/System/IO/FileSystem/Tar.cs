@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using ICSharpCode.SharpZipLib.GZip;
@@ -32,6 +33,27 @@ namespace DravoDex.Net.System.IO.FileSystem
             using (var archive = TarArchive.CreateInputTarArchive(input, Encoding.UTF8))
             {
                 archive.ExtractContents(outputDirectory);
+            }
+        }
+
+        /// <summary>
+        /// Writes the files into a new archive, each under its own file name.
+        /// </summary>
+        public static void CreateFromFiles(string archiveFilePath, Param param, IEnumerable<string> filePaths)
+        {
+            using (global::System.IO.Stream file = File.Create(archiveFilePath))
+            using (global::System.IO.Stream output = param.Compression == ECompression.Gzip ? new GZipOutputStream(file) : file)
+            using (var archive = new TarOutputStream(output, Encoding.UTF8))
+            {
+                foreach (var path in filePaths)
+                {
+                    var data = File.ReadAllBytes(path);
+                    var entry = TarEntry.CreateTarEntry(Path.GetFileName(path));
+                    entry.Size = data.Length;
+                    archive.PutNextEntry(entry);
+                    archive.Write(data, 0, data.Length);
+                    archive.CloseEntry();
+                }
             }
         }
     }
