@@ -443,15 +443,20 @@ namespace SupportTool.Commons
             }
         }
 
-        /// <summary>スケジュールをDBに書き、設定ファイルを書き直す。失敗はfalse</summary>
-        private static bool _ScheduleWriteFile(string strTermNo, Action<SQLiteConnection> write)
+        /// <summary>スケジュールをDBに書き、設定ファイルと、その strPrefix で始まるスケジュール項目の行をスケジュールファイル(Setting\端末番号\strFileName)に書き直す。失敗はfalse</summary>
+        private static bool _ScheduleWriteFile(string strTermNo, string strFileName, string strPrefix, Action<SQLiteConnection> write)
         {
             try
             {
                 return _WithConn(conn =>
                 {
                     write(conn);
-                    return WriteSettingFile(conn, strTermNo, false);
+                    if (!WriteSettingFile(conn, strTermNo, false)) return false;
+                    string dir = g_LoadSystemDirectry + "\\Setting\\" + strTermNo;
+                    NormalCreateFolder(dir);
+                    File.WriteAllLines(dir + "\\" + strFileName, File.ReadAllLines(TBDataListRead(MainDataList.TerminalBaseList[strTermNo], "LoadDirectory"), SettingFile.TextEncoding)
+                        .Where(x => x.StartsWith(strPrefix) && SettingFile.LineDecode(x)?[0].Contains("_SCHED") == true), SettingFile.TextEncoding);
+                    return true;
                 });
             }
             catch (Exception ex)
@@ -469,7 +474,7 @@ namespace SupportTool.Commons
 
         public static bool WriteScheduleDataCallSend(string strTermNo, TerminalDataList tdData)
         {
-            return _ScheduleWriteFile(strTermNo, conn => _ScheduleWrite(conn, strTermNo, "CA_CALL_WEEKLY_SCHED_", "CA_CALL_INDIVIDUAL_SCHED", tdData.CallWeeklySched, tdData.CallIndividualSched));
+            return _ScheduleWriteFile(strTermNo, "SCHED_GROUP.txt", "CA_CALL_", conn => _ScheduleWrite(conn, strTermNo, "CA_CALL_WEEKLY_SCHED_", "CA_CALL_INDIVIDUAL_SCHED", tdData.CallWeeklySched, tdData.CallIndividualSched));
         }
 
         /// <summary>接点出力1～20のスケジュールを読む</summary>
@@ -488,7 +493,7 @@ namespace SupportTool.Commons
 
         public static bool WriteScheduleDataContactOutput(string strTermNo, TerminalDataList tdData)
         {
-            return _ScheduleWriteFile(strTermNo, conn =>
+            return _ScheduleWriteFile(strTermNo, "SCHED_OUTPUT.txt", "CU_CONTACT_OUTPUT_", conn =>
             {
                 foreach (int n in tdData.ContactOutputWeeklySched.Keys)
                 {
@@ -500,12 +505,12 @@ namespace SupportTool.Commons
 
         public static bool WriteScheduleDataRecording(string strTermNo, TerminalDataList tdData)
         {
-            return _ScheduleWriteFile(strTermNo, conn => _ScheduleWrite(conn, strTermNo, "FU_REC_WEEKLY_SCHED_", null, tdData.RecordingWeeklySched, null));
+            return _ScheduleWriteFile(strTermNo, "SCHED_REC.txt", "FU_REC_", conn => _ScheduleWrite(conn, strTermNo, "FU_REC_WEEKLY_SCHED_", null, tdData.RecordingWeeklySched, null));
         }
 
         public static bool WriteScheduleDataChime(string strTermNo, TerminalDataList tdData)
         {
-            return _ScheduleWriteFile(strTermNo, conn => _ScheduleWrite(conn, strTermNo, "FU_CHIME_WEEKLY_SCHED_", "FU_CHIME_INDIVIDUAL_SCHED", tdData.ChimeWeeklySched, tdData.ChimeIndividualSched));
+            return _ScheduleWriteFile(strTermNo, "SCHED_CHIME.txt", "FU_CHIME_", conn => _ScheduleWrite(conn, strTermNo, "FU_CHIME_WEEKLY_SCHED_", "FU_CHIME_INDIVIDUAL_SCHED", tdData.ChimeWeeklySched, tdData.ChimeIndividualSched));
         }
 
         public static void IsScheduleDataReadTrandfer(SQLiteConnection SqlConn, string strTermNo, ref TerminalDataList tdData)
