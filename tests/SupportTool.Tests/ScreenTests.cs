@@ -429,5 +429,29 @@ namespace SupportTool.Tests
                     Assert.Equal(1, conn.SelectFetchToNewInstances<T_LCA_FLOOR>().Single(x => x.LCA_ID == lca && x.ROOM_ID == SystemDataList.RoomList.Single(y => y.ROOM_NO_CD == "101").ROOM_ID).CONTACT01_USE_KBN);
             }
         }
+
+        [Fact]
+        public void RingToneSavedAndReadBack()
+        {
+            const string tone = "12&&&3&&&1&&&1&&&1&&&1&&&2&&&1&&&2&&&1&&&2&&&1";
+            using (var boxes = new Boxes())
+            using (var parent = Main("Tone"))
+            {
+                Stations(parent, boxes);
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "CA_AUTO_ANSWER").Controls["gdBase"];
+                Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "0010", tone);
+                MainDataList.SupportData.bConfigFileOutput = true;
+                Update(parent);
+                MainDataList.SupportData.bConfigFileOutput = false;
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                // Reopened from the DB, the screen shows it; the station's setting file holds it for the caller only (empty cells add nothing).
+                Node(parent, "ROOM");
+                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "CA_AUTO_ANSWER").Controls["gdBase"];
+                Assert.Equal(tone, grid[Row(grid, "BI_NODE_NO", "1010"), "0010"]);
+                var file = System.IO.File.ReadAllLines(SSCommon.TBDataListRead(MainDataList.TerminalBaseList["1010"], "LoadDirectory").Replace('\\', '/'));
+                Assert.Equal(new[] { SSCommon.CreateFileFormatLine("CA_RING_TONE_KIND", "0010&&&" + tone) }, file.Where(x => x.StartsWith("CA_RING_TONE_KIND=")));
+                parent.Close();
+            }
+        }
     }
 }

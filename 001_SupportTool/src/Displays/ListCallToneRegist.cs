@@ -26,7 +26,8 @@ namespace SupportTool.Displays
 
         protected override void CellSet(string termNo, TerminalDataList td, string item, string value)
         {
-            td.RingToneKind[item] = value;
+            if (string.IsNullOrEmpty(value)) td.RingToneKind.Remove(item);
+            else td.RingToneKind[item] = value;
         }
     }
 }

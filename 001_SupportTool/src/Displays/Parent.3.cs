@@ -675,6 +675,8 @@ namespace SupportTool.Displays
             {
                 return false;
             }
+            // 列が端末番号の一覧(呼出音登録)は画面が端末データに書く
+            if (form is ListTermColsBase termCols) return termCols.IsSaveEditRows(SqlConn, ref strMsg);
             BaseGrid grid = (BaseGrid)form.Controls["gdBase"];
             foreach (int row in saveRows)
             {
