@@ -453,5 +453,31 @@ namespace SupportTool.Tests
                 parent.Close();
             }
         }
+
+        [Fact]
+        public void RecordingScheduleSavedToItsUploadFile()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Rec"))
+            {
+                Stations(parent, boxes);
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "FU_REC_MODE").Controls["gdBase"];
+                int row = Row(grid, "BI_NODE_NO", "0010");
+                foreach (var cell in new[] { ("START_H", "9"), ("START_M", "0"), ("END_H", "17"), ("END_M", "30") })
+                    Edit(grid, row, "FU_REC_WEEKLY_SCHED_SUN_" + cell.Item1 + "_01", cell.Item2);
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                // The schedule upload sends this file; it holds the schedule lines of the station's setting file.
+                var sched = System.IO.File.ReadAllLines(SSCommon.g_LoadSystemDirectry.Replace('\\', '/') + "/Setting/0010/SCHED_REC.txt");
+                var setting = System.IO.File.ReadAllLines(SSCommon.TBDataListRead(MainDataList.TerminalBaseList["0010"], "LoadDirectory").Replace('\\', '/'));
+                Assert.Equal(setting.Where(x => x.StartsWith("FU_REC_WEEKLY_SCHED_")), sched);
+                Assert.Contains(sched, x => x.StartsWith("FU_REC_WEEKLY_SCHED_SUN=") && x.Contains("17"));
+                // Reopened, the screen shows the schedule read back from the DB.
+                Node(parent, "ROOM");
+                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "FU_REC_MODE").Controls["gdBase"];
+                Assert.Equal("17", grid[row, "FU_REC_WEEKLY_SCHED_SUN_END_H_01"]?.ToString());
+                parent.Close();
+            }
+        }
     }
 }

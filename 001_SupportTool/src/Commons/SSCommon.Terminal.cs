@@ -165,6 +165,8 @@ namespace SupportTool.Commons
                 tdData.NwCameraAddressBook = cameraBook;
                 tdData.UnlockSet = unlock;
                 tdData.RingToneKind = ringToneKind;
+                _ScheduleRead(SqlConn, strTermNo, "FU_REC_WEEKLY_SCHED_", null, tdData.RecordingWeeklySched, null);
+                _ScheduleRead(SqlConn, strTermNo, "FU_CHIME_WEEKLY_SCHED_", "FU_CHIME_INDIVIDUAL_SCHED", tdData.ChimeWeeklySched, tdData.ChimeIndividualSched);
                 // 呼出グループ(行番号→{グループ番号, 名称, ...})とカメラ連動(行番号→{カメラ番号, 名称, イベント, ...})
                 tdData.CallGroupMain = _ListRowsRead(SqlConn, strTermNo, x => x == "SI_CALL_GROUP_INFO").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
                 tdData.NwCameraInterLock = _ListRowsRead(SqlConn, strTermNo, x => x == "FU_NW_CAMERA_INTERLOCK_VER3_ENC").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
