@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using QuaviLin.SupportTool;
 using SupportTool.Commons;
@@ -58,6 +59,9 @@ namespace SupportTool.Ixg.Controls
             _countryAddressFieldInfos = CountryAddressFieldFile.LoadFromJsonFile(appPath)
                 .Where(x => !string.IsNullOrEmpty(x.CountryCode))
                 .ToDictionary(x => x.CountryCode, x => x);
+            var country = _ControlGet("cmbGCM_NEWSYS_THING_COUNTRY") as ComboBox;
+            if (country != null) country.SelectedIndexChanged += (s, e) => OnCountryChanged(country.SelectedValue?.ToString());
+            OnCountryChanged(country?.SelectedValue?.ToString());
         }
 
         /// <summary>住所欄の入力値</summary>
@@ -71,7 +75,7 @@ namespace SupportTool.Ixg.Controls
         }
 
         /// <summary>
-        /// 国に合わせて住所欄を切り替えます（その国の住所項目の数だけ表示。未登録の国は "999" の項目）。
+        /// 国に合わせて住所欄・電話番号欄を切り替えます（その国の項目の数だけ表示し、項目名を付ける。未登録の国は "999" の項目）。
         /// </summary>
         public void OnCountryChanged(string countryCd)
         {
@@ -87,6 +91,18 @@ namespace SupportTool.Ixg.Controls
                     var control = _ControlGet(name + (int)index);
                     if (control != null) control.Visible = (int)index <= count;
                 }
+                // 選択肢の一覧を持つ項目は無いので、入力は常にテキストボックス(同じ位置の選択欄は隠す)
+                var combo = _ControlGet("cmbGCM_NEWSYS_THING_ADDRESS_" + (int)index);
+                if (combo != null) combo.Visible = false;
+                // 項目名: GCM_NEWSYS_THING_ADDRESS_POSTAL_CODE など。文言が無い項目は住所N
+                var label = _ControlGet("lblGCM_NEWSYS_THING_ADDRESS_" + (int)index);
+                var key = "GCM_NEWSYS_THING_ADDRESS_" + Regex.Replace(info?.AddressFields.ElementAtOrDefault((int)index - 1)?.Field.ToString() ?? string.Empty, "(?<=.)([A-Z])", "_$1").ToUpperInvariant();
+                if (label != null) label.Text = SSConstLanguage.LanguageData.Get(SSConstLanguage.LanguageData.Get(key) != key ? key : "GCM_NEWSYS_THING_ADDRESS_" + (int)index);
+            }
+            for (int no = 1; no <= 2; no++)
+            {
+                var label = _ControlGet("lblGCM_NEWSYS_THING_PHONE_NO_" + no);
+                if (label != null) label.Text = SSConstLanguage.LanguageData.Get("GCM_NEWSYS_THING_PHONE_NO_" + no);
             }
         }
 
