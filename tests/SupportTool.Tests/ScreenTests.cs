@@ -479,5 +479,23 @@ namespace SupportTool.Tests
                 parent.Close();
             }
         }
+
+        [Fact]
+        public void AudioCodecSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Audio"))
+            {
+                Stations(parent, boxes);
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "NE_AUDIO_ENCODER").Controls["gdBase"];
+                Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "NE_AUDIO_ENCODER", "G.722");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                Node(parent, "ROOM");
+                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "NE_AUDIO_ENCODER").Controls["gdBase"];
+                Assert.Equal("3", grid[Row(grid, "BI_NODE_NO", "1010"), "NE_AUDIO_ENCODER"]?.ToString());
+                parent.Close();
+            }
+        }
     }
 }
