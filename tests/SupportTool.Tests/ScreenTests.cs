@@ -479,5 +479,42 @@ namespace SupportTool.Tests
                 parent.Close();
             }
         }
+
+        [Fact]
+        public void GuardStationSchedulesSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Guard"))
+            {
+                Stations(parent, boxes);
+                // Guard room 900 with an IXG-MK guard station (9000): its contact outputs and transfers take schedules.
+                var grid = Grid(Node(parent, "ROOM"));
+                int row = grid.Rows.Fixed + grid.Rows.Frozen + 2;
+                foreach (var cell in new[] { ("BK_ROOM_TOU_NO_CD_CMB", (object)"01"), ("BK_ROOM_ROOM_KBN", 1), ("BK_ROOM_ROOM_NO_CD", "900"), ("BK_ROOM_MASTER1_DEVICE_TYPE", 16) })
+                    Edit(grid, row, cell.Item1, cell.Item2);
+                Update(parent);
+                foreach (var node in new[] { ("CU_CONTACT_OUTPUT_1_NAME", "CU_CONTACT_OUTPUT_1_WEEKLY_SCHED_SUN_"), ("TS_CALL_REPORT_TRANSFER", "TS_WEEKLY_SCHED_TRANSFER_SUN_") })
+                {
+                    var sched = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, node.Item1).Controls["gdBase"];
+                    row = Row(sched, "BI_NODE_NO", "9000");
+                    foreach (var cell in new[] { ("DST_NODE_NO01", "1010"), ("START_H", "9"), ("START_M", "0"), ("END_H", "17"), ("END_M", "30") })
+                        if (sched.Cols.Contains(node.Item2 + cell.Item1 + "_01")) Edit(sched, row, node.Item2 + cell.Item1 + "_01", cell.Item2);
+                    Update(parent);
+                    // Reopened, the screen shows the schedule read back from the DB.
+                    Node(parent, "ROOM");
+                    sched = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, node.Item1).Controls["gdBase"];
+                    Assert.Equal("17", sched[Row(sched, "BI_NODE_NO", "9000"), node.Item2 + "END_H_01"]?.ToString());
+                }
+                // The call send screen shows the group number as stored (not as a sound name).
+                var call = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "CA_RING_CONF_TONE").Controls["gdBase"];
+                Assert.Equal("1", call[Row(call, "BI_NODE_NO", "9000"), "CA_CALL_GROUP_GRP"]);
+                Assert.Equal(Enumerable.Repeat(MessageCommon.MsgCompUpdate, 3), boxes.Texts);
+                var dir = SSCommon.g_LoadSystemDirectry.Replace('\\', '/') + "/Setting/9000/";
+                Assert.Contains(SSCommon.CreateFileFormatLine("CU_CONTACT_OUTPUT_1_WEEKLY_SCHED_SUN", "1&&&9:0&&&17:30"), System.IO.File.ReadAllLines(dir + "SCHED_OUTPUT.txt"));
+                // No stray per-date transfer from the template's empty line.
+                Assert.Contains(SSCommon.CreateFileFormatLine("TS_INDIVIDUAL_SCHED_TRANSFER", ""), System.IO.File.ReadAllLines(dir + "SCHED_TRANSFER.txt"));
+                parent.Close();
+            }
+        }
     }
 }

@@ -411,7 +411,7 @@ namespace SupportTool.Commons
             for (int day = 0; day < 7; day++)
             {
                 weekly[day] = new Dictionary<int, string>();
-                foreach (string row in rows[keys[day]])
+                foreach (string row in rows[keys[day]].Where(x => x.Length > 0))
                 {
                     int no = 0;
                     string value = string.Empty;
@@ -421,7 +421,7 @@ namespace SupportTool.Commons
             }
             if (individual == null) return;
             individual.Clear();
-            foreach (string row in rows[strIndividualKey])
+            foreach (string row in rows[strIndividualKey].Where(x => x.Length > 0))
             {
                 int no = 0;
                 string date = string.Empty, value = string.Empty;

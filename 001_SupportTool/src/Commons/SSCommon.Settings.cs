@@ -162,6 +162,8 @@ namespace SupportTool.Commons
         /// <summary>端末データの音番号(strKeyName)とユーザー音番号(strCustomKey)からコンボボックスの表示名を作る</summary>
         public static string GetComboData(TerminalDataList tdData, string strKeyName, string strCustomKey, string strReleaseType, string strDeviceTypeName)
         {
+            // 音以外のコンボボックス(グループ番号・時刻等)は値のまま
+            if (strKeyName.IndexOf("SOUND", StringComparison.Ordinal) < 0 && strKeyName.IndexOf("TONE", StringComparison.Ordinal) < 0) return TDataListRead(tdData, strKeyName);
             return GetComboDataDetail(tdData.UserSounds, strKeyName, TDataListRead(tdData, strKeyName), TDataListRead(tdData, strCustomKey), strReleaseType, strDeviceTypeName);
         }
 
