@@ -28,6 +28,7 @@ namespace SupportTool.Tests
         {
             public readonly List<string> Texts = new List<string>();
             public string Folder;
+            public Dictionary<string, string> Pick;
             private readonly Timer _timer = new Timer { Interval = 50 };
             public Boxes()
             {
@@ -37,6 +38,12 @@ namespace SupportTool.Tests
                     {
                         Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                         box.Close();
+                    }
+                    // A station dialog picks Pick (station No. -> itself when also for unicast) and answers OK.
+                    foreach (var form in Application.OpenForms.OfType<SupportTool.Dialogs.TerminalSelect>().Where(x => x.Visible).ToList())
+                    {
+                        form.DicSelectDevices = Pick;
+                        ((Button)form.Controls.Find("btnExe", true).Single()).PerformClick();
                     }
                     // A folder dialog picks Folder and answers OK.
                     foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "DialogForm" && x.Visible).ToList())
@@ -327,19 +334,19 @@ namespace SupportTool.Tests
         // Picks the select panel's combo values in turn and clicks its first button (Display).
         static void Display(Form screen, params string[] values)
         {
-            var parts = ((IxgChildDisplayBase)screen).SelectPanelPartsList[0];
+            var parts = (screen as IxgChildDisplayBase)?.SelectPanelPartsList[0] ?? ((ChildDisplay)screen).NewIxSelectPanelPartsList[0];
             for (int i = 0; i < values.Length; i++) parts.ComboBoxValueSet(i, values[i]);
             parts._buttonList[0].PerformClick();
             Application.DoEvents();
         }
 
         // Stations added as the user adds them: on Units, residence 101 with an IXG-2C7 master station (1010) and entrance 001
-        // with an IXG-DM7 door station (0010); on Lift Control Adapter, adapter 1 of building 01.
-        static void Stations(Parent parent, Boxes boxes)
+        // with an IXG-DM7 door station (0010), with guard: master room 900 with an IXG-MK (9000); on Lift Control Adapter, adapter 1 of building 01.
+        static void Stations(Parent parent, Boxes boxes, bool guard = false)
         {
             var grid = Grid(Node(parent, "ROOM"));
             int row = grid.Rows.Fixed + grid.Rows.Frozen;
-            foreach (var room in new[] { new object[] { 4, "101", "BK_ROOM_MASTER1_DEVICE_TYPE", 14 }, new object[] { 2, "001", "BK_ROOM_DOORPHONE_OR_SG1_DEVICE_TYPE", 15 } })
+            foreach (var room in new[] { new object[] { 4, "101", "BK_ROOM_MASTER1_DEVICE_TYPE", 14 }, new object[] { 2, "001", "BK_ROOM_DOORPHONE_OR_SG1_DEVICE_TYPE", 15 }, new object[] { 1, "900", "BK_ROOM_MASTER1_DEVICE_TYPE", 16 } }.Take(guard ? 3 : 2))
             {
                 Edit(grid, row, "BK_ROOM_TOU_NO_CD_CMB", "01");
                 Edit(grid, row, "BK_ROOM_ROOM_KBN", room[0]);
@@ -478,6 +485,54 @@ namespace SupportTool.Tests
                 Assert.Equal("17", grid[row, "FU_REC_WEEKLY_SCHED_SUN_END_H_01"]?.ToString());
                 parent.Close();
             }
+        }
+    
+        // A click on a button cell of the first row (the screen's handler of the grid event).
+        static void Click(Form screen, string handler, string col) =>
+            screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, new C1.Win.C1FlexGrid.RowColEventArgs(5, ((C1.Win.C1FlexGrid.C1FlexGrid)screen.Controls["gdBase"]).Cols[col].Index) });
+
+        [Fact]
+        public void PagingTargetsSavedAndReadBack()
+        {
+            using (var boxes = new Boxes { Pick = new Dictionary<string, string> { { "0010", "" }, { "1010", "1010" } } })
+            using (var parent = Main("Paging"))
+            {
+                // The guard station 9000 pages 0010 and 1010 (1010 also for unicast), in its building and in all paging.
+                Stations(parent, boxes, true);
+                Click(Node(parent, "TOU_PAGING"), "_Grid_OnButtonCellClick", "PA_TOWER_PAGING_SEL_BTN");
+                Update(parent);
+                Click(Node(parent, "PA_ALL_PAGING_DST"), "gdBase_AfterEdit", "PA_ALL_PAGING_SEL_BTN");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate, MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+            }
+            using (var conn = Db("Paging"))
+            {
+                Assert.Equal(new[] { 1, 1, 2 }, conn.SelectFetchToNewInstances<T_TOU_PAGING>().Select(x => x.PAGING_KBN).OrderBy(x => x));
+                Assert.Equal(("Tbl0010&&&Tbl1010", "Tbl1010"), (SSCommon.DBDataRead(conn, "9000", "PA_ALL_PAGING_SELECT_VER5"), SSCommon.DBDataRead(conn, "9000", "PA_ALL_PAGING_DST")));
+            }
+        }
+
+        [Fact]
+        public void UnlockKeySavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Key"))
+            {
+                Stations(parent, boxes, true);
+                var screen = Node(parent, "FU_UNLOCK_SOUND");
+                Display(screen, SystemDataList.TouList.Single().TOU_ID.ToString(), "0010 - 9000");
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)screen.Controls["gdBase"];
+                int row = Row(grid, "XX_ROOM_NO", "900");
+                Edit(grid, row, "FU_IP_UNLOCK_SET_TERM_0010", ComboBoxItems.UnlockSet["2"]);
+                Edit(grid, row, "FU_IP_UNLOCK_SET_KEY_0010", "1234");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+            }
+            var unlock = new Dictionary<string, string>();
+            using (var conn = Db("Key")) SSCommon.DBUnlockDataRead(conn, "9000", ref unlock);
+            Assert.Equal("2&&&1234&&&", unlock["0010"]);
         }
     }
 }

@@ -333,6 +333,14 @@ namespace SupportTool.Commons
             if (target(new[] { "SI_CALL_GROUP_INFO" })) _TermListWrite(SqlConn, strTermNo, "SI_CALL_GROUP_INFO", tdData.CallGroupMain.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)));
             if (target(new[] { "FU_NW_CAMERA_INTERLOCK_VER3_ENC" })) _TermListWrite(SqlConn, strTermNo, "FU_NW_CAMERA_INTERLOCK_VER3_ENC", tdData.NwCameraInterLock.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)));
             if (target(SQLConst.ListKey_OTHER_PRODUCT_BOOK)) _TermListWrite(SqlConn, strTermNo, "SI_OTHER_PRODUCT_BOOK_VER3", tdData.NwCameraAddressBook.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)), SQLConst.ListKey_OTHER_PRODUCT_BOOK);
+            // 全館一斉放送の相手・選択(テーブル名を&&&で繋ぐ)は、その保存(ListKey_PA_ALL_PAGING_DST)のときのみ
+            if (keyNames?.Contains("PA_ALL_PAGING_SELECT") ?? false)
+            {
+                string kind = MainDataList.DeviceTypes[TBDataListRead(MainDataList.TerminalBaseList[strTermNo], "BI_DEVICE_TYPE")].KeyName;
+                Func<List<string>, string[]> join = l => new[] { string.Join("&&&", l.Select(x => DBGetTable(SqlConn, x))) };
+                _TermListWrite(SqlConn, strTermNo, kind == "IX-MV" ? "CA_ALL_PAGING_DST" : "PA_ALL_PAGING_DST", join(tdData.AllPagingDst));
+                _TermListWrite(SqlConn, strTermNo, Device.CanAllPagingSelectKeyNameVer5(kind) ? "PA_ALL_PAGING_SELECT_VER5" : "PA_ALL_PAGING_SELECT", join(tdData.AllPagingSelect));
+            }
         }
 
         public static bool ReadWriteSettingFile(SQLiteConnection SqlConn, string strTermNo, TerminalDataList tdData, TerminalBaseDataList tbData, List<string> categories, bool fileOutput)

@@ -17,7 +17,8 @@ namespace QuaviLin.Entities.Setting
         [Key]
         public long PAGING_TERM_ID { get; set; }
         [Column(nameof(PAGING_KBN))]
+        [Key]
         public int PAGING_KBN { get; set; }
-        public string[] PrimaryKeyPropertyNames { get; } = { nameof(TERM_ID), nameof(TOU_ID), nameof(PAGING_TERM_ID) };
+        public string[] PrimaryKeyPropertyNames { get; } = { nameof(TERM_ID), nameof(TOU_ID), nameof(PAGING_TERM_ID), nameof(PAGING_KBN) };
     }
 }
