@@ -28,6 +28,7 @@ namespace SupportTool.Tests
         {
             public readonly List<string> Texts = new List<string>();
             public string Folder;
+            public Dictionary<string, string> Pick;
             private readonly Timer _timer = new Timer { Interval = 50 };
             public Boxes()
             {
@@ -37,6 +38,12 @@ namespace SupportTool.Tests
                     {
                         Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                         box.Close();
+                    }
+                    // A station dialog picks Pick (station No. -> itself when also for unicast) and answers OK.
+                    foreach (var form in Application.OpenForms.OfType<SupportTool.Dialogs.TerminalSelect>().Where(x => x.Visible).ToList())
+                    {
+                        form.DicSelectDevices = Pick;
+                        ((Button)form.Controls.Find("btnExe", true).Single()).PerformClick();
                     }
                     // A folder dialog picks Folder and answers OK.
                     foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "DialogForm" && x.Visible).ToList())
@@ -327,19 +334,19 @@ namespace SupportTool.Tests
         // Picks the select panel's combo values in turn and clicks its first button (Display).
         static void Display(Form screen, params string[] values)
         {
-            var parts = ((IxgChildDisplayBase)screen).SelectPanelPartsList[0];
+            var parts = (screen as IxgChildDisplayBase)?.SelectPanelPartsList[0] ?? ((ChildDisplay)screen).NewIxSelectPanelPartsList[0];
             for (int i = 0; i < values.Length; i++) parts.ComboBoxValueSet(i, values[i]);
             parts._buttonList[0].PerformClick();
             Application.DoEvents();
         }
 
         // Stations added as the user adds them: on Units, residence 101 with an IXG-2C7 master station (1010) and entrance 001
-        // with an IXG-DM7 door station (0010); on Lift Control Adapter, adapter 1 of building 01.
-        static void Stations(Parent parent, Boxes boxes)
+        // with an IXG-DM7 door station (0010), with guard: master room 900 with an IXG-MK (9000); on Lift Control Adapter, adapter 1 of building 01.
+        static void Stations(Parent parent, Boxes boxes, bool guard = false)
         {
             var grid = Grid(Node(parent, "ROOM"));
             int row = grid.Rows.Fixed + grid.Rows.Frozen;
-            foreach (var room in new[] { new object[] { 4, "101", "BK_ROOM_MASTER1_DEVICE_TYPE", 14 }, new object[] { 2, "001", "BK_ROOM_DOORPHONE_OR_SG1_DEVICE_TYPE", 15 } })
+            foreach (var room in new[] { new object[] { 4, "101", "BK_ROOM_MASTER1_DEVICE_TYPE", 14 }, new object[] { 2, "001", "BK_ROOM_DOORPHONE_OR_SG1_DEVICE_TYPE", 15 }, new object[] { 1, "900", "BK_ROOM_MASTER1_DEVICE_TYPE", 16 } }.Take(guard ? 3 : 2))
             {
                 Edit(grid, row, "BK_ROOM_TOU_NO_CD_CMB", "01");
                 Edit(grid, row, "BK_ROOM_ROOM_KBN", room[0]);
@@ -504,17 +511,12 @@ namespace SupportTool.Tests
             using (var boxes = new Boxes())
             using (var parent = Main("Guard"))
             {
-                Stations(parent, boxes);
-                // Guard room 900 with an IXG-MK guard station (9000): its contact outputs and transfers take schedules.
-                var grid = Grid(Node(parent, "ROOM"));
-                int row = grid.Rows.Fixed + grid.Rows.Frozen + 2;
-                foreach (var cell in new[] { ("BK_ROOM_TOU_NO_CD_CMB", (object)"01"), ("BK_ROOM_ROOM_KBN", 1), ("BK_ROOM_ROOM_NO_CD", "900"), ("BK_ROOM_MASTER1_DEVICE_TYPE", 16) })
-                    Edit(grid, row, cell.Item1, cell.Item2);
-                Update(parent);
+                // The IXG-MK guard station 9000: its contact outputs and transfers take schedules.
+                Stations(parent, boxes, true);
                 foreach (var node in new[] { ("CU_CONTACT_OUTPUT_1_NAME", "CU_CONTACT_OUTPUT_1_WEEKLY_SCHED_SUN_"), ("TS_CALL_REPORT_TRANSFER", "TS_WEEKLY_SCHED_TRANSFER_SUN_") })
                 {
                     var sched = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, node.Item1).Controls["gdBase"];
-                    row = Row(sched, "BI_NODE_NO", "9000");
+                    int row = Row(sched, "BI_NODE_NO", "9000");
                     foreach (var cell in new[] { ("DST_NODE_NO01", "1010"), ("START_H", "9"), ("START_M", "0"), ("END_H", "17"), ("END_M", "30") })
                         if (sched.Cols.Contains(node.Item2 + cell.Item1 + "_01")) Edit(sched, row, node.Item2 + cell.Item1 + "_01", cell.Item2);
                     Update(parent);
@@ -526,13 +528,61 @@ namespace SupportTool.Tests
                 // The call send screen shows the group number as stored (not as a sound name).
                 var call = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "CA_RING_CONF_TONE").Controls["gdBase"];
                 Assert.Equal("1", call[Row(call, "BI_NODE_NO", "9000"), "CA_CALL_GROUP_GRP"]);
-                Assert.Equal(Enumerable.Repeat(MessageCommon.MsgCompUpdate, 3), boxes.Texts);
+                Assert.Equal(Enumerable.Repeat(MessageCommon.MsgCompUpdate, 2), boxes.Texts);
                 var dir = SSCommon.g_LoadSystemDirectry.Replace('\\', '/') + "/Setting/9000/";
                 Assert.Contains(SSCommon.CreateFileFormatLine("CU_CONTACT_OUTPUT_1_WEEKLY_SCHED_SUN", "1&&&9:0&&&17:30"), System.IO.File.ReadAllLines(dir + "SCHED_OUTPUT.txt"));
                 // No stray per-date transfer from the template's empty line.
                 Assert.Contains(SSCommon.CreateFileFormatLine("TS_INDIVIDUAL_SCHED_TRANSFER", ""), System.IO.File.ReadAllLines(dir + "SCHED_TRANSFER.txt"));
                 parent.Close();
             }
+        }
+    
+        // A click on a button cell of the first row (the screen's handler of the grid event).
+        static void Click(Form screen, string handler, string col) =>
+            screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, new C1.Win.C1FlexGrid.RowColEventArgs(5, ((C1.Win.C1FlexGrid.C1FlexGrid)screen.Controls["gdBase"]).Cols[col].Index) });
+
+        [Fact]
+        public void PagingTargetsSavedAndReadBack()
+        {
+            using (var boxes = new Boxes { Pick = new Dictionary<string, string> { { "0010", "" }, { "1010", "1010" } } })
+            using (var parent = Main("Paging"))
+            {
+                // The guard station 9000 pages 0010 and 1010 (1010 also for unicast), in its building and in all paging.
+                Stations(parent, boxes, true);
+                Click(Node(parent, "TOU_PAGING"), "_Grid_OnButtonCellClick", "PA_TOWER_PAGING_SEL_BTN");
+                Update(parent);
+                Click(Node(parent, "PA_ALL_PAGING_DST"), "gdBase_AfterEdit", "PA_ALL_PAGING_SEL_BTN");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate, MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+            }
+            using (var conn = Db("Paging"))
+            {
+                Assert.Equal(new[] { 1, 1, 2 }, conn.SelectFetchToNewInstances<T_TOU_PAGING>().Select(x => x.PAGING_KBN).OrderBy(x => x));
+                Assert.Equal(("Tbl0010&&&Tbl1010", "Tbl1010"), (SSCommon.DBDataRead(conn, "9000", "PA_ALL_PAGING_SELECT_VER5"), SSCommon.DBDataRead(conn, "9000", "PA_ALL_PAGING_DST")));
+            }
+        }
+
+        [Fact]
+        public void UnlockKeySavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Key"))
+            {
+                Stations(parent, boxes, true);
+                var screen = Node(parent, "FU_UNLOCK_SOUND");
+                Display(screen, SystemDataList.TouList.Single().TOU_ID.ToString(), "0010 - 9000");
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)screen.Controls["gdBase"];
+                int row = Row(grid, "XX_ROOM_NO", "900");
+                Edit(grid, row, "FU_IP_UNLOCK_SET_TERM_0010", ComboBoxItems.UnlockSet["2"]);
+                Edit(grid, row, "FU_IP_UNLOCK_SET_KEY_0010", "1234");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+            }
+            var unlock = new Dictionary<string, string>();
+            using (var conn = Db("Key")) SSCommon.DBUnlockDataRead(conn, "9000", ref unlock);
+            Assert.Equal("2&&&1234&&&", unlock["0010"]);
         }
     }
 }
