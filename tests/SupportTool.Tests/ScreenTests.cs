@@ -573,6 +573,8 @@ namespace SupportTool.Tests
                 var screen = Node(parent, "FU_UNLOCK_SOUND");
                 Display(screen, SystemDataList.TouList.Single().TOU_ID.ToString(), "0010 - 9000");
                 var grid = (C1.Win.C1FlexGrid.C1FlexGrid)screen.Controls["gdBase"];
+                // The IXG-2C7 has no unlock function: its choice is locked, so is its key.
+                Assert.Equal(SSConst.m_ColorUnEditable, grid.GetCellRange(Row(grid, "XX_ROOM_NO", "101"), grid.Cols["FU_IP_UNLOCK_SET_KEY_0010"].Index).StyleDisplay.BackColor);
                 int row = Row(grid, "XX_ROOM_NO", "900");
                 Edit(grid, row, "FU_IP_UNLOCK_SET_TERM_0010", ComboBoxItems.UnlockSet["2"]);
                 Edit(grid, row, "FU_IP_UNLOCK_SET_KEY_0010", "1234");

@@ -128,7 +128,7 @@ namespace SupportTool.Commons
             var unlock = tdData.UnlockSet;
             foreach (string termNo in termNameDic.Keys.Where(x => x != self && termDic.ContainsKey(x) && !unlock.ContainsKey(x)).ToList())
             {
-                unlock[termNo] = string.Empty;
+                unlock[termNo] = "1";   // 鍵なし(画面は鍵の欄を編集不可にする)
             }
             _UnlockSetWrite(SqlConn, self, tdData);
         }
