@@ -584,5 +584,30 @@ namespace SupportTool.Tests
             using (var conn = Db("Key")) SSCommon.DBUnlockDataRead(conn, "9000", ref unlock);
             Assert.Equal("2&&&1234&&&", unlock["0010"]);
         }
+
+        [Fact]
+        public void StationNameAndAddressSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Station"))
+            {
+                Stations(parent, boxes);
+                foreach (var cell in new[] { ("BI_NODE_NO", "BI_DEVICE_NAME", "Desk A"), ("NE_ADDRESS_SET_METHOD", "NE_IPV4_SRC_ADDR", "192.168.5.20") })
+                {
+                    var grid = (SystemConfigGrid)Node(parent, cell.Item1).Controls["gdSysConf"];
+                    Assert.True(grid.Cols[cell.Item2].Visible);
+                    Edit(grid, Row(grid, "BI_NODE_NO", "1010"), cell.Item2, cell.Item3);
+                    Update(parent);
+                    // Reopened, the screen shows it again.
+                    Node(parent, "ROOM");
+                    grid = (SystemConfigGrid)Node(parent, cell.Item1).Controls["gdSysConf"];
+                    Assert.Equal(cell.Item3, grid[Row(grid, "BI_NODE_NO", "1010"), cell.Item2]);
+                }
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate, MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+            }
+            using (var conn = Db("Station"))
+                Assert.Equal(("Desk A", "192.168.5.20"), (conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_NO_CD == "1010").TERM_NM, SSCommon.DBDataRead(conn, "1010", "NE_IPV4_SRC_ADDR")));
+        }
     }
 }

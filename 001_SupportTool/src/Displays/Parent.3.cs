@@ -628,9 +628,10 @@ namespace SupportTool.Displays
             addressBookPrimaryIPAddress = new Dictionary<string, string>();
             SystemConfigGrid grid = (SystemConfigGrid)form.Controls["gdSysConf"];
             List<string> colList = new List<string>();
-            for (int i = grid.Cols.Fixed + grid.Cols.Frozen; i < grid.Cols.Count - 1; i++)
+            // 端末番号・名称・設置場所は編集できる画面(基本パラメータ)で対象にする
+            for (int i = grid.Cols["BI_NODE_NO"].AllowEditing ? grid.Cols["BI_NODE_NO"].Index : grid.Cols.Fixed + grid.Cols.Frozen; i < grid.Cols.Count - 1; i++)
             {
-                if (grid.Cols[i].Visible) colList.Add(grid.Cols[i].Name);
+                if (grid.Cols[i].Visible && grid.Cols[i].Name != "BI_DEVICE_TYPE") colList.Add(grid.Cols[i].Name);
             }
             List<int> saveRows = new List<int>();
             List<int> ipPhoneRows = new List<int>();
