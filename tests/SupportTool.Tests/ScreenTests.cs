@@ -584,5 +584,45 @@ namespace SupportTool.Tests
             using (var conn = Db("Key")) SSCommon.DBUnlockDataRead(conn, "9000", ref unlock);
             Assert.Equal("2&&&1234&&&", unlock["0010"]);
         }
+
+        [Fact]
+        public void MonitoringTimeSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Monitor"))
+            {
+                Stations(parent, boxes);
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_MAX_MONITOR_TIME").Controls["gdBase"];
+                Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "DS_MAX_MONITOR_TIME", "45");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                Node(parent, "ROOM");
+                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_MAX_MONITOR_TIME").Controls["gdBase"];
+                Assert.Equal("45", grid[Row(grid, "BI_NODE_NO", "1010"), "DS_MAX_MONITOR_TIME"]?.ToString());
+                parent.Close();
+            }
+        }
+
+        [Fact]
+        public void SpeedDialBuildingPagingSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Speed"))
+            {
+                Stations(parent, boxes, true);
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_SPEEDDIAL_BTN_1_MODE").Controls.Find("gdBase", true).Single();
+                int row = Row(grid, "BI_NODE_NO", "9000");
+                foreach (var cell in new[] { ("MODE", "Building paging"), ("TPA_SEL", "01/Building1"), ("BUILDING_PAGING", "Normal") })
+                    Edit(grid, row, "DS_SPEEDDIAL_BTN_1_" + cell.Item1, cell.Item2);
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                Node(parent, "ROOM");
+                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_SPEEDDIAL_BTN_1_MODE").Controls.Find("gdBase", true).Single();
+                Assert.Equal("11", grid[Row(grid, "BI_NODE_NO", "9000"), "DS_SPEEDDIAL_BTN_1_MODE"]?.ToString());
+                parent.Close();
+            }
+            using (var conn = Db("Speed"))
+                Assert.Equal(SystemDataList.TouList.Single().TOU_ID, conn.SelectFetchToNewInstances<T_SPEEDDIAL_BTN>().Single().TOU_PAGING_TOU_ID);
+        }
     }
 }

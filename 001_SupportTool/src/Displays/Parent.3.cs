@@ -703,10 +703,12 @@ namespace SupportTool.Displays
             }
             TerminalDataList tdData = new TerminalDataList();
             SSCommon.IsDBDataAllRead(SqlConn, termNo, ref tdData, true);
-            foreach (string key in colList.Where(x => x != "BI_NODE_NO"))
+            foreach (string col in colList.Where(x => x != "BI_NODE_NO"))
             {
-                var check = grid.Cols[key].DataType == typeof(bool) ? grid.GetCellCheck(row, grid.Cols[key].Index) : C1.Win.C1FlexGrid.CheckEnum.None;
-                string value = check == C1.Win.C1FlexGrid.CheckEnum.Checked ? "1" : check == C1.Win.C1FlexGrid.CheckEnum.Unchecked ? "2" : SSCommon.TryParseString(grid.GetData(row, key));
+                // 監視時間は IX 以外では DS_MAX_MONITOR_TIME_VER3 に持つ(ListMonitoring の読込と同じ)
+                string key = col == "DS_MAX_MONITOR_TIME" && SSCommon.ChkReleaseType(tbData) != "IX" ? "DS_MAX_MONITOR_TIME_VER3" : col;
+                var check = grid.Cols[col].DataType == typeof(bool) ? grid.GetCellCheck(row, grid.Cols[col].Index) : C1.Win.C1FlexGrid.CheckEnum.None;
+                string value = check == C1.Win.C1FlexGrid.CheckEnum.Checked ? "1" : check == C1.Win.C1FlexGrid.CheckEnum.Unchecked ? "2" : SSCommon.TryParseString(grid.GetData(row, col));
                 bool isBase = tbData.TerminalData.ContainsKey(key);
                 if (!isBase && !tdData.TerminalData.ContainsKey(key))
                 {
