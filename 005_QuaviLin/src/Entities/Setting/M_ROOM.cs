@@ -120,7 +120,7 @@ namespace QuaviLin.Entities.Setting
         /// 連動出入使用区分
         /// </summary>
         [Column(nameof(LCA_USE_KBN))]
-        public int LCA_USE_KBN { get; set; } = 2;
+        public int LCA_USE_KBN { get; set; } = 0;
 
         /// <summary>
         /// Amazon Web Services 向け室認証ｺｰﾄﾞ
