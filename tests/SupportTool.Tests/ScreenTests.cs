@@ -611,6 +611,8 @@ namespace SupportTool.Tests
             using (var conn = Db("Station"))
                 Assert.Equal(("Desk A", "192.168.5.20"), (conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_NO_CD == "1010").TERM_NM, SSCommon.DBDataRead(conn, "1010", "NE_IPV4_SRC_ADDR")));
         }
+
+        [Fact]
         public void MonitoringTimeSavedAndReadBack()
         {
             using (var boxes = new Boxes())
