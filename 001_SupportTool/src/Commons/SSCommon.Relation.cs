@@ -469,7 +469,12 @@ namespace SupportTool.Commons
         public static void IsScheduleDataReadCallSend(string strTermNo, ref TerminalDataList tdData)
         {
             var td = tdData;
-            _WithConn(conn => { _ScheduleRead(conn, strTermNo, "CA_CALL_WEEKLY_SCHED_", "CA_CALL_INDIVIDUAL_SCHED", td.CallWeeklySched, td.CallIndividualSched); return true; });
+            _WithConn(conn => { _CallSendScheduleRead(conn, strTermNo, td); return true; });
+        }
+
+        private static void _CallSendScheduleRead(SQLiteConnection SqlConn, string strTermNo, TerminalDataList td)
+        {
+            _ScheduleRead(SqlConn, strTermNo, "CA_CALL_WEEKLY_SCHED_", "CA_CALL_INDIVIDUAL_SCHED", td.CallWeeklySched, td.CallIndividualSched);
         }
 
         public static bool WriteScheduleDataCallSend(string strTermNo, TerminalDataList tdData)
@@ -481,14 +486,15 @@ namespace SupportTool.Commons
         public static void IsScheduleDataReadContactOutput(string strTermNo, ref TerminalDataList tdData)
         {
             var td = tdData;
-            _WithConn(conn =>
+            _WithConn(conn => { _ContactOutputScheduleRead(conn, strTermNo, td); return true; });
+        }
+
+        private static void _ContactOutputScheduleRead(SQLiteConnection SqlConn, string strTermNo, TerminalDataList td)
+        {
+            foreach (int n in td.ContactOutputWeeklySched.Keys.ToList())
             {
-                foreach (int n in td.ContactOutputWeeklySched.Keys.ToList())
-                {
-                    _ScheduleRead(conn, strTermNo, $"CU_CONTACT_OUTPUT_{n}_WEEKLY_SCHED_", $"CU_CONTACT_OUTPUT_{n}_INDIVIDUAL_SCHED", td.ContactOutputWeeklySched[n], td.ContactOutputIndividualSched[n]);
-                }
-                return true;
-            });
+                _ScheduleRead(SqlConn, strTermNo, $"CU_CONTACT_OUTPUT_{n}_WEEKLY_SCHED_", $"CU_CONTACT_OUTPUT_{n}_INDIVIDUAL_SCHED", td.ContactOutputWeeklySched[n], td.ContactOutputIndividualSched[n]);
+            }
         }
 
         public static bool WriteScheduleDataContactOutput(string strTermNo, TerminalDataList tdData)

@@ -167,9 +167,9 @@ namespace SupportTool.Commons
                 tdData.RingToneKind = ringToneKind;
                 _ScheduleRead(SqlConn, strTermNo, "FU_REC_WEEKLY_SCHED_", null, tdData.RecordingWeeklySched, null);
                 _ScheduleRead(SqlConn, strTermNo, "FU_CHIME_WEEKLY_SCHED_", "FU_CHIME_INDIVIDUAL_SCHED", tdData.ChimeWeeklySched, tdData.ChimeIndividualSched);
-                _ScheduleRead(SqlConn, strTermNo, "CA_CALL_WEEKLY_SCHED_", "CA_CALL_INDIVIDUAL_SCHED", tdData.CallWeeklySched, tdData.CallIndividualSched);
+                _CallSendScheduleRead(SqlConn, strTermNo, tdData);
                 IsScheduleDataReadTrandfer(SqlConn, strTermNo, ref tdData);
-                foreach (int n in tdData.ContactOutputWeeklySched.Keys.ToList()) _ScheduleRead(SqlConn, strTermNo, $"CU_CONTACT_OUTPUT_{n}_WEEKLY_SCHED_", $"CU_CONTACT_OUTPUT_{n}_INDIVIDUAL_SCHED", tdData.ContactOutputWeeklySched[n], tdData.ContactOutputIndividualSched[n]);
+                _ContactOutputScheduleRead(SqlConn, strTermNo, tdData);
                 // 呼出グループ(行番号→{グループ番号, 名称, ...})とカメラ連動(行番号→{カメラ番号, 名称, イベント, ...})
                 tdData.CallGroupMain = _ListRowsRead(SqlConn, strTermNo, x => x == "SI_CALL_GROUP_INFO").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
                 tdData.NwCameraInterLock = _ListRowsRead(SqlConn, strTermNo, x => x == "FU_NW_CAMERA_INTERLOCK_VER3_ENC").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
