@@ -324,6 +324,13 @@ namespace SupportTool.Tests
             return parent.MdiChildren.Single();
         }
 
+        // The screen of a node opened again after another (as a user reopens it), and its grid.
+        static T Reopen<T>(Parent parent, string key, string grid = "gdBase") where T : Control
+        {
+            Node(parent, "ROOM");
+            return (T)Node(parent, key).Controls.Find(grid, true).Single();
+        }
+
         // A click on Update (PAR_UPDATE).
         static void Update(Parent parent)
         {
@@ -452,8 +459,7 @@ namespace SupportTool.Tests
                 MainDataList.SupportData.bConfigFileOutput = false;
                 Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
                 // Reopened from the DB, the screen shows it; the station's setting file holds it for the caller only (empty cells add nothing).
-                Node(parent, "ROOM");
-                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "CA_AUTO_ANSWER").Controls["gdBase"];
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "CA_AUTO_ANSWER");
                 Assert.Equal(tone, grid[Row(grid, "BI_NODE_NO", "1010"), "0010"]);
                 var file = System.IO.File.ReadAllLines(SSCommon.TBDataListRead(MainDataList.TerminalBaseList["1010"], "LoadDirectory").Replace('\\', '/'));
                 Assert.Equal(new[] { SSCommon.CreateFileFormatLine("CA_RING_TONE_KIND", "0010&&&" + tone) }, file.Where(x => x.StartsWith("CA_RING_TONE_KIND=")));
@@ -480,8 +486,7 @@ namespace SupportTool.Tests
                 Assert.Equal(setting.Where(x => x.StartsWith("FU_REC_WEEKLY_SCHED_")), sched);
                 Assert.Contains(sched, x => x.StartsWith("FU_REC_WEEKLY_SCHED_SUN=") && x.Contains("17"));
                 // Reopened, the screen shows the schedule read back from the DB.
-                Node(parent, "ROOM");
-                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "FU_REC_MODE").Controls["gdBase"];
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "FU_REC_MODE");
                 Assert.Equal("17", grid[row, "FU_REC_WEEKLY_SCHED_SUN_END_H_01"]?.ToString());
                 parent.Close();
             }
@@ -498,8 +503,7 @@ namespace SupportTool.Tests
                 Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "NE_AUDIO_ENCODER", "G.722");
                 Update(parent);
                 Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
-                Node(parent, "ROOM");
-                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "NE_AUDIO_ENCODER").Controls["gdBase"];
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "NE_AUDIO_ENCODER");
                 Assert.Equal("3", grid[Row(grid, "BI_NODE_NO", "1010"), "NE_AUDIO_ENCODER"]?.ToString());
                 parent.Close();
             }
@@ -521,8 +525,7 @@ namespace SupportTool.Tests
                         if (sched.Cols.Contains(node.Item2 + cell.Item1 + "_01")) Edit(sched, row, node.Item2 + cell.Item1 + "_01", cell.Item2);
                     Update(parent);
                     // Reopened, the screen shows the schedule read back from the DB.
-                    Node(parent, "ROOM");
-                    sched = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, node.Item1).Controls["gdBase"];
+                    sched = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, node.Item1);
                     Assert.Equal("17", sched[Row(sched, "BI_NODE_NO", "9000"), node.Item2 + "END_H_01"]?.ToString());
                 }
                 // The call send screen shows the group number as stored (not as a sound name).
@@ -601,8 +604,7 @@ namespace SupportTool.Tests
                     Edit(grid, Row(grid, "BI_NODE_NO", "1010"), cell.Item2, cell.Item3);
                     Update(parent);
                     // Reopened, the screen shows it again.
-                    Node(parent, "ROOM");
-                    grid = (SystemConfigGrid)Node(parent, cell.Item1).Controls["gdSysConf"];
+                    grid = Reopen<SystemConfigGrid>(parent, cell.Item1, "gdSysConf");
                     Assert.Equal(cell.Item3, grid[Row(grid, "BI_NODE_NO", "1010"), cell.Item2]);
                 }
                 Assert.Equal(new[] { MessageCommon.MsgCompUpdate, MessageCommon.MsgCompUpdate }, boxes.Texts);
@@ -623,8 +625,7 @@ namespace SupportTool.Tests
                 Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "DS_MAX_MONITOR_TIME", "45");
                 Update(parent);
                 Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
-                Node(parent, "ROOM");
-                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_MAX_MONITOR_TIME").Controls["gdBase"];
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "DS_MAX_MONITOR_TIME");
                 Assert.Equal("45", grid[Row(grid, "BI_NODE_NO", "1010"), "DS_MAX_MONITOR_TIME"]?.ToString());
                 parent.Close();
             }
@@ -643,8 +644,7 @@ namespace SupportTool.Tests
                     Edit(grid, row, "DS_SPEEDDIAL_BTN_1_" + cell.Item1, cell.Item2);
                 Update(parent);
                 Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
-                Node(parent, "ROOM");
-                grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_SPEEDDIAL_BTN_1_MODE").Controls.Find("gdBase", true).Single();
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "DS_SPEEDDIAL_BTN_1_MODE");
                 Assert.Equal("11", grid[Row(grid, "BI_NODE_NO", "9000"), "DS_SPEEDDIAL_BTN_1_MODE"]?.ToString());
                 parent.Close();
             }
