@@ -1,7 +1,8 @@
 // Stands in for the intercom stations on the LAN: answers the terminal search and network setting
 // (UDP 8700), the TCP commands (8715), the firmware multicast (UDP 8730) and, through Debian's sshd,
-// the file transfers. Every station listens on its own 127.0.0.x address; run it in a network
-// namespace with only loopback up (see /work/notes/device-readme.md).
+// the file transfers; and for network cameras (Camera.cs: WS-Discovery, ONVIF GetProfiles). Every station
+// and camera listens on its own 127.0.0.x address; run it in a network namespace with only loopback up
+// (see /work/notes/device-readme.md).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,8 +29,9 @@ namespace DeviceStandIn
         public static int Main(string[] args)
         {
             var stations = new List<Station>();
+            var cameras = new List<Camera>();
             string id = "admin", password = "admin", id2 = "", password2 = "", dir = "/var/lib/device-standin";
-            int tcpPort = 8715, udpPort = 8700, sftpPort = 22;
+            int tcpPort = 8715, udpPort = 8700, sftpPort = 22, cameraPort = 80;
             var phones = new List<string>();
             bool sftp = true;
             for (int i = 0; i < args.Length; i++)
@@ -38,6 +40,8 @@ namespace DeviceStandIn
                 switch (args[i])
                 {
                     case "--station": stations.Add(new Station(Next())); break;
+                    case "--camera": cameras.Add(new Camera(Next())); break;
+                    case "--camera-port": cameraPort = int.Parse(Next()); break;
                     case "--id": id = Next(); break;
                     case "--password": password = Next(); break;
                     case "--id2": id2 = Next(); break;
@@ -49,18 +53,19 @@ namespace DeviceStandIn
                     case "--dir": dir = Next(); break;
                     case "--no-sftp": sftp = false; break;
                     default:
-                        Console.Error.WriteLine("usage: DeviceStandIn.exe --station NO:MODEL:127.0.0.x[:FIRMWARE] ... [--id ID --password PW] [--id2 ID --password2 PW]"
-                            + " [--tcp-port 8715] [--udp-port 8700] [--sftp-port 22] [--phone TERMNO:TOU:ROOM:NUMBER] [--dir DIR] [--no-sftp]");
+                        Console.Error.WriteLine("usage: DeviceStandIn.exe [--station NO:MODEL:127.0.0.x[:FIRMWARE] ...] [--id ID --password PW] [--id2 ID --password2 PW]"
+                            + " [--tcp-port 8715] [--udp-port 8700] [--sftp-port 22] [--phone TERMNO:TOU:ROOM:NUMBER] [--dir DIR] [--no-sftp]"
+                            + " [--camera NAME:127.0.0.x:ID:PASSWORD[:TOKEN=WIDTHxHEIGHT/ENCODING,...] ...] [--camera-port 80]");
                         return 2;
                 }
             }
-            if (stations.Count == 0)
+            if (stations.Count == 0 && cameras.Count == 0)
             {
-                Console.Error.WriteLine("no --station given");
+                Console.Error.WriteLine("no --station or --camera given");
                 return 2;
             }
             Directory.CreateDirectory(dir);
-            var server = sftp ? new SftpServer(Path.GetFullPath(dir), sftpPort) : null;
+            var server = sftp && stations.Count > 0 ? new SftpServer(Path.GetFullPath(dir), sftpPort) : null;
             foreach (var st in stations)
             {
                 st.Setup(id, password, id2, password2, tcpPort, udpPort, server, Path.GetFullPath(dir));
@@ -74,12 +79,16 @@ namespace DeviceStandIn
             {
                 st.Listen();
             }
+            foreach (var cam in cameras)
+            {
+                cam.Listen(cameraPort);
+            }
             foreach (var address in new[] { IPAddress.Broadcast, IPAddress.Parse("127.255.255.255") })
             {
                 var udp = Station.UdpBind(new IPEndPoint(address, udpPort));
                 new Thread(() => UdpLoop(udp, stations)) { IsBackground = true }.Start();
             }
-            Print($"{stations.Count} station(s) up; Ctrl+C stops");
+            Print($"{stations.Count} station(s), {cameras.Count} camera(s) up; Ctrl+C stops");
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             AppDomain.CurrentDomain.ProcessExit += (s, e) => server?.Stop();
