@@ -184,5 +184,35 @@ namespace SupportTool.Tests
             net.CloseUDPBroadcastSearch();
             Assert.Empty(MainDataList.TerminalSearchRecieve);
         }
+
+        // A camera found by the search, its profiles read with its ID/password, registered: every master type (the IXG-2C7 too) can use them.
+        [Fact]
+        public void SearchedCameraRegisteredWithItsProfiles()
+        {
+            TestSystem.Create("Cam").Dispose();
+            Assert.True(SSCommon.ReplaceXMLFileVerstion(SSCommon.SetSystemLanguage()));
+            SSCommon.LoadFileSupportSoft();
+            SupportTool.Ixg.ConfigFiles.TreeMenuUtil.TreeMenuCaptionFileLoad(SupportTool.Ixg.ConfigFiles.TreeMenuUtil.ETreeMenuType.IxgAdvanced);
+            var cam = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppContext.BaseDirectory, "../../../../stubs/DeviceStandIn/bin/Debug/DeviceStandIn.exe") + " --no-sftp --camera Cam1:127.0.0.21:admin:cam12345") { UseShellExecute = false, RedirectStandardOutput = true });
+            using (var dlg = new SupportTool.Dialogs.NetworkCameraSearchRegistration())
+            using (var screen = new SupportTool.Displays.ListRegisteredNetworkCamera())
+            {
+                try
+                {
+                    while (cam.StandardOutput.ReadLine()?.Contains(" up") == false) { }
+                    dlg.Show();
+                    foreach (var f in new[] { ("txtId", "admin"), ("txtPassword", "cam12345") }) ((TextBox)dlg.GetType().GetField(f.Item1, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dlg)).Text = f.Item2;
+                    dlg.GetType().GetMethod("_Search", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dlg, null);
+                    ((C1FlexGrid)dlg.Controls.Find("gdList", true).Single())[1, 0] = true;
+                    ((Button)dlg.Controls.Find("btnExe", true).Single()).PerformClick();
+                }
+                finally { cam.Kill(); }
+                Assert.Equal(new[] { "Cam1", "127.0.0.21" }, dlg.AddCameraList.Single().Take(2));
+                screen.RefRegistedData(dlg.AddCameraList, dlg.ProfileList, dlg.InternalProfileList, dlg.HostNameList);
+                string msg = null;
+                Assert.True(screen.IsSaveNetworkCamera(null, ref msg, true));
+                Assert.Equal(new[] { "Profile_1", "Profile_2" }, SSCommon.ReadInternalProfileList(MainDataList.DeviceTypes.Single(x => x.Value.KeyName == "IXG-2C7").Key)[1]);
+            }
+        }
     }
 }

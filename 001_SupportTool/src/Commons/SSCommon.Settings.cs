@@ -414,7 +414,7 @@ namespace SupportTool.Commons
         }
 
         /// <summary>
-        /// 登録済みカメラ(RegistedCamera.txt: 番号→項目)を読む。bEncryptedのときファイルのID/パスワード(項目2,3)は暗号化されている
+        /// 登録済みカメラ(RegistedCamera.txt: 番号→項目)を読む。bEncryptedのときファイルのID/パスワード(項目3,4)は暗号化されている
         /// </summary>
         public static bool IsReadRegistedCamera(ref Dictionary<int, List<string>> dicCamera, bool bEncrypted, string strSystemDir = null)
         {
@@ -424,7 +424,7 @@ namespace SupportTool.Commons
                 if (!bEncrypted) return true;
                 foreach (var item in dicCamera.Values)
                 {
-                    for (int i = 2; i <= 3 && i < item.Count; i++) item[i] = DPAPIUtil.Decrypt(item[i]);
+                    for (int i = 3; i <= 4 && i < item.Count; i++) item[i] = DPAPIUtil.Decrypt(item[i]);
                 }
                 return true;
             }
@@ -435,10 +435,10 @@ namespace SupportTool.Commons
             }
         }
 
-        /// <summary>登録済みカメラを書く。bEncryptのときID/パスワード(項目2,3)を暗号化する</summary>
+        /// <summary>登録済みカメラを書く。bEncryptのときID/パスワード(項目3,4)を暗号化する</summary>
         public static void WriteRegistedCamera(Dictionary<int, List<string>> dicCamera, bool bEncrypt, string strSystemDir)
         {
-            _WriteListFile(_CommonDataFile("RegistedCamera.txt", strSystemDir), dicCamera.OrderBy(x => x.Key).Select(x => x.Value.Select((v, i) => bEncrypt && (i == 2 || i == 3) ? DPAPIUtil.Encrypt(v) : v)));
+            _WriteListFile(_CommonDataFile("RegistedCamera.txt", strSystemDir), dicCamera.OrderBy(x => x.Key).Select(x => x.Value.Select((v, i) => bEncrypt && (i == 3 || i == 4) ? DPAPIUtil.Encrypt(v) : v)));
         }
 
         /// <summary>端末のカメラアドレス帳の項目を登録済みカメラの項目順(番号, IP, 名称, ...)にする</summary>
@@ -461,29 +461,46 @@ namespace SupportTool.Commons
             return profiles;
         }
 
-        /// <summary>カメラのプロファイル一覧(CameraProfile.txt: カメラ番号→項目)</summary>
+        /// <summary>カメラのプロファイル一覧(CameraProfile.txt: カメラ番号&amp;&amp;&amp;プロファイル...→カメラ番号→プロファイル)</summary>
         public static Dictionary<int, List<string>> ReadProfileList()
         {
-            return _ReadListFile(_CommonDataFile("CameraProfile.txt")).Values.GroupBy(x => TryParseInt32(GetArrayItem(x, 0))).ToDictionary(x => x.Key, x => x.Last());
+            return _ReadProfileFile("CameraProfile.txt");
         }
 
-        /// <summary>機種ごとの内部プロファイル一覧(CameraInternalProfile_機種.txt: カメラ番号→項目)</summary>
-        public static Dictionary<int, List<string>> ReadInternalProfileList(string strDeviceKeyName)
+        /// <summary>デバイス区分キーの機種で使えるプロファイル一覧(TermProfileList_デバイス区分キー.txt: カメラ番号→プロファイル)</summary>
+        public static Dictionary<int, List<string>> ReadInternalProfileList(string strDeviceType)
         {
-            return _ReadListFile(_CommonDataFile("CameraInternalProfile_" + strDeviceKeyName + ".txt")).Values.GroupBy(x => TryParseInt32(GetArrayItem(x, 0))).ToDictionary(x => x.Key, x => x.Last());
+            return _ReadProfileFile("TermProfileList_" + strDeviceType + ".txt");
         }
 
-        /// <summary>IPアドレス→カメラ番号 の各カメラのプロファイル(IPアドレス→項目)</summary>
+        private static Dictionary<int, List<string>> _ReadProfileFile(string strName)
+        {
+            return _ReadListFile(_CommonDataFile(strName)).Values.GroupBy(x => TryParseInt32(GetArrayItem(x, 0))).ToDictionary(x => x.Key, x => x.SelectMany(r => r.Skip(1)).ToList());
+        }
+
+        /// <summary>プロファイル一覧を登録済みの番号(lstCameraNo)の行だけにし、追加分(番号→プロファイル、番号→デバイス区分キー→プロファイル)で置き換えて書く</summary>
+        public static void WriteProfileList(List<int> lstCameraNo, Dictionary<int, List<string>> dicProfile, Dictionary<int, Dictionary<string, List<string>>> dicInternalProfile)
+        {
+            Action<string, Dictionary<int, List<string>>, Dictionary<int, List<string>>> write = (name, old, add) => _WriteListFile(_CommonDataFile(name),
+                old.Where(x => !add.ContainsKey(x.Key)).Concat(add).Where(x => lstCameraNo.Contains(x.Key)).OrderBy(x => x.Key).Select(x => new[] { x.Key.ToString() }.Concat(x.Value)));
+            write("CameraProfile.txt", ReadProfileList(), dicProfile);
+            foreach (string strType in MainDataList.DeviceTypes.Where(x => x.Value.ItemFlag == "1").Select(x => x.Key))
+            {
+                write("TermProfileList_" + strType + ".txt", ReadInternalProfileList(strType), dicInternalProfile.Where(x => x.Value.ContainsKey(strType)).ToDictionary(x => x.Key, x => x.Value[strType]));
+            }
+        }
+
+        /// <summary>IPアドレス→カメラ番号 の各カメラのプロファイル(IPアドレス→プロファイル)</summary>
         public static Dictionary<string, List<string>> ReadIPProfileList(Dictionary<string, int> dicCameraNo)
         {
             var profiles = ReadProfileList();
             return dicCameraNo.Where(x => profiles.ContainsKey(x.Value)).ToDictionary(x => x.Key, x => profiles[x.Value]);
         }
 
-        /// <summary>IPアドレス→カメラ番号 の各カメラの機種ごとの内部プロファイル(IPアドレス→機種→項目)</summary>
+        /// <summary>IPアドレス→カメラ番号 の各カメラの機種ごとの内部プロファイル(IPアドレス→デバイス区分キー→プロファイル)</summary>
         public static Dictionary<string, Dictionary<string, List<string>>> ReadIPInternalProfileList(Dictionary<string, int> dicCameraNo)
         {
-            var kinds = MainDataList.DeviceTypes.Values.Select(x => x.KeyName).Distinct().ToDictionary(x => x, ReadInternalProfileList);
+            var kinds = MainDataList.DeviceTypes.Where(x => x.Value.ItemFlag == "1").ToDictionary(x => x.Key, x => ReadInternalProfileList(x.Key));
             return dicCameraNo.ToDictionary(x => x.Key, x => kinds.Where(k => k.Value.ContainsKey(x.Value)).ToDictionary(k => k.Key, k => k.Value[x.Value]));
         }
 

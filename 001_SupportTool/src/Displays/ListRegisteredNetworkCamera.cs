@@ -17,7 +17,7 @@ namespace SupportTool.Displays
 {
     /// <summary>
     /// 登録済みネットワークカメラ一覧画面(CommonData\RegistedCamera.txt)。
-    /// カメラの項目は 0:番号, 1:名称, 2:IPv4アドレス, 3:IPv6アドレス, 4:ID, 5:パスワード, 6:ホスト名
+    /// カメラの項目は 0:番号, 1:名称, 2:(空), 3:ID, 4:パスワード, 5:ホスト名, 6:IPv4アドレス, 7:IPv6アドレス
     /// </summary>
     public class ListRegisteredNetworkCamera : ChildDisplay
     {
@@ -27,6 +27,9 @@ namespace SupportTool.Displays
         private const int ROWS_FIXED = 1;
 
         public BaseGrid gdBase;
+        // 追加したカメラのプロファイル(番号→プロファイル)と機種ごとのもの(番号→デバイス区分キー→プロファイル)
+        private readonly Dictionary<int, List<string>> m_Profiles = new Dictionary<int, List<string>>();
+        private readonly Dictionary<int, Dictionary<string, List<string>>> m_InternalProfiles = new Dictionary<int, Dictionary<string, List<string>>>();
 
         public ListRegisteredNetworkCamera()
         {
@@ -84,24 +87,24 @@ namespace SupportTool.Displays
             gdBase.SetData(r, COL_SELECT, false);
             gdBase.SetData(r, COL_NO, SSCommon.GetArrayItem(camera, 0));
             gdBase.SetData(r, COL_NAME, SSCommon.GetArrayItem(camera, 1));
-            gdBase.SetData(r, COL_ID, SSCommon.GetArrayItem(camera, 4));
-            gdBase.SetData(r, COL_PASSWORD, SSCommon.GetArrayItem(camera, 5));
-            gdBase.SetData(r, COL_HOST, SSCommon.GetArrayItem(camera, 6));
-            List<string> octets = SSCommon.SubStringData(SSCommon.GetArrayItem(camera, 2), ".");
+            gdBase.SetData(r, COL_ID, SSCommon.GetArrayItem(camera, 3));
+            gdBase.SetData(r, COL_PASSWORD, SSCommon.GetArrayItem(camera, 4));
+            gdBase.SetData(r, COL_HOST, SSCommon.GetArrayItem(camera, 5));
+            List<string> octets = SSCommon.SubStringData(SSCommon.GetArrayItem(camera, 6), ".");
             for (int i = 0; i < 4; i++)
             {
                 gdBase.SetData(r, COL_IPV4 + i, SSCommon.GetArrayItem(octets, i));
             }
-            gdBase.SetData(r, COL_IPV6, SSCommon.GetArrayItem(camera, 3));
+            gdBase.SetData(r, COL_IPV6, SSCommon.GetArrayItem(camera, 7));
         }
 
         /// <summary> 行のカメラの項目 </summary>
         private List<string> _RowCamera(int r)
         {
             string ipv4 = string.Join(".", Enumerable.Range(COL_IPV4, 4).Select(c => SSCommon.TryParseString(gdBase.GetData(r, c))));
-            return new List<string> { SSCommon.TryParseString(gdBase.GetData(r, COL_NO)), SSCommon.TryParseString(gdBase.GetData(r, COL_NAME)),
-                ipv4 == "..." ? string.Empty : ipv4, SSCommon.TryParseString(gdBase.GetData(r, COL_IPV6)), SSCommon.TryParseString(gdBase.GetData(r, COL_ID)),
-                SSCommon.TryParseString(gdBase.GetData(r, COL_PASSWORD)), SSCommon.TryParseString(gdBase.GetData(r, COL_HOST)) };
+            return new List<string> { SSCommon.TryParseString(gdBase.GetData(r, COL_NO)), SSCommon.TryParseString(gdBase.GetData(r, COL_NAME)), string.Empty,
+                SSCommon.TryParseString(gdBase.GetData(r, COL_ID)), SSCommon.TryParseString(gdBase.GetData(r, COL_PASSWORD)), SSCommon.TryParseString(gdBase.GetData(r, COL_HOST)),
+                ipv4 == "..." ? string.Empty : ipv4, SSCommon.TryParseString(gdBase.GetData(r, COL_IPV6)) };
         }
 
         /// <summary>
@@ -127,7 +130,7 @@ namespace SupportTool.Displays
         }
 
         /// <summary>
-        /// 検索・登録ダイアログで選んだカメラ(要素0:名前, 1:IPアドレスまたはホスト名, 2:ID, 3:パスワード)を追加する
+        /// 検索・登録ダイアログで選んだカメラ(要素0:名前, 1:IPアドレスまたはホスト名, 2:ID, 3:パスワード)を追加し、そのプロファイル(宛先→…)を保存まで持つ
         /// </summary>
         public void RefRegistedData(List<List<string>> addCameraList, Dictionary<string, List<string>> profileList, Dictionary<string, Dictionary<string, List<string>>> internalProfileList, List<string> hostNameList)
         {
@@ -137,8 +140,10 @@ namespace SupportTool.Displays
                 string address = SSCommon.GetArrayItem(add, 1);
                 bool isHost = hostNameList.Contains(address) || !IPAddress.TryParse(address, out var ip);
                 bool isV6 = !isHost && IPAddress.Parse(address).AddressFamily == AddressFamily.InterNetworkV6;
-                _AddRow(new List<string> { (++no).ToString(), SSCommon.GetArrayItem(add, 0), isHost || isV6 ? string.Empty : address, isV6 ? address : string.Empty,
-                    SSCommon.GetArrayItem(add, 2), SSCommon.GetArrayItem(add, 3), isHost ? address : string.Empty });
+                _AddRow(new List<string> { (++no).ToString(), SSCommon.GetArrayItem(add, 0), string.Empty, SSCommon.GetArrayItem(add, 2), SSCommon.GetArrayItem(add, 3),
+                    isHost ? address : string.Empty, isHost || isV6 ? string.Empty : address, isV6 ? address : string.Empty });
+                if (profileList.ContainsKey(address)) m_Profiles[no] = profileList[address];
+                if (internalProfileList.ContainsKey(address)) m_InternalProfiles[no] = internalProfileList[address];
             }
             SSCommon.g_EditFlag = true;
         }
@@ -155,7 +160,7 @@ namespace SupportTool.Displays
         }
 
         /// <summary>
-        /// 一覧を登録済みカメラに保存する。入力誤り(IPv4の値)があればstrMsgに入れてfalse
+        /// 一覧を登録済みカメラに保存し、プロファイル一覧を一覧にある番号のものにする。入力誤り(IPv4の値)があればstrMsgに入れてfalse
         /// </summary>
         public bool IsSaveNetworkCamera(SQLiteConnection SqlConn, ref string strMsg, bool blnAdd)
         {
@@ -163,7 +168,7 @@ namespace SupportTool.Displays
             for (int r = gdBase.Rows.Fixed; r < gdBase.Rows.Count; r++)
             {
                 List<string> camera = _RowCamera(r);
-                if (!string.IsNullOrEmpty(camera[2]) && !SSCommon.IsTryParseIPv4(camera[2]))
+                if (!string.IsNullOrEmpty(camera[6]) && !SSCommon.IsTryParseIPv4(camera[6]))
                 {
                     strMsg = MessageCommon.MsgWarNWCamInputErr;
                     gdBase.GetCellRange(r, COL_IPV4, r, COL_IPV4 + 3).StyleNew.BackColor = SSConst.m_ColorErr;
@@ -172,6 +177,7 @@ namespace SupportTool.Displays
                 dicCamera[dicCamera.Count] = camera;
             }
             SSCommon.WriteRegistedCamera(dicCamera, true, null);
+            SSCommon.WriteProfileList(dicCamera.Values.Select(x => SSCommon.TryParseInt32(x[0])).ToList(), m_Profiles, m_InternalProfiles);
             for (int r = gdBase.Rows.Fixed; r < gdBase.Rows.Count; r++)
             {
                 for (int c = 0; c < COLS_COUNT; c++)
