@@ -46,7 +46,7 @@ namespace SupportTool.Tests
             _p.OutputDataReceived += (s, e) =>
             {
                 lock (Output) Output.Add(e.Data);
-                if (e.Data?.Contains("station(s) up") == true) up.Set();
+                if (e.Data?.Contains(" up; Ctrl+C stops") == true) up.Set();
             };
             _p.Start();
             _p.BeginOutputReadLine();

@@ -651,5 +651,33 @@ namespace SupportTool.Tests
             using (var conn = Db("Speed"))
                 Assert.Equal(SystemDataList.TouList.Single().TOU_ID, conn.SelectFetchToNewInstances<T_SPEEDDIAL_BTN>().Single().TOU_PAGING_TOU_ID);
         }
+
+        [Fact]
+        public void CameraGivenToStationSavedWithItsProfile()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("CamAssign"))
+            {
+                Stations(parent, boxes);
+                // Camera 1 as its registration leaves it: registered, with the profiles the camera gave for the IXG-2C7.
+                SSCommon.WriteRegistedCamera(new Dictionary<int, List<string>> { { 0, new List<string> { "1", "Cam1", "", "admin", "cam12345", "", "127.0.0.21", "" } } }, true, null);
+                var profiles = new List<string> { "Profile_1", "Profile_2" };
+                SSCommon.WriteProfileList(new List<int> { 1 }, new Dictionary<int, List<string>> { { 1, profiles } },
+                    new Dictionary<int, Dictionary<string, List<string>>> { { 1, new Dictionary<string, List<string>> { { MainDataList.DeviceTypes.Single(x => x.Value.KeyName == "IXG-2C7").Key, profiles } } } });
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "SI_OTHER_PRODUCT_BOOK").Controls.Find("gdBase", true).Single();
+                int row = Row(grid, "BI_NODE_NO", "1010"), col = grid.Cols.Fixed + grid.Cols.Frozen;
+                grid.StartEditing(row, col, ' ');
+                grid.Editor.Text = SSConstLanguage.LanguageData.AddLblGrid_2;
+                grid.FinishEditing();
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "SI_OTHER_PRODUCT_BOOK");
+                Assert.Equal(SSConstLanguage.LanguageData.AddLblGrid_2, grid[Row(grid, "BI_NODE_NO", "1010"), col]);
+                var td = new TerminalDataList();
+                using (var conn = SupportTool.Sql.SQLCommon.OpenDataBese(true)) SSCommon.IsDBDataAllRead(conn, "1010", ref td);
+                Assert.Equal(new[] { "001", "Cam1", "Profile_1" }, td.NwCameraVideoSet.Values.Single());
+                parent.Close();
+            }
+        }
     }
 }
