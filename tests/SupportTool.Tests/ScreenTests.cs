@@ -651,5 +651,33 @@ namespace SupportTool.Tests
             using (var conn = Db("Speed"))
                 Assert.Equal(SystemDataList.TouList.Single().TOU_ID, conn.SelectFetchToNewInstances<T_SPEEDDIAL_BTN>().Single().TOU_PAGING_TOU_ID);
         }
+
+        [Fact]
+        public void ScanMonitoringSavedAndReadBack()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Scan"))
+            {
+                // The guard station 9000 scans the door station 0010 (type 1: a station).
+                Stations(parent, boxes, true);
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_MAX_MONITOR_TIME").Controls["gdBase"];
+                int row = Row(grid, "BI_NODE_NO", "9000");
+                Edit(grid, row, "DS_SCAN_MONITORING_TYPE_1", "Video and audio");
+                Edit(grid, row, "DS_SCAN_MONITORING_TNO_1", "0010");
+                MainDataList.SupportData.bConfigFileOutput = true;
+                Update(parent);
+                MainDataList.SupportData.bConfigFileOutput = false;
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "DS_MAX_MONITOR_TIME");
+                row = Row(grid, "BI_NODE_NO", "9000");
+                Assert.Equal(("1", "0010"), (grid[row, "DS_SCAN_MONITORING_TYPE_1"]?.ToString(), grid[row, "DS_SCAN_MONITORING_TNO_1"]?.ToString()));
+                var file = System.IO.File.ReadAllLines(SSCommon.TBDataListRead(MainDataList.TerminalBaseList["9000"], "LoadDirectory").Replace('\\', '/'));
+                Assert.Contains(SSCommon.CreateFileFormatLine("DS_SCAN_MONITORING", "1&&&0010"), file);
+                parent.Close();
+            }
+            var data = new TerminalDataList();
+            using (var conn = Db("Scan")) SSCommon.IsDBDataAllRead(conn, "9000", ref data, true);
+            Assert.Equal(new[] { "1&&&0010" }, data.ScanMonitoring);
+        }
     }
 }

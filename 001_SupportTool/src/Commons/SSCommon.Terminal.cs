@@ -173,6 +173,8 @@ namespace SupportTool.Commons
                 // 呼出グループ(行番号→{グループ番号, 名称, ...})とカメラ連動(行番号→{カメラ番号, 名称, イベント, ...})
                 tdData.CallGroupMain = _ListRowsRead(SqlConn, strTermNo, x => x == "SI_CALL_GROUP_INFO").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
                 tdData.NwCameraInterLock = _ListRowsRead(SqlConn, strTermNo, x => x == "FU_NW_CAMERA_INTERLOCK_VER3_ENC").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
+                // 監視スキャン(行ごとに 種別&&&対象、対象の無い端末は空の1行)
+                tdData.ScanMonitoring = _TermRowsRead(SqlConn, strTermNo, new[] { "DS_SCAN_MONITORING" }).Select(x => x.Value).Where(x => x != string.Empty).ToList();
                 tdData.AllSettingList = tdData.TerminalData.Keys.ToList();
                 return true;
             }
@@ -336,6 +338,8 @@ namespace SupportTool.Commons
             if (target(new[] { "SI_CALL_GROUP_INFO" })) _TermListWrite(SqlConn, strTermNo, "SI_CALL_GROUP_INFO", tdData.CallGroupMain.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)));
             if (target(new[] { "FU_NW_CAMERA_INTERLOCK_VER3_ENC" })) _TermListWrite(SqlConn, strTermNo, "FU_NW_CAMERA_INTERLOCK_VER3_ENC", tdData.NwCameraInterLock.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)));
             if (target(SQLConst.ListKey_OTHER_PRODUCT_BOOK)) _TermListWrite(SqlConn, strTermNo, "SI_OTHER_PRODUCT_BOOK_VER3", tdData.NwCameraAddressBook.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)), SQLConst.ListKey_OTHER_PRODUCT_BOOK);
+            // 監視スキャンは、その保存(キー指定)のときのみ
+            if (keyNames?.Contains("DS_SCAN_MONITORING") ?? false) _TermListWrite(SqlConn, strTermNo, "DS_SCAN_MONITORING", tdData.ScanMonitoring.DefaultIfEmpty(string.Empty));
             // 全館一斉放送の相手・選択(テーブル名を&&&で繋ぐ)は、その保存(ListKey_PA_ALL_PAGING_DST)のときのみ
             if (keyNames?.Contains("PA_ALL_PAGING_SELECT") ?? false)
             {

@@ -562,6 +562,22 @@ namespace SupportTool.Displays
         }
 
         /// <summary>
+        /// 一覧の行の監視スキャン(表示列 DS_SCAN_MONITORING_TYPE_n と端末番号/カメラ)を端末データの一覧に反映する。変わったらtrue
+        /// </summary>
+        private bool _SaveScanMonitoring(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, ref TerminalDataList tdData)
+        {
+            var before = tdData.ScanMonitoring;
+            var buttons = new Dictionary<string, string>();
+            foreach (string n in grid.Cols.Cast<C1.Win.C1FlexGrid.Column>().Where(x => x.Name?.StartsWith("DS_SCAN_MONITORING_TYPE_") ?? false).Select(x => x.Name.Substring(24)))
+            {
+                string type = SSCommon.TryParseString(grid.GetData(row, "DS_SCAN_MONITORING_TYPE_" + n));
+                buttons["M" + n] = SettingFile.ValueEncode(type, SSCommon.TryParseString(grid.GetData(row, (type == "2" ? "DS_SCAN_MONITORING_CAMERA_" : "DS_SCAN_MONITORING_TNO_") + n)));
+            }
+            SetScanMonitoringTDataList(ref tdData, buttons);
+            return !before.SequenceEqual(tdData.ScanMonitoring);
+        }
+
+        /// <summary>
         /// Saves a grid-based screen through IsSaveTerminalListBase. Returns false and warns when
         /// validation fails or there is nothing to save.
         /// </summary>
@@ -728,6 +744,7 @@ namespace SupportTool.Displays
                 SSCommon.TDataListWrite(ref tdData, key, value);
                 changed.Add(key);
             }
+            if (tdData.TerminalData.ContainsKey("DS_SCAN_MONITORING") && _SaveScanMonitoring(grid, row, ref tdData)) changed.Add("DS_SCAN_MONITORING");
             if (changed.Any())
             {
                 SSCommon.ReadWriteSettingFile(SqlConn, termNo, tdData, null, null, changed, MainDataList.SupportData.bConfigFileOutput);
