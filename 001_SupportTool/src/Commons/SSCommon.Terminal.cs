@@ -175,6 +175,8 @@ namespace SupportTool.Commons
                 tdData.NwCameraInterLock = _ListRowsRead(SqlConn, strTermNo, x => x == "FU_NW_CAMERA_INTERLOCK_VER3_ENC").Select((x, i) => new { i, x }).ToDictionary(x => x.i, x => x.x);
                 // カメラ映像設定(カメラ番号→{カメラ番号, 名称, プロファイル})はカメラアドレス帳と同じくカメラ番号で持つ
                 tdData.NwCameraVideoSet = _ListRowsRead(SqlConn, strTermNo, x => x == "FU_NW_CAMERA_VIDEO_SET").GroupBy(x => TryParseInt32(x[0])).ToDictionary(x => x.Key, x => x.Last());
+                // 監視スキャン(行ごとに 種別&&&対象、対象の無い端末は空の1行)
+                tdData.ScanMonitoring = _TermRowsRead(SqlConn, strTermNo, new[] { "DS_SCAN_MONITORING" }).Select(x => x.Value).Where(x => x != string.Empty).ToList();
                 tdData.AllSettingList = tdData.TerminalData.Keys.ToList();
                 return true;
             }
@@ -339,6 +341,8 @@ namespace SupportTool.Commons
             if (target(new[] { "FU_NW_CAMERA_INTERLOCK_VER3_ENC" })) _TermListWrite(SqlConn, strTermNo, "FU_NW_CAMERA_INTERLOCK_VER3_ENC", tdData.NwCameraInterLock.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)));
             if (target(new[] { "FU_NW_CAMERA_VIDEO_SET" })) _TermListWrite(SqlConn, strTermNo, "FU_NW_CAMERA_VIDEO_SET", tdData.NwCameraVideoSet.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)));
             if (target(SQLConst.ListKey_OTHER_PRODUCT_BOOK)) _TermListWrite(SqlConn, strTermNo, "SI_OTHER_PRODUCT_BOOK_VER3", tdData.NwCameraAddressBook.OrderBy(x => x.Key).Select(x => SettingFile.ValueEncode(x.Value)), SQLConst.ListKey_OTHER_PRODUCT_BOOK);
+            // 監視スキャンは、その保存(キー指定)のときのみ
+            if (keyNames?.Contains("DS_SCAN_MONITORING") ?? false) _TermListWrite(SqlConn, strTermNo, "DS_SCAN_MONITORING", tdData.ScanMonitoring.DefaultIfEmpty(string.Empty));
             // 全館一斉放送の相手・選択(テーブル名を&&&で繋ぐ)は、その保存(ListKey_PA_ALL_PAGING_DST)のときのみ
             if (keyNames?.Contains("PA_ALL_PAGING_SELECT") ?? false)
             {
