@@ -651,5 +651,36 @@ namespace SupportTool.Tests
             using (var conn = Db("Speed"))
                 Assert.Equal(SystemDataList.TouList.Single().TOU_ID, conn.SelectFetchToNewInstances<T_SPEEDDIAL_BTN>().Single().TOU_PAGING_TOU_ID);
         }
+
+        [Fact]
+        public void StationNumberChangedSavedAndReloaded()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Renumber"))
+            {
+                Stations(parent, boxes);
+                var grid = (SystemConfigGrid)Node(parent, "BI_NODE_NO").Controls["gdSysConf"];
+                Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "BI_NODE_NO", "1020");
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                grid = Reopen<SystemConfigGrid>(parent, "BI_NODE_NO", "gdSysConf");
+                Assert.Equal("Master1", grid[Row(grid, "BI_NODE_NO", "1020"), "BI_DEVICE_NAME"]);
+                var book = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "SI_ADDRESS_BOOK");
+                Assert.Equal(SSConstLanguage.LanguageData.AddLblGrid_2, book[Row(book, "BI_NODE_NO", "0010"), "1020"]);
+                parent.Close();
+            }
+            // Restarted on the site (its setting file list, then the main window's load), the station and its data load under the new number.
+            Assert.True(SSCommon.IsLoadTerminalFileList(SSCommon.g_LoadSystemDirectry + "\\CommonData\\SettingFileList.txt"));
+            using (var parent = new Parent())
+            using (var conn = Db("Renumber"))
+            {
+                parent.Show();
+                parent.InitializeListAndSwitchDefaultForm(conn, SSCommon.g_LoadSystemDirectry, false);
+                Assert.Equal(new[] { "0010", "1020" }, MainDataList.TerminalBaseList.Keys.Where(x => x.Length == 4));
+                var data = new TerminalDataList();
+                Assert.True(SSCommon.IsDBDataAllRead(conn, "1020", ref data, true) && SSCommon.TDataListRead(data, "BI_NODE_NO") == "1020");
+                Assert.Equal("1020", conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_NM == "Master1").TERM_NO_CD);
+            }
+        }
     }
 }

@@ -617,7 +617,7 @@ namespace SupportTool.Displays
 
         /// <summary>
         /// 設定一覧(gdSysConf)の編集行を検査し、表示列の値を既存端末(編集前の端末番号)のデータ(DB・設定ファイル)に書く。
-        /// 名称が変わった端末はM_TERMも書き換える。端末番号はここでは変えない。
+        /// 名称・端末番号が変わった端末はM_TERMも書き換える。
         /// nextIDは保存後に表示する区分、BI項目が変わると電話帳の作り直し、自アドレスが変わると旧→新アドレスを返す
         /// </summary>
         private bool IsSaveTerminalList(SQLiteConnection SqlConn, ListSetting form, out string strMsg, out string nextID, out bool bRecreatePhoneField, out Dictionary<string, string> addressBookPrimaryIPAddress)
@@ -645,10 +645,12 @@ namespace SupportTool.Displays
                 string termNo = SSCommon.TryParseString(grid.GetData(row, grid.Cols.Contains("BEFORE_EDIT_NODE") ? "BEFORE_EDIT_NODE" : "BI_NODE_NO"));
                 List<string> changed = _SaveGridRow(SqlConn, grid, row, termNo, colList, addressBookPrimaryIPAddress);
                 bRecreatePhoneField |= changed.Any(x => x.StartsWith("BI_", StringComparison.Ordinal));
-                if (changed.Contains("BI_DEVICE_NAME") || changed.Contains("BI_DEVICE_PRONUNCIATION_NAME"))
+                if (changed.Contains("BI_DEVICE_NAME") || changed.Contains("BI_DEVICE_PRONUNCIATION_NAME") || changed.Contains("BI_NODE_NO"))
                 {
                     TerminalBaseDataList tbData = MainDataList.TerminalBaseList[termNo];
-                    nameChanged.Add(new Ixg.Models.NewixDataConverter.NewIxToIxgTermInfo(termNo, termNo, SSCommon.TBDataListRead(tbData, "BI_DEVICE_NAME"), SSCommon.TBDataListRead(tbData, "BI_DEVICE_PRONUNCIATION_NAME")));
+                    string newNo = SSCommon.TBDataListRead(tbData, "BI_NODE_NO");
+                    if (newNo != termNo) _ChangeTermNo(SqlConn, termNo, newNo);
+                    nameChanged.Add(new Ixg.Models.NewixDataConverter.NewIxToIxgTermInfo(termNo, newNo, SSCommon.TBDataListRead(tbData, "BI_DEVICE_NAME"), SSCommon.TBDataListRead(tbData, "BI_DEVICE_PRONUNCIATION_NAME")));
                 }
             }
             if (nameChanged.Any())
@@ -660,6 +662,44 @@ namespace SupportTool.Displays
                 grid.SetData(row, "EDIT_ROW", false);
             }
             return true;
+        }
+
+        /// <summary>
+        /// 端末番号を変える。他の端末はテーブル名で参照するので、番号を持つTermNoList・端末一覧・設定ファイル名・端末フォルダ・連携一覧を書き換える
+        /// </summary>
+        private static void _ChangeTermNo(SQLiteConnection SqlConn, string oldNo, string newNo)
+        {
+            using (var cmd = new SQLiteCommand("UPDATE TermNoList SET TERMNO=@new WHERE TERMNO=@old", SqlConn, SQLConst.g_Sqltrans))
+            {
+                cmd.Parameters.AddWithValue("@new", newNo);
+                cmd.Parameters.AddWithValue("@old", oldNo);
+                cmd.ExecuteNonQuery();
+            }
+            string table = MainDataList.TermNoList[oldNo];
+            MainDataList.TermNoList.Remove(oldNo);
+            MainDataList.TermNoList[newNo] = table;
+            MainDataList.TableList[table] = newNo;
+            TerminalBaseDataList tbData = MainDataList.TerminalBaseList[oldNo];
+            MainDataList.TerminalBaseList.Remove(oldNo);
+            MainDataList.TerminalBaseList[newNo] = tbData;
+            SSCommon.RefreshConsNumber();
+            // 設定ファイル名(機種-端末番号-日時)の番号を変える。再起動時はこの名前から端末番号を読む
+            string file = SSCommon.TBDataListRead(tbData, "LoadDirectory");
+            string name = file.Substring(file.LastIndexOf('\\') + 1);
+            string newName = name.Replace("-" + oldNo + "-", "-" + newNo + "-");
+            tbData.TerminalData["LoadDirectory"] = file.Substring(0, file.Length - name.Length) + newName;
+            if (System.IO.File.Exists(file)) System.IO.File.Move(file, tbData.TerminalData["LoadDirectory"]);
+            int index = MainDataList.TerminalFileList.IndexOf(name);
+            if (index >= 0) MainDataList.TerminalFileList[index] = newName;
+            SSCommon.WriteTerminalList(MainDataList.TerminalFileList, SSCommon.g_LoadSystemDirectry + "\\CommonData\\SettingFileList.txt");
+            string dir = SSCommon.g_LoadSystemDirectry + "\\Setting\\";
+            if (System.IO.Directory.Exists(dir + oldNo)) System.IO.Directory.Move(dir + oldNo, dir + newNo);
+            var association = new Dictionary<int, List<string>>();
+            if (SSCommon.IsReadAssociationList(ref association) && association.Values.FirstOrDefault(x => SSCommon.GetArrayItem(x, 0) == oldNo) is List<string> row)
+            {
+                SSCommon.DeleteAssociationList(oldNo);
+                SSCommon.WriteAssociationList(newNo, SSCommon.GetArrayItem(row, 1), SSCommon.GetArrayItem(row, 2));
+            }
         }
 
         /// <summary>
@@ -704,7 +744,7 @@ namespace SupportTool.Displays
             }
             TerminalDataList tdData = new TerminalDataList();
             SSCommon.IsDBDataAllRead(SqlConn, termNo, ref tdData, true);
-            foreach (string col in colList.Where(x => x != "BI_NODE_NO"))
+            foreach (string col in colList)
             {
                 // 監視時間は IX 以外では DS_MAX_MONITOR_TIME_VER3 に持つ(ListMonitoring の読込と同じ)
                 string key = col == "DS_MAX_MONITOR_TIME" && SSCommon.ChkReleaseType(tbData) != "IX" ? "DS_MAX_MONITOR_TIME_VER3" : col;
