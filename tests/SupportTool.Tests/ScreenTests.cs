@@ -716,11 +716,13 @@ namespace SupportTool.Tests
             {
                 Stations(parent, boxes);
                 var grid = (SystemConfigGrid)Node(parent, "BI_NODE_NO").Controls["gdSysConf"];
+                System.IO.File.WriteAllLines(SSCommon.GetCertificateSettingPath().Replace('\\', '/'), new[] { "1010&&&ca.pem&&&client.pem" });
                 Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "BI_NODE_NO", "1020");
                 Update(parent);
                 Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
                 grid = Reopen<SystemConfigGrid>(parent, "BI_NODE_NO", "gdSysConf");
                 Assert.Equal("Master1", grid[Row(grid, "BI_NODE_NO", "1020"), "BI_DEVICE_NAME"]);
+                Assert.Equal(new[] { "ca.pem", "client.pem" }, SSCommon.GetCertificateFilePath("1020"));
                 var book = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "SI_ADDRESS_BOOK");
                 Assert.Equal(SSConstLanguage.LanguageData.AddLblGrid_2, book[Row(book, "BI_NODE_NO", "0010"), "1020"]);
                 parent.Close();

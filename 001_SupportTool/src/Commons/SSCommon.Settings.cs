@@ -549,6 +549,13 @@ namespace SupportTool.Commons
             _WriteListFile(GetCertificateSettingPath(), _ReadListFile(GetCertificateSettingPath()).Values.Where(x => !lstTermNo.Contains(GetArrayItem(x, 0))));
         }
 
+        /// <summary>証明書の設定ファイルの端末番号を変える</summary>
+        public static void ChangeCertificateSettingTermNo(string strOld, string strNew)
+        {
+            if (!File.Exists(GetCertificateSettingPath())) return;
+            _WriteListFile(GetCertificateSettingPath(), _ReadListFile(GetCertificateSettingPath()).Values.Select(x => GetArrayItem(x, 0) == strOld ? new[] { strNew }.Concat(x.Skip(1)) : x));
+        }
+
         /// <summary>SIF通信設定ファイル(ini: [セクション] と 値の行)をセクション→値の行にする</summary>
         public static bool ReadSifIniFile(string strPath, out Dictionary<string, List<string>> dicSection)
         {

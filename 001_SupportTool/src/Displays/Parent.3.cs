@@ -681,7 +681,7 @@ namespace SupportTool.Displays
         }
 
         /// <summary>
-        /// 端末番号を変える。他の端末はテーブル名で参照するので、番号を持つTermNoList・端末一覧・設定ファイル名・端末フォルダ・連携一覧を書き換える
+        /// 端末番号を変える。他の端末はテーブル名で参照するので、番号を持つTermNoList・端末一覧・設定ファイル名・端末フォルダ・証明書設定・連携一覧を書き換える
         /// </summary>
         private static void _ChangeTermNo(SQLiteConnection SqlConn, string oldNo, string newNo)
         {
@@ -710,6 +710,7 @@ namespace SupportTool.Displays
             SSCommon.WriteTerminalList(MainDataList.TerminalFileList, SSCommon.g_LoadSystemDirectry + "\\CommonData\\SettingFileList.txt");
             string dir = SSCommon.g_LoadSystemDirectry + "\\Setting\\";
             if (System.IO.Directory.Exists(dir + oldNo)) System.IO.Directory.Move(dir + oldNo, dir + newNo);
+            SSCommon.ChangeCertificateSettingTermNo(oldNo, newNo);
             var association = new Dictionary<int, List<string>>();
             if (SSCommon.IsReadAssociationList(ref association) && association.Values.FirstOrDefault(x => SSCommon.GetArrayItem(x, 0) == oldNo) is List<string> row)
             {
