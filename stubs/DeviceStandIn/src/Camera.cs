@@ -1,6 +1,6 @@
 // Stands in for a network camera on the LAN: answers the WS-Discovery probe (multicast 239.255.255.250,
 // UDP 3702) and ONVIF Media GetProfiles over HTTP, checking the WS-Security digest against its ID/password
-// and answering from the profiles it holds (see /work/notes/camera-protocol.md).
+// and answering from the profiles it holds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,45 +60,11 @@ namespace DeviceStandIn
         public void Listen(int port)
         {
             _port = port;
-            var tcp = new TcpListener(Ip, port);
-            tcp.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            tcp.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try
-                    {
-                        client = tcp.AcceptTcpClient();
-                    }
-                    catch (Exception)
-                    {
-                        return;
-                    }
-                    ThreadPool.QueueUserWorkItem(_ => _Serve(client));
-                }
-            }) { IsBackground = true }.Start();
+            Station.TcpServe(Ip, port, _Serve);
             _udp = Station.UdpBind(new IPEndPoint(Ip, DISCOVERY_PORT));
             var mcast = Station.UdpBind(new IPEndPoint(IPAddress.Any, DISCOVERY_PORT));
             mcast.JoinMulticastGroup(Group, Ip);
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    IPEndPoint remote = null;
-                    byte[] data;
-                    try
-                    {
-                        data = mcast.Receive(ref remote);
-                    }
-                    catch (Exception)
-                    {
-                        return;
-                    }
-                    _OnProbe(data, remote);
-                }
-            }) { IsBackground = true }.Start();
+            new Thread(() => Program.ReceiveLoop(mcast, _OnProbe)) { IsBackground = true }.Start();
             Program.Print($"{Name} camera {Ip}: HTTP {port}, WS-Discovery {Group}:{DISCOVERY_PORT}, "
                 + string.Join(" ", Profiles.Select(x => $"{x.Token}={x.Width}x{x.Height}/{x.Encoding}")));
         }

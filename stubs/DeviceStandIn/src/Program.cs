@@ -2,7 +2,7 @@
 // (UDP 8700), the TCP commands (8715), the firmware multicast (UDP 8730) and, through Debian's sshd,
 // the file transfers; and for network cameras (Camera.cs: WS-Discovery, ONVIF GetProfiles). Every station
 // and camera listens on its own 127.0.0.x address; run it in a network namespace with only loopback up
-// (see /work/notes/device-readme.md).
+// (see README.md).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -100,6 +100,18 @@ namespace DeviceStandIn
         /// <summary>Broadcast: every station answers from its own address</summary>
         public static void UdpLoop(UdpClient udp, IEnumerable<Station> stations)
         {
+            ReceiveLoop(udp, (data, remote) =>
+            {
+                foreach (var st in stations.ToList())
+                {
+                    st.OnUdp(data, remote);
+                }
+            });
+        }
+
+        /// <summary>Hands every datagram to onData until the socket is closed</summary>
+        public static void ReceiveLoop(UdpClient udp, Action<byte[], IPEndPoint> onData)
+        {
             while (true)
             {
                 IPEndPoint remote = null;
@@ -112,10 +124,7 @@ namespace DeviceStandIn
                 {
                     return;
                 }
-                foreach (var st in stations.ToList())
-                {
-                    st.OnUdp(data, remote);
-                }
+                onData(data, remote);
             }
         }
 

@@ -112,23 +112,12 @@ namespace DeviceStandIn
             _phones.RoomInfo.Add(new PhoneInfo.PhoneRoomInfo { BuildingNo = tou, RoomNo = room, PhoneNumber = IxCmdEncryptor.EncryptString(number), CanInstallPhone = true });
         }
 
-        public static UdpClient UdpBind(IPEndPoint endPoint)
+        /// <summary>Listens on the address and serves every connection on the thread pool until the listener is stopped</summary>
+        public static TcpListener TcpServe(IPAddress ip, int port, Action<TcpClient> serve)
         {
-            var udp = new UdpClient(endPoint.AddressFamily);
-            udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            udp.EnableBroadcast = true;
-            udp.Client.Bind(endPoint);
-            return udp;
-        }
-
-        /// <summary>自分のアドレスで TCP と UDP を待つ</summary>
-        public void Listen()
-        {
-            Directory.CreateDirectory(TransferDir);
-            _tcp = new TcpListener(Ip, _tcpPort);
-            _tcp.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            _tcp.Start();
-            var tcp = _tcp;
+            var tcp = new TcpListener(ip, port);
+            tcp.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            tcp.Start();
             new Thread(() =>
             {
                 while (true)
@@ -142,9 +131,26 @@ namespace DeviceStandIn
                     {
                         return;
                     }
-                    ThreadPool.QueueUserWorkItem(_ => _Serve(client));
+                    ThreadPool.QueueUserWorkItem(_ => serve(client));
                 }
             }) { IsBackground = true }.Start();
+            return tcp;
+        }
+
+        public static UdpClient UdpBind(IPEndPoint endPoint)
+        {
+            var udp = new UdpClient(endPoint.AddressFamily);
+            udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            udp.EnableBroadcast = true;
+            udp.Client.Bind(endPoint);
+            return udp;
+        }
+
+        /// <summary>自分のアドレスで TCP と UDP を待つ</summary>
+        public void Listen()
+        {
+            Directory.CreateDirectory(TransferDir);
+            _tcp = TcpServe(Ip, _tcpPort, _Serve);
             _udp = UdpBind(new IPEndPoint(Ip, _udpPort));
             var udp = _udp;
             new Thread(() => Program.UdpLoop(udp, new[] { this })) { IsBackground = true }.Start();
