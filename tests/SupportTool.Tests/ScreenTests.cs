@@ -714,7 +714,15 @@ namespace SupportTool.Tests
             using (var boxes = new Boxes())
             using (var parent = Main("Renumber"))
             {
-                Stations(parent, boxes);
+                Stations(parent, boxes, true);
+                // The guard station's speed-dial button 1 calls 1010 (held by number).
+                using (var conn = Db("Renumber"))
+                {
+                    var mk = new TerminalDataList();
+                    SSCommon.IsDBDataAllRead(conn, "9000", ref mk, true);
+                    mk.TerminalData["DS_SPEEDDIAL_BTN_1_TNO"] = "1010";
+                    SSCommon.ReadWriteSettingFile(conn, "9000", mk, MainDataList.TerminalBaseList["9000"], null, new List<string> { "DS_SPEEDDIAL_BTN_1_TNO" });
+                }
                 var grid = (SystemConfigGrid)Node(parent, "BI_NODE_NO").Controls["gdSysConf"];
                 System.IO.File.WriteAllLines(SSCommon.GetCertificateSettingPath().Replace('\\', '/'), new[] { "1010&&&ca.pem&&&client.pem" });
                 Edit(grid, Row(grid, "BI_NODE_NO", "1010"), "BI_NODE_NO", "1020");
@@ -734,10 +742,11 @@ namespace SupportTool.Tests
             {
                 parent.Show();
                 parent.InitializeListAndSwitchDefaultForm(conn, SSCommon.g_LoadSystemDirectry, false);
-                Assert.Equal(new[] { "0010", "1020" }, MainDataList.TerminalBaseList.Keys.Where(x => x.Length == 4));
+                Assert.Equal(new[] { "0010", "1020", "9000" }, MainDataList.TerminalBaseList.Keys.Where(x => x.Length == 4));
                 var data = new TerminalDataList();
                 Assert.True(SSCommon.IsDBDataAllRead(conn, "1020", ref data, true) && SSCommon.TDataListRead(data, "BI_NODE_NO") == "1020");
-                Assert.Equal("1020", conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_NM == "Master1").TERM_NO_CD);
+                Assert.Equal("1020", conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_KBN == 14).TERM_NO_CD);
+                Assert.True(SSCommon.IsDBDataAllRead(conn, "9000", ref data, true) && SSCommon.TDataListRead(data, "DS_SPEEDDIAL_BTN_1_TNO") == "1020");
             }
         }
     }

@@ -681,7 +681,7 @@ namespace SupportTool.Displays
         }
 
         /// <summary>
-        /// 端末番号を変える。他の端末はテーブル名で参照するので、番号を持つTermNoList・端末一覧・設定ファイル名・端末フォルダ・証明書設定・連携一覧を書き換える
+        /// 端末番号を変える。番号を持つTermNoList・端末一覧・設定ファイル名・端末フォルダ・証明書設定・連携一覧と、他の端末が番号で持つ参照を書き換える(テーブル名での参照はそのまま)
         /// </summary>
         private static void _ChangeTermNo(SQLiteConnection SqlConn, string oldNo, string newNo)
         {
@@ -716,6 +716,21 @@ namespace SupportTool.Displays
             {
                 SSCommon.DeleteAssociationList(oldNo);
                 SSCommon.WriteAssociationList(newNo, SSCommon.GetArrayItem(row, 1), SSCommon.GetArrayItem(row, 2));
+            }
+            // 他の端末が番号で持つ参照(グループ通話・転送・予約転送・短縮ボタン・監視スキャン)も新しい番号にする(IP電話の番号変更と同じ)
+            foreach (string other in MainDataList.TerminalBaseList.Keys.Where(x => x != newNo).ToList())
+            {
+                TerminalDataList tdData = new TerminalDataList();
+                SSCommon.IsDBDataAllRead(SqlConn, other, ref tdData, true);
+                bool changed = SSCommon.UpdateGroupComMode(ref tdData, oldNo, newNo, true);
+                changed |= SSCommon.UpdateTransferTermNoDataNewIX(SqlConn, other, ref tdData, oldNo, newNo, true, true);
+                changed |= SSCommon.UpdateTransferTermNoDataNewIX(SqlConn, other, ref tdData, oldNo, newNo, true, false);
+                changed |= SSCommon.UpdateSpeeddialBtnTermNoDataNewIX(ref tdData, oldNo, newNo, true, false);
+                List<string> scan = tdData.ScanMonitoring.Select(x => x == "1&&&" + oldNo ? "1&&&" + newNo : x).ToList();
+                changed |= !scan.SequenceEqual(tdData.ScanMonitoring);
+                tdData.ScanMonitoring = scan;
+                if (SSCommon.UpdateScheduleTransferTermNoDataNewIX(SqlConn, other, ref tdData, oldNo, newNo, true)) SSCommon.WriteScheduleDataTransfer(SqlConn, other, tdData);
+                if (changed) SSCommon.ReadWriteSettingFile(SqlConn, other, tdData, MainDataList.TerminalBaseList[other], new List<string> { "SI", "TS", "DS" }, new List<string> { "DS_SCAN_MONITORING" }, MainDataList.SupportData.bConfigFileOutput);
             }
         }
 
