@@ -603,6 +603,8 @@ namespace SupportTool.Tests
                     Assert.True(grid.Cols[cell.Item2].Visible);
                     Edit(grid, Row(grid, "BI_NODE_NO", "1010"), cell.Item2, cell.Item3);
                     Update(parent);
+                    // The screen keeps its columns after Update (the stations' admin passwords stay hidden).
+                    Assert.False(grid.Cols["BI_ADMIN_PASS"].Visible);
                     // Reopened, the screen shows it again.
                     grid = Reopen<SystemConfigGrid>(parent, cell.Item1, "gdSysConf");
                     Assert.Equal(cell.Item3, grid[Row(grid, "BI_NODE_NO", "1010"), cell.Item2]);

@@ -90,7 +90,8 @@ namespace SupportTool.Controls
             try
             {
                 var cols = _GroupCols(strName);
-                if (cols.Count == 0 && !string.IsNullOrEmpty(strTag))
+                // 項目キーが無いときだけ区分の列すべて(端末番号の画面は端末情報の列だけ)
+                if (cols.Count == 0 && !string.IsNullOrEmpty(strTag) && !Cols.Contains(strName ?? string.Empty))
                 {
                     int first = _FirstItemCol;
                     cols = Cols.Cast<Column>().Where(x => x.Index >= first && x.Name != null && x.Name.StartsWith(strTag + "_", StringComparison.Ordinal)).ToList();
