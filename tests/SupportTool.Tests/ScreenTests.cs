@@ -692,7 +692,7 @@ namespace SupportTool.Tests
                 Stations(parent, boxes, true);
                 var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_MAX_MONITOR_TIME").Controls["gdBase"];
                 int row = Row(grid, "BI_NODE_NO", "9000");
-                Edit(grid, row, "DS_SCAN_MONITORING_TYPE_1", "Video and audio");
+                Edit(grid, row, "DS_SCAN_MONITORING_TYPE_1", "Station");
                 Edit(grid, row, "DS_SCAN_MONITORING_TNO_1", "0010");
                 MainDataList.SupportData.bConfigFileOutput = true;
                 Update(parent);
