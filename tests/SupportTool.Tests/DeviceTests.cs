@@ -142,6 +142,23 @@ namespace SupportTool.Tests
             Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Path.Combine(dir, "thm_3_Lobby.png")));
         }
 
+        // A station made without an address, then associated: the upload of the same session reaches the address association gave it.
+        [Fact]
+        public void UploadRightAfterAssociationReachesTheStation()
+        {
+            var file = Path.GetRandomFileName();
+            using (var conn = TestSystem.Create("Assoc"))
+            {
+                SupportTool.Sql.SQLCommon.TermTableCreate(conn, "0001");
+                conn.ExecuteNonQuery("INSERT INTO TermNoList (TERMNO, TABLENAME) VALUES ('0001', 'Tbl0001')");
+                MainDataList.TerminalBaseList["0001"] = Term("", "admin", "admin", "", "");
+                MainDataList.TerminalBaseList["0001"].TerminalData["LoadDirectory"] = Path.Combine(Path.GetTempPath(), file);
+                SSCommon.WriteSettingFileIP(conn, "0001", "127.0.0.11", "255.0.0.0", "0.0.0.0", "NE_IPV4_SRC_ADDR");
+                MethodCommon.FileUploadOneBase(conn, 0, "0001");
+            }
+            Assert.True(File.Exists($"/var/lib/device-standin-tests/station-0001/setting_{(int)EUpdateDataType.AllInfo}_{file}"));
+        }
+
         [Fact]
         public void FirmwareUpdateBySftpSucceeds()
         {

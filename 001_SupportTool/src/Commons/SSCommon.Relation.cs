@@ -387,12 +387,9 @@ namespace SupportTool.Commons
         /// <summary>端末のIPアドレスを項目strItemId(NE_IPV4_SRC_ADDR/NE_IPV6_SRC_ADDR)に、サブネットマスク(IPv4のみ)とデフォルトゲートウェイをその版の項目に書く</summary>
         public static void WriteSettingFileIP(SQLiteConnection SqlConn, string strTermNo, string strAddress, string strSubnet, string strGateway, string strItemId)
         {
-            var tdData = new TerminalDataList();
             bool ipv4 = strItemId == "NE_IPV4_SRC_ADDR";
-            tdData.TerminalData[strItemId] = strAddress;
-            tdData.TerminalData[ipv4 ? "NE_IPV4_DEFAULT_GATEWAY" : "NE_IPV6_DEFAULT_GATEWAY"] = strGateway;
-            if (ipv4) tdData.TerminalData["NE_SUBNET_MASK"] = strSubnet;
-            ReadWriteSettingFile(SqlConn, strTermNo, tdData, null, null, tdData.TerminalData.Keys.ToList(), true);
+            _WriteBaseValues(SqlConn, strTermNo, new[] { strItemId, strAddress, ipv4 ? "NE_IPV4_DEFAULT_GATEWAY" : "NE_IPV6_DEFAULT_GATEWAY", strGateway }
+                .Concat(ipv4 ? new[] { "NE_SUBNET_MASK", strSubnet } : new string[0]).ToArray());
         }
 
         /// <summary>通信ID/パスワード(BI_COMMUNICATION_MEMO_A/B)を初期値にする</summary>

@@ -60,8 +60,8 @@ namespace SupportTool.Commons
         public static string g_ADD_RANGE = "-";
         /// <summary>既定音の名称(1:呼出音, 2:接点呼出音)</summary>
         public static Dictionary<string, string> g_SoundNameJPN = new Dictionary<string, string> { { "1", "Default" }, { "2", "Default" } };
-        /// <summary>端末番号毎の通信ID/パスワード</summary>
-        public static Dictionary<string, string[]> g_TcpMsgIdPw = new Dictionary<string, string[]>();
+        /// <summary>端末番号毎の通信ID/パスワード(並行するアップロードのスレッドが読み書きする)</summary>
+        public static System.Collections.Concurrent.ConcurrentDictionary<string, string[]> g_TcpMsgIdPw = new System.Collections.Concurrent.ConcurrentDictionary<string, string[]>();
         public static HelpDisplay frmHelp = null;
         /// <summary>言語ファイル名(先頭は\)</summary>
         public static string g_FileDetailCaptionList = string.Empty;

@@ -61,7 +61,9 @@ namespace DeviceStandIn
         private readonly Dictionary<int, string> _messages = new Dictionary<int, string>();
         private readonly PhoneInfo _phones = new PhoneInfo { Status = EPhoneInfoStatus.Success, RegistrationPhoneNumber = IxCmdEncryptor.EncryptString(string.Empty) };
 
-        public string TermNo { get; }
+        /// <summary>端末番号: 持っている設定ファイルの番号(BI_NODE_NO)、設定が無い時は起動時の番号</summary>
+        public string TermNo { get; private set; }
+        private readonly string _factoryNo;
         public string Model { get; }
         public IxgConsts.EDeviceKbn? Kbn { get; }
         public IPAddress Ip { get; private set; }
@@ -84,7 +86,7 @@ namespace DeviceStandIn
         public Station(string spec)
         {
             var p = spec.Split(':');
-            TermNo = p[0];
+            TermNo = _factoryNo = p[0];
             Model = p[1];
             Kbn = Device.DeviceTypeNameToEnum(Model) ?? throw new ArgumentException("unknown model " + Model);
             Ip = IPAddress.Parse(p[2]);
@@ -416,6 +418,11 @@ namespace DeviceStandIn
                         var path = Path.Combine(_dir, $"setting_{(int)r.UpdateDataType}_{r.FileName}");
                         File.WriteAllBytes(path, data);
                         _settings[r.UpdateDataType] = path;
+                        if (r.UpdateDataType == EUpdateDataType.AllInfo)
+                        {
+                            var no = SettingFile.SingleValueGet(SettingFile.LoadFromFile(path), "BI_NODE_NO");
+                            TermNo = string.IsNullOrEmpty(no) ? _factoryNo : no;
+                        }
                     }
                     return _Result(main, data != null);
                 case IxCmdSettingDownloadReq r:
@@ -430,6 +437,7 @@ namespace DeviceStandIn
                 case IxCmdTerminalIniReq _:
                 case IxCmdTerminalIniReqNewix _:
                     _settings.Clear();
+                    TermNo = _factoryNo;
                     if ((req as IxCmdTerminalIniReqNewix)?.InitType != ETermInitType.UserSettingInit)
                     {
                         _messages.Clear();
@@ -520,6 +528,7 @@ namespace DeviceStandIn
                     return _Res<IxCmdResBase>(main, ECmdResult.Success, null, CmdEncoder.ToBinaryInt(status, 2));
                 case 0x29: // GW設定データ削除要求
                     _settings.Clear();
+                    TermNo = _factoryNo;
                     _gwSyncAt = null;
                     return _Res<IxCmdResBase>(main, ECmdResult.Success, null, CmdEncoder.ToBinaryInt(0, 2));
                 case 0x34: // ファームウェアのマルチキャスト配信開始
