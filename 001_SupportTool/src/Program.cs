@@ -31,7 +31,6 @@ namespace SupportTool
         {
             try
             {
-                AppCommon.LoggerInit();
                 // culture info
                 CultureInfo cultureInfo = (CultureInfo)CultureInfo.CurrentCulture.Clone();
 
@@ -56,6 +55,8 @@ namespace SupportTool
                 SSCommon.g_ProgramDataPath = Path.Combine(Environment.GetFolderPath(
                                                 Environment.SpecialFolder.CommonDocuments),
                                                 "Valbeto\\Ixg\\SupportTool");
+                // The log goes to the data folder's Log folder, where Help > Support Tool Log collects it
+                AppCommon.LoggerInit(config => config.Variables["DataFolder"] = Path.GetFullPath(SSCommon.g_ProgramDataPath));
 
                 SSCommon.HiddenCreateFolder(SSCommon.g_ProgramDataPath);
                 MainDataList.SupportData.bWriteLog = true;

@@ -25,7 +25,8 @@ namespace SupportTool.Tests
         }
 
         static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SupportTool.exe");
-        static readonly string Log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "SupportTool.log");
+        // The program's log, in the data folder of the last Start.
+        string Log;
         long _start;
 
         // The log written since the last Mark.
@@ -47,8 +48,14 @@ namespace SupportTool.Tests
             Assert.Contains(text, File.Exists(Log) ? LogText() : "");
         }
 
-        // The program as the user starts it, on its own display, in the data folder <dir>/Valbeto/Ixg/SupportTool.
-        static Process Start(string dir) => Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\"") { UseShellExecute = false, WorkingDirectory = dir });
+        // The program as the user starts it, on its own display, in the data folder <dir>/Valbeto/Ixg/SupportTool, with <dir> as its home.
+        Process Start(string dir)
+        {
+            Log = Path.Combine(dir, "Valbeto", "Ixg", "SupportTool", "Log", "WelleBex.log");
+            var info = new ProcessStartInfo("mono", "\"" + Exe + "\"") { UseShellExecute = false, WorkingDirectory = dir };
+            info.EnvironmentVariables["HOME"] = dir;
+            return Process.Start(info);
+        }
 
         // Every window opens centred, so the pointer stays over the one in front.
         static void LogIn(string id, string password)
