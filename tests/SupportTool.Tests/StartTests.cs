@@ -157,6 +157,60 @@ namespace SupportTool.Tests
             }
         }
 
+        // Help > Support Tool Log zips the program's log into the folder chosen (the folder dialog opens on the
+        // desktop), says so, and leaves the main window usable: Help opens it again.
+        [Fact]
+        public void SupportToolLogZipsTheProgramLog()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(dir, "Valbeto", "Ixg"));
+            var desktop = Directory.CreateDirectory(Path.Combine(dir, "Desktop"));
+            using (TestSystem.Create("StartLog")) { }
+            Directory.Move(SSCommon.g_ProgramDataPath, Path.Combine(dir, "Valbeto", "Ixg", "SupportTool"));
+            using (var program = Start(dir))
+            {
+                try
+                {
+                    Wait("Name=[Login]");
+                    Thread.Sleep(1000);
+                    LogIn("admin", "admin");
+                    ChangePassword();
+                    Wait("Name=[SystemSelect]");
+                    Thread.Sleep(1000);
+                    Run("xdotool", "key Tab space");
+                    Wait("Close screen");
+                    Mark();
+                    Thread.Sleep(2000);
+                    // Help in the menu bar of the main window at the screen's top left, its second item; then Browse and the dialog's OK.
+                    Run("xdotool", "mousemove 399 19 click 1 sleep 1 mousemove 472 70 click 1");
+                    Wait("Menu: END[HELP_SUPPORT_TOOL_LOG_GET]");
+                    Run("xdotool", "sleep 1 mousemove 1097 217 click 1");
+                    Run("xdotool", "search --sync --onlyvisible --name \"Browse For Folder\"");
+                    Run("xdotool", "sleep 1 key Return sleep 1 mousemove 1158 321 click 1");
+                    Wait("Output file:");
+                    // The completion message, a second window named as the main one, closed with Enter.
+                    var end = DateTime.Now.AddSeconds(60);
+                    while (Run("xdotool", "search --onlyvisible --name \"^Support Tool$\"").Split('\n').Length < 3 && DateTime.Now < end) Thread.Sleep(200);
+                    Run("xdotool", "sleep 1 key Return");
+                    var zip = desktop.GetFiles("WelleBex_log_*.zip").Single();
+                    using (var entries = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip.FullName))
+                    {
+                        var entry = entries.GetEntry("WelleBex.log");
+                        Assert.NotNull(entry);
+                        Assert.Contains("User [admin] has successfully logged in.", new StreamReader(entries.GetInputStream(entry)).ReadToEnd());
+                    }
+                    Mark();
+                    Run("xdotool", "sleep 1 mousemove 399 19 click 1 sleep 1 mousemove 472 70 click 1");
+                    Wait("Menu: START[HELP_SUPPORT_TOOL_LOG_GET]");
+                    Assert.DoesNotContain("ERROR", LogText());
+                }
+                finally
+                {
+                    program.Kill();
+                }
+            }
+        }
+
         // The main window opens on a system; a tree node of _ixgDisplayList opens its screen class.
         [Fact]
         public void TreeOpensIxgScreen()

@@ -88,12 +88,45 @@ namespace SupportTool.Commons
         /// <summary>一覧の表示切替ボタン</summary>
         public enum SelectButton { Disp, Next, Prev, Schedule }
 
+        /// <summary>待機画面。表示中に破棄されたときは閉じて、表示が終わってから破棄する</summary>
+        private class WaitDialog : Form
+        {
+            private bool _disposeAfterShow;
+
+            // Under Mono a modal dialog disposed while shown never ends its loop and leaves the other forms disabled
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing && Modal && Type.GetType("Mono.Runtime") != null)
+                {
+                    if (!_disposeAfterShow)
+                    {
+                        _disposeAfterShow = true;
+                        DialogResult = DialogResult.Cancel;
+                        Hide();
+                    }
+                    return;
+                }
+                base.Dispose(disposing);
+            }
+
+            // ShowDialog destroys the handle when its loop has ended
+            protected override void DestroyHandle()
+            {
+                base.DestroyHandle();
+                if (_disposeAfterShow && !Modal)
+                {
+                    _disposeAfterShow = false;
+                    Dispose();
+                }
+            }
+        }
+
         /// <summary>
         /// 待機画面を作る(lbl1:メッセージ, lbl2:詳細, lbl3:件数, btn1:中止)
         /// </summary>
         private static Form _CreateWaitDialog(string strTitle, string strMessage, string strDetail, string strCount, bool bCancel)
         {
-            var form = new Form
+            var form = new WaitDialog
             {
                 Text = strTitle,
                 FormBorderStyle = FormBorderStyle.FixedDialog,

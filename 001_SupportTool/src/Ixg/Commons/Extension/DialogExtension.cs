@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -17,12 +16,7 @@ namespace SupportTool.Ixg.Commons.Extension
             // Under Mono a window shown from a second thread hangs its X11 driver: off the UI thread none is shown.
             if (SynchronizationContext.Current == null && Type.GetType("Mono.Runtime") != null) return DialogResult.OK;
             await Task.Yield(); // ShowDialog()をUIスレッドが処理することを確実にする
-            if (form.IsDisposed) return DialogResult.OK;
-            // Mono leaves the other forms disabled when the dialog is disposed while shown
-            var enabled = Application.OpenForms.Cast<Form>().Where(x => x.Enabled).ToList();
-            var result = form.ShowDialog(owner);
-            enabled.Where(x => !x.IsDisposed).ToList().ForEach(x => x.Enabled = true);
-            return result;
+            return form.IsDisposed ? DialogResult.OK : form.ShowDialog(owner);
         }
     }
 }
