@@ -96,11 +96,13 @@ namespace Microsoft.VisualBasic.PowerPacks
 
     /// <summary>
     /// Fills its parent under the other controls (the designers add it last) and paints its shapes
-    /// over the parent's background. Shapes follow their Anchor once the container is shown.
+    /// over the parent's background. Controls added to the parent later stay above it, so they show
+    /// and take clicks. Shapes follow their Anchor once the container is on its parent.
     /// </summary>
     public class ShapeContainer : Control
     {
         private Size _lastSize;
+        private Control _parent;
 
         public ShapeContainer()
         {
@@ -115,12 +117,25 @@ namespace Microsoft.VisualBasic.PowerPacks
 
         protected override void OnResize(System.EventArgs e)
         {
-            if (IsHandleCreated)
+            if (Parent != null)
             {
                 foreach (Shape shape in Shapes.Items) shape.Anchored(Width - _lastSize.Width, Height - _lastSize.Height);
             }
             _lastSize = Size;
             base.OnResize(e);
+        }
+
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            if (_parent != null) _parent.ControlAdded -= ParentControlAdded;
+            _parent = Parent;
+            if (_parent != null) _parent.ControlAdded += ParentControlAdded;
+            base.OnParentChanged(e);
+        }
+
+        private void ParentControlAdded(object sender, ControlEventArgs e)
+        {
+            if (e.Control != this) SendToBack();
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -476,7 +476,7 @@ namespace SupportTool.Tests
                 Stations(parent, boxes);
                 var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "FU_REC_MODE").Controls["gdBase"];
                 int row = Row(grid, "BI_NODE_NO", "0010");
-                foreach (var cell in new[] { ("START_H", "9"), ("START_M", "0"), ("END_H", "17"), ("END_M", "30") })
+                foreach (var cell in new[] { ("START_H", "09"), ("START_M", "00"), ("END_H", "17"), ("END_M", "30") })
                     Edit(grid, row, "FU_REC_WEEKLY_SCHED_SUN_" + cell.Item1 + "_01", cell.Item2);
                 Update(parent);
                 Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
@@ -521,7 +521,7 @@ namespace SupportTool.Tests
                 {
                     var sched = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, node.Item1).Controls["gdBase"];
                     int row = Row(sched, "BI_NODE_NO", "9000");
-                    foreach (var cell in new[] { ("DST_NODE_NO01", "1010"), ("START_H", "9"), ("START_M", "0"), ("END_H", "17"), ("END_M", "30") })
+                    foreach (var cell in new[] { ("DST_NODE_NO01", "1010"), ("START_H", "09"), ("START_M", "00"), ("END_H", "17"), ("END_M", "30") })
                         if (sched.Cols.Contains(node.Item2 + cell.Item1 + "_01")) Edit(sched, row, node.Item2 + cell.Item1 + "_01", cell.Item2);
                     Update(parent);
                     // Reopened, the screen shows the schedule read back from the DB.
@@ -533,7 +533,7 @@ namespace SupportTool.Tests
                 Assert.Equal("1", call[Row(call, "BI_NODE_NO", "9000"), "CA_CALL_GROUP_GRP"]);
                 Assert.Equal(Enumerable.Repeat(MessageCommon.MsgCompUpdate, 2), boxes.Texts);
                 var dir = SSCommon.g_LoadSystemDirectry.Replace('\\', '/') + "/Setting/9000/";
-                Assert.Contains(SSCommon.CreateFileFormatLine("CU_CONTACT_OUTPUT_1_WEEKLY_SCHED_SUN", "1&&&9:0&&&17:30"), System.IO.File.ReadAllLines(dir + "SCHED_OUTPUT.txt"));
+                Assert.Contains(SSCommon.CreateFileFormatLine("CU_CONTACT_OUTPUT_1_WEEKLY_SCHED_SUN", "1&&&09:00&&&17:30"), System.IO.File.ReadAllLines(dir + "SCHED_OUTPUT.txt"));
                 // No stray per-date transfer from the template's empty line.
                 Assert.Contains(SSCommon.CreateFileFormatLine("TS_INDIVIDUAL_SCHED_TRANSFER", ""), System.IO.File.ReadAllLines(dir + "SCHED_TRANSFER.txt"));
                 parent.Close();
@@ -749,6 +749,101 @@ namespace SupportTool.Tests
                 Assert.True(SSCommon.IsDBDataAllRead(conn, "1020", ref data, true) && SSCommon.TDataListRead(data, "BI_NODE_NO") == "1020");
                 Assert.Equal("1020", conn.SelectFetchToNewInstances<M_TERM>().Single(x => x.TERM_KBN == 14).TERM_NO_CD);
                 Assert.True(SSCommon.IsDBDataAllRead(conn, "9000", ref data, true) && SSCommon.TDataListRead(data, "DS_SPEEDDIAL_BTN_1_TNO") == "1020");
+            }
+        }
+
+        [Fact]
+        public void SelectorDialogButtonsAddedAtRunTimeTakeClicks()
+        {
+            using (Open("Selector"))
+            using (var dialog = new SupportTool.Ixg.Dialogs.GenericSelectorButtonDialog(new[] { "Select Unit" }, new Dictionary<object, string> { { 4, "Residence" } }, null))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                // The dialog adds its buttons after the designer's shape container: the control at a button's centre is the button.
+                var button = dialog.Controls.OfType<QuaviLin.Controls.IxButton>().Single(x => x.Text == "Residence");
+                Assert.Same(button, dialog.GetChildAtPoint(new Point(button.Left + button.Width / 2, button.Top + button.Height / 2)));
+            }
+        }
+
+        [Fact]
+        public void StationInformationRowWithoutStationTakesNoTyping()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("EmptyRow"))
+            {
+                Stations(parent, boxes);
+                var grid = (SystemConfigGrid)Node(parent, "BI_NODE_NO").Controls["gdSysConf"];
+                int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).First(r => grid.Rows[r].Visible && grid[r, "BI_NODE_NO"] == null);
+                foreach (var col in new[] { "BI_NODE_NO", "BI_DEVICE_TYPE" })
+                {
+                    grid.StartEditing(row, grid.Cols[col].Index, '0');
+                    Assert.Null(grid.Editor);
+                }
+                // A station's row still takes a new number.
+                grid.StartEditing(Row(grid, "BI_NODE_NO", "1010"), grid.Cols["BI_NODE_NO"].Index, '0');
+                Assert.NotNull(grid.Editor);
+                grid.FinishEditing();
+                parent.Close();
+            }
+        }
+
+        [Fact]
+        public void GenericGridShowsChoiceNames()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Names"))
+            {
+                Stations(parent, boxes);
+                var grid = (SystemConfigGrid)Node(parent, "NE_ADDRESS_SET_METHOD").Controls["gdSysConf"];
+                Assert.Equal("DHCP", grid.GetDataDisplay(Row(grid, "BI_NODE_NO", "1010"), grid.Cols["NE_ADDRESS_SET_METHOD"].Index));
+                parent.Close();
+            }
+        }
+
+        [Fact]
+        public void AccountListShowsInstallerType()
+        {
+            using (Open("Accounts"))
+            using (var dialog = new SupportTool.Ixg.Dialogs.AccountManagement())
+            {
+                dialog.Show();
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)dialog.Controls.Find("gdBase", true).Single();
+                Assert.Equal("Installer", grid.GetDataDisplay(Row(grid, "ACCOUNT_ID", "admin"), grid.Cols["ACCOUNT_TYPE"].Index));
+            }
+        }
+
+        [Fact]
+        public void ColumnsWithChoiceListsHaveHeaderStyles()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Styles"))
+            {
+                Stations(parent, boxes);
+                foreach (var key in new[] { "FULLKEY", "CALL_RESTRICTION", "CARD_UNLOCK_SCHEDULE", "UNLOCK_CARD_SETTING" })
+                {
+                    var grid = Grid(Node(parent, key));
+                    // The grid checks the header style of each column it gives a choice list (IxgC1FlexGrid._DataMapSet_HeaderStyleCheck).
+                    var missing = grid.Cols.Cast<C1.Win.C1FlexGrid.Column>().Where(c => Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Any(r => grid.GetCellStyleDisplay(r, c.Index).DataMap != null) && !MainDataList.HeaderStyles.ContainsKey(c.Name));
+                    Assert.Empty(missing.Select(c => key + ": " + c.Name));
+                }
+                parent.Close();
+            }
+        }
+
+        [Fact]
+        public void TimeSettingListsHoldTheValuesItSelects()
+        {
+            using (Open("Time"))
+            using (var screen = new DateTimeSetting())
+            {
+                screen.Show();
+                // The screen selects each field as two digits (Hour.ToString("00") and so on).
+                foreach (var field in new[] { ("cmbMonth", 1, 12), ("cmbDay", 1, 31), ("cmbHour", 0, 23), ("cmbMinute", 0, 59), ("cmbSecond", 0, 59) })
+                {
+                    var items = ((ComboBox)screen.Controls.Find(field.Item1, true).Single()).Items.Cast<object>().Select(x => x.ToString());
+                    Assert.Equal(Enumerable.Range(field.Item2, field.Item3 - field.Item2 + 1).Select(x => x.ToString("00")), items);
+                }
             }
         }
     }

@@ -35,6 +35,11 @@ namespace SupportTool.Controls
                 {
                     MakeListHeaderCode5(key, string.Empty);
                     Cols[key].Visible = false;
+                    // コンボボックスの列は項目キーと同じ名前の選択肢(コンボボックス項目ファイル)で名称を表示する
+                    if (MainDataList.HeaderStyles[key].SetControl == "COMBOBOX" && ComboBoxItems.Get(key).Count > 0)
+                    {
+                        SetCellDataMap(ComboBoxItems.Get(key), key, typeof(string));
+                    }
                 }
                 // 作業用の列: 編集行、読込時の端末番号、行の状態(追加した行は"Add")
                 foreach (string name in new[] { "EDIT_ROW", "BEFORE_EDIT_NODE", "ROW_STATUS" })
@@ -156,7 +161,7 @@ namespace SupportTool.Controls
         }
 
         /// <summary>
-        /// 端末の行のうち画面の対象機種の行を表示する。bEmptyRowのときは端末の無い行(新規登録用)も表示する
+        /// 端末の行のうち画面の対象機種の行を表示する。bEmptyRowのときは端末の無い行も表示する
         /// </summary>
         public void SwitchRowVisible(bool bEmptyRow, string strTag, string strName)
         {
@@ -182,6 +187,14 @@ namespace SupportTool.Controls
                 for (int i = Rows.Fixed; i < Rows.Count; i++)
                 {
                     GetCellRange(i, Cols[name].Index).StyleNew.BackColor = bEnabled ? SSConst.m_ColorEditable : SSConst.m_TitleGridColor;
+                }
+            }
+            // 端末の無い行は編集不可(保存の検査は読込時の端末番号の端末だけを扱う。端末はユニットの画面で登録する)
+            for (int i = Rows.Fixed; i < Rows.Count; i++)
+            {
+                if (string.IsNullOrEmpty(SSCommon.TryParseString(GetData(i, "BEFORE_EDIT_NODE"))))
+                {
+                    GetCellRange(i, Cols["BI_NODE_NO"].Index, i, Cols["BI_DEVICE_TYPE"].Index).StyleNew.BackColor = SSConst.m_ColorUnEditable;
                 }
             }
         }

@@ -130,7 +130,7 @@ namespace SupportTool.Ixg.Dialogs {
 
             // コンボボックスの選択肢一覧作成
             // 【アカウント種別】のアカウント一覧
-            grid.ColumnDataMapSet(grid.Cols[_EField.ACCOUNT_TYPE.ToString()], ComboBoxItems.Get("CMB_ACCOUNT_TYPE_KBN").ToDictionary(x => int.Parse(x.Key), y => y.Value), true);
+            grid.ColumnDataMapSet(grid.Cols[_EField.ACCOUNT_TYPE.ToString()], ComboBoxItems.Get("CMB_ACCOUNT_TYPE_KBN").ToDictionary(x => int.Parse(x.Key), y => y.Value), false);
 
             // 列追加（編集ボタン）
             Column colInsEdit = this.gdBase.Cols.Insert(this.gdBase.Cols.Count - 1);
