@@ -24,6 +24,14 @@ namespace SupportTool.Commons
         /// <summary>名前付きプロパティを持たない文言（キー名→文言）</summary>
         private readonly Dictionary<string, string> _texts = new Dictionary<string, string>();
 
+        // With over 1300 texts this object is larger than 8000 bytes, and Mono's GC (sgen, 6.8) can miss a new
+        // text stored in the last 512 bytes of such an object: the text is freed or moved while still in use and a
+        // later collection crashes. This tail holds no reference (Mono lays it after the reference fields), so no
+        // text lies in those 512 bytes.
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 512)]
+        private struct GcTail { private long _unused; }
+        private GcTail _gcTail;
+
         /// <summary>
         /// 文言を登録する（同じキーは上書き）
         /// </summary>
