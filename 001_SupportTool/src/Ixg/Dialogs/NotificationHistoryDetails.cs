@@ -1711,17 +1711,14 @@ namespace SupportTool.Ixg.Dialogs
                 // スレッド間のオープンを防ぐため、Invokeはダイアログの表示
                 progressDialog.Invoke((MethodInvoker)delegate
                 {
-                    // Closing ends the modal progress dialog, which lets the ShowDialogAsync
+                    // Disposing closes the modal progress dialog, which lets the ShowDialogAsync
                     // task finish. The caller awaits that task only after this work returns, so
-                    // without this step the caller would keep waiting. Closed first: under Mono
-                    // a modal dialog disposed unclosed leaves its owner disabled.
-                    progressDialog.Close();
+                    // without this step the caller would keep waiting.
                     progressDialog.Dispose();
                 });
             }
             else
             {
-                progressDialog.Close();
                 progressDialog.Dispose();
             }
         }

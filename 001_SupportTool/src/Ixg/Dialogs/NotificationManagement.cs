@@ -891,14 +891,11 @@ namespace SupportTool.Ixg.Dialogs
             {
                 progressDialog.Invoke(new MethodInvoker(() =>
                 {
-                    progressDialog.Close();
                     progressDialog.Dispose();
                 }));
                 return;
             }
 
-            // Closed first: under Mono a modal dialog disposed unclosed leaves its owner disabled.
-            progressDialog.Close();
             progressDialog.Dispose();
         }
 
