@@ -789,6 +789,29 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void SixDigitStationNumberTypedWholeAndSaved()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("SixDigits"))
+            {
+                Stations(parent, boxes);
+                var grid = (SystemConfigGrid)Node(parent, "BI_NODE_NO").Controls["gdSysConf"];
+                // Typed key by key (WM_CHAR) into the number cell's editor, which takes as many digits as the row's model allows.
+                grid.StartEditing(Row(grid, "BI_NODE_NO", "1010"), grid.Cols["BI_NODE_NO"].Index, '0');
+                foreach (char key in "11020")
+                {
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.Editor, new object[] { Message.Create(grid.Editor.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
+                }
+                grid.FinishEditing();
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                grid = Reopen<SystemConfigGrid>(parent, "BI_NODE_NO", "gdSysConf");
+                Assert.Equal("011020", grid[Row(grid, "BI_DEVICE_NAME", "Master1"), "BI_NODE_NO"]);
+                parent.Close();
+            }
+        }
+
+        [Fact]
         public void GenericGridShowsChoiceNames()
         {
             using (var boxes = new Boxes())

@@ -654,9 +654,9 @@ namespace SupportTool.Controls
                         {
                             case "BI_NODE_NO":
                                 // Terminal number length depends on the device type in the same
-                                // row. An unknown type falls back to 5 digits.
+                                // row, whose cell shows the type's name. An unknown type falls back to 5 digits.
                                 string type = SSCommon.TryParseString(GetData(e.Row, "BI_DEVICE_TYPE"));
-                                if (MainDataList.DeviceTypes.TryGetValue(type, out DeviceTypeData typDeviceType))
+                                if (MainDataList.DeviceTypes.TryGetValue(SSCommon.GetKeyNo(SSCommon.GetKeyName(type)), out DeviceTypeData typDeviceType))
                                 {
                                     typTextEditor.MaxLength = QuaviLin.Commons.Device.TermNoDigitMax(typDeviceType.KeyName);
                                 }
