@@ -27,6 +27,8 @@ namespace SupportTool.Tests
     {
         readonly Process _p;
         public readonly List<string> Output = new List<string>();
+        // The stations' folder: one per run, so that runs side by side don't share it (sshd chroots through it, so not under /tmp).
+        public readonly string Dir = "/var/lib/device-standin-tests-" + Path.GetRandomFileName();
 
         public DeviceStandIn()
         {
@@ -40,7 +42,7 @@ namespace SupportTool.Tests
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             }
             _p = new Process { StartInfo = new ProcessStartInfo("mono", Path.Combine(root, "stubs/DeviceStandIn/bin/Debug/DeviceStandIn.exe")
-                + " --station 0001:IXG-2C7:127.0.0.11 --station 0002:IXG-DM7:127.0.0.12 --id2 admin2 --password2 pass2 --dir /var/lib/device-standin-tests")
+                + " --station 0001:IXG-2C7:127.0.0.11 --station 0002:IXG-DM7:127.0.0.12 --id2 admin2 --password2 pass2 --dir " + Dir)
                 { UseShellExecute = false, RedirectStandardOutput = true } };
             var up = new ManualResetEventSlim();
             _p.OutputDataReceived += (s, e) =>
@@ -57,6 +59,7 @@ namespace SupportTool.Tests
         {
             _p.Kill();
             _p.WaitForExit();
+            Directory.Delete(Dir, true);
         }
     }
 
@@ -137,7 +140,7 @@ namespace SupportTool.Tests
             }
             // What the station was sent: one archive holding the image under the name the setting files give it.
             var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            DravoDex.Net.System.IO.FileSystem.Tar.ExtractToFile("/var/lib/device-standin-tests/station-0002/setting_6_images.tar.gz",
+            DravoDex.Net.System.IO.FileSystem.Tar.ExtractToFile(_dev.Dir + "/station-0002/setting_6_images.tar.gz",
                 new DravoDex.Net.System.IO.FileSystem.Tar.Param { Compression = DravoDex.Net.System.IO.FileSystem.Tar.ECompression.Gzip }, dir);
             Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Path.Combine(dir, "thm_3_Lobby.png")));
         }
@@ -156,7 +159,7 @@ namespace SupportTool.Tests
                 SSCommon.WriteSettingFileIP(conn, "0001", "127.0.0.11", "255.0.0.0", "0.0.0.0", "NE_IPV4_SRC_ADDR");
                 MethodCommon.FileUploadOneBase(conn, 0, "0001");
             }
-            Assert.True(File.Exists($"/var/lib/device-standin-tests/station-0001/setting_{(int)EUpdateDataType.AllInfo}_{file}"));
+            Assert.True(File.Exists($"{_dev.Dir}/station-0001/setting_{(int)EUpdateDataType.AllInfo}_{file}"));
         }
 
         [Fact]
