@@ -28,7 +28,7 @@ namespace SupportTool.Ixg.Models
                 {
                     pdf.NewPage();
                 }
-                pdf.OutputText(new IxgC1PdfDocument.TextInfo(_Caption("PHONE_INFO_PDF_OUTPUT"))
+                pdf.OutputText(new IxgC1PdfDocument.TextInfo(_Caption("PHONE_INFO_CONFIRMATION"))
                 {
                     TextPosition = IxgC1PdfDocument.ETextPosition.Center, FontStyle = FontStyle.Bold, FontSize = IxgC1PdfDocument.TITLE_DEFAULT_FONT_SIZE
                 });
@@ -44,8 +44,8 @@ namespace SupportTool.Ixg.Models
                     new[] { "PHONE_INFO_IVR_ONETIME_PASS", room.IvrOneTimePass },
                     new[] { "PHONE_INFO_GWA_NM", room.GwaNm },
                     new[] { "PHONE_INFO_GWA_PHONE_NUMBER", room.GwaPhoneNumDisplay },
-                    new[] { "CONTACT_OUTPUT1", DecryptDPAPIUtil.Decrypt(phoneUnlockKey?.CONTACT_OUTPUT1_CIPHER_TEXT) },
-                    new[] { "CONTACT_OUTPUT2", DecryptDPAPIUtil.Decrypt(phoneUnlockKey?.CONTACT_OUTPUT2_CIPHER_TEXT) },
+                    new[] { "GWA_TEXTBOX_PHONE_UNLOCK_KEY_CONTACT_OUTPUT1", DecryptDPAPIUtil.Decrypt(phoneUnlockKey?.CONTACT_OUTPUT1_CIPHER_TEXT) },
+                    new[] { "GWA_TEXTBOX_PHONE_UNLOCK_KEY_CONTACT_OUTPUT2", DecryptDPAPIUtil.Decrypt(phoneUnlockKey?.CONTACT_OUTPUT2_CIPHER_TEXT) },
                 })
                 {
                     rows.Add(new List<IxgC1PdfDocument.TextInfo> { new IxgC1PdfDocument.TextInfo(_Caption(item[0]) + " : " + item[1]) });
