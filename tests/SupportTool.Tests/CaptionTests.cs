@@ -1,14 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using QuaviLin.Entities.Setting;
-using SupportTool.Commons;
-using SupportTool.ConfigFiles;
 using SupportTool.Displays;
-using SupportTool.Ixg.ConfigFiles;
 using SupportTool.Ixg.Controls;
 using SupportTool.Ixg.Dialogs;
 using Xunit;
@@ -24,20 +20,11 @@ namespace SupportTool.Tests
             var key = new Regex(@"\b[A-Z][A-Z0-9]*(_[A-Z0-9]+)+\b");
             var faults = new List<string>();
             using (var boxes = new Timer { Interval = 50 })
-            using (var conn = TestSystem.Create("Cap"))
+            using (var conn = ScreenTests.Open("Cap"))
             {
                 // A screen's warning (no stations yet) is closed as it opens.
                 boxes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList().ForEach(x => x.Close());
                 boxes.Start();
-                System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
-                Assert.True(SSCommon.ReplaceXMLFileVerstion(SSCommon.SetSystemLanguage()));
-                SSCommon.LoadFileSupportSoft();
-                LanguageCommon.ChangeLanguage();
-                TreeMenuUtil.TreeMenuCaptionFileLoad(TreeMenuUtil.ETreeMenuType.IxgAdvanced);
-                MainDataList.InputStyle.Clear();
-                typeof(Parent).GetMethod("InputItemStyleFileLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(FormatterServices.GetUninitializedObject(typeof(Parent)), null);
-                SSCommon.ComboBoxItemsFileLoadJPN();
-                SystemDataList.Reload(conn, SystemDataList.EReloadData.All);
                 var screens = ((IEnumerable<Parent._IxgDisplayInfo>)typeof(Parent).GetField("_ixgDisplayList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
                     .Select(x => (System.Func<Form>)(() => (Form)System.Activator.CreateInstance(x.DisplayType, conn)))
                     .Append(() => new NotificationSend(null, new List<NotificationDestinationHistory>(), new List<M_TERM>()));

@@ -59,7 +59,7 @@ namespace SupportTool.Tests
         }
 
         // A temporary system loaded as Parent loads it (tool settings, device types, input styles, combo items, system lists).
-        static SQLiteConnection Open(string name)
+        internal static SQLiteConnection Open(string name)
         {
             var conn = TestSystem.Create(name);
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
