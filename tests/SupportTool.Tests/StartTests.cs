@@ -76,6 +76,29 @@ namespace SupportTool.Tests
             Run("xdotool", "key Return");
         }
 
+        // A new folder whose data folder holds system <name>.
+        static string FolderWithSystem(string name)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(dir, "Valbeto", "Ixg"));
+            using (TestSystem.Create(name)) { }
+            Directory.Move(SSCommon.g_ProgramDataPath, Path.Combine(dir, "Valbeto", "Ixg", "SupportTool"));
+            return dir;
+        }
+
+        // admin/admin with the password change, then the system that the choice of systems offers (with no last system it opens; Tab moves to OK).
+        void LogInToSystem()
+        {
+            Wait("Name=[Login]");
+            Thread.Sleep(1000);
+            LogIn("admin", "admin");
+            ChangePassword();
+            Wait("Name=[SystemSelect]");
+            Thread.Sleep(1000);
+            Run("xdotool", "key Tab space");
+            Wait("Close screen");
+        }
+
         // The program as the user starts it (its start reads its files beside the exe, so it runs as its
         // own process on the test's display), driven by the keyboard, on a clean data folder: a wrong
         // password is refused, admin/admin forces the password change, then the main window opens its
@@ -114,10 +137,7 @@ namespace SupportTool.Tests
         [Fact]
         public void ViewMenuRestartsInManagerMode()
         {
-            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(dir, "Valbeto", "Ixg"));
-            using (TestSystem.Create("StartMode")) { }
-            Directory.Move(SSCommon.g_ProgramDataPath, Path.Combine(dir, "Valbeto", "Ixg", "SupportTool"));
+            var dir = FolderWithSystem("StartMode");
             // The program's processes, found by their command line.
             Func<int[]> running = () => Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(x => x.All(char.IsDigit)).Where(x =>
             {
@@ -128,15 +148,7 @@ namespace SupportTool.Tests
             {
                 try
                 {
-                    Wait("Name=[Login]");
-                    Thread.Sleep(1000);
-                    LogIn("admin", "admin");
-                    ChangePassword();
-                    // With no last system the choice of systems opens; Tab moves to OK.
-                    Wait("Name=[SystemSelect]");
-                    Thread.Sleep(1000);
-                    Run("xdotool", "key Tab space");
-                    Wait("Close screen");
+                    LogInToSystem();
                     Assert.DoesNotContain("ERROR", LogText());
                     Mark();
                     Thread.Sleep(2000);
@@ -162,23 +174,13 @@ namespace SupportTool.Tests
         [Fact]
         public void SupportToolLogZipsTheProgramLog()
         {
-            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(dir, "Valbeto", "Ixg"));
+            var dir = FolderWithSystem("StartLog");
             var desktop = Directory.CreateDirectory(Path.Combine(dir, "Desktop"));
-            using (TestSystem.Create("StartLog")) { }
-            Directory.Move(SSCommon.g_ProgramDataPath, Path.Combine(dir, "Valbeto", "Ixg", "SupportTool"));
             using (var program = Start(dir))
             {
                 try
                 {
-                    Wait("Name=[Login]");
-                    Thread.Sleep(1000);
-                    LogIn("admin", "admin");
-                    ChangePassword();
-                    Wait("Name=[SystemSelect]");
-                    Thread.Sleep(1000);
-                    Run("xdotool", "key Tab space");
-                    Wait("Close screen");
+                    LogInToSystem();
                     Mark();
                     Thread.Sleep(2000);
                     // Help in the menu bar of the main window at the screen's top left, its second item; then Browse and the dialog's OK.
