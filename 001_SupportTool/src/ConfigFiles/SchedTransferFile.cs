@@ -521,9 +521,9 @@ namespace SupportTool.ConfigFiles
             string OutSiteOfUse = string.Empty;
             SSCommon.SeparateDateKeyValue(data, ref OutDateText, ref OutLoop, ref OutSiteOfUse);
             List<string> OutTermNo = SSCommon.SubStringData(OutSiteOfUse);
-            // Unlike the weekly builder this starts at slot 0, so the first two fields can take
-            // the outside-line target here.
-            for (int OutTermLoop = 0; OutTermLoop < OutTermNo.Count; OutTermLoop++)
+            // Like the weekly builder this starts at slot 2, so the first two fields never take
+            // the outside-line target.
+            for (int OutTermLoop = 2; OutTermLoop < OutTermNo.Count; OutTermLoop++)
             {
                 if (string.IsNullOrEmpty(OutTermNo[OutTermLoop]) && OutTermLoop < OutTermNo.Count - 1)
                 {
