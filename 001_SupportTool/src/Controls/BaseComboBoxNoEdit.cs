@@ -229,6 +229,7 @@ namespace SupportTool.Controls
         {
             // The member names must be set before DataSource so that binding uses the pair's Key
             // and Value properties.
+            DataSource = null;
             ValueMember = "Key";
             DisplayMember = "Value";
             // Binding to an array copy of the pairs gives the control an indexable list, and a
