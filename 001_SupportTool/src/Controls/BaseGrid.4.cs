@@ -1087,7 +1087,7 @@ namespace SupportTool.Controls
                                                                                TerminalSelectMode.BB | TerminalSelectMode.IP;
 
                                                 // 伝言転送日時指定（時間帯指定時）：送信先：対向端末選択(Button)
-                                                this.DispTerminalSelect(cn, Key.Remove(Key.Length - "_BTN".Length) + "01_01", operationmode);
+                                                this.DispTerminalSelect(cn, Key.Remove(Key.Length - "_BTN".Length) + "01" + Term, operationmode);
                                                 break;
                                             }
                                     }
