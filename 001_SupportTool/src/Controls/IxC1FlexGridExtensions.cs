@@ -242,7 +242,7 @@ namespace SupportTool.Controls {
       var nodeNo = (string)grid.GetData(rowIndex, "BI_NODE_NO");
       grid.SetData(rowIndex, XX_TOU_NO.Index, termTouRoom?.TOU_NO_CD ?? "");
       grid.SetData(rowIndex, XX_ROOM_NO.Index, termTouRoom?.ROOM_NO_CD ?? "");
-      grid.SetData(rowIndex, XX_TERM_NM.Index, termTouRoom?.Term.TERM_NM ?? "");
+      grid.SetData(rowIndex, XX_TERM_NM.Index, termTouRoom?.Term?.TERM_NM ?? "");
       // The device type name is looked up only when a device is present; a device kind missing
       // from DeviceTypes throws.
       grid.SetData(rowIndex, XX_TERM_KBN_NM.Index, termTouRoom?.Term!=null ? DeviceTypes[termTouRoom.Term.TERM_KBN.ToString()].TypeName : "");
@@ -423,8 +423,8 @@ namespace SupportTool.Controls {
       CellStyle cellStyle = cellRange.StyleDisplay;
 
       if (col.Editor is System.Windows.Forms.ComboBox || cellStyle.Editor is System.Windows.Forms.ComboBox) {
-        // The column editor wins over the cell editor when both are set.
-        foreach (var item in ((System.Windows.Forms.ComboBox)(col.Editor ?? cellStyle.Editor)).Items) {
+        // The column editor wins over the cell editor when both are combo boxes.
+        foreach (var item in ((col.Editor as System.Windows.Forms.ComboBox) ?? (cellStyle.Editor as System.Windows.Forms.ComboBox)).Items) {
           if (TryParseString(item).Equals(value)) {
             newValue = item;
             return true;
