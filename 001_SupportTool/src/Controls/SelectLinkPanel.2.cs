@@ -1154,18 +1154,21 @@ namespace SupportTool.Controls
                     // ex.Item #5056 対応
                     // "部屋連動"フォルダからこのフォームを表示した時のみ、ラベルを表示させる。
                     default:
-                        // The room-delete warning is placed and shown here, but the whole panel is
-                        // hidden just after, as for every unmatched mode.
+                        // The room-delete warning is placed and shown here; every other unmatched
+                        // mode hides the whole panel.
                         if (m_SelMode == MainPanel.ListRoomDelete) {
                             this.lblCondition_L1.Text = LanguageData.Get("SEL_LINK_DELETE_ROOM_WARNING");
                             this.lblCondition_L1.AutoSize = true;
                             this.lblCondition_L1.Visible = true;
                             this.lblCondition_L1.Location = new Point(this.btnButton1.Location.X, LOW_LABEL_Y_POSITION);
                         }
-                        // An unhandled mode hides the panel and is logged as an error instead of
-                        // throwing.
-                        this.Visible = false;
-                        SSCommon.WriteLog("Error::SelectLinkPanal::" + MethodBase.GetCurrentMethod().Name + "::m_SelMode=[" + m_SelMode + "] Nothing");
+                        else
+                        {
+                            // An unhandled mode hides the panel and is logged as an error instead of
+                            // throwing.
+                            this.Visible = false;
+                            SSCommon.WriteLog("Error::SelectLinkPanal::" + MethodBase.GetCurrentMethod().Name + "::m_SelMode=[" + m_SelMode + "] Nothing");
+                        }
                         break;
                 }
 
