@@ -96,6 +96,9 @@ namespace SupportTool.Controls
                             case SSConst.MainPanel.ListSpeedDialBtn:
                                 cmb.SelectedIndex = tempIndex;
                                 break;
+                            default:
+                                m_ComboBackStatus = false;
+                                break;
                         }
                     }
 
@@ -193,6 +196,9 @@ namespace SupportTool.Controls
                                 {
                                     cmb.SelectedItem = tempSel;
                                 }
+                                break;
+                            default:
+                                m_ComboBackStatus = false;
                                 break;
                         }
                     }
