@@ -1678,6 +1678,27 @@ namespace SupportTool.Controls
                                     m_CmbKeyName.Add("FU_NORMAL_CALL_3");
                                     cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_3"].Code4);
 
+                                    m_CmbKeyName.Add("FU_NORMAL_CALL_4");
+                                    cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_4"].Code4);
+
+                                    m_CmbKeyName.Add("FU_NORMAL_CALL_5");
+                                    cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_5"].Code4);
+
+                                    m_CmbKeyName.Add("FU_NORMAL_CALL_6");
+                                    cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_6"].Code4);
+
+                                    m_CmbKeyName.Add("FU_NORMAL_CALL_7");
+                                    cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_7"].Code4);
+
+                                    m_CmbKeyName.Add("FU_NORMAL_CALL_8");
+                                    cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_8"].Code4);
+
+                                    m_CmbKeyName.Add("FU_NORMAL_CALL_9");
+                                    cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_9"].Code4);
+
+                                    m_CmbKeyName.Add("FU_NORMAL_CALL_10");
+                                    cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_10"].Code4);
+
                                     m_CmbKeyName.Add("FU_NORMAL_CALL_SUBJECT");
                                     cmbBox1.Items.Add(MainDataList.HeaderCaptions["FU_NORMAL_CALL_SUBJECT"].Code4);
                                 }
