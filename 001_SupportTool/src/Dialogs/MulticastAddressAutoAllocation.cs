@@ -59,6 +59,7 @@ namespace SupportTool.Dialogs
 		private const int COL_UPDATE = 12;
 		private const int MAX_LENGTH_IPV4 = 3;
 		private Thread m_Thread;
+		private Exception m_SaveError;
 
 		public MulticastAddressAutoAllocation(SQLiteConnection SqlConn)
 		{
@@ -958,6 +959,7 @@ namespace SupportTool.Dialogs
 					SqlConn = SQLCommon.OpenDataBese(true);
 					SQLConst.g_Sqltrans = SQLCommon.BeginTransaction(SqlConn);
 
+					m_SaveError = null;
 					object[] args = new object[] { SqlConn };
 					// The save runs on a worker thread while ShowDialog below blocks this handler.
 					// The thread's finally block invokes ThreadDialogEnd, and that is what lets
@@ -968,6 +970,13 @@ namespace SupportTool.Dialogs
 
 					// 処理の経過件数を表示するダイアログを開く
 					SSCommon.g_MsgForm.ShowDialog(this);
+
+					// 保存処理で例外が発生した場合は、ウィンドウを閉じずにエラーを表示する
+					if (m_SaveError != null)
+					{
+						SSCommon.MessageError(GetType().Name, "SaveIPAddress", m_SaveError);
+						return;
+					}
 				}
 
 				//処理に成功した時だけ、ウィンドウを閉じて終了する。
@@ -1152,13 +1161,14 @@ namespace SupportTool.Dialogs
 				}
 
 				// Commit is reached only when every marked row was written without an exception.
-				// Otherwise the exception is only logged, and the transaction stays uncommitted
+				// Otherwise the exception is logged and kept for the caller, and the transaction stays uncommitted
 				// for TransDispose in the caller's finally clause.
 				SQLCommon.Commit();
 			}
 			catch (Exception ex)
 			{
 				SSCommon.WriteLog("Exception::MulticastAddressAutoAllocation::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::" + ex);
+				m_SaveError = ex;
 			}
 			finally
 			{
