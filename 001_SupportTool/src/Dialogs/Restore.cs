@@ -216,7 +216,7 @@ namespace SupportTool.Dialogs
 				{
 					term.Status = SupportTool.Dialogs.Restore.Term.EStatus.Canceled;
 					OnProgress?.Invoke(this, term);
-					return true;
+					return false;
 				}
 				// 転送するのに必要な情報を取得する
 				tcpMessage = netCommon.CreateSettingDlMsg(termNo, "0B", term.AdminId, term.AdminPassword);
