@@ -491,7 +491,7 @@ namespace SupportTool.Dialogs
               blankArea.StyleNew.BackColor = SSConst.m_ColorUnSelect;
             }
             // Devices passed in ListTermNo start checked, except those whose release type is "IX".
-            if ((gdUpload.Rows[iRows].StyleNew.BackColor != SSConst.m_ColorUnSelect) &&
+            if ((blankArea.StyleNew.BackColor != SSConst.m_ColorUnSelect) &&
                 ListTermNo.Contains(tiem.TERM_NO_CD))
             {
               // 選択状態
@@ -1599,6 +1599,7 @@ namespace SupportTool.Dialogs
                 System.Threading.Thread.Sleep(10);
               }
               //スレッドリスト追加
+              lock (m_lockThreadCntObject)
               if (!eThreadCntList.Contains(strNo))
               {
                 // A number already in the list is not added twice. One callback's finally removes
@@ -1811,6 +1812,7 @@ namespace SupportTool.Dialogs
       {
         //「失敗」
         this.Invoke(new ChangeStatusDelegate(this.ChangeStatus), new object[] { fileParam.m_iRow, SSConstLanguage.LanguageData.StGridFailure });
+        m_Complete = false;
 
         SSCommon.WriteLog("Exception::ScheduleFileUpload::MethodBase.GetCurrentMethod().Name::" + ex);
 
@@ -1819,6 +1821,7 @@ namespace SupportTool.Dialogs
       {
         // Frees this device's slot for the throttle and the final wait. It runs on every path,
         // including exceptions.
+        lock (m_lockThreadCntObject)
         if ((eThreadCntList.Count > 0) && eThreadCntList.Contains(fileParam.m_strNo))
         {
           eThreadCntList.Remove(fileParam.m_strNo);
