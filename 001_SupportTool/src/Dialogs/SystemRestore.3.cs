@@ -73,7 +73,7 @@ namespace SupportTool.Dialogs
             foreach (var rowIndex in _CheckedRowIndexListGet())
             {
                 // Terminal number
-                var tNo = gdSystemRestore.GetData(rowIndex, 1).ToString();
+                var tNo = SSCommon.TryParseString(gdSystemRestore.GetData(rowIndex, 1));
                 if (!errcom.IsInputItem("BI_NODE_NO", tNo))
                 {
                     AppCommon.Logger.Error($"TermNo[{tNo}]: FORMAT ERROR.");
