@@ -266,7 +266,7 @@ namespace SupportTool.Dialogs
                         TDataList.AllPagingDst = new List<string>();
                         // The dictionary properties and their matching stored values are reset
                         // together, so neither one keeps old destinations.
-                        SSCommon.TDataListWrite(ref TDataList, "CA_ALL_PAGING_DST", string.Empty);
+                        SSCommon.TDataListWrite(ref TDataList, MainDataList.DeviceTypes[SSCommon.TBDataListRead(TBDataList, "BI_DEVICE_TYPE")].KeyName == "IX-MV" ? "CA_ALL_PAGING_DST" : "PA_ALL_PAGING_DST", string.Empty);
                         TDataList.AllPagingSelect = new List<string>();
                         SSCommon.TDataListWrite(ref TDataList, "PA_ALL_PAGING_SELECT", string.Empty);
                         TDataList.UnlockSet = new Dictionary<string, string>();
