@@ -220,11 +220,14 @@ namespace SupportTool.Dialogs {
         private async void btnExe_Click(object sender, EventArgs e) {
             // The key is the folder name plus its property ID, the same key InitializeForm stored,
             // so it maps back to the folder path.
-            var selSystemPath = m_DicFolderPaths[SSCommon.TryParseString(cmbSystem.SelectedItem)];
-            var selSystemName = Path.GetFileName(selSystemPath);
+            string selSystemPath;
+            string selSystemName;
 
             try
             {
+                selSystemPath = m_DicFolderPaths[SSCommon.TryParseString(cmbSystem.SelectedItem)];
+                selSystemName = Path.GetFileName(selSystemPath);
+
                 // 選択されたシステムが存在するかチェック
                 if (!Directory.Exists(selSystemPath))
                 {
@@ -309,6 +312,7 @@ namespace SupportTool.Dialogs {
                     if (SSCommon.IsLoadFileSystemData() == false)
                     {
                         SSCommon.g_LoadSystemDirectry = strTempLoadSysDir;
+                        MainDataList.SystemData.SystemName = backupSystemName;
                         SSCommon.MessageWarning(MessageCommon.MsgErrSelectSystem);
                         return;
                     }
@@ -318,6 +322,7 @@ namespace SupportTool.Dialogs {
                     if (SSCommon.WriteSystemSettingXML(SSCommon.g_LoadSystemDirectry) != DialogResult.OK)
                     {
                         SSCommon.g_LoadSystemDirectry = strTempLoadSysDir;
+                        MainDataList.SystemData.SystemName = backupSystemName;
                         SSCommon.MessageWarning(MessageCommon.MsgErrSelectSystem);
                         return;
                     }
@@ -326,6 +331,7 @@ namespace SupportTool.Dialogs {
                     if (SSCommon.IsLoadTerminalFileList(SSCommon.g_LoadSystemDirectry + "\\CommonData\\SettingFileList.txt") == false)
                     {
                         SSCommon.g_LoadSystemDirectry = strTempLoadSysDir;
+                        MainDataList.SystemData.SystemName = backupSystemName;
                         SSCommon.MessageWarning(MessageCommon.MsgErrSelectSystem);
                         return;
                     }
@@ -334,6 +340,7 @@ namespace SupportTool.Dialogs {
                     if (SSCommon.IsLoadLocationListFile(SSCommon.g_LoadSystemDirectry + "\\CommonData\\LocationList.txt") == false)
                     {
                         SSCommon.g_LoadSystemDirectry = strTempLoadSysDir;
+                        MainDataList.SystemData.SystemName = backupSystemName;
                         SSCommon.MessageWarning(MessageCommon.MsgErrSelectSystem);
                         return;
                     }
