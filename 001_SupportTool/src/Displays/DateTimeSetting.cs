@@ -497,6 +497,7 @@ namespace SupportTool.Displays
                 }
             }
             catch ( Exception exEx ) {
+                m_Complete = false;
                 SSCommon.MessageError( base.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, exEx );
             }
             finally {

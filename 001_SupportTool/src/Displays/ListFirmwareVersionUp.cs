@@ -1900,6 +1900,7 @@ namespace SupportTool.Displays
             }
             catch (Exception ex)
             {
+                m_Complete = false;
                 SSCommon.MessageError(this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
             }
             finally
