@@ -596,7 +596,7 @@ namespace SupportTool.Displays
                     // When more than 500 targets are selected, the station must not also have a
                     // speed-dial button or contact input set up with the paging types checked
                     // below. 500 is also the dialog limit for devices that are not Ver5-capable.
-                    if (int.Parse(this.gdBase.GetData(i, "PA_ALL_PAGING_SEL_TOTAL").ToString()) > 500)
+                    if (int.Parse(this.gdBase.GetData(i, this.m_Cols_Sel_Total).ToString()) > 500)
                     {
                         // 全同報先が 500 を超えた場合は、短縮ボタン・接点入力のページング設定を確認する。
                         var message = string.Empty;
@@ -1716,9 +1716,12 @@ namespace SupportTool.Displays
         public void gdBase_Click(object sender, EventArgs e)
         {
             var gotTerm = this.gdBase.Cols["PA_ALL_PAGING_SEL_TOTAL"];
-            var seldCells = this.gdBase.GetMergedRange(0, gotTerm.Index);
-            Console.WriteLine($"MergedRange:BackColor[{seldCells.StyleDisplay.BackColor}]");
-            Console.WriteLine($"Cols:BackColor[{gotTerm.StyleDisplay.BackColor}]");
+            if (gotTerm != null)
+            {
+                var seldCells = this.gdBase.GetMergedRange(0, gotTerm.Index);
+                Console.WriteLine($"MergedRange:BackColor[{seldCells.StyleDisplay.BackColor}]");
+                Console.WriteLine($"Cols:BackColor[{gotTerm.StyleDisplay.BackColor}]");
+            }
 
             try
             {
@@ -1790,7 +1793,7 @@ namespace SupportTool.Displays
                     e.KeyData == (Keys.X | Keys.Control))
                 {
                     //対象は固定列以降
-                    for(int j = Math.Max(MinColIndex, this.gdBase.Cols.Frozen); j < MaxColIndex; j++)
+                    for(int j = Math.Max(MinColIndex, this.gdBase.Cols.Frozen); j <= MaxColIndex; j++)
                     {
                         for(int i = MinRowIndex;i <= MaxRowIndex; i++)
                         {
@@ -1863,6 +1866,7 @@ namespace SupportTool.Displays
         private void gdBase_AfterEdit(object sender, RowColEventArgs e)
         {
             SQLiteConnection TempSqlConn = Sql.SQLConst.g_SqlConn;
+            bool bChkOpen = TempSqlConn == null;
 
             try
             {
@@ -2125,7 +2129,10 @@ namespace SupportTool.Displays
             }
             finally
             {
-                Sql.SQLCommon.CloseDataBese(ref TempSqlConn);
+                if (bChkOpen)
+                {
+                    Sql.SQLCommon.CloseDataBese(ref TempSqlConn);
+                }
             }
         }
 
