@@ -1033,11 +1033,14 @@ namespace SupportTool.Displays {
                             if (callSend != null)
                             {
                                 var callRoom = SystemDataList.RoomList.FirstOrDefault(x => x.ROOM_ID == callSend.CALL_ROOM_ID);
-                                var callTou = SystemDataList.TouList.FirstOrDefault(x => x.TOU_ID == callRoom.TOU_ID);
+                                if (callRoom != null)
+                                {
+                                    var callTou = SystemDataList.TouList.FirstOrDefault(x => x.TOU_ID == callRoom.TOU_ID);
 
-                                gdBase.SetData(r, _ColNameGet(iKindCallSend, "CA_CONTACT_INPUT1_TOU_NO_CD"), callTou.TOU_NO_CD);
-                                gdBase.SetData(r, _ColNameGet(iKindCallSend, "CA_CONTACT_INPUT1_ROOM_NO_CD"), callRoom.ROOM_NO_CD);
-                                gdBase.SetData(r, _ColNameGet(iKindCallSend, "CA_CONTACT_INPUT1_ROOM_NM"), callRoom.ROOM_NM);
+                                    gdBase.SetData(r, _ColNameGet(iKindCallSend, "CA_CONTACT_INPUT1_TOU_NO_CD"), callTou.TOU_NO_CD);
+                                    gdBase.SetData(r, _ColNameGet(iKindCallSend, "CA_CONTACT_INPUT1_ROOM_NO_CD"), callRoom.ROOM_NO_CD);
+                                    gdBase.SetData(r, _ColNameGet(iKindCallSend, "CA_CONTACT_INPUT1_ROOM_NM"), callRoom.ROOM_NM);
+                                }
                             }
 
                             if (Device.IsCallSendDoorPhone(strTermType))
@@ -1183,8 +1186,8 @@ namespace SupportTool.Displays {
                                     // individual entry, and only weekly terms are filled from
                                     // CallWeeklySched or ContactInputWeeklySched here. If no
                                     // individual header was processed for the key, the value stays
-                                    // 0, and the loop exits on its first entry.
-                                    if (gdBase.Cols[m_dicMidListSchSH[key][j]].Index >= m_IndividualSchedule[key])
+                                    // 0, and every entry is treated as weekly.
+                                    if (m_IndividualSchedule[key] > 0 && gdBase.Cols[m_dicMidListSchSH[key][j]].Index >= m_IndividualSchedule[key])
                                     {
                                         break;
                                     }

@@ -126,7 +126,7 @@ namespace SupportTool.Displays
                 for (int i = 0; i < m_dicMidListSchSH[m_KindCallSend].Count; i++)
                 {
                     // 個別スケジューラ設定以降の項目に達したら終了
-                    if (m_IndividualSchedule[m_KindCallSend] <= gdBase.Cols[m_dicMidListSchSH[m_KindCallSend][i]].Index)
+                    if (m_IndividualSchedule[m_KindCallSend] > 0 && m_IndividualSchedule[m_KindCallSend] <= gdBase.Cols[m_dicMidListSchSH[m_KindCallSend][i]].Index)
                     {
                         break;
                     }
