@@ -279,13 +279,13 @@ namespace SupportTool.Displays
                         gdBase.FinishEditing();
                         gdBase.CellRangePaste();
                         // 値変更イベント発生時に選択していたセル開始行位置
-                        int iStRow = gdBase.Row;
+                        int iStRow = Math.Min(gdBase.Row, gdBase.RowSel);
                         // 値変更イベント発生時に選択していたセル開始列位置
-                        int iStCol = gdBase.Col;
+                        int iStCol = Math.Min(gdBase.Col, gdBase.ColSel);
                         // 値変更イベント発生時に選択していたセル終了行位置
-                        int iEdRow = gdBase.RowSel;
+                        int iEdRow = Math.Max(gdBase.Row, gdBase.RowSel);
                         // 値変更イベント発生時に選択していたセル終了列位置
-                        int iEdCol = gdBase.ColSel;
+                        int iEdCol = Math.Max(gdBase.Col, gdBase.ColSel);
 
                         for (int j = iStCol; j <= iEdCol; j++)
                         {
@@ -365,9 +365,9 @@ namespace SupportTool.Displays
                             if (strModeValue1 == "-1") { strModeValue1 = string.Empty; }
 
                             // The dependent cell is shown as editable when the grid text matches
-                            // the stored value, and as editing when it differs. The comparison
-                            // always uses the input-1 key and column, whichever ring-time column
-                            // was edited.
+                            // the stored value, and as editing when it differs. The input-1 names
+                            // are mapped to the shown input's key and column by _TermKeyNameGet
+                            // and _ColNameGet.
                             gdBase.GetCellRange(iRow, iStartCol + 1).StyleNew.BackColor = SupportTool.Commons.SSCommon.TryParseString(gdBase.GetData(iRow, _ColNameGet(this.m_KindCallSend, "CA_CONTACT_INPUT1_CALL_RING_TIME_TEXT")))
                                                                                         == strModeValue1 ? SupportTool.Commons.SSConst.m_ColorEditable : SupportTool.Commons.SSConst.m_ColorEditing;
                         }
@@ -529,11 +529,11 @@ namespace SupportTool.Displays
                     gdBase.CellRangePaste();
 
                     // These paste paths only revisit the mode and ring-time columns, which are the
-                    // only ones after-edit reacts to. Their corners are not ordered either.
-                    int iStRow = gdBase.Row;
-                    int iStCol = gdBase.Col;
-                    int iEdRow = gdBase.RowSel;
-                    int iEdCol = gdBase.ColSel;
+                    // only ones after-edit reacts to. Their corners are put into ascending order.
+                    int iStRow = Math.Min(gdBase.Row, gdBase.RowSel);
+                    int iStCol = Math.Min(gdBase.Col, gdBase.ColSel);
+                    int iEdRow = Math.Max(gdBase.Row, gdBase.RowSel);
+                    int iEdCol = Math.Max(gdBase.Col, gdBase.ColSel);
                     for (int i = iStCol; i <= iEdCol; i++)
                     {
                         string strColName = gdBase.Cols[i].Name;
@@ -615,10 +615,10 @@ namespace SupportTool.Displays
 
                     gdBase.CellRangePaste();
 
-                    int iStRow = gdBase.Row;
-                    int iStCol = gdBase.Col;
-                    int iEdRow = gdBase.RowSel;
-                    int iEdCol = gdBase.ColSel;
+                    int iStRow = Math.Min(gdBase.Row, gdBase.RowSel);
+                    int iStCol = Math.Min(gdBase.Col, gdBase.ColSel);
+                    int iEdRow = Math.Max(gdBase.Row, gdBase.RowSel);
+                    int iEdCol = Math.Max(gdBase.Col, gdBase.ColSel);
                     for (int i = iStCol; i <= iEdCol; i++)
                     {
                         string strColName = gdBase.Cols[i].Name;
