@@ -1016,10 +1016,11 @@ namespace SupportTool.Displays
             string strNumber = string.Empty;
             try
             {
+                object[] vsAry = (object[])args;
+                strNumber = SSCommon.TryParseString(gdBase.GetData(SSCommon.TryParseInt32(vsAry[5]), SSConst.BI_NODE_NO));
                 // A close request from a newer run makes queued items return without contacting
                 // the terminal.
                 if (SSCommon.THREAD_STATUS.CLOSE_REQUEST == SSCommon.ThreadStatus) return;
-                object[] vsAry = (object[])args;
                 //--------------------------------------------------
                 string strCaFilePath = string.Empty;
                 string strClientFilePath = string.Empty;
@@ -1041,7 +1042,6 @@ namespace SupportTool.Displays
                 // Slot 5 carries the grid row index set by the dispatcher.
                 int iRow = SSCommon.TryParseInt32(vsAry[5]);
                 //--------------------------------------------------
-                m_Complete = true;
                 // The tick is read again when the work item runs. If it was cleared in the
                 // meantime, the terminal is skipped and its row keeps the "executing" text.
                 if (!(gdBase.GetCellCheck(iRow, gdBase.Cols[SSConst.CONS_SELECT].Index) == CheckEnum.Checked)) return;
@@ -1075,6 +1075,7 @@ namespace SupportTool.Displays
             }
             catch (Exception ex)
             {
+                m_Complete = false;
                 Invoke(new ChangeStatusDelegate(this.ChangeStatus), new object[] { iRetRow, SSConstLanguage.LanguageData.StGridFailure });
                 SSCommon.WriteLog("Exception::ListCertificateUpload::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
             }
