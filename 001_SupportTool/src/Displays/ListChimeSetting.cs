@@ -391,7 +391,8 @@ namespace SupportTool.Displays
                     this.gdBase.MakeHeaderData(SqlConn, intRowCnt, TermBaseData, SSCommon.TryParseInt32(TermBaseData.TerminalData["CONS_NUMBER"]));
                     aryCmbSound = null;
                     aryCmbSound = SupportTool.Commons.SSCommon.CreateDefaultSoundsListVer3(strDeviceTypeName);
-                    this.gdBase.MakeListData(intRowCnt, TerminalData, this.m_aryMidList, SupportTool.Commons.SSCommon.ChkReleaseType(TermBaseData));
+                    strReleaseType = SSCommon.ChkReleaseType(TermBaseData);
+                    this.gdBase.MakeListData(intRowCnt, TerminalData, this.m_aryMidList, strReleaseType);
 
                     // Every row written by this loop is shown. The rows after the last terminal
                     // are hidden below.
@@ -1077,10 +1078,10 @@ namespace SupportTool.Displays
         /// <summary>LINK画面で入力された画面の移動を実行</summary>
         public void LinkMove(string strColName)
         {
-            // An empty column name falls back to the Sunday start key.
+            // An empty column name falls back to the first Sunday hour slot.
             if (string.IsNullOrEmpty(strColName))
             {
-                strColName = "FU_CHIME_WEEKLY_SCHED_SUN_START";
+                strColName = "FU_CHIME_WEEKLY_SCHED_SUN_START_H_01";
             }
 
             // スケジュールが見えるところまで
@@ -1483,9 +1484,9 @@ namespace SupportTool.Displays
                                 // *** 保存データ作成 終了 ***
 
                                 // チャイムは変更が無くてもすべて書き込み
-                                blnRet = SupportTool.Commons.SSCommon.WriteScheduleDataChime(strNodeNo, TermData);
-                                if (blnRet == false)
+                                if (SupportTool.Commons.SSCommon.WriteScheduleDataChime(strNodeNo, TermData) == false)
                                 {
+                                    blnRet = false;
                                     SupportTool.Commons.SSCommon.WriteLog("Error:ListChimeSetting::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::strTermKey=[" + strNodeNo + "] Not-SaveFile");
                                 }
 
