@@ -438,7 +438,7 @@ namespace SupportTool.Displays
             // The displayed contact index is compared with the output count of the "IXG-DM7"
             // model. Contacts beyond that count have no linked records, so the method returns
             // without doing anything.
-            if ( this.m_DispContact > Device.ContactOutputNum( "IXG-DM7" ) )
+            if ( this.m_DispContact >= Device.ContactOutputNum( "IXG-DM7" ) )
             {
                 return;
             }
