@@ -401,7 +401,7 @@ namespace SupportTool.Displays
                             continue;
                         }
 
-                        if (MainDataList.TerminalBaseList.ContainsKey(tmpColValue))
+                        if (MainDataList.TerminalBaseList.ContainsKey(rowTermNo))
                         {
                             // 端末異端判別
                             bool boolMliti = false;
