@@ -347,7 +347,7 @@ namespace SupportTool.Displays
                                                 gdBase.SetData(iRow, ColUnlockKey2(iCol), strTermUnlockKey2);
                                             }
                                         }
-                                        else if (termx.TERM_KBN != (short)QuaviLin.IxgConsts.EDeviceKbn.EtypeElectricKey || !QuaviLin.Commons.Device.CanUnlockKey2Setting(keyName))
+                                        else if (termx.TERM_KBN != (short)QuaviLin.IxgConsts.EDeviceKbn.EtypeElectricKey || !QuaviLin.Commons.Device.CanUnlockKey2Setting(keyName) || strTermUnlockKey2.Equals("-"))
                                         {
                                             strTermUnlockKey2 = string.Empty;
                                         }
