@@ -1811,8 +1811,9 @@ namespace SupportTool.Displays
                         {
                             System.Threading.Thread.Sleep(10);
                         }
-                        // A terminal number is listed once, even when two of its rows are queued.
-                        if (!eThreadCntList.Contains(strTermNo))
+                        // A terminal number is listed once per queued row, so it leaves the list
+                        // only after each of its rows has finished.
+                        lock (m_lockThreadCntObject)
                         {
                             eThreadCntList.Add(strTermNo);
                         }
@@ -1907,9 +1908,12 @@ namespace SupportTool.Displays
             {
                 // The finally always removes the terminal number. The waits in VersionUpThread
                 // depend on this to finish.
-                if (eThreadCntList.Count > 0 && eThreadCntList.Contains(fwInfo.m_strTermNo))
+                lock (m_lockThreadCntObject)
                 {
-                    eThreadCntList.Remove(fwInfo.m_strTermNo);
+                    if (eThreadCntList.Count > 0 && eThreadCntList.Contains(fwInfo.m_strTermNo))
+                    {
+                        eThreadCntList.Remove(fwInfo.m_strTermNo);
+                    }
                 }
             }
         }
