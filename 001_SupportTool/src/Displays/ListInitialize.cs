@@ -506,6 +506,10 @@ namespace SupportTool.Displays
 			catch (Exception ex)
 			{
 				SSCommon.MessageError(this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+				if (m_Thread == null)
+				{
+					SSCommon.g_MsgForm = null;
+				}
 			}
 			finally
 			{
@@ -613,6 +617,10 @@ namespace SupportTool.Displays
 			catch (Exception ex)
 			{
 				SSCommon.MessageError(this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+				if (m_Thread == null)
+				{
+					SSCommon.g_MsgForm = null;
+				}
 			}
 			finally
 			{
@@ -778,6 +786,7 @@ namespace SupportTool.Displays
 					Thread.Sleep(WAIT_TIME);
 				}
 				eThreadCntList.Clear();
+				m_DelTerm.Clear();
 
 				//スレッド稼働状態にする
 				SSCommon.ThreadStatus = SSCommon.THREAD_STATUS.RUN;
@@ -825,9 +834,12 @@ namespace SupportTool.Displays
 								// at once.
 								Thread.Sleep(10);
 							}
-							if (!eThreadCntList.Contains(strTermNo))
+							lock (m_lockThreadCntObject)
 							{
-								eThreadCntList.Add(strTermNo);
+								if (!eThreadCntList.Contains(strTermNo))
+								{
+									eThreadCntList.Add(strTermNo);
+								}
 							}
 
 							System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(InitializeStartCallback), setParam);
@@ -978,7 +990,10 @@ namespace SupportTool.Displays
 
 				//更新対象端末一覧の作成(ユーザデータ(通常端末以外も含む))
 
-				m_DelTerm.Add(strTermNo);
+				lock (m_DelTerm)
+				{
+					m_DelTerm.Add(strTermNo);
+				}
 
 				//【2.6 ix対応】
 				if (erase == 0)
@@ -997,15 +1012,18 @@ namespace SupportTool.Displays
 			{				
 				this.Invoke(new ChangeStatusDelegate(ChangeStatus), new object[] { row, SSConstLanguage.LanguageData.StGridFailure });
 				SSCommon.WriteLog("Exception::" + this.GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
-				throw;
+				m_Complete = false;
 			}
 			finally
 			{
 				//スレッドのカウントを減らす
-				if (eThreadCntList.Count > 0 &&
-					eThreadCntList.Contains(strTermNo))
+				lock (m_lockThreadCntObject)
 				{
-					eThreadCntList.Remove(strTermNo);
+					if (eThreadCntList.Count > 0 &&
+						eThreadCntList.Contains(strTermNo))
+					{
+						eThreadCntList.Remove(strTermNo);
+					}
 				}
 
 			}
