@@ -91,6 +91,11 @@ namespace SupportTool.Displays
         /// </summary>
         private int m_EndCameraIndex;
 
+        /// <summary>
+        /// 表示ページより前で通ユニットに登録済みのカメラ台数（通ユニット番号ごと）
+        /// </summary>
+        private Dictionary<string, int> m_dicBeforePageRegisted = new Dictionary<string, int>();
+
         #endregion Variable
 
         #region Deligate
@@ -371,6 +376,17 @@ namespace SupportTool.Displays
 
                         dicRegisted = new Dictionary<int, List<string>>();
                         SSCommon.DBNwCameraAddressBookDataRead(SqlConn, strUnitNo, ref dicRegisted);
+
+                        // 表示ページより前の登録済みカメラ台数
+                        int iBeforePageRegisted = 0;
+                        for (int k = 0; k < this.m_StartCameraIndex; k++)
+                        {
+                            if (0 <= SSCommon.SearchNwCameraAddressBookByNo(dicRegisted, this.m_dicCameraList[k][0]))
+                            {
+                                iBeforePageRegisted++;
+                            }
+                        }
+                        this.m_dicBeforePageRegisted[strUnitNo] = iBeforePageRegisted;
 
                         // 現在行数に加算
                         this.gdBase.Rows.Add();
@@ -1197,6 +1213,7 @@ namespace SupportTool.Displays
 
                     // 登録数のカウンタ
                     cellRows = 0;
+                    this.m_dicBeforePageRegisted.TryGetValue(strTmpTermNo, out cellRows);
                     int strColOffset = 0;
 
                     // 列ポインタのカウンタ
@@ -1252,8 +1269,9 @@ namespace SupportTool.Displays
                         }
                     }
 
-                    // Only registrations on the current page are counted against the per-station
-                    // limit.
+                    // Registrations on the current page and cameras the station stores before
+                    // the page are counted against the per-station limit, as the save keeps
+                    // those first.
                     if (cellRows > iCallStation50)
                     {
                         // Only the first message is kept: a later row or error does not replace
