@@ -687,11 +687,11 @@ namespace SupportTool.Displays
                     CellStyle Stylen;
 
                     // The loops run from the edited cell to RowSel/ColSel. When the selection end
-                    // lies above or to the left of e.Row/e.Col, a loop runs zero times. The paste
-                    // replay calls this once per cell, so cells toward the selection end are
+                    // lies above or to the left of e.Row/e.Col, only the edited cell is marked. The
+                    // paste replay calls this once per cell, so cells toward the selection end are
                     // marked more than once.
-                    int EndRow = gdBase.RowSel;
-                    int EndCol = gdBase.ColSel;
+                    int EndRow = Math.Max(gdBase.RowSel, iRow);
+                    int EndCol = Math.Max(gdBase.ColSel, iCol);
 
                     for (int ii = iRow; ii <= EndRow; ii++)
                     {
@@ -1373,7 +1373,7 @@ namespace SupportTool.Displays
             // A null or empty name scrolls to the Sunday start column.
             if (string.IsNullOrEmpty(strColName))
             {
-                strColName = "FU_REC_WEEKLY_SCHED_SUN_START";
+                strColName = "FU_REC_WEEKLY_SCHED_SUN_START_H_01";
             }
 
             if (strColName == "FU_REC_WEEKLY_SCHED_SUN_START_H_01")

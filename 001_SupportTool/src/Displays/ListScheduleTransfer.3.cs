@@ -33,7 +33,7 @@ namespace SupportTool.Displays
 		{
 			if (String.IsNullOrEmpty(strColName))
 			{
-				strColName = "TS_WEEKLY_SCHED_TRANSFER_SUN";
+				strColName = "TS_WEEKLY_SCHED_TRANSFER_SUN_DST_NODE_NO_01";
 			}
 
 			// This column is scrolled to a fixed index instead of being looked up by name.
