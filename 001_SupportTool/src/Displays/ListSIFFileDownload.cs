@@ -641,10 +641,10 @@ namespace SupportTool.Displays
                         object[] args2 = new object[4] { arg[0], arg[1], arg[2], i };
 
                         // Throttle on terminals that are queued or running. The loop proceeds only
-                        // when the count is at most max minus 2, and one more is then added, so at
-                        // most max minus 1 are in flight. Example: iSiffileDlThreadMax 10 lets the
-                        // loop proceed at 8 or fewer, giving at most 9 in flight.
-                        while (eThreadCntList.Count > MainDataList.SupportData.iSiffileDlThreadMax - 2)
+                        // when the count is zero or at most max minus 2, and one more is then added,
+                        // so at most max minus 1 (and at least one) are in flight. Example:
+                        // iSiffileDlThreadMax 10 lets the loop proceed at 8 or fewer, giving at most 9 in flight.
+                        while (eThreadCntList.Count > 0 && eThreadCntList.Count > MainDataList.SupportData.iSiffileDlThreadMax - 2)
                         {
                             System.Threading.Thread.Sleep(10);
                         }
@@ -711,6 +711,7 @@ namespace SupportTool.Displays
                 // finally block still releases the terminal's entry.
                 if (SSCommon.ThreadStatus == SSCommon.THREAD_STATUS.CLOSE_REQUEST)
                 {
+                    CN = SSCommon.TryParseString(gdBase.GetData((int)((object[])args)[3], COL_NUMBER));
                     return;
                 }
 
@@ -756,6 +757,7 @@ namespace SupportTool.Displays
                 {
                     // Stored settings are updated only when the release type is not "IX". The file
                     // is still saved and the row still marked finished.
+                    lock (con)
                     if ("IX" != SSCommon.ChkReleaseType(MainDataList.TerminalBaseList[TermNo]))
                     {
                         TerminalDataList tList = new TerminalDataList();
@@ -811,6 +813,7 @@ namespace SupportTool.Displays
             }
             catch (Exception ex)
             {
+                m_Complete = false;
                 //ステータス変更（失敗）
                 this.Invoke(new ChangeStatusDelegate(ChangeStatus), new object[] { nowRow, LanguageData.StGridFailure });
 
