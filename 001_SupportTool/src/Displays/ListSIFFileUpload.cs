@@ -661,6 +661,7 @@ namespace SupportTool.Displays
 
                         // A terminal number is listed at most once; a number that is already
                         // present gets no second entry.
+                        lock (m_lockThreadCntObject)
                         if (!eThreadCntList.Contains(number))
                         {
                             eThreadCntList.Add(number);
@@ -717,6 +718,7 @@ namespace SupportTool.Displays
                 // written for this row.
                 if (SSCommon.ThreadStatus == SSCommon.THREAD_STATUS.CLOSE_REQUEST)
                 {
+                    number = SSCommon.TryParseString(this.gdBase.GetData((int)((object[])args)[3], COL_NUMBER));
                     return;
                 }
 
@@ -738,6 +740,7 @@ namespace SupportTool.Displays
                 if (result)
                 {
                     // SIF処理成功後にDB更新する
+                    lock (sqlConnection)
                     if (("IX" != SSCommon.ChkReleaseType(MainDataList.TerminalBaseList[number])))
                     {
                         // The database is written only after a successful upload and only for
@@ -796,6 +799,7 @@ namespace SupportTool.Displays
             catch (Exception ex)
             {
                 // 失敗
+                this.m_Complete = false;
                 Invoke(new ChangeStatusDelegate(ChangeStatus), new object[] { rownum, SSConstLanguage.LanguageData.StGridFailure });
                 SSCommon.WriteLog("Exception::" + this.GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
                 return;
@@ -804,6 +808,7 @@ namespace SupportTool.Displays
             {
                 // Removing the number frees a throttle slot in SIFUploadThread and lets its final
                 // wait loop end once the list is empty.
+                lock (m_lockThreadCntObject)
                 if ((eThreadCntList.Count > 0) && (eThreadCntList.Contains(number)))
                 {
                     eThreadCntList.Remove(number);
