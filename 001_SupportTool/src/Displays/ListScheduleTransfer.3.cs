@@ -68,9 +68,8 @@ namespace SupportTool.Displays
 				if (sParent.PrepareChgDsp(SqlConn) == true)
 				{
 					// Clears user data from row 5 down, keeping the header rows above it. The last
-					// column bound is derived from the row count, so it only matches the grid's
-					// width when rows and columns line up.
-					gdBase.GetCellRange(5, 0, gdBase.Rows.Count - 1, gdBase.Rows.Count - 2).Clear(ClearFlags.UserData);
+					// column bound is the grid's last column.
+					gdBase.GetCellRange(5, 0, gdBase.Rows.Count - 1, gdBase.Cols.Count - 1).Clear(ClearFlags.UserData);
 
                     // リスト情報クリア
                     {
@@ -143,8 +142,20 @@ namespace SupportTool.Displays
                     m_aryMidList.Clear();
                     m_aryMidListSchNode.Clear();
                     m_aryMidListSchNodeBtn.Clear();
+                    m_aryMidListSchMobileTouNo.Clear();
+                    m_aryMidListSchMobileRoomNo.Clear();
+                    m_aryMidListSchMobileRoomNm.Clear();
+                    m_aryMidListSchMobileRoomNmBtn.Clear();
+                    m_aryMidListSchTouNo.Clear();
+                    m_aryMidListSchRoomNo.Clear();
+                    m_aryMidListSchRoomNm.Clear();
+                    m_aryMidListSchRoomNmBtn.Clear();
                     m_aryMidListSchReNode.Clear();
                     m_aryMidListSchReNodeBtn.Clear();
+                    m_aryMidListSchReTouNo.Clear();
+                    m_aryMidListSchReRoomNo.Clear();
+                    m_aryMidListSchReRoomNm.Clear();
+                    m_aryMidListSchReRoomNmBtn.Clear();
                     m_aryMidListSchSH.Clear();
                     m_aryMidListSchSM.Clear();
                     m_aryMidListSchEH.Clear();
