@@ -428,10 +428,10 @@ namespace SupportTool.Displays
                                                 return loRetc;
                                             }
                                             // When the address-book entry has "1" in element 1, it
-                                            // counts toward the IP limit. The same number may be
-                                            // counted again at the IPTerminalList check below, so
-                                            // one number can push liIpCount to 2.
-                                            if (dataTer.AddressBook.ContainsKey(strData) && dataTer.AddressBook[strData][1] == "1")
+                                            // counts toward the IP limit. A number also listed in
+                                            // IPTerminalList is left to the check below, so it is
+                                            // counted only once.
+                                            if (dataTer.AddressBook.ContainsKey(strData) && dataTer.AddressBook[strData][1] == "1" && MainDataList.IPTerminalList.ContainsKey(strData) == false)
                                             {
                                                 // IP端末チェック
                                                 liIpCount += 1;
