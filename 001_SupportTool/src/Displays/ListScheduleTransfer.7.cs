@@ -157,6 +157,7 @@ namespace SupportTool.Displays
                             if (!TDataList.TransferWeeklySched[intWeek].ContainsKey(intPos)) { continue; }
 
                             aryPas = SSCommon.SubStringData(TDataList.TransferWeeklySched[intWeek][intPos]);
+                            aryPasRSlt.Clear();
 
                             // Items 2 through 12 of the stored entry are the transfer fields after
                             // the two time fields. If any is non-empty, the entry still carries
