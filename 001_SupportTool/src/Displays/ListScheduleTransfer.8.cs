@@ -172,12 +172,13 @@ namespace SupportTool.Displays
                                         e.Handled = true;
                                         return;
                                     }
-                                    // The destination and re-transfer room columns also stop the
-                                    // clear, but the key is not marked handled. Earlier columns
-                                    // stay cleared, and later ones are never reached.
+                                    // The destination and re-transfer room columns are skipped and
+                                    // the key is marked handled, so the grid does not clear them.
+                                    // Later columns are still cleared.
                                     if (this.gdBase.Cols[i].Name.Contains("_DST_MOBILE_TOU_NO_CD") || this.gdBase.Cols[i].Name.Contains("_DST_MOBILE_ROOM_NO_CD") || this.gdBase.Cols[i].Name.Contains("_DST_MOBILE_ROOM_NM") || this.gdBase.Cols[i].Name.Contains("_DST_TOU_NO_CD") || this.gdBase.Cols[i].Name.Contains("_DST_ROOM_NO_CD") || this.gdBase.Cols[i].Name.Contains("_DST_ROOM_NM") || this.gdBase.Cols[i].Name.Contains("_RE_TOU_NO_CD") || this.gdBase.Cols[i].Name.Contains("_RE_ROOM_NO_CD") || this.gdBase.Cols[i].Name.Contains("_RE_ROOM_NM"))
                                     {
-                                        return;
+                                        e.Handled = true;
+                                        continue;
                                     }
                                     for (int j = row; j <= num3; j++)
                                     {
