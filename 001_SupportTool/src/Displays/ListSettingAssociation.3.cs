@@ -664,7 +664,7 @@ namespace SupportTool.Displays
                 }
 
                 //--- 引継ぎ種別の確認
-                if (strKey.Equals("IX-SOFT"))
+                if (strKey.Equals("IX-SOFT") && rbTerNet.Checked)
                 {
                     // IPv4の場合
                     if (MainDataList.SystemData.Transmission.Equals("IPv4"))
