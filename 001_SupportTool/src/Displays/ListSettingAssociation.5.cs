@@ -227,9 +227,9 @@ namespace SupportTool.Displays
 						gdAssociationList.SetData(intRowCount, 0, false);
 
 						// 棟
-						gdAssociationList.SetData(intRowCount, 1, dic_term[strTerminalNo]?.TOU_NO_CD);
+						gdAssociationList.SetData(intRowCount, 1, (dic_term.ContainsKey(strTerminalNo) ? dic_term[strTerminalNo] : null)?.TOU_NO_CD);
 						// 部屋
-						gdAssociationList.SetData(intRowCount, 2, dic_term[strTerminalNo]?.ROOM_NO_CD);
+						gdAssociationList.SetData(intRowCount, 2, (dic_term.ContainsKey(strTerminalNo) ? dic_term[strTerminalNo] : null)?.ROOM_NO_CD);
 						// ターミナル番号
 						gdAssociationList.SetData(intRowCount, 3, SupportTool.Commons.SSCommon.TBDataListRead(terminalInfo, "BI_NODE_NO"));
 						// ターミナル名称
