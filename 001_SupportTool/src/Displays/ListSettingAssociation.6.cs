@@ -633,7 +633,7 @@ namespace SupportTool.Displays
                         intCaseAssMac = SSCommon.TryParseString(gdTerList.GetData(i, (int)TerGridItem.TG_MAC));
                         if (m_strTargetMac.Equals(intCaseAssMac))
                         {
-                            UpdateTerList(i, SSConstLanguage.LanguageData.StGridComp);
+                            UpdateTerList(i, SSConstLanguage.LanguageData.StGridFailure);
                         }
                     }
                 }
