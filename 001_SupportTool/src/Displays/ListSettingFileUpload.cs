@@ -901,10 +901,13 @@ namespace SupportTool.Displays {
 
 					// A station number already in flight is not added again, so the list counts
 					// distinct stations rather than queued work items.
-					if( !eThreadCntList.Contains( strNo ) )
+					lock( m_lockThreadCntObject )
 					{
-						//ｱｯﾌﾟﾛｰﾄﾞ用ｽﾚｯﾄﾞ数ﾘｽﾄに端末Noを追加
-						eThreadCntList.Add( strNo );
+						if( !eThreadCntList.Contains( strNo ) )
+						{
+							//ｱｯﾌﾟﾛｰﾄﾞ用ｽﾚｯﾄﾞ数ﾘｽﾄに端末Noを追加
+							eThreadCntList.Add( strNo );
+						}
 					}
 					
 					// The number is already in the list before the work item is queued. The wait
@@ -996,9 +999,12 @@ namespace SupportTool.Displays {
 			{
 				// Removal sits in finally so every worker frees its slot, even after an exception
 				// or an early return. Otherwise the waits above never end.
-				if( eThreadCntList.Count > 0 && eThreadCntList.Contains( upInfo.m_strNo ) )
+				lock( m_lockThreadCntObject )
 				{
-					eThreadCntList.Remove( upInfo.m_strNo );
+					if( eThreadCntList.Count > 0 && eThreadCntList.Contains( upInfo.m_strNo ) )
+					{
+						eThreadCntList.Remove( upInfo.m_strNo );
+					}
 				}
 			}
 		}
