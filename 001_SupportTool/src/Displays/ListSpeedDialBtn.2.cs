@@ -220,6 +220,9 @@ namespace SupportTool.Displays
                     }
                     #endregion
 
+                    SqlConn = SQLCommon.ROpenDataBese();
+                    try
+                    {
                     #region Loop
 
                     for (int l_intRowNo = intStartRow; l_intRowNo <= intEndRow; l_intRowNo++)
@@ -360,6 +363,11 @@ namespace SupportTool.Displays
                         }
                     }
                     #endregion
+                    }
+                    finally
+                    {
+                        SQLCommon.CloseDataBese(ref SqlConn);
+                    }
                 };
 
                 #endregion
