@@ -17,8 +17,8 @@ namespace SupportTool.Displays
 		/// </summary>
 		public void gdBase_SetupEditor(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
 		{
-			// Opened once per editor setup and captured by both menu handlers below; the paste
-			// handler passes it to the address book read and to the mode and output-time checks.
+			// Opened per editor setup and closed when setup returns; the paste handler reopens it
+			// for the address book read and the mode and output-time checks, then closes it.
 			System.Data.SQLite.SQLiteConnection SqlConn = null;
 			try
 			{
@@ -146,6 +146,9 @@ namespace SupportTool.Displays
 					 };
 					cmsBase.Items[1].Click += (object c, EventArgs d) =>
 					 {
+						 SqlConn = Sql.SQLCommon.ROpenDataBese();
+						 try
+						 {
 						 // Commit any open edit first so the paste and the checks below see the
 						 // committed cell values.
 						 this.gdBase.FinishEditing();
@@ -389,6 +392,12 @@ namespace SupportTool.Displays
 							 intCnt++;
 						 }
 
+
+						 }
+						 finally
+						 {
+							 Sql.SQLCommon.CloseDataBese(ref SqlConn);
+						 }
 
 						return;
 					 };
