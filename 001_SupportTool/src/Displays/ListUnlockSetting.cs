@@ -292,8 +292,8 @@ namespace SupportTool.Displays
                     TerminalBaseDataList terminalInfo = null;
                     TerminalDataList terminalData = new TerminalDataList();
 
-                    // Resetting to ROW_COUNT drops every data row. Rows are then re-added only for
-                    // terminals that have an unlock-leave value.
+                    // Resetting to ROW_COUNT drops every data row. Rows are then re-added, one for
+                    // each terminal in the window.
                     gdBase.Rows.Count = ROW_COUNT;
                     int intRow = gdBase.Rows.Count;
 
@@ -309,13 +309,10 @@ namespace SupportTool.Displays
                         SSCommon.IsDBDataMinimumRead(SqlConn, nodeNo, ref terminalData,
                             "DS_UNLOCK_OPERATION_GROUP1");
 
-                        if (terminalData.TerminalData.ContainsKey("DS_UNLOCK_LEAVE"))
-                        {
-                            gdBase.Rows.Add();
-                            gdBase.MakeHeaderData(SqlConn, intRow, terminalInfo,
-                                SSCommon.TryParseInt32(terminalInfo.TerminalData["CONS_NUMBER"]));
-                            intRow++;
-                        }
+                        gdBase.Rows.Add();
+                        gdBase.MakeHeaderData(SqlConn, intRow, terminalInfo,
+                            SSCommon.TryParseInt32(terminalInfo.TerminalData["CONS_NUMBER"]));
+                        intRow++;
                     }
 
                     // Group data is refilled for the group already shown, starting at the first
@@ -1025,12 +1022,11 @@ namespace SupportTool.Displays
                             // 端末番号を取得する
                             groupKey = SSCommon.TryParseString(
                                 gdBase[intloop, groupCol + (int)EItemIndex.TERM_NO_INDEX]);
-                            // Slots are filled from the left with no gaps, so the first slot
-                            // without a terminal number ends the row. The grayed slots after it
-                            // hold nothing to save.
+                            // A slot without a terminal number is grayed and holds nothing to
+                            // save, so it is skipped and later slots are still read.
                             if (string.IsNullOrEmpty(groupKey))
                             {
-                                break;
+                                continue;
                             }
                             // 連動内容を取得する
                             strContact = SSCommon.TryParseString(
