@@ -724,8 +724,23 @@ namespace SupportTool.Displays
 
                 // ファイルの重複確認を行う
                 DuplicationCheck();
-                // DuplicationCheck has just recomputed the flag from the grid alone, so a value
-                // set earlier by the button or column checks is not what is tested here.
+                for (int intRow = ROWS_COUNT; intRow < gdBase.Rows.Count && !m_Duplication_Flg; intRow++)
+                {
+                    if (!SSCommon.TryParseBoolean(gdBase.GetData(intRow, "EDIT_ROW"))) continue;
+                    foreach (string strFullPathKey in m_aryFullPathKey)
+                    {
+                        string strNameKey = gdBase.Cols[gdBase.Cols[strFullPathKey].Index + OFFSET_FP_SOUND_NAME].Name;
+                        string strName = SSCommon.TryParseString(gdBase.GetData(intRow, strNameKey));
+                        if (!string.IsNullOrEmpty(strName) && !DuplicationCheck_BTN(SqlConn, intRow, strName, strNameKey))
+                        {
+                            m_Duplication_Flg = true;
+                            break;
+                        }
+                    }
+                }
+                // The flag has just been recomputed from the grid and the stored slots off the
+                // page, so a value set earlier by the button or column checks is not what is
+                // tested here.
                 if (m_Duplication_Flg.Equals(true))
                 {
                     strMsg = MessageCommon.MsgWarUserSoundSelect;
@@ -1157,6 +1172,7 @@ namespace SupportTool.Displays
                     // カスタム数をこえているか
                     if (intCnt <= Device.CustomSoundNum(strStationType))
                     {
+                        gdBase.GetCellRange(intRowCnt, LeftCol + OFFSET_SOUND_BTN).StyleNew.BackColor = SSConst.m_ColorEditable;
                         gdBase.GetCellRange(intRowCnt, LeftCol + OFFSET_SOUND_DELETE).StyleNew.BackColor = SSConst.m_ColorEditable;
                     }
                     else
@@ -1895,9 +1911,9 @@ namespace SupportTool.Displays
                                         keyName = gdBase.Cols[inti].Name.Substring(0, offset);
 
                                         SSCommon.IsSameKeyCheck(gdBase.Cols[inti].Name, keyName + "_", ref strTmp);
-                                        // intNo is the page-relative number taken from the column
-                                        // name suffix.
-                                        intNo = SSCommon.TryParseInt32(strTmp);
+                                        // intNo is the absolute slot number, from the column name
+                                        // suffix and the page start.
+                                        intNo = SSCommon.TryParseInt32(strTmp) + m_Start_Position - 1;
 
                                         if (keyName.Equals(WholeItem.SI_USR_SOUND_SET_NAME.ToString()) || keyName.Equals(WholeItem.SI_USR_SOUND_SET_FNAME.ToString()))
                                         {
