@@ -11,10 +11,9 @@ namespace SupportTool.Displays
 		public Image CurrentFrameImage => _frameImages[_nextDrawFrameIndex];
 
 		/// <summary>
-		/// Because the list is static, each new instance appends another 14 frames, so Count is 14
-		/// times the number of instances created.
+		/// Each instance loads and owns its own 14 frames, so Count is 14.
 		/// </summary>
-		private static List<Image> _frameImages = new List<Image>();
+		private List<Image> _frameImages = new List<Image>();
 		private int _nextDrawFrameIndex;
 		private Timer _timer;
 
@@ -61,7 +60,11 @@ namespace SupportTool.Displays
 		{
 			if (!disposedValue)
 			{
-				if (disposing) { _timer?.Dispose(); }
+				if (disposing)
+				{
+					_timer?.Dispose();
+					foreach (Image frameImage in _frameImages) { frameImage.Dispose(); }
+				}
 				disposedValue = true;
 			}
 		}
