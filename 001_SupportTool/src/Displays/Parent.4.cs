@@ -787,7 +787,7 @@ public partial class Parent : ParentDisplay
             {
                 using var cForm = new SystemSelect(this, true);
                 cForm.ShowDialog();
-                if (SystemSelect.CloseMode.Cancel != cForm.ClosedMode && System.Windows.Forms.DialogResult.No == dResult)
+                if (SystemSelect.CloseMode.OK != cForm.ClosedMode && System.Windows.Forms.DialogResult.No == dResult)
                 {
                     SSCommon.g_EditFlag = bEditFlag;
                 }
