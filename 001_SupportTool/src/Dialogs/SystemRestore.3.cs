@@ -208,7 +208,7 @@ namespace SupportTool.Dialogs
                 if (MainDataList.SystemData.Transmission.Equals("IPv4"))
                 {
                     string[] ipArray = strIP.Split(separator, StringSplitOptions.None);
-                    gdSystemRestore.SetData(rowIndex, 10, ipArray[0] + ipArray[1] + ipArray[2] + ipArray[3]);
+                    gdSystemRestore.SetData(rowIndex, 10, ipArray[0].PadLeft(3, '0') + ipArray[1].PadLeft(3, '0') + ipArray[2].PadLeft(3, '0') + ipArray[3].PadLeft(3, '0'));
                 }
                 gdSystemRestore.SetData(rowIndex, 6, strTName);
                 gdSystemRestore.SetData(rowIndex, 9, SSConstLanguage.LanguageData.StGridNotExec);

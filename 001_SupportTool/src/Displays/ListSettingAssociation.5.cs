@@ -116,7 +116,7 @@ namespace SupportTool.Displays
 						if (!string.IsNullOrEmpty(SupportTool.Commons.SSCommon.TBDataListRead(terminalInfo, "NE_IPV4_SRC_ADDR")))
 						{
 							strIpAddress = terminalInfo.TerminalData["NE_IPV4_SRC_ADDR"].Split(separator, System.StringSplitOptions.None);
-							gdSettingList.SetData(intRowCount, 11, strIpAddress[0] + strIpAddress[1] + strIpAddress[2] + strIpAddress[3]);
+							gdSettingList.SetData(intRowCount, 11, strIpAddress[0].PadLeft(3, '0') + strIpAddress[1].PadLeft(3, '0') + strIpAddress[2].PadLeft(3, '0') + strIpAddress[3].PadLeft(3, '0'));
 						}
 					}
 					else
@@ -250,7 +250,7 @@ namespace SupportTool.Displays
 							if (!string.IsNullOrEmpty(SupportTool.Commons.SSCommon.TBDataListRead(terminalInfo, "NE_IPV4_SRC_ADDR")))
 							{
 								strIpAddress = terminalInfo.TerminalData["NE_IPV4_SRC_ADDR"].Split(separator, System.StringSplitOptions.None);
-								gdAssociationList.SetData(intRowCount, 11, strIpAddress[0] + strIpAddress[1] + strIpAddress[2] + strIpAddress[3]);
+								gdAssociationList.SetData(intRowCount, 11, strIpAddress[0].PadLeft(3, '0') + strIpAddress[1].PadLeft(3, '0') + strIpAddress[2].PadLeft(3, '0') + strIpAddress[3].PadLeft(3, '0'));
 							}
 
 						}

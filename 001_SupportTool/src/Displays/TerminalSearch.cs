@@ -429,7 +429,7 @@ namespace SupportTool.Displays
                 {
                     string[] delimiters = new string[1] { "." };
                     string[] ipaddr = strIPAddress.Split(delimiters, StringSplitOptions.None);
-                    this.gdSearchTerminal.SetData(rowIndex, COL_TER_SORT, ipaddr[0] + ipaddr[1] + ipaddr[2] + ipaddr[3]);
+                    this.gdSearchTerminal.SetData(rowIndex, COL_TER_SORT, ipaddr[0].PadLeft(3, '0') + ipaddr[1].PadLeft(3, '0') + ipaddr[2].PadLeft(3, '0') + ipaddr[3].PadLeft(3, '0'));
                 }
 
                 gdSearchTerminal.SetData(rowIndex, COL_TER_MAC, clientMacAddr);
