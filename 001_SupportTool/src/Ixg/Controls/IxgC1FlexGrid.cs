@@ -1524,9 +1524,11 @@ namespace SupportTool.Ixg.Controls
 
                     if (rowEdited)
                     {
-                        // This assumes an EDIT_ROW column exists. Unlike CellEditable, there is no
-                        // Cols.Contains check here.
-                        this.SetData(rowPasteCells.Key, "EDIT_ROW", true);
+                        // EDIT_ROW is set only when that column exists, as in CellEditable.
+                        if (this.Cols.Contains("EDIT_ROW"))
+                        {
+                            this.SetData(rowPasteCells.Key, "EDIT_ROW", true);
+                        }
                         this._EditFlagUpdate();
                     }
                 }
@@ -1648,7 +1650,10 @@ namespace SupportTool.Ixg.Controls
 
                     if (rowEdited)
                     {
-                        this.SetData(rowPasteCells.Key, "EDIT_ROW", true);
+                        if (this.Cols.Contains("EDIT_ROW"))
+                        {
+                            this.SetData(rowPasteCells.Key, "EDIT_ROW", true);
+                        }
                         this._EditFlagUpdate();
                     }
                 }
