@@ -94,6 +94,7 @@ namespace SupportTool.Ixg.Controls
         public void OutputTextGroup(List<List<TextInfo>> textInfoRows, bool drawBorder)
         {
             float borderYCoordinate = this._YCoordinate;
+            float groupStartYCoordinate = this._YCoordinate;
 
             if (drawBorder)
             {
@@ -122,7 +123,14 @@ namespace SupportTool.Ixg.Controls
             this.SetTextFont_SizeF(textInfoRows, drawBorder);
             // The whole group is moved as one block, so a page break never splits it; a group
             // taller than a page still overflows.
+            float yCoordinateBeforeBreak = this._YCoordinate;
             this.BreakPage(textInfoRows.Sum(x => x.Max(y => y.SizeF.Height)));
+            if (this._YCoordinate != yCoordinateBeforeBreak)
+            {
+                // On a new page the border and the top margin are placed again below the header.
+                borderYCoordinate += this._YCoordinate - groupStartYCoordinate;
+                this._YCoordinate += yCoordinateBeforeBreak - groupStartYCoordinate;
+            }
             foreach (var row in textInfoRows)
             {
                 foreach (var item in row)
