@@ -175,8 +175,8 @@ namespace SupportTool.Ixg.Controls
         lblSG_CMB_UNLOCK_CARD_FORMAT,                 // ELabelIndexUnlockCardSetting.SgCmbUnlockCardFormat:         カードフォーマット
         lblSG_TEXTBOX_UNLOCK_CARD_FACILITY_CD,        // ELabelIndexUnlockCardSetting.SgTextboxUnlockCardFacilityCd: 施設コード
         btnPANEL_BTN_DISPLAY,                         // ELabelIndexUnlockCardSetting.BtnDisplay:                    ボタン:表示
-        btnPANEL_BTN_CARD_BULK,                       // ELabelIndexUnlockCardSetting.BtnCardInformationCopy:        ボタン:解錠用カード設定一括登録
-        btnPANEL_BTN_CARD_INFORMATION_COPY,           // ボタン:他のカメラ付ゲート端末にカード情報をコピー
+        btnPANEL_BTN_CARD_INFORMATION_COPY,           // ELabelIndexUnlockCardSetting.BtnCardInformationCopy:        ボタン:他のカメラ付ゲート端末にカード情報をコピー
+        btnPANEL_BTN_CARD_BULK,                       // ボタン:解錠用カード設定一括登録
       };
       #endregion
 
