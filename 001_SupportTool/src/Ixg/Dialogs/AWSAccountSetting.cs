@@ -291,6 +291,8 @@ namespace SupportTool.Ixg.Dialogs
             }
             catch (Exception ex)
             {
+                await this.CloseLoadingForm();
+
                 AppCommon.Logger.Error(ex);
                 SSCommon.MessageError(ex.Message);
             }
