@@ -277,9 +277,9 @@ public partial class QuickSelectionCopy : Forms.DialogDisplay
           .Where(x => _termList.Any(y => rAddressBook.ContainsKey(y.TERM_NO_CD) && Device.IsCalleeMasterStationsQuickSelection((EDeviceKbn)y.TERM_KBN) && y.ROOM_ID == x.ROOM_ID)
                       || allTermMobileCallList.Any(y => y.TERM_ID == destinationTerm.TERM_ID && y.BOOK_ROOM_ID == x.ROOM_ID))
           .ToList();
-      // Ascending parent id puts rows with parent 0 ahead of rows whose parent is a positive id,
-      // so top-level rows are mapped in beforeParent before rows that point at them.
-      foreach (var quickSelection in sourceTermQuickSelectionList.OrderBy(x => x.PARENT_QUICK_SELECTION_ID))
+      // Rows are ordered level by level from the top, so each parent is mapped in beforeParent
+      // before rows that point at it.
+      foreach (var quickSelection in OrderParentsFirst(sourceTermQuickSelectionList))
       {
         var newQuickSelection = NorveviaDbEntityLight.Clone(quickSelection);
 
@@ -316,6 +316,33 @@ public partial class QuickSelectionCopy : Forms.DialogDisplay
         NorveviaDbEntityLight.Insert(newQuickSelection, sqlConn, true);
       }
     }
+  }
+
+  /// <summary>
+  /// 親を子より先に並べる
+  /// </summary>
+  /// <param name="sourceList">コピー元階層選局一覧</param>
+  /// <returns>並べ替え後の一覧</returns>
+  private static List<T_QUICK_SELECTION> OrderParentsFirst(List<T_QUICK_SELECTION> sourceList)
+  {
+    var ordered = new List<T_QUICK_SELECTION>();
+    var placedIds = new HashSet<long> { 0 };
+    var remaining = sourceList.OrderBy(x => x.PARENT_QUICK_SELECTION_ID).ToList();
+    while (remaining.Any())
+    {
+      var ready = remaining.Where(x => placedIds.Contains(x.PARENT_QUICK_SELECTION_ID)).ToList();
+      if (!ready.Any())
+      {
+        ordered.AddRange(remaining);
+        break;
+      }
+
+      ordered.AddRange(ready);
+      ready.ForEach(x => placedIds.Add(x.QUICK_SELECTION_ID));
+      remaining = remaining.Except(ready).ToList();
+    }
+
+    return ordered;
   }
 
   /// <summary>
