@@ -835,8 +835,13 @@ namespace SupportTool.Ixg.Displays
                                 // terminal "0001" with a ".csv" entry from an SD log gives
                                 // "<folder>\0001_<17 digits>_AccessControlLog_SD.csv". The
                                 // extension comes from the extracted file.
-                                string _saveLogPath = m_OutputPath + @"\" + _termNo + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff")
-                                    + "_" + FILENAME_SUFFIX + sdCardOption + extension;
+                                string _saveLogBase = m_OutputPath + @"\" + _termNo + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff")
+                                    + "_" + FILENAME_SUFFIX + sdCardOption;
+                                string _saveLogPath = _saveLogBase + extension;
+                                for (int _dup = 1; System.IO.File.Exists(_saveLogPath); _dup++)
+                                {
+                                    _saveLogPath = _saveLogBase + "_" + _dup + extension;
+                                }
 
                                 WriteLogCommon.OutputFilePathToLog(_saveLogPath);
 
