@@ -1601,8 +1601,11 @@ namespace SupportTool.Ixg.Displays
 
 									var calleeRoomLisDB = new List<CalleeRoomItem>();
 									// After compaction an empty slot 1 means the range has no
-									// rooms, so the rooms are copied only when slot 1 is filled.
-									if (!string.IsNullOrEmpty(gdBase.GetData(rowIndex, CreateColName(CALL_RESTRICTION_WEEKLY_SCHED_TOU_NO_CD, dayOfTheWeek.Key, dispNoIndex2, 1))?.ToString() ?? string.Empty))
+									// rooms, so the rooms are swapped only when slot 1 of either
+									// range is filled.
+									bool hasCalleeRoom = !string.IsNullOrEmpty(gdBase.GetData(rowIndex, CreateColName(CALL_RESTRICTION_WEEKLY_SCHED_TOU_NO_CD, dayOfTheWeek.Key, dispNoIndex2, 1))?.ToString() ?? string.Empty)
+										|| !string.IsNullOrEmpty(gdBase.GetData(rowIndex, CreateColName(CALL_RESTRICTION_WEEKLY_SCHED_TOU_NO_CD, dayOfTheWeek.Key, baseDispNoIndex, 1))?.ToString() ?? string.Empty);
+									if (hasCalleeRoom)
 									{
 										for (int calleeRoomIndex = _calleeRoomMinIndex; calleeRoomIndex <= _calleeRoomMaxIndex; calleeRoomIndex++)
 										{
@@ -1625,7 +1628,7 @@ namespace SupportTool.Ixg.Displays
 									SetCellValue(CALL_RESTRICTION_WEEKLY_SCHED_END_H, rowIndex, dayOfTheWeek.Key, baseDispNoIndex, dispNoIndex2);
 									SetCellValue(CALL_RESTRICTION_WEEKLY_SCHED_END_M, rowIndex, dayOfTheWeek.Key, baseDispNoIndex, dispNoIndex2);
 
-									if (!string.IsNullOrEmpty(gdBase.GetData(rowIndex, CreateColName(CALL_RESTRICTION_WEEKLY_SCHED_TOU_NO_CD, dayOfTheWeek.Key, baseDispNoIndex, 1))?.ToString() ?? string.Empty))
+									if (hasCalleeRoom)
 									{
 										for (int calleeRoomIndex = _calleeRoomMinIndex; calleeRoomIndex <= _calleeRoomMaxIndex; calleeRoomIndex++)
 										{
