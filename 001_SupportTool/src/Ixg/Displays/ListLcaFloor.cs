@@ -245,6 +245,7 @@ namespace SupportTool.Ixg.Displays
             // transaction is committed only when OldNewUpdate returns normally.
             try
             {
+                if (DispItemList != null)
                 SQLCommon.Transaction(sqlConn, (_, trans) =>
                 {
                     // Only stored rows for the rooms now on screen and the selected adapter are

@@ -450,6 +450,7 @@ namespace SupportTool.Ixg.Displays
         {
             try
             {
+                if (DispItemList != null)
                 SQLCommon.Transaction(sqlConn, (_, trans) =>
                 {
                     // 表示中の行に対応する既存データ

@@ -311,6 +311,7 @@ namespace SupportTool.Ixg.Displays
             try
             {
                 // 削除分
+                if (DispItemList != null)
                 SQLCommon.Transaction(sqlConn, (_, trans) =>
                 {
                     // 削除
