@@ -295,7 +295,7 @@ namespace SupportTool.Ixg.Displays
                 {
                     // Only rows flagged EDIT_ROW are saved. Cloning keeps the forced default below
                     // out of the displayed row.
-                    var _editSgList = DispItemList.Where(x => x.EDIT_ROW).Select(x => x.Sg.Clone()).ToList();
+                    var _editSgList = (DispItemList ?? new List<ListItem>()).Where(x => x.EDIT_ROW).Select(x => x.Sg.Clone()).ToList();
                     _editSgList.ForEach(x =>
                     {
                         //閉塞が「使用しない」の場合
