@@ -231,8 +231,7 @@ namespace SupportTool.Ixg.Displays
                     if (!autoReg.CanCallMobileRoom(dispRoom.TouRoom.Room.ROOM_ID) && !autoReg.CanCallPhoneRoom(dispRoom.TouRoom.Room))
                     {
                         // A cell the terminal cannot call is greyed and never pre-filled, even
-                        // when an old link to that room exists. That link is then absent from
-                        // newDatas in DoSave while still in oldBeforeData.
+                        // when an old link to that room exists. DoSave keeps that link as it is.
                         cellRange.StyleNew.BackColor = SSConst.m_ColorUnEditable;
                     }
                     // 登録済み
@@ -250,6 +249,13 @@ namespace SupportTool.Ixg.Displays
             // The room id is carried in the column name so a room's column can be found by name
             // and the room recovered from a column index when saving.
             return (_EField.SI_CALL_MOBILE_SELECT.ToString() + COL_NAME_SEPARATE_TEXT + roomId);
+        }
+
+        private bool IsOldLinkCell(int rowIndex, int colIndex)
+        {
+            string termNo = SSCommon.TryParseString(gdBase.GetData(rowIndex, (int)_EField.SI_CALL_MOBILE_TERM_NO_CD));
+            long roomId = GetColRoomId(colIndex);
+            return _oldMobileCallList.Any(x => x.BOOK_ROOM_ID == roomId && _dispTermList.Any(y => y.Term.TERM_ID == x.TERM_ID && y.Term.TERM_NO_CD == termNo));
         }
 
         long GetColRoomId(int colIndex)
@@ -662,7 +668,8 @@ namespace SupportTool.Ixg.Displays
                         for (int c = gdBase.Cols.Frozen + 1; c < gdBase.Cols.Count; c++)
                         {
                             // 登録可セル、かつ値が登録済みの文字列と一致する場合
-                            if (gdBase.IsCellEditable(r, c) && SSCommon.TryParseString(gdBase.GetData(r, c)).Equals(MethodCommon.ADDRESSCREATE_SELECTED))
+                            // 登録不可セルは既存の登録情報をそのまま残す
+                            if (gdBase.IsCellEditable(r, c) ? SSCommon.TryParseString(gdBase.GetData(r, c)).Equals(MethodCommon.ADDRESSCREATE_SELECTED) : IsOldLinkCell(r, c))
                             {
                                 string termNo = gdBase.GetData(r, (int)_EField.SI_CALL_MOBILE_TERM_NO_CD).ToString();
                                 // Every grid row was built from _dispTermList, so this Find
