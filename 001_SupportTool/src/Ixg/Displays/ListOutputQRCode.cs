@@ -345,7 +345,7 @@ iJ5yOcWAKKvgUcs0gVUU1Jb8Z6wXuj+Sl1M7NOn88NX1uP8avxy6hCMCAwEAAQ==
                     {
                         var model = new RoomInfo
                         {
-                            TOU_CD_NO = gdBase.Rows[row][(int)_EField.OUTPUT_QRCODE_TOU_NO_CD].ToString(),
+                            TOU_CD_NO = Convert.ToString(gdBase.Rows[row][(int)_EField.OUTPUT_QRCODE_TOU_NO_CD]),
                             ROOM_CD_NO = gdBase.Rows[row][(int)_EField.OUTPUT_QRCODE_ROOM_NO_CD].ToString(),
                             MOBILE_COUNT = int.Parse(gdBase.Rows[row][(int)_EField.OUTPUT_QRCODE_MOBILE_COUNT].ToString()),
                         };
