@@ -195,13 +195,14 @@ namespace SupportTool.Ixg.Displays
                     }
                 }
 
-                // For ROOM_KBN 6 the room number goes through int.Parse, which throws on a
-                // non-numeric number, whereas GetYoungestMasterRoomDic falls back to int.MaxValue.
+                // For ROOM_KBN 6 the room number is parsed as in GetYoungestMasterRoomDic, with a
+                // non-numeric number taken as int.MaxValue.
                 if (doorTerm.Room.ROOM_KBN == 6)
                 {
+                    int roomNo;
                     //アプリ子機の場合は、同じ棟の最小の部屋だけを登録する
                     if (doorTerm.TOU_ID == room.TOU_ID
-                        && youngestMasterRoomNo == int.Parse(room.ROOM_NO_CD))
+                        && youngestMasterRoomNo == (int.TryParse(room.ROOM_NO_CD, out roomNo) ? roomNo : int.MaxValue))
                     {
                     }
                     else
