@@ -93,7 +93,7 @@ namespace SupportTool.Ixg.Displays
                     .Concat(_updateRoomArray.Select((ListItem y) => y.Room))
                     .Select((M_ROOM x) => x.ROOM_NO_CD)
                     .ToArray();
-                string[] usedNoList = (from x in outerScope.listRoom._oldRoomList.Where((M_ROOM r) => !_deleteRoomIDArray.Any((long y) => y == r.ROOM_ID)).Concat(_addRoomArray.Select((ListItem r) => r.Room))
+                string[] usedNoList = (from x in outerScope.listRoom._oldRoomList.Where((M_ROOM r) => !_deleteRoomIDArray.Any((long y) => y == r.ROOM_ID)).Concat(_addRoomArray.Select((ListItem r) => r.Room)).Concat(_updateRoomArray.Select((ListItem r) => r.Room))
                                        select SystemDataList.TouList.FirstOrDefault((M_TOU y) => y.TOU_ID == x.TOU_ID)?.TOU_NO_CD + x.ROOM_NO_CD).ToArray();
                 List<M_TERM> _addTermList = new List<M_TERM>();
                 {
