@@ -688,7 +688,15 @@ namespace SupportTool.Ixg.Displays {
                 }
                 //自動更新かつ更新対象がなければメッセージを出して何もしない。
                 if (updateCount > 0) {
-                    await SendQrCode();
+                    try {
+                        await SendQrCode();
+                    }
+                    catch (Exception ex) {
+                        await CloseLoadingForm();
+                        AppCommon.Logger.Error(ex);
+                        // QR送信が失敗しました。
+                        SSCommon.MessageError(SSConstLanguage.LanguageData.Get("MSG_ERR_QRCODE_SEND"));
+                    }
                 }
                 else {
                     SSCommon.MessageComplete(SSConstLanguage.LanguageData.Get("MSG_TERM_QR_IS_UP_TO_DATE"));
