@@ -83,8 +83,8 @@ namespace SupportTool.Ixg.Displays
             /// </summary>
             public string ThumbnailFilePath { get; set; }
             /// <summary>
-            /// Set once a file is picked. DoSave inserts or updates only new items and deletes only
-            /// items that are not new.
+            /// Set once a file is picked. DoSave inserts or updates only new items and deletes
+            /// checked items that have a stored record.
             /// </summary>
             public bool IsNew { get; set; }
 
@@ -520,11 +520,11 @@ namespace SupportTool.Ixg.Displays
                                     updThumbnailList.Add(thumbnail);
                                 }
                                 // DB登録済みで且つ、削除対象として登録
-                                if (cb && !thumbnail.IsNew)
+                                if (cb)
                                 {
-                                    // First throws when no record matches, so the record behind a
-                                    // DB-loaded slot must still exist when the save runs.
-                                    DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_THUMBNAIL>(sqlConn, $"{nameof(M_THUMBNAIL.THUMBNAIL_ID)}={thumbnail.Thumbnail.THUMBNAIL_ID}").First().RelationDelete(sqlConn, false);
+                                    // A slot with no stored record matches nothing, so only
+                                    // existing records are deleted.
+                                    DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_THUMBNAIL>(sqlConn, $"{nameof(M_THUMBNAIL.THUMBNAIL_ID)}={thumbnail.Thumbnail.THUMBNAIL_ID}").FirstOrDefault()?.RelationDelete(sqlConn, false);
                                 }
                             }
                         }
