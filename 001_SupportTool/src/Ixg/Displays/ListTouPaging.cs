@@ -640,6 +640,8 @@ namespace SupportTool.Ixg.Displays
 				//キャンセルが押されたら処理を中断する。
 				if (pForm.IsFinishSave(sqlConn) == DialogResult.Cancel)
 				{
+					cancel = true;
+
 					return;
 				}
 
