@@ -1021,7 +1021,7 @@ namespace SupportTool.Ixg.Displays
                 {
                     // An existing card is reused by CARD_ID. A row without one starts from a new
                     // T_CARD.
-                    T_CARD newCard = _cardList.FirstOrDefault(x => x.CARD_ID == SSCommon.TryParseInt64(gdBase.GetData(rowIndex, (int)_EField.SG_UNLOCK_CARD_ID))) ?? new T_CARD();
+                    T_CARD newCard = _cardList.FirstOrDefault(x => x.CARD_ID == SSCommon.TryParseInt64(gdBase.GetData(rowIndex, (int)_EField.SG_UNLOCK_CARD_ID)))?.Clone() ?? new T_CARD();
                     newCard.TERM_ID = _dispTermId;
 
                     M_ROOM roomData = SystemDataList.RoomList.FirstOrDefault(x => x.ROOM_NO_CD == SSCommon.TryParseString(gdBase.GetData(rowIndex, (int)_EField.SG_UNLOCK_CARD_ROOM_NO))
