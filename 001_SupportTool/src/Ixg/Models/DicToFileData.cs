@@ -1354,7 +1354,7 @@ namespace SupportTool.Ixg.Models
                         dbInsertValue += "&&&";
                     }
                     SSCommon.IsNullOrEmptyChk(ref keyValue);
-                    fileOutputValues.Add(SettingFile.KeyValueCombine(keyName, keyValue));
+                    fileOutputValues.Add(keyValue);
 
                     // I/FであればDB登録値の整形はファイル出力前にしかできないのでLoopの中に記述
                     dbInsertSqlList.Add(new NewixTermTable(keyName, dbInsertValue));
@@ -1422,7 +1422,7 @@ namespace SupportTool.Ixg.Models
 
             if (!fileOutputValues.Any())
             {
-                fileOutputValues.Add(SettingFile.KeyValueCombine(keyName, string.Empty));
+                fileOutputValues.Add(string.Empty);
             }
             fileDataList.AddRange(fileOutputValues.Select(x => SettingFile.KeyValueCombine(keyName, x)));
 
