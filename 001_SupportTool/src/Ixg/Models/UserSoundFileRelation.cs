@@ -53,9 +53,9 @@ namespace SupportTool.Ixg.Models
                 foreach (var chkValue in chkValues)
                 {
                     var userSoundValue = TDataList.UserSounds[chkValue];
-                    // Only entries whose fourth field is "1" are deleted; every other entry is
-                    // left untouched, and an entry with fewer than four fields throws here.
-                    if (!userSoundValue[3].Equals("1")) continue;
+                    // Only entries whose fourth field is "1" are deleted; every other entry,
+                    // such as the one-field placeholder, is left untouched.
+                    if (userSoundValue.Count <= 3 || !userSoundValue[3].Equals("1")) continue;
 
                     // An "IX" terminal refers to a custom sound by its name (field 1), while other
                     // release types refer to it by its number (field 0), so the matching list

@@ -52,7 +52,7 @@ namespace SupportTool.Ixg.Models
                     var ary = TDataList.UserSounds[i];
 
                     //ユーザー登録音声の削除名が含まれていたら
-                    if (ary[3].Equals("1"))
+                    if (ary.Count > 3 && ary[3].Equals("1"))
                     {
                         if ("IX" == strReleaseType)
                         {
