@@ -836,6 +836,8 @@ namespace SupportTool.Sql
             catch (SQLiteException e)
             {
                 SSCommon.WriteLog(@"SQLiteException::SQLCommon::" + MethodBase.GetCurrentMethod().Name + @"::" + e);
+                SQLConst.g_Sqltrans?.Dispose();
+                throw;
             }
             catch (IOException)
             {
@@ -914,7 +916,8 @@ namespace SupportTool.Sql
                 }
                 TransDispose();
                 TerminalBaseDataList pTerminalBaseData = null;
-                List<string> ListTables = SQLCommon.ListSingleRead(SqlConn, @"select name from sqlite_master where type='table';");
+                List<string> ListTables = null;
+                Execute(SqlConn, c => { ListTables = TermTablesGet(c).Select(t => "Tbl" + t).ToList(); });
                 // The maps are cleared before the reload. Entries for terminals removed by the
                 // rollback therefore disappear instead of lingering.
                 MainDataList.TerminalBaseList.Clear();
