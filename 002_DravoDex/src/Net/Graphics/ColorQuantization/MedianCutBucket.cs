@@ -59,9 +59,9 @@ namespace DravoDex.Net.Graphics.ColorQuantization
             var pixelCount = colorCountList.Sum(c => c.Value);
             return Color.FromArgb(
                 255,
-                colorCountList.Sum(c => c.Key.R * c.Value) / pixelCount,
-                colorCountList.Sum(c => c.Key.G * c.Value) / pixelCount,
-                colorCountList.Sum(c => c.Key.B * c.Value) / pixelCount);
+                (int)(colorCountList.Sum(c => (long)c.Key.R * c.Value) / pixelCount),
+                (int)(colorCountList.Sum(c => (long)c.Key.G * c.Value) / pixelCount),
+                (int)(colorCountList.Sum(c => (long)c.Key.B * c.Value) / pixelCount));
         }
 
         /// <summary>
