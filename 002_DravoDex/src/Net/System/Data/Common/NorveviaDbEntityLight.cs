@@ -590,11 +590,11 @@ namespace DravoDex.Net.System.Data.Common
                 else if (type == typeof(long))
                     val = reader.GetInt64(i);
                 else if (type == typeof(ushort))
-                    val = reader.GetInt16(i);
+                    val = unchecked((ushort)reader.GetInt16(i));
                 else if (type == typeof(uint))
-                    val = reader.GetInt32(i);
+                    val = unchecked((uint)reader.GetInt32(i));
                 else if (type == typeof(ulong))
-                    val = reader.GetInt64(i);
+                    val = unchecked((ulong)reader.GetInt64(i));
                 else if (type == typeof(float))
                     val = reader.GetFloat(i);
                 else if (type == typeof(double))
