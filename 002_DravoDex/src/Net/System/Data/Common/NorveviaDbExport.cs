@@ -256,7 +256,9 @@ namespace DravoDex.Net.System.Data.Common
         {
             // The quote is escaped by doubling it. With the default ' as the quote, O'Neil is
             // written as 'O''Neil'.
-            var escValue = value.Replace(StringQuateString, StringQuateString + StringQuateString);
+            var escValue = string.IsNullOrEmpty(StringQuateString)
+                ? value
+                : value.Replace(StringQuateString, StringQuateString + StringQuateString);
 
             return StringQuateString + escValue + StringQuateString;
         }
