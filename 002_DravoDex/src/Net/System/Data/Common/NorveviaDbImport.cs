@@ -101,7 +101,7 @@ namespace DravoDex.Net.System.Data.Common
                                         // The whole file is read into memory and bound as a single
                                         // binary parameter; a missing file throws and ends the
                                         // import.
-                                        using (var fs = new FileStream(path, FileMode.Open))
+                                        using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                                         {
                                             // バイナリデータのコピー
                                             fs.CopyTo(mem);
