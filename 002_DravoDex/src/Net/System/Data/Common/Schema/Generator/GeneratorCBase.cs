@@ -228,8 +228,8 @@ namespace DravoDex.Net.System.Data.Common.Schema.Generator
             {
                 // Example: "0.12" gives 12. Text that cannot be parsed gives 0. Parsing follows
                 // the current culture, so a comma decimal separator changes the result, and the
-                // cast drops any fraction rather than rounding.
-                version = (int)(double.Parse(data.Version) * 100);
+                // product is rounded to the nearest whole number before the cast.
+                version = (int)Math.Round(double.Parse(data.Version) * 100);
             }
             catch (Exception)
             {
