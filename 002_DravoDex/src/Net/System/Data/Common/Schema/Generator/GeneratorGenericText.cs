@@ -32,7 +32,10 @@ namespace DravoDex.Net.System.Data.Common.Schema.Generator
 
                     // ToArray is called after the inner GenerateTable has disposed the writer,
                     // which flushes it; MemoryStream.ToArray still works on a closed stream.
-                    return Encoding.UTF8.GetString(bMemoryStream.ToArray());
+                    using (var aResultReader = new StreamReader(new MemoryStream(bMemoryStream.ToArray()), Encoding.UTF8, true))
+                    {
+                        return aResultReader.ReadToEnd();
+                    }
                 }
             }
         }
