@@ -145,11 +145,11 @@ namespace DravoDex.Net.System.Data.Common.Schema.XlsDocument
                         };
 
                         // The basic type is matched on the domain's own English name, and the
-                        // typed Size replaces the cell text. For sized types that is
-                        // RealType.Size, which is still empty at this point.
+                        // typed Size replaces the cell text only when it is set. For sized types
+                        // that is RealType.Size, which is still empty at this point.
                         _BasicFieldInfo typeInfo = _GetBasicTypeInfo(d);
                         d.DomainType.FieldType = typeInfo.FieldType;
-                        d.DomainType.Size = typeInfo.Size;
+                        d.DomainType.Size = string.IsNullOrEmpty(typeInfo.Size) ? d.DomainType.Size : typeInfo.Size;
 
                         Data.Domains.Add(d);
                     }
@@ -328,13 +328,19 @@ namespace DravoDex.Net.System.Data.Common.Schema.XlsDocument
             }
 
             var date_domain = find_domain.ElementAt(0);
-            // Throws when the target's type name is shorter than DomainAliasPrefix.
-            if (date_domain.DomainType.Name.Substring(0, Params.DomainAliasPrefix.Length) == Params.DomainAliasPrefix)
+            // A target whose type name is shorter than DomainAliasPrefix is not an alias.
+            if (date_domain.DomainType.Name.StartsWith(Params.DomainAliasPrefix, StringComparison.Ordinal))
             {
                 return _DomainGetRealType(date_domain, ref fieldType, ref size);
             }
             else
             {
+                if (date_domain.RealType.FieldType == EFieldType.UNSET)
+                {
+                    _BasicFieldInfo typeInfo = _GetBasicTypeInfo(date_domain);
+                    date_domain.RealType.FieldType = typeInfo.FieldType;
+                    date_domain.RealType.Size = typeInfo.Size;
+                }
                 // 別名ではなかったので型と桁数をコピーする
                 domain.RealType.FieldType = date_domain.RealType.FieldType;
                 domain.RealType.Size = date_domain.RealType.Size;
