@@ -211,7 +211,7 @@ namespace DravoDex.Net.System.Data.Common.Schema.XlsDocument
         {
             // Index members are ordered by their key cell as a string, so "10" sorts before "2".
             // Indexes must not exceed TableData.INDEX_NUM.
-            for (int indexNo = 0; indexNo < _AnaParams.IndexNum; indexNo++)
+            for (int indexNo = 0; indexNo <= _AnaParams.IndexNum; indexNo++)
             {
                 Data.Indexes[indexNo].Fields.Clear();
                 Data.Indexes[indexNo].Fields.AddRange(
