@@ -64,9 +64,20 @@ namespace DravoDex.Net.System.Data.Common.Schema.XlsDocument
         /// One key-order cell per index, with index 0 the primary key. The list always starts with
         /// INDEX_NUM empty strings, and empty means the field is not in that index.
         /// </summary>
+        [XmlIgnore]
         public List<string> Indexes
         {
             get; set;
+        }
+        /// <summary>
+        /// XML form of Indexes. An array is built whole on load and then set, so stored cells
+        /// replace the constructor blanks instead of being appended after them.
+        /// </summary>
+        [XmlArray("Indexes")]
+        public string[] IndexesXml
+        {
+            get { return Indexes == null ? null : Indexes.ToArray(); }
+            set { Indexes = value == null ? new List<string>() : new List<string>(value); }
         }
         public string DefaultVal
         {
