@@ -44,9 +44,19 @@ namespace DravoDex.Net.System.Data.Common.Schema.XlsDocument
         {
             get; set;
         }
+        [XmlIgnore]
         public List<IndexData> Indexes
         {
             get; set;
+        }
+        /// <summary>
+        /// XML form of Indexes; setting it replaces the list so the defaults from Init are not kept.
+        /// </summary>
+        [XmlArray("Indexes")]
+        public IndexData[] IndexesXml
+        {
+            get { return Indexes == null ? null : Indexes.ToArray(); }
+            set { Indexes = value == null ? new List<IndexData>() : new List<IndexData>(value); }
         }
 
         public static readonly int INDEX_NUM = 10;
