@@ -70,12 +70,12 @@ namespace DravoDex.Net.System.Data.SQLite.Schema.Generator
             {
                 // 配列サイズは半角スペースで6桁に充填
                 // 外部から指定された配列サイズが有る場合は、それで充填、無ければレコードで充填
-                if (varType.FieldType == EFieldType.TEXT) strArraySize = data.DomainType.Size.ToString().PadLeft(6, ' ');
+                if (varType.FieldType == EFieldType.TEXT) strArraySize = (data.DomainType.Size > 0 ? data.DomainType.Size : varType.ArraySize).ToString().PadLeft(6, ' ');
                 else strArraySize = (varType.ArraySize == 0 ? data.DomainType.Size : varType.ArraySize).ToString().PadLeft(6, ' ');
 
                 // 配列要素のパーツの後ろに、終端文字列を入れる分を加算する
                 strArraySize = strArraySize + "*" + varType.ArrayUnitSize.ToString();
-                // For TEXT the field's own size always wins over the table value; e.g. size 20,
+                // For TEXT the field's own size, when set, wins over the table value; e.g. size 20,
                 // unit 4 gives "[    20*4+1]", while without a terminator two spaces keep the
                 // closing bracket aligned.
                 if (varType.AddEos) strArraySize = "[" + strArraySize + "+1]";
