@@ -416,6 +416,11 @@ namespace DravoDex.Net.System.IO.Stream
             }
             catch (Exception)
             {
+                // 切れている
+                if (OpenStatus == EOpenState.Established)
+                {
+                    _CloseAndReopen();
+                }
             }
         }
 
