@@ -37,7 +37,7 @@ namespace DravoDex.Net.System.Net.Cmd
                 var baseType = addCmdType;
                 // Stops at object, so base classes come first and the binary field order runs from
                 // base to derived.
-                while (baseType != typeof(object))
+                while (baseType != null && baseType != typeof(object))
                 {
                     if (baseType != null)
                     {
