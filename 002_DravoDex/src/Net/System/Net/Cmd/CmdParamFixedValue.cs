@@ -265,13 +265,14 @@ namespace DravoDex.Net.System.Net.Cmd
                 bytesSize = Size;
                 // Cast<int> requires the enum's underlying type to be int; other underlying types
                 // throw and are rewrapped below.
-                if (!Enum.GetValues(propertyInfo.PropertyType).Cast<int>().Contains(v))
+                var enumType = Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType;
+                if (!Enum.GetValues(enumType).Cast<int>().Contains(v))
                 {
                     // An unknown value gives null for a nullable enum property; otherwise an
                     // exception object is returned as the value, not thrown.
                     return Nullable.GetUnderlyingType(propertyInfo.PropertyType) != null ? null : (object)new ArgumentOutOfRangeException("Name", "UNKNOWN ENUM VALUE.");
                 }
-                return Enum.Parse(propertyInfo.PropertyType, v.ToString());
+                return Enum.Parse(enumType, v.ToString());
             }
             catch (Exception e)
             {
