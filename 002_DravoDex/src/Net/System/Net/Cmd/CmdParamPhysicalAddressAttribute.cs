@@ -25,9 +25,9 @@ namespace DravoDex.Net.System.Net.Cmd
         /// <param name="value">値</param>
         public override byte[] ToBinary(PropertyInfo propertyInfo, object value)
         {
-            // A null value is sent as PhysicalAddress.None, which has zero bytes, so the field is
-            // shorter than Size.
-            var physicalAddress = (value as PhysicalAddress) ?? PhysicalAddress.None;
+            // A null value is sent as an all-zero address of Size bytes, so the field keeps its
+            // fixed length.
+            var physicalAddress = (value as PhysicalAddress) ?? new PhysicalAddress(new byte[Size]);
             // The byte count comes from the address itself and is not checked against the 6-byte
             // Size.
             return physicalAddress.GetAddressBytes();
