@@ -145,7 +145,8 @@ namespace DravoDex.Net.System.Net
             using (var sftpConnection = new SftpConnection())
             {
                 sftpConnection.ConnectionInfoSetAndSftpClientCreate(connectionInfoFunc());
-                // Called without Connect, so this relies on the client being usable in this state.
+                // The client is opened before the download.
+                sftpConnection.Connect();
                 sftpConnection.SftpClient.DownloadFile(remoteFilePath, localFilePath);
             }
         }
