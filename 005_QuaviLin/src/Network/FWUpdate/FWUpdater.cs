@@ -607,11 +607,9 @@ namespace QuaviLin.Network.FWUpdate
 				return updateTaskStatuses.ToList();
 			}
 			
-			// Only the IPv4 case without a local address binds the port in the constructor; every
-			// other case binds explicitly below to the chosen local address.
-			using (var udpClient = _localIp == null && _addressFamily == AddressFamily.InterNetwork
-				? new UdpClient(UDPMulticastPort, _addressFamily)
-				: new UdpClient(_addressFamily))
+			// The port is bound below, after address reuse is set, to the chosen local address or,
+			// for IPv4 without one, to every address.
+			using (var udpClient = new UdpClient(_addressFamily))
 			{
 				// The sender does not receive its own multicast packets.
 				udpClient.MulticastLoopback = false;
@@ -622,10 +620,7 @@ namespace QuaviLin.Network.FWUpdate
 					udpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                     if (MulticastAddress.AddressFamily == AddressFamily.InterNetwork)
                     {
-                        if (_localIp != null)
-                        {
-                            udpClient.Client.Bind(new IPEndPoint(_localIp, UDPMulticastPort));
-                        }
+                        udpClient.Client.Bind(new IPEndPoint(_localIp ?? IPAddress.Any, UDPMulticastPort));
                         udpClient.JoinMulticastGroup(MulticastAddress);
                         udpClient.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, UDP_MULTICAST_TTL);
                     }

@@ -30,10 +30,13 @@ namespace DravoDex.Net.System.Net.Sockets
                 if (nic == null)
                 {
                     // nic 指定が無い時は、自動的な値を使用する
-                    udpClient = new UdpClient(remoteEndPoint.Port, remoteEndPoint.AddressFamily);
+                    udpClient = new UdpClient(remoteEndPoint.AddressFamily);
                     // Address reuse lets several processes on this host listen on the same
                     // multicast port.
                     udpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                    udpClient.Client.Bind(new IPEndPoint(
+                        remoteEndPoint.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any,
+                        remoteEndPoint.Port));
                     // Loopback is off, so this socket does not receive its own multicast sends.
                     udpClient.MulticastLoopback = false;
                     udpClient.JoinMulticastGroup(remoteEndPoint.Address);
@@ -103,8 +106,9 @@ namespace DravoDex.Net.System.Net.Sockets
                 if (nic == null)
                 {
                     // NIC が指定されていないときは、自動的な値を使用
-                    udpClient = new UdpClient(remoteEndPoint.Port, remoteEndPoint.AddressFamily);
+                    udpClient = new UdpClient(remoteEndPoint.AddressFamily);
                     udpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                    udpClient.Client.Bind(new IPEndPoint(IPAddress.Any, remoteEndPoint.Port));
                     // Sending to a broadcast address fails unless broadcast is enabled on the
                     // socket.
                     udpClient.EnableBroadcast = true;
