@@ -21,8 +21,8 @@ namespace DravoDex.Net.System.Security
             X509Chain chain,
             SslPolicyErrors sslPolicyErrors)
         {
-            // true を返すことで常に有効と判定する
-            return true;
+            // ポリシーエラーがない場合のみ有効と判定する
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
     }
 }
