@@ -24,6 +24,10 @@ namespace DravoDex.Net.Web.Cgi.JsonConverters
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
             var m = _regex.Match(reader.Value.ToString());
             return Color.FromRgb(byte.Parse(m.Groups["r"].ToString()), byte.Parse(m.Groups["g"].ToString()), byte.Parse(m.Groups["b"].ToString()));
         }
