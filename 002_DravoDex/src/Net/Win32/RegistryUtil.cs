@@ -121,7 +121,7 @@ namespace DravoDex.Net.Win32
                     return;
                 }
 
-                if (rk.GetValueKind(valueName) == RegistryValueKind.None)
+                if (rk.GetValue(valueName) == null)
                 {
                     // 値が存在しなければ削除不要とする
                     return;
