@@ -68,6 +68,8 @@ namespace NetFwTypeLib
             set;
         }
 
+        void _VtblGap1_2();
+
         /// <summary>
         /// DispId 6 is right even though 5 is skipped.
         /// </summary>
