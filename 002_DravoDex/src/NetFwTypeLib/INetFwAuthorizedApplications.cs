@@ -13,6 +13,8 @@ namespace NetFwTypeLib
     [TypeIdentifier]
     public interface INetFwAuthorizedApplications : IEnumerable
     {
+        void _VtblGap1_1();
+
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Add([In] [MarshalAs(UnmanagedType.Interface)] INetFwAuthorizedApplication app);

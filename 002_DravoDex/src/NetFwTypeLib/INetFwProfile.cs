@@ -12,6 +12,8 @@ namespace NetFwTypeLib
     [TypeIdentifier]
     public interface INetFwProfile
     {
+        void _VtblGap1_1();
+
         [DispId(2)]
         bool FirewallEnabled
         {
@@ -23,6 +25,8 @@ namespace NetFwTypeLib
             [param: In]
             set;
         }
+
+        void _VtblGap2_10();
 
         /// <summary>
         /// DispId 10 must match the type library.
