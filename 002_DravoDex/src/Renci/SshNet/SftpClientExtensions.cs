@@ -63,12 +63,12 @@ namespace Renci.SshNet
         }
 
         /// <summary>
-        /// Listing the given path must yield exactly one entry, which is then used as the root. Any
-        /// other count throws DirectoryNotFoundException.
+        /// Listing the given path must yield exactly one "." entry, which is then used as the root.
+        /// Any other count throws DirectoryNotFoundException.
         /// </summary>
         public static void DownloadAll(this SftpClient sftp, string remoteDirPath, string localDirPath, bool recursive)
         {
-            var remoteDirInfos = sftp.ListDirectory(remoteDirPath).ToArray();
+            var remoteDirInfos = sftp.ListDirectory(remoteDirPath).Where(x => x.Name == ".").ToArray();
             if (remoteDirInfos.Length != 1)
             {
                 throw new DirectoryNotFoundException(remoteDirPath);
@@ -92,7 +92,7 @@ namespace Renci.SshNet
             var fileList = remoteTreeInfos.Where(x => x.IsSimpleFile());
             foreach (var file in fileList)
             {
-                var localFile = Path.Combine(localDirPath, file.Name);
+                var localFile = Path.Combine(localDirPath, Path.GetFileName(file.Name));
                 // Remote paths always use "/"; Path.Combine would insert "\" on Windows.
                 var remoteFile = string.Join("/", remoteDirName, file.Name);
                 sftp.DownloadFile(remoteFile, localFile);
