@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using System.Runtime.InteropServices;
 
 namespace DravoDex.WinForms.Controls
 {
@@ -11,6 +12,8 @@ namespace DravoDex.WinForms.Controls
     /// </summary>
     public static class ButtonUtil
     {
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         public static void Draw(Graphics graph, int width, int height, bool focused, PushButtonState buttonState, string caption, Font font)
         {
             ButtonRenderer.DrawButton(graph, new Rectangle(0, 0, width, height), focused, buttonState);
@@ -46,7 +49,15 @@ namespace DravoDex.WinForms.Controls
 
                 // Copies out through an HBITMAP, so the returned image survives the disposal of
                 // the using block.
-                return Image.FromHbitmap(image.GetHbitmap());
+                var hBitmap = image.GetHbitmap();
+                try
+                {
+                    return Image.FromHbitmap(hBitmap);
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
             }
         }
     }
