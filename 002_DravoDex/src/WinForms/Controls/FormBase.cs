@@ -62,9 +62,9 @@ namespace DravoDex.WinForms.Controls
             }
 
             var wndRect = this.RectangleToScreen(this.GetWindowRectangle());
-            // The LParam holds the cursor position in screen coordinates; using ToInt32 keeps only
+            // The LParam holds the cursor position in screen coordinates; truncating ToInt64 keeps only
             // the low 32 bits, which is where both packed 16-bit coordinates are.
-            var location = new Point(m.LParam.ToInt32());
+            var location = new Point(unchecked((int)m.LParam.ToInt64()));
             // Each band is 10 px wide. Corners take priority only because the edge bands exclude
             // the 10 px at their ends.
             var sizelbls = new Dictionary<uint, Rectangle>
