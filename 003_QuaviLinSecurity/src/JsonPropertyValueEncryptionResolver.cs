@@ -13,7 +13,7 @@ namespace QuaviLin.Security
             MemberSerialization memberSerialization)
         {
             IList<JsonProperty> properties = base.CreateProperties(type, memberSerialization);
-            IEnumerable<JsonProperty> propertiesToEncrypt = properties.Where(p => p.Writable);
+            IEnumerable<JsonProperty> propertiesToEncrypt = properties.Where(p => p.Readable || p.Writable);
 
             foreach (JsonProperty propertyToEncrypt in propertiesToEncrypt)
             {
