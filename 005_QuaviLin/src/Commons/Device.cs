@@ -499,10 +499,10 @@ namespace QuaviLin.Commons {
 			}
 
 			// Except removes every value found in existsTermNos, and any duplicates in the
-			// defaults, before the search for termNo.
+			// defaults, before the first remaining default is taken.
 			var deviceTermNoDefault = deviceTermNoDefaults
 										.Except(existsTermNos)
-										.FirstOrDefault(x => x == termNo);
+										.FirstOrDefault();
 			if(deviceTermNoDefault != null) {
 				return deviceTermNoDefault;
 			}
