@@ -328,9 +328,9 @@ namespace QuaviLin.Controls
   {
    try{
     BeginUpdate();
-    // Range stops one short of RightCol, so the right-most selected column is not recorded.
+    // Range covers LeftCol through RightCol, so every selected column is recorded.
     // Columns that are zero-width now are captured before base.OnMouseUp, which may widen them.
-    var targetCols = Enumerable.Range(Selection.LeftCol, Selection.RightCol - Selection.LeftCol).Where(x => !_IsAutoSizeColTarget(x)).ToArray();
+    var targetCols = Enumerable.Range(Selection.LeftCol, Selection.RightCol - Selection.LeftCol + 1).Where(x => !_IsAutoSizeColTarget(x)).ToArray();
 
     base.OnMouseUp(e); //base.OnMouseUpでOnDoubleCLickがコールされる
 
