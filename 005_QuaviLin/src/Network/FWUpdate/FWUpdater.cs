@@ -161,6 +161,7 @@ namespace QuaviLin.Network.FWUpdate
 		public int MCastLostToleranceRatePercent { get; set; } = 30;
 
 		private const int MULTICAST_FW_SEND_RETRY_COUNT = 3;
+		private readonly HashSet<UpdateTaskStatus> _resendExcessCanceledTerms = new HashSet<UpdateTaskStatus>();
         private const int UDP_MULTICAST_TTL = 64;
 		private readonly AddressFamily _addressFamily;
 		private readonly System.Net.IPAddress _localIp;
@@ -252,10 +253,10 @@ namespace QuaviLin.Network.FWUpdate
 				if (result.ConfirmResult == MCastFWSendConfirmResult.DataPartialLoss)
 				{
 					// currentSendTimes is the retry index, 0 to RetryCount. Partial loss keeps the
-					// device Executing so its lost blocks are resent, until the index reaches
-					// MULTICAST_FW_SEND_RETRY_COUNT, at which point the device is marked
-					// ResendingTimesExcess and is sent a cancel afterwards.
-					if (currentSendTimes >= MULTICAST_FW_SEND_RETRY_COUNT)
+					// device Executing so its lost blocks are resent, until the index reaches the
+					// smaller of RetryCount and MULTICAST_FW_SEND_RETRY_COUNT, at which point the
+					// device is marked ResendingTimesExcess and is sent a cancel afterwards.
+					if (currentSendTimes >= Math.Min(RetryCount, MULTICAST_FW_SEND_RETRY_COUNT))
 					{
 						return FWUpdateStatus.ResendingTimesExcess;
 					}
@@ -290,12 +291,27 @@ namespace QuaviLin.Network.FWUpdate
 				{
 					if (termInfo.Status == FWUpdateStatus.ResendingTimesExcess)
 					{
+						lock (_resendExcessCanceledTerms)
+						{
+							if (!_resendExcessCanceledTerms.Add(termInfo))
+							{
+								return;
+							}
+						}
 						var client = new TcpCommandClient(
 							termInfo.TermInfo.RemoteHost,
 							TCPCommandPort,
 							termInfo.TermInfo.Id,
 							termInfo.TermInfo.Password);
-						await client.SendMcastFwSendCancelCommandAsync();
+						try
+						{
+							await client.SendMcastFwSendCancelCommandAsync();
+						}
+						catch (Exception exception)
+						{
+							AppCommon.Logger.Error("Cancel command failure.");
+							AppCommon.Logger.Error(exception);
+						}
 					}
 				},
 				Concurrency);
@@ -544,14 +560,20 @@ namespace QuaviLin.Network.FWUpdate
 							{
 								if (response.ConfirmResult == MCastFWSendConfirmResult.NoLoss)
 								{
-									sendSuccessfulTerms.Add(termInfo.TermInfo.TermNo);
+									lock (lostIndexList)
+									{
+										sendSuccessfulTerms.Add(termInfo.TermInfo.TermNo);
+									}
 									return;
 								}
 								if (response.ConfirmResult == MCastFWSendConfirmResult.DataPartialLoss)
 								{
-									foreach (var sendNo in response.LossSendNumber)
+									lock (lostIndexList)
 									{
-										lostIndexList.Add(sendNo);
+										foreach (var sendNo in response.LossSendNumber)
+										{
+											lostIndexList.Add(sendNo);
+										}
 									}
 								}
 							}
@@ -670,15 +692,15 @@ namespace QuaviLin.Network.FWUpdate
 					if (sendTimes == 1)
 					{
 						sendStartNo = 1;
-						sendEndNo = fwBinalyBlocks.Length;
+						sendEndNo = fwBinalyBlocks.Length + 1;
 					}
 					else
 					{
 						sendStartNo = sendCount * sendConfirmationInterval + 1;
 						sendEndNo = sendStartNo + sendConfirmationInterval;
-						if (sendEndNo > fwBinalyBlocks.Length)
+						if (sendEndNo > fwBinalyBlocks.Length + 1)
 						{
-							sendEndNo = fwBinalyBlocks.Length;
+							sendEndNo = fwBinalyBlocks.Length + 1;
 						}
 					}
 					// Block numbers are 1-based and the range excludes sendEndNo. For example,
