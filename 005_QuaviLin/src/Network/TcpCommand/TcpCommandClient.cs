@@ -847,7 +847,7 @@ namespace QuaviLin.Network.TcpCommand
                 }
                 var r = new MCastFWSendCancelCommandResponse()
                 {
-                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToInt(resp, 2)
+                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToShort(resp, 2)
                 };
                 return r;
             }
@@ -924,7 +924,7 @@ namespace QuaviLin.Network.TcpCommand
 
                 var r = new FWUnzipCommandResponse()
                 {
-                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToInt(resp, 2)
+                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToShort(resp, 2)
                 };
                 return r;
             }
@@ -1053,7 +1053,7 @@ namespace QuaviLin.Network.TcpCommand
                 }
                 var r = new FWUpdateCommandResponse()
                 {
-                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToInt(resp, 2)
+                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToShort(resp, 2)
                 };
                 return r;
             }
@@ -1118,7 +1118,7 @@ namespace QuaviLin.Network.TcpCommand
                 }
                 var r = new FWUpdateConfirmCommandResponse()
                 {
-                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToInt(resp, 2)
+                    ExecutionResult = (CommonExecutionResult)ByteUtil.BytesToShort(resp, 2)
                 };
                 if(r.ExecutionResult == 0)
                 {
