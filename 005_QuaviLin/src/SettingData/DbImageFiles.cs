@@ -272,7 +272,7 @@ SELECT
                 // Files are inserted in ascending order of their number.
                 foreach (var file in fileList.OrderBy(x => x.No))
                 {
-                    using (var fs = new FileStream(file.FilePath, FileMode.Open))
+                    using (var fs = new FileStream(file.FilePath, FileMode.Open, FileAccess.Read))
                     {
                         var imageData = new byte[fs.Length];
 
