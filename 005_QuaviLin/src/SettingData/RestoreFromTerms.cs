@@ -372,6 +372,10 @@ namespace QuaviLin.SettingData
                         var roomGroup1 = roomGroups1.First(x => x.Key.TouNo == roomGroup.Key.TouNo && x.Key.RoomNo == roomGroup.Key.RoomNo);
                         room.PHONE_USE_KBN = (int)roomGroup1.First().HasPhone;
                     }
+                    else
+                    {
+                        room.PHONE_USE_KBN = (int)EPhoneUseKbn.NotUse;
+                    }
 
                     room.InsertExecute(rc);
                     AppCommon.Logger.Debug($"{id}: {nameof(M_ROOM)}");
