@@ -52,6 +52,7 @@ namespace QuaviLin.SupervisionTool.Files
             AppCommon.Logger?.Debug($"Load: File[{targetFilePath}]");
 
             var lines = File.ReadAllLines(targetFilePath, Encoding.UTF8);
+            var originalBytes = File.ReadAllBytes(targetFilePath);
             // The first line is a header and is replaced by the fixed header written below, so
             // only data lines are carried over.
             var convertedAddressListList = lines.Skip(1);
@@ -84,10 +85,10 @@ namespace QuaviLin.SupervisionTool.Files
             }
             catch (Exception error)
             {
-                // On failure the partly written file is deleted and no _ENC file is created.
+                // On failure the original content is written back and no _ENC file is created.
                 AppCommon.Logger.Error(error, error.Message);
 
-                File.Delete(targetFilePath);
+                File.WriteAllBytes(targetFilePath, originalBytes);
                 return;
             }
 
