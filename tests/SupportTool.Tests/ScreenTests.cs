@@ -539,6 +539,28 @@ namespace SupportTool.Tests
                 parent.Close();
             }
         }
+
+        [Fact]
+        public void PerDateOutsideLineTransferWrittenToTheFirstDestination()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("PerDate"))
+            {
+                // The guard station 9000 transfers outside-line calls of 2026/01/15, range 1, to room 101; the entry has no times.
+                Stations(parent, boxes, true);
+                using (var conn = Db("PerDate"))
+                {
+                    new T_INDIVIDUAL_TRANSFER { TERM_ID = M_TERM.SelectFetchByTermNo(conn, "9000").Single().TERM_ID, DATE_TEXT = "2026/01/15", RANGE_KBN = 1, TRANSFER_KBN = 1, ROOM_ID = SystemDataList.RoomList.Single(x => x.ROOM_NO_CD == "101").ROOM_ID }.Insert(conn);
+                    var data = new TerminalDataList();
+                    data.TransferIndividualSched["2026/01/15"] = new Dictionary<int, string> { { 1, string.Join(SSConst.KeyValueSplit, new string[13]) } };
+                    Assert.True(SchedTransferFile.WriteFile(conn, "9000", data));
+                }
+                // Date, range, start and end come first; the target goes to the first destination, the times stay empty.
+                var line = System.IO.File.ReadAllLines(SSCommon.g_LoadSystemDirectry.Replace('\\', '/') + "/Setting/9000/SCHED_TRANSFER.txt").Single(x => x.StartsWith("TS_INDIVIDUAL_SCHED_TRANSFER="));
+                Assert.Equal(new[] { "2026/01/15", "1", "", "", "101" }, QuaviLin.Commons.SettingFile.ValueDecode(QuaviLin.Commons.SettingFile.LineDecode(line)[1]).Take(5));
+                parent.Close();
+            }
+        }
     
         // A click on a button cell of the first row (the screen's handler of the grid event).
         static void Click(Form screen, string handler, string col) =>
