@@ -493,6 +493,24 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void ScheduleUploadLeavesUnassociatedStationUnchecked()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("SchedUp"))
+            {
+                // The door station 0010 is not associated yet: opened for it, the schedule upload shows its row grayed and unchecked.
+                Stations(parent, boxes);
+                Assert.Equal("", SSCommon.TBDataListRead(MainDataList.TerminalBaseList["0010"], "BI_ASSOCIATION_KEY"));
+                using (var dialog = new SupportTool.Dialogs.ScheduleFileUpload(new List<string> { "0010" }))
+                {
+                    var grid = (C1.Win.C1FlexGrid.C1FlexGrid)dialog.Controls.Find("gdUpload", true).Single();
+                    Assert.NotEqual(C1.Win.C1FlexGrid.CheckEnum.Checked, grid.GetCellCheck(Row(grid, "BI_NODE_NO", "0010"), grid.Cols["CONS_SELECT"].Index));
+                }
+                parent.Close();
+            }
+        }
+
+        [Fact]
         public void AudioCodecSavedAndReadBack()
         {
             using (var boxes = new Boxes())
