@@ -607,6 +607,27 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void PagingTargetTickedByClickWithoutExtendedSystem()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("PagingClick"))
+            {
+                // With the tool setting SYSTEM_EXTEND_USE off, a click on the cell of 1010 in the row of the guard station 9000 ticks it.
+                Stations(parent, boxes, true);
+                MainDataList.SupportData.bSystemExtendUse = false;
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "PA_ALL_PAGING_DST").Controls["gdBase"];
+                int row = Row(grid, "BI_NODE_NO", "9000"), col = grid.Cols["PA_ALL_PAGING_DST_1010"].Index;
+                var cell = grid.GetCellRect(row, col);
+                typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, cell.X + 1, cell.Y + 1, 0) });
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+                Assert.Equal(C1.Win.C1FlexGrid.CheckEnum.Checked, grid.GetCellCheck(row, col));
+                Assert.True(SSCommon.TryParseBoolean(grid[row, "EDIT_ROW"]));
+                Assert.Empty(boxes.Texts);
+                parent.Close();
+            }
+        }
+
+        [Fact]
         public void UnlockKeySavedAndReadBack()
         {
             using (var boxes = new Boxes())
