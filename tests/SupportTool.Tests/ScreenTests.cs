@@ -898,6 +898,26 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void QuickSelectionCopyKeepsNestedGroups()
+        {
+            using (var conn = Open("QuickCopy"))
+            using (var dialog = new SupportTool.Ixg.Dialogs.QuickSelectionCopy())
+            {
+                // Groups three deep; the middle one took a freed id below its parent's, as the screen numbers new rows.
+                foreach (var (id, parentId, name) in new[] { (3L, 0L, "Top"), (1L, 3L, "Middle"), (2L, 1L, "Inner") })
+                {
+                    new T_QUICK_SELECTION { QUICK_SELECTION_ID = id, TERM_ID = 1, PARENT_QUICK_SELECTION_ID = parentId, NODE_NAME = name }.Insert(conn);
+                }
+                dialog.GetType().GetMethod("QuickSelectionDataCopy", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { conn, 1L, new List<M_TERM> { new M_TERM { TERM_ID = 2, TERM_NO_CD = "0020" } } });
+                var copied = conn.SelectFetchToNewInstances<T_QUICK_SELECTION>().Where(x => x.TERM_ID == 2).ToDictionary(x => x.QUICK_SELECTION_ID);
+                var middle = copied[copied.Values.Single(x => x.NODE_NAME == "Inner").PARENT_QUICK_SELECTION_ID];
+                var top = copied[middle.PARENT_QUICK_SELECTION_ID];
+                Assert.Equal(("Middle", "Top", 0L), (middle.NODE_NAME, top.NODE_NAME, top.PARENT_QUICK_SELECTION_ID));
+            }
+        }
+
+        [Fact]
         public void ColumnsWithChoiceListsHaveHeaderStyles()
         {
             using (var boxes = new Boxes())
