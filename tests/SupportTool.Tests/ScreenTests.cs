@@ -579,6 +579,31 @@ namespace SupportTool.Tests
                 parent.Close();
             }
         }
+
+        [Fact]
+        public void CallRestrictionRangesSortedWithTheirRooms()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("Restrict"))
+            {
+                // The door station 0010 restricts room 101 from 10:00 in range 1; range 2, without rooms, starts earlier.
+                Stations(parent, boxes);
+                var grid = Grid(Node(parent, "CALL_RESTRICTION"));
+                int row = Row(grid, "SG_CALL_RESTRICTION_TERM_NO_CD", "0010");
+                foreach (var cell in new[] { ("TOU_NO_CD_1_1", "01"), ("ROOM_NO_CD_1_1", "101"), ("START_H_1", "10"), ("START_M_1", "00"), ("END_H_1", "11"), ("END_M_1", "00"),
+                    ("START_H_2", "09"), ("START_M_2", "00"), ("END_H_2", "09"), ("END_M_2", "30") })
+                    Edit(grid, row, "SG_CALL_RESTRICTION_WEEKLY_SCHED_SUN_" + cell.Item1, cell.Item2);
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                parent.Close();
+            }
+            // Sorted by start time, room 101 stays with the range from 10:00 only.
+            using (var conn = Db("Restrict"))
+            {
+                var ranges = conn.SelectFetchToNewInstances<T_SG_CALL_RESTRICTION>().ToList();
+                Assert.Equal(new[] { "10:00" }, conn.SelectFetchToNewInstances<T_SG_CALL_RESTRICTION_DET>().Select(x => ranges.Single(y => y.RESTRICTION_ID == x.RESTRICTION_ID).START_TIME));
+            }
+        }
     
         // A click on a button cell of the first row (the screen's handler of the grid event).
         static void Click(Form screen, string handler, string col) =>
