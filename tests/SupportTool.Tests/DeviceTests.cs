@@ -172,6 +172,17 @@ namespace SupportTool.Tests
             Assert.Equal(FWUpdater.FWUpdateStatus.UpdateSuccessful, result.Single().Status);
         }
 
+        // A file of one block, multicast to the IXG-2C7 with no adapter named: the station gets the whole file.
+        [Fact]
+        public void FirmwareUpdateByMulticastSucceeds()
+        {
+            var file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, "IXG-2C7_0710.bin");
+            File.WriteAllBytes(file, new byte[1000]);
+            var term = new FWUpdater.MCastUpdateTerm("0001", IxgConsts.EDeviceKbn.Ixg2c7, IPAddress.Parse("127.0.0.11"), "admin", "admin", "", "");
+            var result = new FWUpdater(System.Net.Sockets.AddressFamily.InterNetwork, null).UpdateFWWithMCastAsync(new[] { term }, file, 1024, TcpCommandClient.CpuType.Main, CancellationToken.None).Result;
+            Assert.Equal(FWUpdater.FWUpdateStatus.UpdateSuccessful, result.Single().Status);
+        }
+
         [Fact]
         public void RefusedPasswordIsRetriedWithTheSecondPair()
         {
