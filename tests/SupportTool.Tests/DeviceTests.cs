@@ -125,6 +125,62 @@ namespace SupportTool.Tests
             Assert.Equal("[SIF]\r\nPORT=1\r\n", File.ReadAllText(Path.Combine(dir, "back.ini")));
         }
 
+        // The download screen with one download thread allowed (SIFFILE_DL_THREAD_MAX 1) still downloads the ticked station.
+        [Fact]
+        public void SifDownloadScreenRunsWithOneThreadAllowed()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            File.WriteAllText(Path.Combine(dir, "up.ini"), "[SIF]\r\nPORT=1\r\n");
+            Assert.True(new NetworkCommon().SIFUpLoad("0001", "01", Path.Combine(dir, "up.ini")));
+            using (var conn = TestSystem.Create("SifDl"))
+            {
+                Assert.True(SSCommon.ReplaceXMLFileVerstion(SSCommon.SetSystemLanguage()));
+                SSCommon.DeviceTypeFileLoad();
+                LanguageCommon.ChangeLanguage();
+                new M_TERM { TERM_NO_CD = "0001", TERM_KBN = (int)IxgConsts.EDeviceKbn.Ixg2c7 }.Insert(conn);
+            }
+            MainDataList.TerminalBaseList["0001"] = Term("127.0.0.11", "admin", "admin", "", "");
+            foreach (var kv in new[] { ("BI_DEVICE_TYPE", ((int)IxgConsts.EDeviceKbn.Ixg2c7).ToString()), ("BI_ASSOCIATION_KEY", "1"), ("NE_IP_VERSION", "1") })
+                MainDataList.TerminalBaseList["0001"].TerminalData[kv.Item1] = kv.Item2;
+            int max = MainDataList.SupportData.iSiffileDlThreadMax;
+            var texts = new List<string>();
+            bool late = false;
+            var clock = Stopwatch.StartNew();
+            MainDataList.SupportData.iSiffileDlThreadMax = 1;
+            try
+            {
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                using (var screen = new SupportTool.Displays.ListSIFFileDownload())
+                {
+                    // Message boxes are answered OK; a download still running after a minute counts as hung and is let go with the shipped 10.
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.Visible && x.DialogResult == DialogResult.None).ToList())
+                        {
+                            texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                            box.DialogResult = DialogResult.OK;
+                        }
+                        if (clock.Elapsed > TimeSpan.FromMinutes(1) && !late)
+                        {
+                            late = true;
+                            MainDataList.SupportData.iSiffileDlThreadMax = 10;
+                        }
+                    };
+                    timer.Start();
+                    screen.Show();
+                    Assert.NotEqual(IntPtr.Zero, screen.Handle);
+                    screen.Controls.Find("txtFile", true).Single().Text = dir;
+                    ((RadioButton)screen.Controls.Find("rbSifConf", true).Single()).Checked = true;
+                    ((C1FlexGrid)screen.Controls.Find("gdBase", true).Single()).SetCellCheck(1, 0, CheckEnum.Checked);
+                    ((Button)screen.Controls.Find("btnSIFFileDownload", true).Single()).PerformClick();
+                }
+            }
+            finally { MainDataList.SupportData.iSiffileDlThreadMax = max; }
+            Assert.False(late, "the download hung");
+            Assert.Contains(MessageCommon.MsgCompTermSIFDownload, texts);
+            Assert.Equal("[SIF]\r\nPORT=1\r\n", File.ReadAllText(Path.Combine(dir, "0001", "sif_conf.ini")));
+        }
+
         [Fact]
         public void ImagesOfTheDoorStationUploadAsOneArchive()
         {
