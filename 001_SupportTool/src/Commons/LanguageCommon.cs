@@ -2794,7 +2794,7 @@ namespace SupportTool.Commons
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(filepath, SSCommon.g_FileFormatEncoding))
                 {
                     // XMLの解析
-                    using (XmlReader configmember = XmlReader.Create((System.IO.TextReader)reader))
+                    using (XmlReader configmember = XmlReader.Create(reader))
                     {
                         // Both variables are declared outside the loop, so each CONFIG element
                         // writes over the pair left by the one before. The later reads of Value

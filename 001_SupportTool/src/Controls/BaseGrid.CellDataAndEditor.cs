@@ -600,7 +600,7 @@ namespace SupportTool.Controls
                 // cell never opens it from scratch.
                 if (SSCommon.frmHelp != null)
                 {
-                    HelpDisplay frmHelp = (HelpDisplay)SSCommon.frmHelp;
+                    HelpDisplay frmHelp = SSCommon.frmHelp;
                     frmHelp.m_Parent = this.Parent;
                     frmHelp.SetHelpText(this);
                     frmHelp.Show();

@@ -193,8 +193,8 @@ namespace SupportTool.Controls
 		{
 			try
 			{
-				string strColKey		= base.Cols[(int)e.Col].Name;
-				string strGrpColKey		= base.Cols[(int)e.Col].Name;
+				string strColKey		= base.Cols[e.Col].Name;
+				string strGrpColKey		= base.Cols[e.Col].Name;
 				//---固定番号時の処理を追加
 				if (!MainDataList.HeaderStyles.ContainsKey(strColKey))
 				{
@@ -336,7 +336,7 @@ namespace SupportTool.Controls
 				// is closed.
 				if (SSCommon.frmHelp != null)
 				{
-					HelpDisplay frm		= (HelpDisplay)SSCommon.frmHelp;
+					HelpDisplay frm		= SSCommon.frmHelp;
 					frm.m_Parent		= Parent;
 					frm.SetHelpText(this);
 					frm.Close();
@@ -444,7 +444,7 @@ namespace SupportTool.Controls
 					//ヘルプが表示していたら消す
 					if (SSCommon.frmHelp != null)
 					{
-						((HelpDisplay)SSCommon.frmHelp).Close();
+						SSCommon.frmHelp.Close();
 					}
 					childForm.SelectDevice		= SSCommon.TryParseString(GetData(Row, strKey));
 					DialogResult result			= childForm.ShowDialog();
@@ -481,7 +481,7 @@ namespace SupportTool.Controls
 					// ヘルプが表示していたら消す
 					if (SSCommon.frmHelp != null)
 					{
-						((HelpDisplay)SSCommon.frmHelp).Close();
+						SSCommon.frmHelp.Close();
 					}
 					childForm.SelectDevice		= SSCommon.TryParseString(GetData(Row, strKey));
 					DialogResult result			= childForm.ShowDialog();
@@ -534,7 +534,7 @@ namespace SupportTool.Controls
 					// ヘルプが表示していたら消す
 					if (SSCommon.frmHelp != null)
 					{
-						((HelpDisplay)SSCommon.frmHelp).Close();
+						SSCommon.frmHelp.Close();
 					}
 					dialog.SelectDevices			= conectionDevices;
 					dialog.NumSelectDevices			= aryColKey.Count;
@@ -662,7 +662,7 @@ namespace SupportTool.Controls
                     //  ヘルプ表示時は閉じる
                     if (SSCommon.frmHelp != null)
                     {
-                        ((HelpDisplay)SSCommon.frmHelp).Close();
+                        SSCommon.frmHelp.Close();
                     }
 
                     if (dialog.ShowDialog() == DialogResult.OK)
@@ -716,7 +716,7 @@ namespace SupportTool.Controls
                     //  ヘルプ表示時は閉じる
                     if (SSCommon.frmHelp != null)
                     {
-                        ((HelpDisplay)SSCommon.frmHelp).Close();
+                        SSCommon.frmHelp.Close();
                     }
 
                     if (dialog.ShowDialog() == DialogResult.OK)
@@ -805,7 +805,7 @@ namespace SupportTool.Controls
 					// ヘルプが表示していたら消す
 					if (SSCommon.frmHelp != null)
 					{
-						((HelpDisplay)SSCommon.frmHelp).Close();
+						SSCommon.frmHelp.Close();
 					}
 					dialog.SelectDevices				= aryData;
 					//------------------
@@ -851,7 +851,7 @@ namespace SupportTool.Controls
 					//ヘルプが表示していたら消す
 					if (SSCommon.frmHelp != null)
 					{
-						((HelpDisplay)SSCommon.frmHelp).Close();
+						SSCommon.frmHelp.Close();
 					}
 					childForm.SelectCamera		= SSCommon.TryParseString(GetData(Row, strKey));
 					DialogResult result			= childForm.ShowDialog();

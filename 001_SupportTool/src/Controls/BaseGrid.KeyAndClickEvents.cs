@@ -122,7 +122,7 @@ namespace SupportTool.Controls
                         if (SSCommon.frmHelp == null)
                             SSCommon.frmHelp = new HelpDisplay();
 
-                        HelpDisplay _frm = (HelpDisplay)SSCommon.frmHelp;
+                        HelpDisplay _frm = SSCommon.frmHelp;
                         // The parent is set before SetHelpText so the text can be chosen for the
                         // current screen.
                         _frm.m_Parent = this.Parent;

@@ -448,7 +448,7 @@ namespace SupportTool.Controls
                     //Helpが開かれていたら、閉じる
                     if (SSCommon.frmHelp != null)
                     {
-                        ((HelpDisplay)SSCommon.frmHelp).Close();
+                        SSCommon.frmHelp.Close();
                     }
 
                     // ShowDialog()で処理が一時停止
@@ -996,7 +996,7 @@ namespace SupportTool.Controls
                     //Helpが開かれていたら、閉じる
                     if (SSCommon.frmHelp != null)
                     {
-                        ((HelpDisplay)SSCommon.frmHelp).Close();
+                        SSCommon.frmHelp.Close();
                     }
 
                     // ShowDialog()で処理が一時停止
@@ -1062,7 +1062,7 @@ namespace SupportTool.Controls
                     //Helpが開かれていたら、閉じる
                     if (SSCommon.frmHelp != null)
                     {
-                        ((HelpDisplay)SSCommon.frmHelp).Close();
+                        SSCommon.frmHelp.Close();
                     }
 
                     // ShowDialog()で処理が一時停止

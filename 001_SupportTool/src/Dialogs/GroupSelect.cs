@@ -253,9 +253,9 @@ namespace SupportTool.Dialogs
                 gdGroupList.SetData(ROW_GROUP_TITLE, COL_GROUP_NUMBER, SSConstLanguage.LanguageData.DlgGridGroupNo);
                 gdGroupList.SetData(ROW_GROUP_TITLE, COL_GROUP_NAME, SSConstLanguage.LanguageData.DlgGridGroupName);
                 //幅設定
-                gdGroupList.Cols[COL_GROUP_SELECT].Width = (int)MainDataList.HeaderStyles["CONS_SELECT"].Width;
-                gdGroupList.Cols[COL_GROUP_NUMBER].Width = (int)MainDataList.HeaderStyles["DLG_GROUP_NUMBER"].Width;
-                gdGroupList.Cols[COL_GROUP_NAME].Width = (int)MainDataList.HeaderStyles["DLG_GROUP_NAME"].Width;
+                gdGroupList.Cols[COL_GROUP_SELECT].Width = MainDataList.HeaderStyles["CONS_SELECT"].Width;
+                gdGroupList.Cols[COL_GROUP_NUMBER].Width = MainDataList.HeaderStyles["DLG_GROUP_NUMBER"].Width;
+                gdGroupList.Cols[COL_GROUP_NAME].Width = MainDataList.HeaderStyles["DLG_GROUP_NAME"].Width;
                 //項目名保存
                 gdGroupList.Cols[COL_GROUP_SELECT].Name = "CONS_SELECT";
                 gdGroupList.Cols[COL_GROUP_NUMBER].Name = "DLG_GROUP_NUMBER";

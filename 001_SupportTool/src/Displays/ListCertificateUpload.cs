@@ -299,33 +299,33 @@ namespace SupportTool.Displays
                 //フォント
                 //-------------------------------------------
                 lblTitle.Font = new Font(SSCommon.g_DefaultFont, (float)14.25, FontStyle.Bold);
-                lblSelectCertificate.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                lblUploadCertificate.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                lblSelect.Font = new Font(SSCommon.g_DefaultFont, (float)9);
+                lblSelectCertificate.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                lblUploadCertificate.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                lblSelect.Font = new Font(SSCommon.g_DefaultFont, 9F);
                 lblTerList.Font = new Font(SSCommon.g_DefaultFont, (float)11.25, FontStyle.Bold);
 
-                gdBase.Styles[0].Font = new Font(SSCommon.g_DefaultFont, (float)9);
+                gdBase.Styles[0].Font = new Font(SSCommon.g_DefaultFont, 9F);
 
-                lblSelectKind.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                cmbDeviceType.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                btnAllSelect.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                btnAllRelease.Font = new Font(SSCommon.g_DefaultFont, (float)9);
+                lblSelectKind.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                cmbDeviceType.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                btnAllSelect.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                btnAllRelease.Font = new Font(SSCommon.g_DefaultFont, 9F);
 
-                btnCertificateUpload.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                btnCertificateDelete.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                rbHTTPSCertificate.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                rbIEEE802Certificate.Font = new Font(SSCommon.g_DefaultFont, (float)9);
+                btnCertificateUpload.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                btnCertificateDelete.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                rbHTTPSCertificate.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                rbIEEE802Certificate.Font = new Font(SSCommon.g_DefaultFont, 9F);
 
-                lblCaFile.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                lblClientFile.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                lblClientPrivateKeyFile.Font = new Font(SSCommon.g_DefaultFont, (float)9);
+                lblCaFile.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                lblClientFile.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                lblClientPrivateKeyFile.Font = new Font(SSCommon.g_DefaultFont, 9F);
 
-                txtCaFile.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                txtClientFile.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                txtClientPrivateKeyFile.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                btnCaRefer.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                btnClientRefer.Font = new Font(SSCommon.g_DefaultFont, (float)9);
-                btnClientPrivateKeyRefer.Font = new Font(SSCommon.g_DefaultFont, (float)9);
+                txtCaFile.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                txtClientFile.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                txtClientPrivateKeyFile.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                btnCaRefer.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                btnClientRefer.Font = new Font(SSCommon.g_DefaultFont, 9F);
+                btnClientPrivateKeyRefer.Font = new Font(SSCommon.g_DefaultFont, 9F);
                 //-------------------------------------------
                 // ラベルテキスト類
                 //-------------------------------------------

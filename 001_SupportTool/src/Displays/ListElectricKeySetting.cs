@@ -555,7 +555,7 @@ namespace SupportTool.Displays
                     strTermHeader += _termTouRoomDic[x.TERM_NO_CD].ROOM_NO_CD + " / "; //部屋No
                     strTermHeader += termNo + " / "; //端末No
                     strTermHeader += x.TERM_NM + " / ";  //端末名
-                    strTermHeader += (MainDataList.DeviceTypes[((int)x.TERM_KBN).ToString()].TypeName);   //端末種別
+                    strTermHeader += (MainDataList.DeviceTypes[x.TERM_KBN.ToString()].TypeName);   //端末種別
 
                     //解除音設定部分
                     this.gdBase.MakeListHeaderCode4("FU_IP_UNLOCK_SET_TERM", strTermHeader);

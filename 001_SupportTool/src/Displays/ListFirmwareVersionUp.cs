@@ -274,29 +274,29 @@ namespace SupportTool.Displays
                 gdBase.ScrollBars = ScrollBars.Both;
 
                 // 見出し
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_SELECT, MainDataList.HeaderCaptions["CONS_SELECT"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_SELECT, MainDataList.HeaderCaptions["CONS_SELECT"].Code5);
 
                 // チェックボックスで見出しを作る
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_SELECT].DataType = typeof(System.Boolean);
+                gdBase.Cols[ListFirmwareVersionUp.COL_SELECT].DataType = typeof(System.Boolean);
 
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_NUMBER, MainDataList.HeaderCaptions["BI_NODE_NO"].Code5);
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_NAME, MainDataList.HeaderCaptions["BI_DEVICE_NAME"].Code5);
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_LOCATION, MainDataList.HeaderCaptions["BI_LOCATION"].Code5);
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_TOU, MainDataList.HeaderCaptions["XX_TOU_NO"].Code5);
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_ROOM, MainDataList.HeaderCaptions["XX_ROOM_NO"].Code5);
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_TERM, MainDataList.HeaderCaptions["XX_TERM_NM"].Code5);
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_KIND, MainDataList.HeaderCaptions["BI_DEVICE_TYPE"].Code5);
-                gdBase.SetData(0, (int)ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.DlgGridStatus);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_NUMBER, MainDataList.HeaderCaptions["BI_NODE_NO"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_NAME, MainDataList.HeaderCaptions["BI_DEVICE_NAME"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_LOCATION, MainDataList.HeaderCaptions["BI_LOCATION"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_TOU, MainDataList.HeaderCaptions["XX_TOU_NO"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_ROOM, MainDataList.HeaderCaptions["XX_ROOM_NO"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_TERM, MainDataList.HeaderCaptions["XX_TERM_NM"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_KIND, MainDataList.HeaderCaptions["BI_DEVICE_TYPE"].Code5);
+                gdBase.SetData(0, ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.DlgGridStatus);
 
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_SELECT].Name = "CONS_SELECT";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_NUMBER].Name = "BI_NODE_NO";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_NAME].Name = "BI_DEVICE_NAME";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_LOCATION].Name = "BI_LOCATION";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_TOU].Name = "XX_TOU_NO";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_ROOM].Name = "XX_ROOM_NO";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_TERM].Name = "XX_TERM_NM";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_KIND].Name = "BI_DEVICE_TYPE";
-                gdBase.Cols[(int)ListFirmwareVersionUp.COL_STATUS].Name = "FWMOD_STATUS";
+                gdBase.Cols[ListFirmwareVersionUp.COL_SELECT].Name = "CONS_SELECT";
+                gdBase.Cols[ListFirmwareVersionUp.COL_NUMBER].Name = "BI_NODE_NO";
+                gdBase.Cols[ListFirmwareVersionUp.COL_NAME].Name = "BI_DEVICE_NAME";
+                gdBase.Cols[ListFirmwareVersionUp.COL_LOCATION].Name = "BI_LOCATION";
+                gdBase.Cols[ListFirmwareVersionUp.COL_TOU].Name = "XX_TOU_NO";
+                gdBase.Cols[ListFirmwareVersionUp.COL_ROOM].Name = "XX_ROOM_NO";
+                gdBase.Cols[ListFirmwareVersionUp.COL_TERM].Name = "XX_TERM_NM";
+                gdBase.Cols[ListFirmwareVersionUp.COL_KIND].Name = "BI_DEVICE_TYPE";
+                gdBase.Cols[ListFirmwareVersionUp.COL_STATUS].Name = "FWMOD_STATUS";
 
                 gdBase.Cols["CONS_SELECT"].Width = MainDataList.HeaderStyles["CONS_SELECT"].Width;
                 // A width of 0 hides these columns while keeping their data. The node number
@@ -1315,13 +1315,13 @@ namespace SupportTool.Displays
                 switch (termInfo.Status)
                 {
                     case FWUpdater.FWUpdateStatus.Executing:
-                        gdBase.SetData(taskIndex, (int)ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridExec);
+                        gdBase.SetData(taskIndex, ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridExec);
                         break;
                     case FWUpdater.FWUpdateStatus.UpdateSuccessful:
-                        gdBase.SetData(taskIndex, (int)ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridFin);
+                        gdBase.SetData(taskIndex, ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridFin);
                         break;
                     default:
-                        gdBase.SetData(taskIndex, (int)ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridFailure);
+                        gdBase.SetData(taskIndex, ListFirmwareVersionUp.COL_STATUS, SSConstLanguage.LanguageData.StGridFailure);
                         break;
                 }
                 // The completed counter advances on any success, and also on any finished
@@ -1819,7 +1819,7 @@ namespace SupportTool.Displays
                         }
 
                         //別のｽﾚｯﾄﾞでﾌｧｰﾑｳｪｱのﾊﾞｰｼﾞｮﾝｱｯﾌﾟ処理を起動
-                        ThreadPool.QueueUserWorkItem(new WaitCallback(FirmwareExecCallback), (object)fwInfo);
+                        ThreadPool.QueueUserWorkItem(new WaitCallback(FirmwareExecCallback), fwInfo);
 
                     }
                 }

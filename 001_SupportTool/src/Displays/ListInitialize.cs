@@ -919,7 +919,7 @@ namespace SupportTool.Displays
 				// Models older than newix always get a full init, whichever button was pressed.
 				if (Device.IsReleaseNewixOrAfter(machineName) == false)
 				{
-					erase = (short)-1;
+					erase = -1;
 				}
 
 				//情報変更:書込中

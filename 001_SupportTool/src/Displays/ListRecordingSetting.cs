@@ -110,7 +110,7 @@ namespace SupportTool.Displays
                 this.InitializeContextMenu();
 
                 //フォントを変更
-                gdBase.Styles[0].Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)9);
+                gdBase.Styles[0].Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
 
 
                 //グリッドのスクロール制御を行う

@@ -260,19 +260,19 @@ namespace SupportTool.Displays
             {
                 //フォント設定
                 this.lblTitle.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(14.25), System.Drawing.FontStyle.Bold);
-                this.lblSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
+                this.lblSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
                 this.lblTerList.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(11.25), System.Drawing.FontStyle.Bold);
-                this.gdBase.Styles[0].Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.lblSelectKind.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.cmbDeviceType.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.btnAllSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.btnAllRelease.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.btnSIFFileUpload.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.rbSif.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.rbSifConf.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.lblFileSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.txtFile.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
-                this.btnSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, (float)(9));
+                this.gdBase.Styles[0].Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.lblSelectKind.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.cmbDeviceType.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.btnAllSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.btnAllRelease.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.btnSIFFileUpload.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.rbSif.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.rbSifConf.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.lblFileSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.txtFile.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
+                this.btnSelect.Font = new System.Drawing.Font(SSCommon.g_DefaultFont, 9F);
                 //文言表記
                 this.lblTitle.Text = SSConstLanguage.LanguageData.UpLoadLblDisplayTitleSif; // SIF設定ﾌｧｲﾙのｱｯﾌﾟﾛｰﾄﾞ
                 this.lblSelect.Text = SSConstLanguage.LanguageData.UpLoadLblText_SIF;

@@ -602,7 +602,7 @@ namespace SupportTool.Displays
 						//受信結果取得
 						if (SupportTool.ConfigFiles.MainDataList.TerminalSearchRecieve.ContainsKey(intLoopCount))
 						{
-							string[] aryResData = (string[])SupportTool.ConfigFiles.MainDataList.TerminalSearchRecieve[intLoopCount];
+							string[] aryResData = SupportTool.ConfigFiles.MainDataList.TerminalSearchRecieve[intLoopCount];
 							m_strReqMsgType = aryResData[0];
 							m_strReqMacAdd = aryResData[1].ToUpper();
 
@@ -657,7 +657,7 @@ namespace SupportTool.Displays
 						//受信結果取得
 						if (SupportTool.ConfigFiles.MainDataList.TerminalSearchRecieve.ContainsKey(intLoopCount))
 						{
-							string[] aryResData = (string[])SupportTool.ConfigFiles.MainDataList.TerminalSearchRecieve[intLoopCount];
+							string[] aryResData = SupportTool.ConfigFiles.MainDataList.TerminalSearchRecieve[intLoopCount];
 							m_strReqMsgType = aryResData[0];
 							m_strReqMacAdd = aryResData[1].ToUpper();
 							SupportTool.Commons.SSCommon.WriteLog("System::ListSettingAssociation::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::" + "TargetMac=[" + m_strTargetMac + "] Result Mac::[" + m_strReqMacAdd + "] ReqMsgType=[" + m_strReqMsgType + "]");

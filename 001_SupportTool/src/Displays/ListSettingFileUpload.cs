@@ -120,19 +120,19 @@ namespace SupportTool.Displays {
 		//************************************************************
 		//	Grid定数設定
 		//************************************************************
-		private const int ROWS_COUNT = (int)1;
-		private const int COLS_COUNT = (int)9;
-		private const int ROWS_FIEXD = (int)1;
-		private const int COLS_FIEXD = (int)0;
-		private const int COL_SELECT = (int)0;
-		private const int COL_NUMBER = (int)1;
-		private const int COL_NAME = (int)2;
-		private const int COL_LOCATION = (int)3;
-		private const int COL_TOU = (int)4;
-		private const int COL_ROOM = (int)5;
-		private const int COL_TERM = (int)6;
-		private const int COL_DEVICE_TYPE = (int)7;
-		private const int COL_STATUS = (int)8;
+		private const int ROWS_COUNT = 1;
+		private const int COLS_COUNT = 9;
+		private const int ROWS_FIEXD = 1;
+		private const int COLS_FIEXD = 0;
+		private const int COL_SELECT = 0;
+		private const int COL_NUMBER = 1;
+		private const int COL_NAME = 2;
+		private const int COL_LOCATION = 3;
+		private const int COL_TOU = 4;
+		private const int COL_ROOM = 5;
+		private const int COL_TERM = 6;
+		private const int COL_DEVICE_TYPE = 7;
+		private const int COL_STATUS = 8;
 
 		//************************************************************
 		//	コントロール定義
@@ -574,7 +574,7 @@ namespace SupportTool.Displays {
 				// ThreadDialogEnd.
 				thThread = new Thread( this.FileUploadThread );
 
-				thThread.Start((object)args);
+				thThread.Start(args);
 
 				// ShowDialog keeps the UI message loop running while the thread works. The
 				// workers' Invoke calls to ChangeStatus need that loop; without it they would
@@ -745,7 +745,7 @@ namespace SupportTool.Displays {
 					//ﾍﾙﾌﾟﾌｫｰﾑが立ち上がっている場合は閉じる
 					if (SSCommon.frmHelp != null)
 					{
-						((Form)SSCommon.frmHelp).Close();
+						SSCommon.frmHelp.Close();
 					}
 
 					//ｽｹｼﾞｭｰﾙﾌｧｲﾙｱｯﾌﾟﾛｰﾄﾞ実行

@@ -855,7 +855,7 @@ namespace SupportTool.Displays
             try
             {
                 // 指定項目の、Code1〜Code5を保持したItemを用意
-                ListHeaderData tmpHeader = (ListHeaderData)MainDataList.HeaderCaptions[key];
+                ListHeaderData tmpHeader = MainDataList.HeaderCaptions[key];
 
                 // Header rows 0–2 and 4 take the item's captions, while row 3 carries the slot
                 // number. With fixed-only merging, equal captions in neighboring header cells are
@@ -897,7 +897,7 @@ namespace SupportTool.Displays
             try
             {
                 // 指定項目の、Code1〜Code5を保持したItemを用意
-                ListHeaderData tmpHeader = (ListHeaderData)MainDataList.HeaderCaptions[key];
+                ListHeaderData tmpHeader = MainDataList.HeaderCaptions[key];
 
                 gdBase[0, iCol] = tmpHeader.Code1;
                 gdBase[1, iCol] = tmpHeader.Code2;

@@ -1190,7 +1190,7 @@ namespace SupportTool.Ixg.Controls
                 return;
             }
 
-            HelpDisplay hd = (HelpDisplay)SSCommon.frmHelp;
+            HelpDisplay hd = SSCommon.frmHelp;
             hd.m_Parent = Parent;
             hd.SetHelpText(this);
             hd.Show();
@@ -1335,7 +1335,7 @@ namespace SupportTool.Ixg.Controls
             }
             // Disposing any grid closes the shared help window, including one opened from another
             // grid.
-            HelpDisplay hd = (HelpDisplay)SSCommon.frmHelp;
+            HelpDisplay hd = SSCommon.frmHelp;
             hd.Close();
             SSCommon.frmHelp = null;
         }

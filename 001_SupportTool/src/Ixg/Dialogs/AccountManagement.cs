@@ -174,7 +174,7 @@ namespace SupportTool.Ixg.Dialogs {
                     this.gdBase.GetCellRange(row.Index, (int)_EField.ACCOUNT_DELETE).StyleNew.BackColor = SSConst.m_ColorUnEditable;
                 }
                 else {
-                    this.gdBase.GetCellRange(row.Index, (int)this.gdBase.Cols[(int)_EField.ACCOUNT_DELETE].Index).StyleNew.BackColor = SSConst.m_ColorEditable;
+                    this.gdBase.GetCellRange(row.Index, this.gdBase.Cols[(int)_EField.ACCOUNT_DELETE].Index).StyleNew.BackColor = SSConst.m_ColorEditable;
                 }
             }
         }

@@ -120,7 +120,7 @@ namespace SupportTool.Ixg.Dialogs {
                     AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink
                     ,BackColor = Color.Transparent
                     ,Location = addLocation.DeepClone()
-                    ,Tag = value.Key as object
+                    ,Tag = value.Key
                     ,Text = value.Value
                     ,UseVisualStyleBackColor = false
                 };

@@ -955,7 +955,7 @@ namespace SupportTool.Ixg.Displays
 					//ヘルプが起動中だったら終了させる
 					if (SSCommon.frmHelp != null)
 					{
-						((SupportTool.Dialogs.HelpDisplay)SSCommon.frmHelp).Close();
+						SSCommon.frmHelp.Close();
 					}
 
 					DialogResult dialogResult = frmSchedule.ShowDialog();

@@ -601,7 +601,7 @@ namespace SupportTool.Ixg.Displays
                 if (MainDataList.SchedData.CardUnlockWeekly.ContainsKey(dayOfTheWeek) && MainDataList.SchedData.CardUnlockWeekly[dayOfTheWeek])
                 {
                     cmbKeyNum++;
-                    _cmbJumpKeyName.Add(cmbKeyNum, GetKeyName((int)_EField.SG_UNLOCK_CARD_SCHED_SUN_KBN, Enum.GetName(typeof(_EDayOfTheWeek), (int)dayOfTheWeek)));
+                    _cmbJumpKeyName.Add(cmbKeyNum, GetKeyName((int)_EField.SG_UNLOCK_CARD_SCHED_SUN_KBN, Enum.GetName(typeof(_EDayOfTheWeek), dayOfTheWeek)));
                     jumpList.Add(cmbKeyNum.ToString(), ComboBoxItems.DayOfTheWeek2[k]);
                 }
             }
@@ -913,7 +913,7 @@ namespace SupportTool.Ixg.Displays
             using (var form = new SupportTool.Dialogs.ScheduleSelect(SSConst.MainPanel.ListCardUnlockSchedule))
             {
                 // ヘルプは閉じる
-                if (SSCommon.frmHelp != null) ((SupportTool.Dialogs.HelpDisplay)SSCommon.frmHelp).Close();
+                if (SSCommon.frmHelp != null) SSCommon.frmHelp.Close();
 
                 var iResult = form.ShowDialog();
                 if (DialogResult.OK == iResult)

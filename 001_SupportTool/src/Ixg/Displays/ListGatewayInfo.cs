@@ -283,7 +283,7 @@ namespace SupportTool.Ixg.Displays
           // two rows get the same one.
           foreach (var term in DispItemList.Where(x => x.Term.TERM_ID == 0)) // 内線番号を取得
           {
-            var newNo = Device.TermNoGwaGetFreeNo((int)term.GW_GATEWAY_INFO_GWA_NO, newNoGetList);
+            var newNo = Device.TermNoGwaGetFreeNo(term.GW_GATEWAY_INFO_GWA_NO, newNoGetList);
             term.Term.TERM_NO_CD = newNo;
             newNoGetList.Add(newNo);
           }

@@ -391,7 +391,7 @@ namespace SupportTool.Ixg.Displays
                 using (var connectingDialog = CreateShowDialog(Language.LanguageData.Get("MSG_GET_PHONE_INFO"), MsgTrans))
                 {
                     // フォーム表示（ShowDialog）
-                    var connectingDialogTask = ((Form)connectingDialog).ShowDialogAsync();
+                    var connectingDialogTask = connectingDialog.ShowDialogAsync();
                     // Yields so the progress dialog can appear before the blocking firmware query
                     // runs.
                     await Task.Yield();

@@ -705,7 +705,7 @@ namespace SupportTool.Ixg.Displays
             // other-language name is not required when hidden.
             if (!MainDataList.SupportData.Language.Equals("1")) // 日本語以外では表示しない
             {
-                (gdBase.Cols[5] as Column).Visible = false;
+                gdBase.Cols[5].Visible = false;
             }
 
             // Column 0 draws the tree. The root row is recognized elsewhere by the text it holds

@@ -167,7 +167,7 @@ namespace SupportTool.Ixg.Displays
             // A building with no qualifying room leaves youngestMasterRoomNo at 0, so an app
             // sub-station there matches only a room whose number parses to 0.
             int youngestMasterRoomNo;
-            youngestMasterRoomDic.TryGetValue((long)doorTerm.TOU_ID, out youngestMasterRoomNo);
+            youngestMasterRoomDic.TryGetValue(doorTerm.TOU_ID, out youngestMasterRoomNo);
 
             //登録する部屋を絞り込む。
             foreach (var room in callRoomList)
@@ -185,7 +185,7 @@ namespace SupportTool.Ixg.Displays
                     // than 1 only when aspTermDic contains its ROOM_ID.
                     var aspTerm = callAspTermDic[room.ROOM_ID];
 
-                    if (autoRegistration.CanAutoRegistCallMobileRoom((long)room.TOU_ID,
+                    if (autoRegistration.CanAutoRegistCallMobileRoom(room.TOU_ID,
                         new List<M_TERM>() { aspTerm })) //親機(termTouRoom.Room)から自動登録先の部屋が携帯アプリ設定としてアクセスできるか確認
                     {
                     }

@@ -32,10 +32,10 @@ namespace SupportTool.Ixg.Displays
                 // ROOM_ID 0 marks a room not yet in the database. A disabled row with ID 0 lands
                 // in no array and is dropped.
                 ListItem[] _addRoomArray = (from x in _saveRoomListItemArray
-                                            where x.Room.ROOM_ID == (long)0 && x.IsEnabled
+                                            where x.Room.ROOM_ID == 0 && x.IsEnabled
                                             select x).ToArray();
                 ListItem[] _updateRoomArray = (from x in _saveRoomListItemArray
-                                               where x.Room.ROOM_ID != (long)0 && x.IsEnabled
+                                               where x.Room.ROOM_ID != 0 && x.IsEnabled
                                                select x).ToArray();
                 ListItem[] _saveRoomArray = _addRoomArray.Concat(_updateRoomArray).ToArray();
                 ListItem[] _saveRoomArray_RoomNoChanged = (from x in _saveRoomListItemArray
@@ -44,7 +44,7 @@ namespace SupportTool.Ixg.Displays
                 // A room whose ID differs from its BeforeRoom has its old ID deleted as well as
                 // any disabled existing room.
                 long[] _deleteRoomIDArray = (from x in _saveRoomListItemArray
-                                             where x.Room.ROOM_ID != (long)0 && !x.IsEnabled
+                                             where x.Room.ROOM_ID != 0 && !x.IsEnabled
                                              select x.Room.ROOM_ID).Concat(_saveRoomArray_RoomNoChanged.Select((ListItem x) => x.BeforeRoom.ROOM_ID)).ToArray();
                 // Rooms being updated are put into this list on purpose. Their IDs decide below
                 // whether a saved room is updated in place or inserted.
@@ -59,7 +59,7 @@ namespace SupportTool.Ixg.Displays
                     // drop out entirely lose them.
                     if (!_saveRoomIdList.Contains(item.ROOM_ID))
                     {
-                        item.RelationDelete((DbConnection)(object)outerScope.sqlConn, false);
+                        item.RelationDelete(outerScope.sqlConn, false);
                     }
                 }
                 foreach (M_ROOM room in _saveRoomList)
@@ -68,13 +68,13 @@ namespace SupportTool.Ixg.Displays
                     // 0) are inserted.
                     if (_deleteRoomIdList.Contains(room.ROOM_ID))
                     {
-                        ((INorveviaDbEntityLight)room).Update((DbConnection)(object)outerScope.sqlConn);
+                        room.Update(outerScope.sqlConn);
                         continue;
                     }
-                    ((INorveviaDbEntityLight)room).Insert((DbConnection)(object)outerScope.sqlConn, true);
+                    room.Insert(outerScope.sqlConn, true);
                     // The new serial is stored on the row so that new stations created below can
                     // point at the room's real ID.
-                    _addRoomArray.First((ListItem x) => x.Room == room).UpdateRoomId = ((INorveviaDbEntityLight)room).InsertedSerialNoGet((DbConnection)(object)outerScope.sqlConn);
+                    _addRoomArray.First((ListItem x) => x.Room == room).UpdateRoomId = room.InsertedSerialNoGet(outerScope.sqlConn);
                 }
                 // Stations of updated or deleted rooms are the candidates for deletion. Those
                 // still kept are found by TERM_ID below.
@@ -148,7 +148,7 @@ namespace SupportTool.Ixg.Displays
                     // Kept stations are updated below, so their related rows are left in place.
                     if (!_saveTermIdList2.Contains(term.TERM_ID))
                     {
-                        term.RelationDelete((DbConnection)(object)outerScope.sqlConn, true);
+                        term.RelationDelete(outerScope.sqlConn, true);
                     }
                 }
                 foreach (M_TERM term2 in _saveTermList)
@@ -157,11 +157,11 @@ namespace SupportTool.Ixg.Displays
                     // get an entry in newTermIdList.
                     if (_deleteTermIdList.Contains(term2.TERM_ID))
                     {
-                        ((INorveviaDbEntityLight)term2).Update((DbConnection)(object)outerScope.sqlConn);
+                        term2.Update(outerScope.sqlConn);
                         continue;
                     }
-                    ((INorveviaDbEntityLight)term2).Insert((DbConnection)(object)outerScope.sqlConn, true);
-                    long newTermId = ((INorveviaDbEntityLight)term2).InsertedSerialNoGet((DbConnection)(object)outerScope.sqlConn);
+                    term2.Insert(outerScope.sqlConn, true);
+                    long newTermId = term2.InsertedSerialNoGet(outerScope.sqlConn);
                     // Stations of kind 15 also get an M_SG row and a card unlock schedule keyed by
                     // the new station ID.
                     if (term2.TERM_KBN == 15)
@@ -171,7 +171,7 @@ namespace SupportTool.Ixg.Displays
                             TERM_ID = newTermId
                         };
                         ssg.PIN_26BIT_WIEGAND_CD_CIPHER_TEXT = DPAPIUtil.Encrypt(ssg.PIN_26BIT_WIEGAND_CD);
-                        ((INorveviaDbEntityLight)ssg).Insert((DbConnection)(object)outerScope.sqlConn, true);
+                        ssg.Insert(outerScope.sqlConn, true);
                         SchedUnlockCardFile.AddCardUnlockScheduleData(outerScope.sqlConn, newTermId);
                     }
                     // The map is keyed by station number. Dictionary.Add throws if the same number

@@ -293,10 +293,10 @@ namespace SupportTool.Ixg.Displays
 
         private void _GridSetup(IxgC1FlexGrid grid)
         {
-            // Operation mode 0 uses no fixed rows; any other mode reserves 4.
-            var fixedRows = ((int)(SupportData.OperationMode) == 0) ? 0 : 4;
+            // The constructor mode uses no fixed rows; any other mode reserves 4.
+            var fixedRows = (SupportData.OperationMode == EOperationMode.Constructor) ? 0 : 4;
             grid.RowsColsSetup(System.Enum.GetNames(typeof(_EField)), fixedRows);
-            if ((int)(SupportData.OperationMode) == 0)
+            if (SupportData.OperationMode == EOperationMode.Constructor)
             {
                 grid.ColHeaderRequireStyleSet((int)_EField.BK_ROOM_TOU_NO_CD_CMB, true);
                 grid.ColHeaderRequireStyleSet((int)_EField.BK_ROOM_ROOM_NO_CD, true);
@@ -370,7 +370,7 @@ namespace SupportTool.Ixg.Displays
             gdBase.Cols.Frozen = 4;
 
             // 操作モード毎の編集可能表現
-            if ((int)SupportData.OperationMode == 0)
+            if (SupportData.OperationMode == EOperationMode.Constructor)
             {
                 foreach (var field in new[] {
                     _EField.BK_ROOM_TOU_NO_CD_CMB,

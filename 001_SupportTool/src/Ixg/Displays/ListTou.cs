@@ -118,7 +118,7 @@ namespace SupportTool.Ixg.Displays
             _oldTouList = sqlConn.SelectFetchToNewInstances<M_TOU>();
             // MULTI_TOU_KBN 0 gives one row, "01". Any other value gives 99 rows, "01" to "99",
             // zero-padded to match TOU_NO_CD.
-            var maxTime = (int)ConfigFiles.SystemDataList.Thing.MULTI_TOU_KBN == 0 ? 1 : 99;
+            var maxTime = ConfigFiles.SystemDataList.Thing.MULTI_TOU_KBN == 0 ? 1 : 99;
             DispItemList = Enumerable.Range(1, maxTime).Select(x => x.ToString("D2")).
                 Select(x =>
                 {

@@ -1210,9 +1210,9 @@ namespace SupportTool.Ixg.Displays
 									T_TOU_PAGING temp = new T_TOU_PAGING()
 									{
 										TOU_ID = long.Parse(this.m_TouId),		//塔ID
-										TERM_ID = (long)termRow.Term.TERM_ID,	//対象端末ID
+										TERM_ID = termRow.Term.TERM_ID,	//対象端末ID
 										PAGING_KBN = 1,							//区分
-										PAGING_TERM_ID = (long)termCol.Term.TERM_ID,	//対象端末ID
+										PAGING_TERM_ID = termCol.Term.TERM_ID,	//対象端末ID
 									};
 
 									newList.Add(temp);
@@ -1224,9 +1224,9 @@ namespace SupportTool.Ixg.Displays
 										T_TOU_PAGING CallTemp = new T_TOU_PAGING()
 										{
 											TOU_ID = long.Parse(this.m_TouId),			//塔ID
-											TERM_ID = (long)termRow.Term.TERM_ID,	//対象端末ID
+											TERM_ID = termRow.Term.TERM_ID,	//対象端末ID
 											PAGING_KBN = 2,                         //区分
-											PAGING_TERM_ID = (long)termCol.Term.TERM_ID,	//対象端末ID
+											PAGING_TERM_ID = termCol.Term.TERM_ID,	//対象端末ID
 										};
 
 										newList.Add(CallTemp);
