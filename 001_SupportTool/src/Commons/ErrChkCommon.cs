@@ -1534,9 +1534,9 @@ namespace SupportTool.Commons
                     // number use First, which throws if a grid row refers to a number that is not
                     // in M_TERM.
                     List<M_TERM> listTerm = NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(SqlConn, null, null, null).ToList();
-                    // These are the numbers of terminals with TERM_KBN 19. They are passed to the
+                    // These are the numbers of terminals with TERM_KBN IxgAsp. They are passed to the
                     // duplicate check on terminal numbers.
-                    List<string> listHaveNewFormat = listTerm.Where(x => x.TERM_KBN == 19).Select(x => x.TERM_NO_CD).ToList();
+                    List<string> listHaveNewFormat = listTerm.Where(x => x.TERM_KBN == (int)EDeviceKbn.IxgAsp).Select(x => x.TERM_NO_CD).ToList();
                     string strIdErrMsg = string.Empty;
                     CellRange idErrCell = default;
                     List<string> moveTerminalNoList = null;

@@ -23,7 +23,7 @@ namespace SupportTool.Dialogs
     {
         /// <summary>
         /// Collects the room numbers that appear as call-report transfer destinations and have no
-        /// terminal of kind 19 in that room. Results are appended to the caller's list without
+        /// terminal of kind IxgAsp in that room. Results are appended to the caller's list without
         /// duplicates, so repeated calls add to the same list.
         /// </summary>
         private void CheckMobile(List<M_TERM> dbTermList, IReadOnlyList<M_ROOM> dbRoomList, TerminalDataList TDataList, ref List<string> listUnregistMobileTermNo)
@@ -50,9 +50,9 @@ namespace SupportTool.Dialogs
                                 if (!string.IsNullOrEmpty(strTermNo))
                                 {
                                     // A number that matches no room is ignored here. Only rooms
-                                    // that exist but lack a kind-19 terminal are collected.
+                                    // that exist but lack an IxgAsp terminal are collected.
                                     M_ROOM room = dbRoomList.FirstOrDefault(x => x.ROOM_NO_CD == strTermNo);
-                                    if (room != null && (!dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == 19)))
+                                    if (room != null && (!dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)))
                                     {
                                         if (!listUnregistMobileTermNo.Contains(strTermNo))
                                         {
@@ -65,8 +65,8 @@ namespace SupportTool.Dialogs
                             if (!string.IsNullOrEmpty(strTermNo))
                             {
                                 M_ROOM room = dbRoomList.FirstOrDefault(x => x.ROOM_NO_CD == strTermNo);
-                                if (room != null && (!dbTermList.Any(x=>x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == 19)) 
-                                    && (! dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == 19))
+                                if (room != null && (!dbTermList.Any(x=>x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)) 
+                                    && (! dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp))
                                     && !listUnregistMobileTermNo.Contains(strTermNo))
                                 {
                                     listUnregistMobileTermNo.Add(strTermNo);
@@ -89,7 +89,7 @@ namespace SupportTool.Dialogs
                             if (!string.IsNullOrEmpty(strTermNo))
                             {
                                 M_ROOM room = dbRoomList.FirstOrDefault(x => x.ROOM_NO_CD == strTermNo);
-                                if (room != null && (!dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == 19)))
+                                if (room != null && (!dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)))
                                 {
                                     if (!listUnregistMobileTermNo.Contains(strTermNo))
                                     {
@@ -102,7 +102,7 @@ namespace SupportTool.Dialogs
                         if (!string.IsNullOrEmpty(strTermNo))
                         {
                             M_ROOM room = dbRoomList.FirstOrDefault(x => x.ROOM_NO_CD == strTermNo);
-                            if (room != null && (!dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == 19)))
+                            if (room != null && (!dbTermList.Any(x => x.ROOM_ID == room.ROOM_ID && x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)))
                             {
                                 if (!listUnregistMobileTermNo.Contains(strTermNo))
                                 {

@@ -1271,9 +1271,9 @@ namespace SupportTool.Displays
         /// <returns>可能か否か</returns>
         private bool IsCanSettingMobileRoom(SQLiteConnection sqlConn, M_TERM term, List<M_TERM> termList)
         {
-            // Candidate rooms are rooms that hold a station with TERM_KBN 19, or rooms with
+            // Candidate rooms are rooms that hold a station with TERM_KBN IxgAsp, or rooms with
             // PHONE_USE_KBN 1. The first candidate the registration level allows returns true.
-            var dpTerms = SystemDataList.RoomList.Where(x => (termList.Any(y => y.ROOM_ID == x.ROOM_ID && y.TERM_KBN == 19)) || (x.PHONE_USE_KBN == 1));
+            var dpTerms = SystemDataList.RoomList.Where(x => (termList.Any(y => y.ROOM_ID == x.ROOM_ID && y.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp)) || (x.PHONE_USE_KBN == 1));
 
             var editLevel = new MethodCommon.AutomaticRegistration(sqlConn, term.TERM_NO_CD);
             foreach (var item in dpTerms)
@@ -2640,7 +2640,7 @@ namespace SupportTool.Displays
             var editLevel = new MethodCommon.AutomaticRegistration(sqlConn, term.TERM_NO_CD);
             // Same room rule as IsCanSettingMobileRoom, returning every matching room instead of
             // stopping at the first.
-            return SystemDataList.RoomList.Where(x => (x.PHONE_USE_KBN == 1 && editLevel.CanCallPhoneRoom(x)) || (termList.Any(y => x.ROOM_ID == y.ROOM_ID && y.TERM_KBN == 19) && editLevel.CanCallMobileRoom(x.ROOM_ID)));
+            return SystemDataList.RoomList.Where(x => (x.PHONE_USE_KBN == 1 && editLevel.CanCallPhoneRoom(x)) || (termList.Any(y => x.ROOM_ID == y.ROOM_ID && y.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp) && editLevel.CanCallMobileRoom(x.ROOM_ID)));
         }
 
         /// <summary>

@@ -337,10 +337,10 @@ namespace SupportTool.Displays
                 DispTermList = new List<ListItem>();
                 foreach (var termTouRoom in fetchedRecord)
                 {
-                    // A terminal with TERM_KBN 15 gets two rows, with the main and the sub suffix
+                    // A terminal with TERM_KBN IxgDm7 gets two rows, with the main and the sub suffix
                     // added to its name. ConvertSelectKind and GetRowIndex rely on these suffixes
                     // to tell the two CPUs apart.
-                    if (termTouRoom.Term.TERM_KBN == 15)
+                    if (termTouRoom.Term.TERM_KBN == (int)EDeviceKbn.IxgDm7)
                     {
                         DispTermList.Add(new ListItem(termTouRoom, SSConstLanguage.LanguageData.Get("DTL_CMN_DEVICE_TYPE_NAME_PREFIX_MAIN")));
                         DispTermList.Add(new ListItem(termTouRoom, SSConstLanguage.LanguageData.Get("DTL_CMN_DEVICE_TYPE_NAME_PREFIX_SUB")));

@@ -66,7 +66,7 @@ namespace SupportTool.Displays
 
                             // For this terminal kind, the building is found through the M_LCA
                             // record keyed by the terminal id, and the room cell is not set.
-                            if (newTerm?.TERM_KBN == 17)
+                            if (newTerm?.TERM_KBN == (int)QuaviLin.IxgConsts.EDeviceKbn.IxgwLc)
                             {
                                 var lca = NorveviaDbEntityLight.SelectFetchToNewInstances<QuaviLin.Entities.Setting.M_LCA>(dbConnection, $"{nameof(QuaviLin.Entities.Setting.M_LCA.LCA_ID)} = {newTerm.TERM_ID}").FirstOrDefault();
 

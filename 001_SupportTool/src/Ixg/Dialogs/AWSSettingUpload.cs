@@ -650,8 +650,8 @@ namespace SupportTool.Ixg.Dialogs
 
                 // 端末情報
                 var termDataList = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn).ToList();
-                // Terminals of kind 19 feed ClientAppInfo and the address book below.
-                var term_19_list = termDataList.Where(x => x.TERM_KBN == 19).ToList();
+                // Terminals of kind IxgAsp feed ClientAppInfo and the address book below.
+                var aspTermList = termDataList.Where(x => x.TERM_KBN == (int)EDeviceKbn.IxgAsp).ToList();
 
                 // ロック解除情報
                 var qrCodeUnlockAreaList = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<T_QR_CODE_UNLOCK_AREA>(sqlConn).ToList();
@@ -724,7 +724,7 @@ namespace SupportTool.Ixg.Dialogs
                 }
 
                 var clientAppInfo = new Dictionary<string, ClientAppInfoDetail>();
-                foreach (var termValue in term_19_list)
+                foreach (var termValue in aspTermList)
                 {
                     // gwaValue stays null when the room's GWA_ID matches no gateway, and
                     // ClientGroupID is then sent as null. The terminal's room must exist, or First
@@ -756,7 +756,7 @@ namespace SupportTool.Ixg.Dialogs
                 var addressBook = new Dictionary<string, AddressBookDetail>();
                 var roomCallInfo = new Dictionary<string, Dictionary<long, RoomCallInfoDetail>>();
                 // Each terminal ID is handled once.
-                var addressTerms = term_19_list.Select(x => x.TERM_ID).Distinct();
+                var addressTerms = aspTermList.Select(x => x.TERM_ID).Distinct();
                 var mobileCall = DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<T_MOBILE_CALL>(sqlConn).ToList();
 
                 foreach (var termID in addressTerms)
@@ -905,7 +905,7 @@ namespace SupportTool.Ixg.Dialogs
             propertyData.ApiVersion = ERequestMobileDataVersion.Phase1A;
 
             // モバイル連携対象機器リスト
-            propertyData.MpList = AwsSettingUploadUtil.ConvertToClientInfoList(terms.Where(x => x.TERM_KBN == 6), ixTermList).ToList();
+            propertyData.MpList = AwsSettingUploadUtil.ConvertToClientInfoList(terms.Where(x => x.TERM_KBN == (int)EDeviceKbn.IxwMa), ixTermList).ToList();
             return propertyData;
         }
 

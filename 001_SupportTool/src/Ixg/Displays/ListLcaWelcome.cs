@@ -95,10 +95,10 @@ namespace SupportTool.Ixg.Displays
         /// <param name="sqlConn">SQLiteコネクション(DBからデータを取得するのに使用する)</param>
         private void _DataLoad(SQLiteConnection sqlConn)
         {
-            // Grid rows come from the kind-15 terminals, and _termList from the kind-17 ones; the
+            // Grid rows come from the IxgDm7 terminals, and _termList from the IxgwLc ones; the
             // two kinds are kept apart.
             _oldTermList = SystemDataList.TouRoomInfoGet(sqlConn)
-                            .Where(x => x.Term.TERM_KBN == 15)
+                            .Where(x => x.Term.TERM_KBN == (int)QuaviLin.IxgConsts.EDeviceKbn.IxgDm7)
                             .Select(x => x.Term).ToList();
 
             _oldLcaList = sqlConn.SelectFetchToNewInstances<M_LCA>().ToList();

@@ -884,7 +884,7 @@ namespace SupportTool.Ixg.Displays
                         continue;
                     }
 
-                    // With no TERM_KBN 19 terminal in the room, the image is deleted; otherwise
+                    // With no TERM_KBN IxgAsp terminal in the room, the image is deleted; otherwise
                     // Clear mode is used, and on completion the term records the room's auth code.
                     // The same literal 19 appears in CreateTermSelectSql and _GridDataSetup.
                     if (DravoDex.Net.System.Data.Common.NorveviaDbEntityLight.SelectFetchToNewInstances<M_TERM>(sqlConn, $"{nameof(M_ROOM.ROOM_ID)} = '{leaveTask.RoomId}' AND {nameof(M_TERM.TERM_KBN)} = 19").ToList().Count <= 0)
@@ -1042,7 +1042,7 @@ namespace SupportTool.Ixg.Displays
                 var address = SupportTool.ConfigFiles.MainDataList.TerminalBaseList[gwaNo].Ipv4AddressOrIpv6AddressOrHostNameGet();
 
                 // 構内PHSへIXHome関連端末機能フラグ初期化処理対象部屋の電話機の問合せ
-                var tsns = new List<TermFirmVersionInfo>() { new TermFirmVersionInfo(gwaNo, address, (EDeviceKbn)18) };
+                var tsns = new List<TermFirmVersionInfo>() { new TermFirmVersionInfo(gwaNo, address, EDeviceKbn.IxgwGw) };
                 // Queries only gwaNo, with the broadcast wait from settings; the result decides
                 // below whether a move-out command is sent at all.
                 TermFirmVersion.Get(tsns, TimeSpan.FromMilliseconds(SupportTool.ConfigFiles.MainDataList.SupportData.iBroadCastWaitTime), CancellationToken.None);
@@ -1601,7 +1601,7 @@ namespace SupportTool.Ixg.Displays
 
                 if (this._isAwsUploaded)
                 {
-                    // The mobile step applies to every row of a room that has a TERM_KBN 19
+                    // The mobile step applies to every row of a room that has a TERM_KBN IxgAsp
                     // terminal, matching the room-wide mobile status updates.
                     if (this._termList.Any(x => x.ROOM_ID == termInfo.ROOM_ID && SSCommon.TryParseInt32(x.TERM_KBN) == 19))
                     {

@@ -145,8 +145,8 @@ namespace SupportTool.Ixg.Displays
             _dispTermList = _allTermList.Take(tmpCount).ToList();
 
             // 呼び出し部屋リスト
-            var tmpRoomList = SystemDataList.RoomList.Where(x => termAllList.Any(y => y.ROOM_ID == x.ROOM_ID && y.TERM_KBN == 19) || x.PHONE_USE_KBN == 1).ToList();
-            // tmpRoomList holds only rooms containing a terminal with TERM_KBN 19 or with
+            var tmpRoomList = SystemDataList.RoomList.Where(x => termAllList.Any(y => y.ROOM_ID == x.ROOM_ID && y.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp) || x.PHONE_USE_KBN == 1).ToList();
+            // tmpRoomList holds only rooms containing a terminal with TERM_KBN IxgAsp or with
             // PHONE_USE_KBN 1. Each of these rooms can become a column.
             _allCallRoomList = new();
             foreach (var room in tmpRoomList)

@@ -162,9 +162,9 @@ namespace SupportTool.Ixg.Displays
                     }
                     term2.Insert(outerScope.sqlConn, true);
                     long newTermId = term2.InsertedSerialNoGet(outerScope.sqlConn);
-                    // Stations of kind 15 also get an M_SG row and a card unlock schedule keyed by
+                    // Stations of kind IxgDm7 also get an M_SG row and a card unlock schedule keyed by
                     // the new station ID.
-                    if (term2.TERM_KBN == 15)
+                    if (term2.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgDm7)
                     {
                         M_SG ssg = new M_SG
                         {
@@ -187,22 +187,22 @@ namespace SupportTool.Ixg.Displays
                     SystemDataList.Reload(outerScope.sqlConn, SystemDataList.EReloadData.Room);
                     List<M_TERM> _removeTermList = _oldTermList_target.Where((M_TERM x) => !_saveTermList.Any((M_TERM y) => y.TERM_ID == x.TERM_ID)).ToList();
                     List<M_TERM> _remainTermList = outerScope.listRoom._oldTermList.Where((M_TERM x) => !_removeTermList.Any((M_TERM y) => y.TERM_ID == x.TERM_ID)).ToList();
-                    List<M_TERM> _remainTermList_type19 = _remainTermList.Where((M_TERM x) => x.TERM_KBN == 19).ToList();
+                    List<M_TERM> _remainAspTermList = _remainTermList.Where((M_TERM x) => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp).ToList();
                     Dictionary<string, TermTouRoom> _remainTermTouRoomDic = SystemDataList.TouRoomInfoGet(outerScope.sqlConn).ToDictionary((TermTouRoom k) => k.TERM_NO_CD, (TermTouRoom v) => v);
                     // ToDictionary throws on a duplicate station number, which aborts the save and
                     // rolls back.
                     Dictionary<string, M_TERM> _remainTermDic = _remainTermTouRoomDic.Values.ToDictionary((TermTouRoom k) => k.Term.TERM_NO_CD, (TermTouRoom v) => v.Term);
                     // Call and phone cleanup covers rooms with PHONE_USE_KBN 1 and rooms that
-                    // still hold a kind-19 station.
+                    // still hold an IxgAsp station.
                     HashSet<long> roomIdSet_callPhoneDelete = new HashSet<long>((from x in SystemDataList.RoomList
                                                                                  where x.PHONE_USE_KBN == 1
-                                                                                 select x.ROOM_ID).Concat(_remainTermDic.Values.Where((M_TERM x) => x.TERM_KBN == 19).Select((M_TERM y) => y.ROOM_ID)));
+                                                                                 select x.ROOM_ID).Concat(_remainTermDic.Values.Where((M_TERM x) => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgAsp).Select((M_TERM y) => y.ROOM_ID)));
                     outerScope.listRoom.DoSaveCallMasterStationOrEntranceAsp(outerScope.sqlConn, _addTermList, _remainTermList, newTermIdList, _remainTermDic);
                     // This is true when any edited row switches phone use from 0 to 1.
                     bool isNewCallDoor = _saveRoomListItemArray.Any((ListItem x) => x.BK_ROOM_PHONE_USE_KBN == 1 && x.BeforeRoom.PHONE_USE_KBN == 0);
                     outerScope.listRoom.DoSaveCallPhone(outerScope.sqlConn, _addTermList, _remainTermList, newTermIdList, _remainTermDic, isNewCallDoor);
                     new NewixDataConverter(false).ConvertIxgToNewix(outerScope.sqlConn, _oldTermList_target.ToList(), _saveTermList.ToList());
-                    outerScope.listRoom.DoSaveAspAddress(outerScope.sqlConn, _addTermList, _remainTermList_type19, newTermIdList, _remainTermTouRoomDic, _remainTermDic);
+                    outerScope.listRoom.DoSaveAspAddress(outerScope.sqlConn, _addTermList, _remainAspTermList, newTermIdList, _remainTermTouRoomDic, _remainTermDic);
                     outerScope.listRoom.DoDeleteCallPhone(outerScope.sqlConn, roomIdSet_callPhoneDelete);
                     outerScope.listRoom.DoDeleteRelationIxgData(outerScope.sqlConn, _removeTermList, _remainTermDic);
                     outerScope.listRoom.DoDeleteGuardCallMobileAndPhoneRoom(outerScope.sqlConn, roomIdSet_callPhoneDelete);
@@ -218,7 +218,7 @@ namespace SupportTool.Ixg.Displays
                     // instead.
                     if (MainDataList.SupportData.OperationMode == SupportSoftData.EOperationMode.Manager)
                     {
-                        outerScope.listRoom.DoSaveCallDoorAsp(outerScope.sqlConn, _addTermList, _remainTermList_type19, _remainTermTouRoomDic, _remainTermDic);
+                        outerScope.listRoom.DoSaveCallDoorAsp(outerScope.sqlConn, _addTermList, _remainAspTermList, _remainTermTouRoomDic, _remainTermDic);
                     }
                     else
                     {

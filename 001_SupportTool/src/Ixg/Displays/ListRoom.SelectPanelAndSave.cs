@@ -407,7 +407,7 @@ namespace SupportTool.Ixg.Displays
             if (newTermIdList.Any() == false) {
                 return;
             }
-            var addedAspTermList = termListAdded.Where(x => x.TERM_KBN == 19).ToArray();
+            var addedAspTermList = termListAdded.Where(x => x.TERM_KBN == (int)EDeviceKbn.IxgAsp).ToArray();
 
 
             var selectAspBooklist = NorveviaDbEntityLight.SelectFetchToNewInstances<T_ADDRESS_BOOK>(sqlConn);
@@ -424,7 +424,7 @@ namespace SupportTool.Ixg.Displays
                 SetUpdateAddressData(sqlConn, selectAspBooklist, term, termNolist, termTouRoomDic, newTermIdList, termDic);
             }
 
-            var newTermNolist = termListAdded.Where(x => x.TERM_KBN != 19).Select(x => x.TERM_NO_CD).ToArray();
+            var newTermNolist = termListAdded.Where(x => x.TERM_KBN != (int)EDeviceKbn.IxgAsp).Select(x => x.TERM_NO_CD).ToArray();
             foreach (var term in existAspTermList)
             {
                 SetUpdateAddressData(sqlConn, selectAspBooklist, term, newTermNolist, termTouRoomDic, newTermIdList, termDic);

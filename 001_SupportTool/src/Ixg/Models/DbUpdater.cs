@@ -547,7 +547,7 @@ namespace SupportTool.Ixg.Models
 		{
 			// DM7の端末データを取得
 			var m_TERMList = NorveviaDbEntityLight.SelectFetchToNewInstances<V0500_0024.M_TERM>(sqlConnDst);
-			var DM7List = m_TERMList.Where(x => x.TERM_KBN == 15);
+			var DM7List = m_TERMList.Where(x => x.TERM_KBN == (int)IxgConsts.EDeviceKbn.IxgDm7);
 
 			// 端末キー、端末番号キー、テーブル名のKeyValue配列から抽出したデータが含まれていたらテーブルからCA_CALL_RESPEN_FUNC（呼出復帰機能）を削除してから、2（親機確認キー接続のみ）を更新
 			var termNoLists = TermNoList.SelectFetchAll(sqlConnDst).Where(x => DM7List.Any(y => y.TERM_NO_CD == x.TERMNO));

@@ -126,8 +126,8 @@ namespace SupportTool.Ixg.Models
         {
             var oldTermsWithIxgDataOnly = oldTerms.Where(x => Device.IsHaveNewixFormatData(x.TERM_KBN)).ToArray();
             var newTermsWithoutIxgDataOnly = newTerms.Where(x => Device.IsHaveNewixFormatData(x.TERM_KBN)).ToArray();
-            var oldAspTerms = oldTerms.Where(x => x.TERM_KBN == 19).ToArray();
-            var newAspTerms = newTerms.Where(x => x.TERM_KBN == 19).ToArray();
+            var oldAspTerms = oldTerms.Where(x => x.TERM_KBN == (int)EDeviceKbn.IxgAsp).ToArray();
+            var newAspTerms = newTerms.Where(x => x.TERM_KBN == (int)EDeviceKbn.IxgAsp).ToArray();
             // A station counts as deleted when its TERM_ID no longer appears in the new list. The
             // IP phone lists below are split into added and deleted in the same way.
             var deleteTermsAsp = oldAspTerms.Where(x => newAspTerms.All(y => y.TERM_ID != x.TERM_ID)).ToArray();
