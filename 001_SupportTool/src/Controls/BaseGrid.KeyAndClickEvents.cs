@@ -234,8 +234,7 @@ namespace SupportTool.Controls
 
                 // コピー貼り付け操作検知した場合
                 if ((e.KeyData == (Keys.V | Keys.Control)) ||
-                    (e.KeyData == (Keys.LButton | Keys.MButton | Keys.Back |
-                                    Keys.Space | Keys.Shift)))
+                    (e.KeyData == (Keys.Shift | Keys.Insert)))
                 {
                     // 右クリックメニュー禁止
                     e.Handled = true;

@@ -627,7 +627,7 @@ namespace SupportTool.Dialogs
                     return;
                 }
                 //貼り付け処理
-                if (e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift))
+                if (e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     e.Handled = true;
                     grid.CellRangePaste();
@@ -673,7 +673,7 @@ namespace SupportTool.Dialogs
                     e.Handled = true;
                     return;
                 }
-                if (e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift))
+                if (e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     e.Handled = true;
                     // The current edit is committed before pasting so the pasted range does not

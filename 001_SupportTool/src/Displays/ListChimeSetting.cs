@@ -313,12 +313,10 @@ namespace SupportTool.Displays
                 }
 
                 // ペースト
-                else if (e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift))
+                else if (e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
-                    // The second test is Shift plus the flags LButton 1, MButton 4, Back 8 and
-                    // Space 32. Their sum, 45, is the value of Keys.Insert, so Shift+Insert pastes
-                    // the same way as Ctrl+V. Handled is set before the range paste runs, so the
-                    // key counts as consumed here.
+                    // Shift+Insert pastes the same way as Ctrl+V. Handled is set before the range
+                    // paste runs, so the key counts as consumed here.
                     e.Handled = true;
                     this.gdBase.CellRangePaste();
                 }

@@ -2190,8 +2190,7 @@ namespace SupportTool.Displays
 
                 // [CTRL]+[V]
                 // バーコード読込対応（Ver1.5.3.5）
-                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.LButton | Keys.MButton |
-            Keys.Back | Keys.Space | Keys.Shift))
+                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     // Handled before pasting, so the grid's own key handling does not paste a
                     // second time.

@@ -908,7 +908,7 @@ namespace SupportTool.Displays
                         }
                     }
                 }
-                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Space | Keys.Back | Keys.MButton | Keys.LButton))
+                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     e.Handled = true;
                     gdBase.CellRangePaste();
@@ -963,7 +963,7 @@ namespace SupportTool.Displays
                     return;
                 }
                 //--Paste event
-                if ((e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Space | Keys.Back | Keys.MButton | Keys.LButton)))
+                if ((e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert)))
                 {
                     e.Handled = true;
                     // The open edit is committed before CellRangePaste replaces the range.

@@ -189,10 +189,8 @@ namespace SupportTool.Displays
                         }
                     }
                 }
-                else if ((e.KeyData == (Keys.V | Keys.Control)) || (e.KeyData == (Keys.LButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Shift)))
+                else if ((e.KeyData == (Keys.V | Keys.Control)) || (e.KeyData == (Keys.Shift | Keys.Insert)))
                 {
-                    // This branch also catches Shift+Insert: LButton|MButton|Back|Space is
-                    // 1+4+8+32 = 45, the value of Keys.Insert.
                     e.Handled = true;
                     // Only the leftmost selected column is tested against the room and destination
                     // names.

@@ -249,7 +249,7 @@ namespace SupportTool.Displays
                     e.Handled = true;
                 }
                 else if ((e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.V | Keys.Control)
-                    || e.KeyData == (Keys.Space | Keys.Shift | Keys.MButton | Keys.Back | Keys.LButton)))
+                    || e.KeyData == (Keys.Shift | Keys.Insert)))
                 {
                     //ペースト処理
                     e.Handled = true;
