@@ -42,10 +42,10 @@ namespace SupportTool.Displays
                 if (this.gdBase.Editor is TextBox)
                 {
                     // A fresh menu is attached each time a TextBox editor is set up.
-                    ContextMenuStrip strip1 = new ContextMenuStrip();
-                    strip1.Items.Add(SSConstLanguage.LanguageData.ContextCopy, SSCommon.g_ImgCopy);
-                    strip1.Items.Add(SSConstLanguage.LanguageData.ContextPaste, SSCommon.g_ImgPaste);
-                    strip1.Items[0].Click += new EventHandler(
+                    ContextMenuStrip menu = new ContextMenuStrip();
+                    menu.Items.Add(SSConstLanguage.LanguageData.ContextCopy, SSCommon.g_ImgCopy);
+                    menu.Items.Add(SSConstLanguage.LanguageData.ContextPaste, SSCommon.g_ImgPaste);
+                    menu.Items[0].Click += new EventHandler(
                         (c, d) =>
                         {
                             // The edit is finished first, so the text being typed is written to
@@ -54,7 +54,7 @@ namespace SupportTool.Displays
                             this.gdBase.CellRangeCopy();
                         }
                     );
-                    strip1.Items[1].Click += new EventHandler(
+                    menu.Items[1].Click += new EventHandler(
                         (c, d) =>
                         {
                             // Finishing the edit first means the paste is not overwritten when the
@@ -63,7 +63,7 @@ namespace SupportTool.Displays
                             this.gdBase.CellRangePaste();
                         }
                     );
-                    this.gdBase.Editor.ContextMenuStrip = strip1;
+                    this.gdBase.Editor.ContextMenuStrip = menu;
                     return;
                 }
             }
@@ -132,26 +132,26 @@ namespace SupportTool.Displays
             {
                 int row = this.gdBase.Row;
                 int col = this.gdBase.Col;
-                int num3 = this.gdBase.RowSel;
-                int num4 = this.gdBase.ColSel;
-                // The selection is normalized so row..num3 and col..num4 ascend whatever the drag
+                int rowSel = this.gdBase.RowSel;
+                int colSel = this.gdBase.ColSel;
+                // The selection is normalized so row..rowSel and col..colSel ascend whatever the drag
                 // direction, e.g. Row 9 with RowSel 6 gives rows 6 to 9.
-                if (row > num3)
+                if (row > rowSel)
                 {
-                    int num5 = row;
-                    row = num3;
-                    num3 = num5;
+                    int swap = row;
+                    row = rowSel;
+                    rowSel = swap;
                 }
-                if (col > num4)
+                if (col > colSel)
                 {
-                    int num6 = col;
-                    col = num4;
-                    num4 = num6;
+                    int swap = col;
+                    col = colSel;
+                    colSel = swap;
                 }
                 // Delete and Ctrl+X both clear cells; Ctrl+X does not copy anything here.
                 if ((e.KeyCode == Keys.Delete) || (e.KeyData == (Keys.X | Keys.Control)))
                 {
-                    for (int i = col; i <= num4; i++)
+                    for (int i = col; i <= colSel; i++)
                     {
                         switch (i)
                         {
@@ -180,7 +180,7 @@ namespace SupportTool.Displays
                                         e.Handled = true;
                                         continue;
                                     }
-                                    for (int j = row; j <= num3; j++)
+                                    for (int j = row; j <= rowSel; j++)
                                     {
                                         this.gdBase.CellEditable(j, i, string.Empty);
                                     }
