@@ -27,10 +27,10 @@ namespace SupportTool.Ixg.Displays
 
 			// 削除対象外室一覧取得 ( 室一覧と結合機能を設定されている端末一覧を取得)
 
-			var dd = termTouRoomDic.Where(x => Device.CanGuardBtn((IxgConsts.EDeviceKbn)x.Value.Term.TERM_KBN)).Select(y => y.Value.Room);
+			var guardBtnRooms = termTouRoomDic.Where(x => Device.CanGuardBtn((IxgConsts.EDeviceKbn)x.Value.Term.TERM_KBN)).Select(y => y.Value.Room);
 
 			// 警備ボタン移報機、警備ボタン操作器が設定を許可している部屋を取得する
-			var targetRoomIdList = dd.Where(x => Room.CanGuardBtnRoom((IxgConsts.ERoomKbn)x.ROOM_KBN)).Select(x => x.ROOM_ID).Distinct().ToList();
+			var targetRoomIdList = guardBtnRooms.Where(x => Room.CanGuardBtnRoom((IxgConsts.ERoomKbn)x.ROOM_KBN)).Select(x => x.ROOM_ID).Distinct().ToList();
 
 			// 削除対象部屋IDが対象外室一覧と同じ警備ボタン設定情報を抽出する(削除対象ではないもの)
 

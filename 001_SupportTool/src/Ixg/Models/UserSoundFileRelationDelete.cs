@@ -69,9 +69,9 @@ namespace SupportTool.Ixg.Models
                         blnDel = true;
 
                         //ユーザー登録音声の削除
-                        String wk = strFilePath + "\\" + ary[2];
-                        MethodCommon.DeleteFile(wk);
-                        SSCommon.WriteLog("Debug::SSCommon::" + MethodBase.GetCurrentMethod().Name + "::delFile=[" + wk + "]");
+                        String delFile = strFilePath + "\\" + ary[2];
+                        MethodCommon.DeleteFile(delFile);
+                        SSCommon.WriteLog("Debug::SSCommon::" + MethodBase.GetCurrentMethod().Name + "::delFile=[" + delFile + "]");
 
                         //下記から名前を取得するため、最後に削除
                         TDataList.UserSounds.Remove(i);

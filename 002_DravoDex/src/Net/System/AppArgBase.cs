@@ -84,11 +84,11 @@ namespace DravoDex.Net.System {
                     (arg as ArgOption).OptionValue = r.Optarg;
                     continue;
                 } else {
-                    var hoge = (arg as ArgOption);
-                    if(hoge != null) {
+                    var option = (arg as ArgOption);
+                    if(option != null) {
                         // A required option with no value throws even when unknownArgException is
                         // false.
-                        if(hoge.Require) {
+                        if(option.Require) {
                             throw new ArgumentNullException(string.Format("Argument option is null(Argument:[{0}])", arg.Arg));
                         }
                     }
