@@ -387,9 +387,9 @@ namespace SupportTool.Ixg.Displays
                 SSCommon.MessageWarning(SSConstLanguage.LanguageData.Get("MSG_WAR_TENKEY_NOT_FOUND"));
             }
 
-            // The digit count becomes editable only in operation mode 0. Nothing in this screen
+            // The digit count becomes editable only in the constructor mode. Nothing in this screen
             // disables it again.
-            if (MainDataList.SupportData.OperationMode == 0)
+            if (MainDataList.SupportData.OperationMode == SupportSoftData.EOperationMode.Constructor)
             {
                 _txtUnlockDigitNum.Enabled = true;
             }
