@@ -9,6 +9,8 @@ using DravoDex.Net.System.Data.Common;
 using DravoDex.Net.System.Data.Common.Schema.XlsDocument;
 using DravoDex.Net.System.Data.SQLite.Schema.Generator;
 using DravoDex.Net.System.Net.Cmd;
+using QuaviLin.Network.TcpCommand;
+using Renci.SshNet;
 using Xunit;
 
 namespace SupportTool.Tests
@@ -94,6 +96,29 @@ namespace SupportTool.Tests
             Assert.Equal("out.txt", args.Output.OptionValue);
             Assert.Equal(new[] { "rest" }, args.OtherArgs);
             Assert.Throws<System.ArgumentNullException>(() => new Args(new[] { "--output" }));
+        }
+
+        // A folder holding a link to a folder beside it, deleted recursively on a stand-in station
+        // (network namespace, as DeviceTests): the link's target and its file stay.
+        [Fact]
+        public void SftpRecursiveDeleteLeavesLinkTargetAlone()
+        {
+            using (var dev = new DeviceStandIn())
+            {
+                var ftp = new TcpCommandClient(IPAddress.Parse("127.0.0.11"), 8715, "admin", "admin").SendFtpGetVer1CommandAsync().Result;
+                using (var sftp = new SftpClient("127.0.0.11", ftp.FtpUser, ftp.FtpPassword))
+                {
+                    sftp.Connect();
+                    sftp.CreateDirectory("outside");
+                    sftp.WriteAllText("outside/keep.txt", "keep");
+                    sftp.CreateDirectory("tree");
+                    sftp.WriteAllText("tree/a.txt", "a");
+                    sftp.SymbolicLink("outside", "tree/link");
+                    Record.Exception(() => sftp.DeleteDirectory("tree", true));
+                    Assert.False(sftp.Exists("tree/a.txt"));
+                    Assert.True(sftp.Exists("outside/keep.txt"));
+                }
+            }
         }
     }
 }

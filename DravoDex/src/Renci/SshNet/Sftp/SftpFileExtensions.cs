@@ -8,12 +8,12 @@ namespace Renci.SshNet.Sftp
     public static class SftpFileExtensions
     {
         /// <summary>
-        /// Anything that is neither a regular file nor special counts as a directory, so symbolic
-        /// links land here too.
+        /// Only a directory that is not special counts; a symbolic link is neither this nor a
+        /// simple file, so recursion never follows it out of the tree.
         /// </summary>
         public static bool IsSimpleDirectory(this ISftpFile file)
         {
-            return (!file.IsRegularFile) && (!IsSpecialFile(file));
+            return file.IsDirectory && (!IsSpecialFile(file));
         }
         public static bool IsSimpleFile(this ISftpFile file)
         {
