@@ -4400,7 +4400,7 @@ namespace SupportTool.Commons
                         blnError = true;
                         crSelect = crData;
                     }
-                    blnRet = true;
+                    blnRet = false;
                 }
                 else if (crData.StyleNew.BackColor == SSConst.m_ColorEditing)
                 {
