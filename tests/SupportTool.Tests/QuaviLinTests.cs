@@ -115,6 +115,23 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void TermSearchDisposeClosesSocketAfterFailedSend()
+        {
+            int port;
+            using (var probe = new UdpClient(0))
+            {
+                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            }
+            // only loopback is routed here, so sending to 10.x fails after the socket is bound
+            var search = new TermSearchIpv4(new IPEndPoint(IPAddress.Parse("10.1.2.3"), port), null);
+            Assert.ThrowsAny<SocketException>(() => search.Start());
+            System.Func<bool> bound = () => File.ReadLines("/proc/net/udp").Skip(1).Any(l => l.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[1].EndsWith(":" + port.ToString("X4")));
+            Assert.True(bound());
+            search.Dispose();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => !bound(), 5000));
+        }
+
+        [Fact]
         public void IdPassword2SetActiveSwitchesOnce()
         {
             var info = new CommunicationTermBasicInfo("0001", IxgConsts.EDeviceKbn.IxgDm7, IPAddress.Loopback, "id1", "pw1", "id2", "pw2");

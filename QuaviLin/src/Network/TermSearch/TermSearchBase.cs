@@ -171,8 +171,9 @@ namespace QuaviLin.Network.TermSearch
 
         private void _StopImplement()
         {
-            // Stop is a no-op when not listening, which keeps Stop and Dispose idempotent.
-            if (!_isListening) return;
+            // Stop is a no-op when no socket is open, which keeps Stop and Dispose idempotent; a
+            // socket left by a Start whose send failed is closed too.
+            if (_udpServer == null) return;
 
             AppCommon.Logger.Info(_udpServer?.LogMessageClose());
 
