@@ -335,16 +335,16 @@ namespace SupportTool.Displays
                             // should show after the save.
                             strWriteNode = SSCommon.GetArrayItem(SSCommon.SubStringData(nextID), 0, false);
                             sysConfGrid = (SystemConfigGrid) form2.Controls["gdSysConf"];
-                            // When the certificate column is visible, the method returns right
-                            // after saving the certificate. This skips the Commit call, the file
-                            // rewrites and the grid refresh below.
+                            // When the certificate column is visible, the certificates are saved
+                            // too. Only a failed certificate save returns at once, which skips the
+                            // Commit call, the file rewrites and the grid refresh below.
                             if (sysConfGrid.Cols["FU_HTTPS_CA_CERTIFICATE_NAME"].Visible) {
                                 retBool = SSCommon.IsSaveCertificate(sysConfGrid, out strMsg);
                                 if (!retBool) {
                                     base.Invoke(new EndMsgFormDelegate(this.EndMsgForm));
                                     SSCommon.MessageWarning(strMsg);
+                                    return retBool;
                                 }
-                                return retBool;
                             }
                             // All station files are rewritten only when phone fields must be
                             // rebuilt and config file output is turned on.
