@@ -256,6 +256,100 @@ namespace SupportTool.Tests
             Assert.Equal(ECmdResult.Success, res.Result);
         }
 
+        // Gateways 0003 and 0004 (IXGW-GW on 127.0.0.13 and .14, SIM PIN 0000, PUK 12345678) of a stand-in of their own; a SIM of lockedNo is
+        // locked by three wrong PINs first. The SIM PIN screen is shown as the program shows it (the SIM states read) and act runs with its
+        // grid and run (Execute clicked, the message that ends the run returned); message boxes are answered OK.
+        void SimPinScreen(string name, string lockedNo, Action<C1FlexGrid, Func<string>> act)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var gw = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppContext.BaseDirectory, "../../../../stubs/DeviceStandIn/bin/Debug/DeviceStandIn.exe")
+                + " --no-sftp --station 0003:IXGW-GW:127.0.0.13 --station 0004:IXGW-GW:127.0.0.14 --dir " + dir) { UseShellExecute = false, RedirectStandardOutput = true });
+            var context = SynchronizationContext.Current;
+            try
+            {
+                while (gw.StandardOutput.ReadLine()?.Contains(" up") == false) { }
+                using (var conn = ScreenTests.Open(name))
+                {
+                    MainDataList.SystemData.SystemName = name;
+                    foreach (var no in new[] { 3, 4 })
+                    {
+                        var term = new M_TERM { TERM_NO_CD = "000" + no, TERM_KBN = (int)IxgConsts.EDeviceKbn.IxgwGw, TERM_NM = "GW" + no };
+                        term.Insert(conn);
+                        new M_GWA { GWA_ID = term.InsertedSerialNoGet(conn), GWA_NO = no }.Insert(conn);
+                        MainDataList.TerminalBaseList[term.TERM_NO_CD] = Term("127.0.0.1" + no, "admin", "admin", "", "");
+                        foreach (var kv in new[] { ("BI_DEVICE_TYPE", ((int)IxgConsts.EDeviceKbn.IxgwGw).ToString()), ("BI_ASSOCIATION_KEY", "1"), ("NE_IP_VERSION", "1") })
+                            MainDataList.TerminalBaseList[term.TERM_NO_CD].TerminalData[kv.Item1] = kv.Item2;
+                    }
+                    for (int i = 0; lockedNo != null && i < 3; i++)
+                        new NetworkCommon().TcpCmdSendAndReceiveRetry(out IxCmdTypePinUpdateRes _, lockedNo, MainDataList.TerminalBaseList[lockedNo].TerminalData["NE_IPV4_SRC_ADDR"],
+                            new IxCmdTypePinUpdateReq { OperationClassification = EOperationClassification.PinCode, CurrentPinPukCode = "9999", NewPinCode = "1234" });
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    var texts = new List<string>();
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                    using (var main = new Form { IsMdiContainer = true })
+                    using (var screen = new SupportTool.Ixg.Displays.ListSimPinCodeChange(conn) { MdiParent = main })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.Visible && x.DialogResult == DialogResult.None).ToList())
+                            {
+                                texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                                box.DialogResult = DialogResult.OK;
+                            }
+                        };
+                        timer.Start();
+                        var grid = (C1FlexGrid)screen.Controls.Find("gdTerminalList", true).Single();
+                        string Wait(int count)
+                        {
+                            for (var end = DateTime.Now.AddMinutes(1); texts.Count < count && DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
+                            Assert.True(texts.Count == count, "no message ended the run");
+                            return texts.Last();
+                        }
+                        main.Show();
+                        screen.Show();
+                        Assert.Equal(SSConstLanguage.LanguageData.Get("MSG_COMP_GET_SIM_CARD_STATUS"), Wait(1));
+                        act(grid, () =>
+                        {
+                            ((Button)screen.Controls.Find("btnDTL_CMN_BTN_EXE", true).Single()).PerformClick();
+                            return Wait(texts.Count + 1);
+                        });
+                    }
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                gw.Kill();
+                gw.WaitForExit();
+                Directory.Delete(dir, true);
+                MainDataList.TerminalBaseList.Remove("0003");
+                MainDataList.TerminalBaseList.Remove("0004");
+            }
+        }
+
+        // The SIM PIN screen row of a gateway, ticked, with its current code and new PIN typed.
+        static int SimPin(C1FlexGrid grid, int gwaNo, string current, string pin)
+        {
+            int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => grid[r, 1]?.ToString() == gwaNo.ToString());
+            grid.SetCellCheck(row, 0, CheckEnum.Checked);
+            (grid[row, 3], grid[row, 4]) = (current, pin);
+            return row;
+        }
+
+        // A gateway whose SIM was read locked is unlocked with its PUK after another gateway's PIN was changed.
+        [Fact]
+        public void LockedSimTakesItsPukAfterAnotherGatewaysPinChange()
+        {
+            SimPinScreen("SimPuk", "0004", (grid, run) =>
+            {
+                SimPin(grid, 3, "0000", "1111");
+                Assert.Equal(SSConstLanguage.LanguageData.Get("MSG_COMP_CHANGING_SIM_PIN_CODE"), run());
+                int row = SimPin(grid, 4, "12345678", "2222");
+                Assert.Equal(SSConstLanguage.LanguageData.Get("MSG_COMP_CHANGING_SIM_PIN_CODE"), run());
+                Assert.Equal(SSConstLanguage.LanguageData.StGridFin, grid[row, 5]);
+            });
+        }
+
         [Fact]
         public void NoStationAnswerEndsInTimeout()
         {

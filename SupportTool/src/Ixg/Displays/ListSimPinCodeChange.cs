@@ -826,7 +826,7 @@ namespace SupportTool.Ixg.Displays
                 }
 
                 // Parallel.ForEach runs workers on pool threads. The lock lets only one at a time
-                // update the grid, write through the shared sqlConn and rebuild DispItemList.
+                // update the grid and write through the shared sqlConn.
                 lock (_lockObject)
                 {
                     ResultsDisplay(term);
@@ -835,11 +835,6 @@ namespace SupportTool.Ixg.Displays
                         if (term.CertificationResult == ETypeCertificationResult.Success)
                         {
                             DoSaveNewPINCode(sqlConn, term);
-                            // Rebuilding replaces every ListItem in DispItemList with new objects
-                            // in their constructor state. Later GetRowListItem calls return these
-                            // fresh items, while other workers in the same run keep writing to the
-                            // items they were handed.
-                            _DataLoad(sqlConn);
                             SettingNewPINCodeDisplay(term);
                         }
                     }
@@ -863,10 +858,11 @@ namespace SupportTool.Ixg.Displays
                     ? 2
                     : 1;
             // SIM_ID 0 marks a record created in _DataLoad for a gateway without a SIM row. The
-            // first accepted PIN inserts it and later ones update it.
+            // first accepted PIN inserts it and takes its new SIM_ID, so later ones update it.
             if (sim.SIM_ID == 0)
             {
                 NorveviaDbEntityLight.Insert(sim, sqlConn, true);
+                sim.SIM_ID = sim.InsertedSerialNoGet(sqlConn);
             }
             else
             {
