@@ -350,6 +350,49 @@ namespace SupportTool.Tests
             });
         }
 
+        // Leave, its station step (InitializeTerms) on the list the cloud step leaves: room 101 (station 0005) failed there, room 102's station
+        // 0001 is initialized. The initialized station's received notifications are still marked deleted.
+        [Fact]
+        public void LeaveResetsTheInitializedStationAfterAnotherRoomFailed()
+        {
+            using (var conn = ScreenTests.Open("Leave"))
+            {
+                MainDataList.SystemData.SystemName = "Leave";
+                long termId = 0;
+                foreach (var (roomNo, termNo, ip) in new[] { ("101", "0005", "127.0.0.15"), ("102", "0001", "127.0.0.11") })
+                {
+                    var room = new M_ROOM { TOU_ID = conn.SelectFetchToNewInstances<M_TOU>().Single().TOU_ID, ROOM_KBN = 4, ROOM_NO_CD = roomNo };
+                    room.Insert(conn);
+                    var term = new M_TERM { TERM_NO_CD = termNo, TERM_KBN = (int)IxgConsts.EDeviceKbn.Ixg2c7, ROOM_ID = room.InsertedSerialNoGet(conn) };
+                    term.Insert(conn);
+                    termId = term.InsertedSerialNoGet(conn);
+                    MainDataList.TerminalBaseList[termNo] = Term(ip, "admin", "admin", "", "");
+                    foreach (var kv in new[] { ("BI_DEVICE_TYPE", ((int)IxgConsts.EDeviceKbn.Ixg2c7).ToString()), ("BI_ASSOCIATION_KEY", "1") })
+                        MainDataList.TerminalBaseList[termNo].TerminalData[kv.Item1] = kv.Item2;
+                }
+                new T_DESTINATION_DETAILS { DESTINATION_HEADER_ID = 1, TERM_ID = termId, TERM_NO_CD = "0001", SEND_KBN = 1 }.Insert(conn, false);
+                try
+                {
+                    using (var screen = new SupportTool.Ixg.Displays.ListLeave(conn))
+                    {
+                        screen.Show();
+                        var grid = (C1FlexGrid)screen.Controls.Find("gdBase", true).Single();
+                        for (int row = grid.Rows.Fixed; row < grid.Rows.Count; row++) grid[row, 3] = "True";
+                        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                        var list = (System.Collections.IList)screen.GetType().GetMethod("CreateLeaveTermList", flags).Invoke(screen, null);
+                        var failed = list.Cast<object>().Single(x => (string)x.GetType().GetProperty("TermNo").GetValue(x) == "0005");
+                        var status = failed.GetType().GetProperty("Status");
+                        status.SetValue(failed, Enum.Parse(status.PropertyType, "Error"));
+                        var init = (System.Threading.Tasks.Task)screen.GetType().GetMethod("InitializeTerms", flags).Invoke(screen, new object[] { list });
+                        for (var end = DateTime.Now.AddMinutes(1); !init.IsCompleted && DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
+                        Assert.True(init.IsCompleted, "the initialization hung");
+                    }
+                }
+                finally { MainDataList.TerminalBaseList.Remove("0005"); }
+                Assert.Equal(1, conn.SelectFetchToNewInstances<T_DESTINATION_DETAILS>().Single().DELETE_KBN);
+            }
+        }
+
         [Fact]
         public void NoStationAnswerEndsInTimeout()
         {

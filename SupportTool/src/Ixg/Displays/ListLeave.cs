@@ -821,7 +821,7 @@ namespace SupportTool.Ixg.Displays
                 // 失敗したものを解約失敗として登録。
                 foreach (var task in leaveTaskList)
                 {
-                    if (termInitializeResult.FirstOrDefault(x => x.TermInfo.TermNo == task.TermNo).Status != Initializer.InitializeTaskStatus.Successful)
+                    if (termInitializeResult.FirstOrDefault(x => x.TermInfo.TermNo == task.TermNo)?.Status != Initializer.InitializeTaskStatus.Successful)
                     {
                         task.Status = LeaveTermStatus.Error;
                     }
