@@ -258,13 +258,15 @@ namespace SupportTool.Tests
 
         // Gateways 0003 and 0004 (IXGW-GW on 127.0.0.13 and .14, SIM PIN 0000, PUK 12345678) of a stand-in of their own; a SIM of lockedNo is
         // locked by three wrong PINs first. The SIM PIN screen is shown as the program shows it (the SIM states read) and act runs with its
-        // grid and run (Execute clicked, the message that ends the run returned); message boxes are answered OK.
-        void SimPinScreen(string name, string lockedNo, Action<C1FlexGrid, Func<string>> act)
+        // grid and run (Execute clicked, the message that ends the run returned); message boxes are answered OK. Returns the grid changes
+        // made off the screen's thread.
+        int SimPinScreen(string name, string lockedNo, Action<C1FlexGrid, Func<string>> act)
         {
             var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             var gw = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppContext.BaseDirectory, "../../../../stubs/DeviceStandIn/bin/Debug/DeviceStandIn.exe")
                 + " --no-sftp --station 0003:IXGW-GW:127.0.0.13 --station 0004:IXGW-GW:127.0.0.14 --dir " + dir) { UseShellExecute = false, RedirectStandardOutput = true });
             var context = SynchronizationContext.Current;
+            int offThread = 0;
             try
             {
                 while (gw.StandardOutput.ReadLine()?.Contains(" up") == false) { }
@@ -299,6 +301,8 @@ namespace SupportTool.Tests
                         };
                         timer.Start();
                         var grid = (C1FlexGrid)screen.Controls.Find("gdTerminalList", true).Single();
+                        var ui = Thread.CurrentThread;
+                        grid.CellChanged += (s, e) => { if (Thread.CurrentThread != ui) Interlocked.Increment(ref offThread); };
                         string Wait(int count)
                         {
                             for (var end = DateTime.Now.AddMinutes(1); texts.Count < count && DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
@@ -325,6 +329,7 @@ namespace SupportTool.Tests
                 MainDataList.TerminalBaseList.Remove("0003");
                 MainDataList.TerminalBaseList.Remove("0004");
             }
+            return offThread;
         }
 
         // The SIM PIN screen row of a gateway, ticked, with its current code and new PIN typed.
@@ -348,6 +353,17 @@ namespace SupportTool.Tests
                 Assert.Equal(SSConstLanguage.LanguageData.Get("MSG_COMP_CHANGING_SIM_PIN_CODE"), run());
                 Assert.Equal(SSConstLanguage.LanguageData.StGridFin, grid[row, 5]);
             });
+        }
+
+        // Reading the SIM states and changing a PIN change the screen's grid on the screen's thread only.
+        [Fact]
+        public void SimPinScreenChangesItsGridOnItsThread()
+        {
+            Assert.Equal(0, SimPinScreen("SimUi", null, (grid, run) =>
+            {
+                SimPin(grid, 3, "0000", "1111");
+                Assert.Equal(SSConstLanguage.LanguageData.Get("MSG_COMP_CHANGING_SIM_PIN_CODE"), run());
+            }));
         }
 
         // Leave, its station step (InitializeTerms) on the list the cloud step leaves: room 101 (station 0005) failed there, room 102's station

@@ -694,13 +694,13 @@ namespace SupportTool.Ixg.Displays
                 // Only one worker at a time updates the grid.
                 lock (_lockObject)
                 {
-                    ResultsDisplay(term);
+                    this.Invoke(new MethodInvoker(() => ResultsDisplay(term)));
                 }
             }
             catch
             {
                 AppCommon.Logger.Error($"Certification PINCode error. GWA NO: {term.GWA_NO}");
-                SetFailureStatusRow(term.ROW_INDEX);
+                this.Invoke(new MethodInvoker(() => SetFailureStatusRow(term.ROW_INDEX)));
                 // Rethrowing after marking the row makes Parallel.ForEach fault. The calling
                 // _Run...Async method then closes the dialog and shows the error instead of the
                 // completion message.
@@ -829,13 +829,13 @@ namespace SupportTool.Ixg.Displays
                 // update the grid and write through the shared sqlConn.
                 lock (_lockObject)
                 {
-                    ResultsDisplay(term);
+                    this.Invoke(new MethodInvoker(() => ResultsDisplay(term)));
                     if (result)
                     {
                         if (term.CertificationResult == ETypeCertificationResult.Success)
                         {
                             DoSaveNewPINCode(sqlConn, term);
-                            SettingNewPINCodeDisplay(term);
+                            this.Invoke(new MethodInvoker(() => SettingNewPINCodeDisplay(term)));
                         }
                     }
                 }
@@ -843,7 +843,7 @@ namespace SupportTool.Ixg.Displays
             catch
             {
                 AppCommon.Logger.Error($"Certification PINCode error. GWA NO: {term.GWA_NO}");
-                SetFailureStatusRow(term.ROW_INDEX);
+                this.Invoke(new MethodInvoker(() => SetFailureStatusRow(term.ROW_INDEX)));
                 throw;
             }
         }
