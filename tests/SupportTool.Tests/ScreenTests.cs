@@ -838,6 +838,66 @@ namespace SupportTool.Tests
             }
         }
 
+        // Settings > association of station 1010's file with the IXG-2C7 found on the LAN (a stand-in on 127.0.0.11), run as the user runs it:
+        // the association thread changes the screen's lists on the screen's thread only.
+        [Fact]
+        public void AssociationRunChangesTheListsOnTheScreensThread()
+        {
+            var dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            var dev = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", System.IO.Path.Combine(AppContext.BaseDirectory, "../../../../stubs/DeviceStandIn/bin/Debug/DeviceStandIn.exe")
+                + " --no-sftp --station 0001:IXG-2C7:127.0.0.11 --dir " + dir) { UseShellExecute = false, RedirectStandardOutput = true });
+            int offThread = 0;
+            try
+            {
+                while (dev.StandardOutput.ReadLine()?.Contains(" up") == false) { }
+                using (var parent = Main("AssocRun"))
+                {
+                    using (var boxes = new Boxes())
+                    {
+                        Stations(parent, boxes);
+                        // 1010 given the address the station has, on the IP Address screen.
+                        var address = (SystemConfigGrid)Node(parent, "NE_ADDRESS_SET_METHOD").Controls["gdSysConf"];
+                        Edit(address, Row(address, "BI_NODE_NO", "1010"), "NE_IPV4_SRC_ADDR", "127.0.0.11");
+                        Update(parent);
+                    }
+                    // The selection images, as the login window loads them.
+                    (SSCommon.g_ImgOn, SSCommon.g_ImgOff) = (new System.Drawing.Bitmap(16, 16) { Tag = "ON" }, new System.Drawing.Bitmap(16, 16) { Tag = "OFF" });
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        // Message boxes (the questions too) are answered OK.
+                        timer.Tick += (s, e) =>
+                        {
+                            foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.Visible && x.DialogResult == DialogResult.None).ToList())
+                                box.DialogResult = DialogResult.OK;
+                        };
+                        timer.Start();
+                        ((MenuStrip)parent.Controls.Find("msMenu", true).Single()).Items.OfType<ToolStripMenuItem>().SelectMany(x => x.DropDownItems.OfType<ToolStripMenuItem>()).Single(x => (string)x.Tag == "SETTING_ASS").PerformClick();
+                        var screen = parent.MdiChildren.Single();
+                        var files = (C1.Win.C1FlexGrid.C1FlexGrid)screen.Controls.Find("gdSettingList", true).Single();
+                        var found = (C1.Win.C1FlexGrid.C1FlexGrid)screen.Controls.Find("gdTerList", true).Single();
+                        for (var end = DateTime.Now.AddMinutes(1); found.Rows.Count <= found.Rows.Fixed && DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+                        var ui = System.Threading.Thread.CurrentThread;
+                        foreach (var grid in new[] { files, found })
+                            grid.CellChanged += (s, e) => { if (System.Threading.Thread.CurrentThread != ui) System.Threading.Interlocked.Increment(ref offThread); };
+                        // The file of 1010 and the found station picked as a click picks them, then Execute.
+                        (files.Row, found.Row) = (Row(files, "BI_NODE_NO", "1010"), found.Rows.Fixed);
+                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(files, new object[] { EventArgs.Empty });
+                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(found, new object[] { EventArgs.Empty });
+                        ((Button)screen.Controls.Find("btnExec", true).Single()).PerformClick();
+                        Assert.Equal(new object[] { SSConstLanguage.LanguageData.StGridComp, SSConstLanguage.LanguageData.StGridComp }, new[] { files[Row(files, "BI_NODE_NO", "1010"), 10], found[found.Rows.Fixed, 10] });
+                    }
+                    parent.Close();
+                }
+            }
+            finally
+            {
+                dev.Kill();
+                dev.WaitForExit();
+                System.IO.Directory.Delete(dir, true);
+            }
+            Assert.Equal(0, offThread);
+        }
+
         [Fact]
         public void SelectorDialogButtonsAddedAtRunTimeTakeClicks()
         {

@@ -35,6 +35,11 @@ namespace SupportTool.Displays
         /// <param name="status">設定状況</param>
         private void UpdateTerList(int row, string status)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new UPTerList(UpdateTerList), row, status);
+                return;
+            }
             // Any exception is logged here and then rethrown, so the calling thread still sees the
             // failure; the caller decides how the row is reported.
             try
@@ -80,6 +85,11 @@ namespace SupportTool.Displays
         /// <param name="status">設定状況</param>
         private void UpdateSettingList(int row, string status)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new UPSettingList(UpdateSettingList), row, status);
+                return;
+            }
             try
             {
                 // The source IP column is overwritten from the shared field m_StrIPAddress on
