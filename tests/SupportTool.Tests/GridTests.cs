@@ -101,6 +101,37 @@ namespace SupportTool.Tests
             Assert.Equal(SortFlags.Ascending, Assert.Single(after));
         });
 
+        // A program grid (five header rows and columns, row numbers in column 0) with a text column "NAME" holding b, a, c from row 5.
+        static void OnBaseGrid(Action<SupportTool.Controls.BaseGrid> test)
+        {
+            using (var form = new Form { Size = new Size(500, 300) })
+            {
+                var grid = new SupportTool.Controls.BaseGrid { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.Rows.Count = 8;
+                grid.Rows.Fixed = 5;
+                grid.Cols.Count = 7;
+                grid.Cols[0].Name = "CONS_NUMBER";
+                grid.Cols[6].Name = "NAME";
+                grid[5, 6] = "b";
+                grid[6, 6] = "a";
+                grid[7, 6] = "c";
+                for (int r = 5; r < 8; r++) grid[r, 0] = (r - 4).ToString();
+                test(grid);
+            }
+        }
+
+        [Fact]
+        public void PasteGoesOnPastHiddenRow() => OnBaseGrid(g =>
+        {
+            g.Rows[6].Visible = false;
+            Clipboard.SetDataObject("x\ny\n");
+            g.Select(5, 6);
+            g.CellRangePaste();
+            Assert.Equal(new object[] { "x", "a", "y" }, new[] { g[5, 6], g[6, 6], g[7, 6] });
+        });
+
         [Fact]
         public void ColumnStyleOverridesRowStyle() => OnGrid(g =>
         {

@@ -191,10 +191,9 @@ namespace SupportTool.Controls
                     else if (Rows[i].Visible == false)//行が非表示の場合
                     {
                         // A hidden row takes no clipboard line, so the end row moves down one and
-                        // Count is lowered here to cancel the increment at the loop's end, keeping
-                        // the same clipboard line for the next visible row.
+                        // Count is left as it is, keeping the same clipboard line for the next
+                        // visible row.
                         Row2++;
-                        Count--;
                         i++;
                         continue;
                     }
