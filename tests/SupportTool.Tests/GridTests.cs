@@ -122,6 +122,19 @@ namespace SupportTool.Tests
             }
         }
 
+        // The program's row comparer on a grid without a station number column; it turns the column's last direction round.
+        [Fact]
+        public void ColumnSortedWithoutStationNumberColumn() => OnBaseGrid(g =>
+        {
+            var compare = (IComparer)Activator.CreateInstance(typeof(SupportTool.Controls.BaseGrid).Assembly.GetType("SupportTool.Controls.BaseGrid_OriginalSortCompare"));
+            compare.GetType().GetProperty("Col").SetValue(compare, 6);
+            g.Sort(compare);
+            Assert.Equal(new object[] { "a", "b", "c" }, new[] { g[5, 6], g[6, 6], g[7, 6] });
+            g.Cols[6].Sort = SortFlags.Ascending;
+            g.Sort(compare);
+            Assert.Equal(new object[] { "c", "b", "a" }, new[] { g[5, 6], g[6, 6], g[7, 6] });
+        });
+
         [Fact]
         public void PasteGoesOnPastHiddenRow() => OnBaseGrid(g =>
         {

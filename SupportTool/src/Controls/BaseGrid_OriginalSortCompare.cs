@@ -102,8 +102,8 @@ namespace SupportTool.Controls
                         second_node = string.Empty;
                     }
 
-                    bool isFirNull = string.IsNullOrEmpty(first_node);
-                    bool isSecNull = string.IsNullOrEmpty(second_node);
+                    bool isFirNull = isFirSet && string.IsNullOrEmpty(first_node);
+                    bool isSecNull = isFirSet && string.IsNullOrEmpty(second_node);
 
                     //null判断
                     if(isFirNull && isSecNull)
