@@ -913,6 +913,19 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void MobileCallPanelLabelIndexesNameTheirButtons()
+        {
+            using (Open("MobilePanel"))
+            using (var panel = new IxgSelectPanelPartsMobileCall())
+            {
+                // Each button's label index addresses the button that its button index addresses.
+                foreach (var name in new[] { "PrevBtnRow", "NextBtnRow", "DisplayBtnRow", "PrevBtnCol", "NextBtnCol", "DisplayBtnCol" })
+                    Assert.Same(panel._buttonList[(int)Enum.Parse(typeof(IxgSelectPanelPartsMobileCall.EButtonIndexMobileCall), name)],
+                        panel._labelList[(int)Enum.Parse(typeof(IxgSelectPanelPartsMobileCall.ELabelIndexMobileCall), name)]);
+            }
+        }
+
+        [Fact]
         public void StationInformationRowWithoutStationTakesNoTyping()
         {
             using (var boxes = new Boxes())

@@ -66,11 +66,11 @@ namespace SupportTool.Ixg.Controls
 			LabelRow,
 			LabelCol,
 			LabelTou,
-			NextBtnRow,
 			PrevBtnRow,
+			NextBtnRow,
 			DisplayBtnRow,
-			NextBtnCol,
 			PrevBtnCol,
+			NextBtnCol,
 			DisplayBtnCol,
 		}
 
