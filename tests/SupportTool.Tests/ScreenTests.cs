@@ -741,6 +741,38 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void SpeedDialBuildingPagingOverLimitStaysNormal()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("SpeedOver"))
+            {
+                // The guard station 9000 pages 501 stations in building 01, more than building paging takes.
+                Stations(parent, boxes, true);
+                using (var conn = Db("SpeedOver"))
+                using (var tr = conn.BeginTransaction())
+                {
+                    long term = M_TERM.SelectFetchByTermNo(conn, "9000").Single().TERM_ID;
+                    for (int i = 1; i <= 501; i++)
+                        new T_TOU_PAGING { TERM_ID = term, TOU_ID = SystemDataList.TouList.Single().TOU_ID, PAGING_TERM_ID = i, PAGING_KBN = 1 }.Insert(conn);
+                    tr.Commit();
+                }
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_SPEEDDIAL_BTN_1_MODE").Controls.Find("gdBase", true).Single();
+                int row = Row(grid, "BI_NODE_NO", "9000");
+                foreach (var cell in new[] { ("MODE", "Building paging"), ("TPA_SEL", "01/Building1"), ("BUILDING_PAGING", "Normal") })
+                    Edit(grid, row, "DS_SPEEDDIAL_BTN_1_" + cell.Item1, cell.Item2);
+                Assert.Equal(0, Convert.ToInt32(grid[row, "DS_SPEEDDIAL_BTN_1_TPA_PAGING_TYPE"]));
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                // Reopened, the button's paging type is still normal paging, locked.
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "DS_SPEEDDIAL_BTN_1_MODE");
+                row = Row(grid, "BI_NODE_NO", "9000");
+                Assert.Equal(0, Convert.ToInt32(grid[row, "DS_SPEEDDIAL_BTN_1_TPA_PAGING_TYPE"]));
+                Assert.Equal(SSConst.m_ColorUnEditable, grid.GetCellRange(row, grid.Cols["DS_SPEEDDIAL_BTN_1_TPA_PAGING_TYPE"].Index).StyleDisplay.BackColor);
+                parent.Close();
+            }
+        }
+
+        [Fact]
         public void CameraGivenToStationSavedWithItsProfile()
         {
             using (var boxes = new Boxes())

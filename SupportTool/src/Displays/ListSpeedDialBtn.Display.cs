@@ -168,7 +168,7 @@ namespace SupportTool.Displays
             if (actlyTouPagingCount > 500)
             {
                 gdBase.GetCellRange(intRow, gdBase.Cols[colName].Index).StyleNew.BackColor = m_ColorUnEditable;
-                gdBase.SetData(intRow, gdBase.Cols[colName].Index, IxgConsts.EPagingType.TouPaging);
+                gdBase.SetData(intRow, gdBase.Cols[colName].Index, IxgConsts.EPagingType.Normal);
             }
         }
 
