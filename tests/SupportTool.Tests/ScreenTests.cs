@@ -773,6 +773,37 @@ namespace SupportTool.Tests
         }
 
         [Fact]
+        public void SpeedDialAllPagingOverLimitStaysNormal()
+        {
+            using (var boxes = new Boxes())
+            using (var parent = Main("AllOver"))
+            {
+                // The guard station 9000 pages 501 stations in all paging, more than building paging takes.
+                Stations(parent, boxes, true);
+                using (var conn = Db("AllOver"))
+                {
+                    string table = SSCommon.DBGetTable(conn, "9000");
+                    Exec(conn, "DELETE FROM " + table + " WHERE KEYNAME=@p", "PA_ALL_PAGING_SELECT_VER5");
+                    Exec(conn, "INSERT INTO " + table + " (KEYNAME, VALUE) VALUES ('PA_ALL_PAGING_SELECT_VER5', @p)", string.Join("&&&", Enumerable.Range(1, 501).Select(i => "Tbl" + i.ToString("0000"))));
+                }
+                var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Node(parent, "DS_SPEEDDIAL_BTN_1_MODE").Controls.Find("gdBase", true).Single();
+                int row = Row(grid, "BI_NODE_NO", "9000");
+                foreach (var cell in new[] { ("MODE", "All paging"), ("APA_PRI", "Normal") })
+                    Edit(grid, row, "DS_SPEEDDIAL_BTN_1_" + cell.Item1, cell.Item2);
+                Update(parent);
+                Assert.Equal(new[] { MessageCommon.MsgCompUpdate }, boxes.Texts);
+                // Reopened, the button's paging type is normal paging, locked.
+                grid = Reopen<C1.Win.C1FlexGrid.C1FlexGrid>(parent, "DS_SPEEDDIAL_BTN_1_MODE");
+                row = Row(grid, "BI_NODE_NO", "9000");
+                Assert.Equal(0, Convert.ToInt32(grid[row, "DS_SPEEDDIAL_BTN_1_APA_PAGING_TYPE"]));
+                Assert.Equal(SSConst.m_ColorUnEditable, grid.GetCellRange(row, grid.Cols["DS_SPEEDDIAL_BTN_1_APA_PAGING_TYPE"].Index).StyleDisplay.BackColor);
+                parent.Close();
+            }
+            using (var conn = Db("AllOver"))
+                Assert.Equal(0, conn.SelectFetchToNewInstances<T_SPEEDDIAL_BTN>().Single().ALL_PAGING_KBN);
+        }
+
+        [Fact]
         public void CameraGivenToStationSavedWithItsProfile()
         {
             using (var boxes = new Boxes())

@@ -136,12 +136,12 @@ namespace SupportTool.Displays
             // PAゾーンの数が500を越えてるか
             var zoneNoList = SubStringData(DBDataRead(SqlConn, termNo, "PA_ALL_PAGING_SELECT_VER5"));
             var pazuneDataCount = zoneNoList.Count;
-            // With more than 500 PA zones, the cell is locked and set to group paging. With
+            // With more than 500 PA zones, the cell is locked and set to normal paging. With
             // exactly 500 or fewer, the cell is left untouched.
             if (pazuneDataCount > 500)
             {
                 gdBase.GetCellRange(intRow, gdBase.Cols[colName].Index).StyleNew.BackColor = m_ColorUnEditable;
-                gdBase.SetData(intRow, gdBase.Cols[colName].Index, IxgConsts.EPagingType.TouPaging);
+                gdBase.SetData(intRow, gdBase.Cols[colName].Index, IxgConsts.EPagingType.Normal);
             }
         }
 
