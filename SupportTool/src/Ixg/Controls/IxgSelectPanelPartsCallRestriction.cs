@@ -21,8 +21,8 @@ namespace SupportTool.Ixg.Controls
             LabelRow,
             LabelDisplaySettings,
             LabelJump,
-            NextBtnRow,
             PrevBtnRow,
+            NextBtnRow,
             DisplayBtnRow,
             ScheduledisplaysettingsBtn,
         }
