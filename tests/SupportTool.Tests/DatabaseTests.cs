@@ -107,6 +107,43 @@ namespace SupportTool.Tests
             Assert.Equal(new[] { "Existing" }, Directory.GetDirectories(SSCommon.g_ProgramDataPath + "/SystemData").Select(Path.GetFileName));
         }
 
+        // A creation that fails (a database file of the name is left in the data folder) is reported, and the wizard
+        // closes as given up, not as a created system; each message is answered OK.
+        [Fact]
+        public void WizardCreationFailureClosesAsGivenUp()
+        {
+            TestSystem.Create("Existing").Dispose();
+            File.Copy(SQLCommon.CreateFilePath("Existing"), SQLCommon.CreateFilePath("Left"));
+            Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
+            SSCommon.SetSystemLanguage();
+            LanguageCommon.ChangeLanguage();
+            MainDataList.InputStyle.Clear();
+            typeof(Parent).GetMethod("InputItemStyleFileLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(FormatterServices.GetUninitializedObject(typeof(Parent)), null);
+            NewSystemCreate wizard = null;
+            Assert.Null(MessageShown(() => wizard = new NewSystemCreate(null, false)));
+            var texts = new System.Collections.Generic.List<string>();
+            using (wizard)
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                wizard.Controls.Find("txtGCM_NEWSYS_THING", true).Single().Text = "Left";
+                wizard.Controls.Find("txtGCM_NEWSYS_SYSTEM_ID", true).Single().Text = "site1";
+                wizard.Controls.Find("txtGCM_NEWSYS_SYSTEM_PASSWORD", true).Single().Text = "pass1";
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                wizard.Shown += (s, e) => ((Button)wizard.Controls.Find("btnGCM_NEWSYS_CREATE_NEW", true).Single()).PerformClick();
+                timer.Start();
+                wizard.ShowDialog();
+                Assert.Equal(NewSystemCreate.CloseMode.Kill, wizard.ClosedMode);
+            }
+            Assert.Contains(MessageCommon.MsgErrUpdate, texts);
+        }
+
         [Fact]
         public void FileDeleteRemovesOtherSystem()
         {

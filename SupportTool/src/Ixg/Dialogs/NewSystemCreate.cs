@@ -600,7 +600,7 @@ namespace SupportTool.Ixg.Dialogs
                     // Reached only after the progress window's modal loop ends, which happens once
                     // EndForm closes it. An exception thrown before this point leaves the flag
                     // false, so the finally block skips the reload.
-                    resultSuccess = true;
+                    resultSuccess = ClosedMode == CloseMode.OK;
                 }
             }
             catch (Exception ex)
