@@ -578,7 +578,7 @@ namespace SupportTool.Ixg.Dialogs
                                 // Success means only that Create did not throw.
                                 bool isSuccess = (task.Exception == null);
 
-                                if (SSCommon.g_MsgForm.InvokeRequired)
+                                if (InvokeRequired)
                                 {
                                     SSCommon.g_EndFormFlag = true;
                                     // The continuation runs on a pool thread, so EndForm is
