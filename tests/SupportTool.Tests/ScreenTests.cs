@@ -204,6 +204,24 @@ namespace SupportTool.Tests
             }
         }
 
+        // An adaptor switched on in its list is added as a station of the newer series (its model, not its kind number, decides).
+        [Fact]
+        public void AdaptorAddedCountsAsNewerSeriesStation()
+        {
+            using (var conn = Open("Ma"))
+            {
+                string err = null;
+                using (var screen = Show<ListMa>(conn))
+                {
+                    var grid = Grid(screen);
+                    Edit(grid, Row(grid, "BK_MA_NO", "1"), "BK_MA_USE_KBN", true);
+                    Assert.True(screen.DoSave(conn, ref err), err);
+                }
+                Assert.True(MainDataList.SystemData.NewIxStationExist);
+                Assert.False(MainDataList.SystemData.IxStationExist);
+            }
+        }
+
         [Fact]
         public void SupervisionToolFileWritten()
         {

@@ -564,16 +564,16 @@ namespace SupportTool.Ixg.Models
                 }
 
                 //極薄・小型15兄弟をサポートする場合はここに型番をいれる
-                if (deviceTypeNo == "IX-MV7"
-                    || deviceTypeNo == "IX-RS"
-                    || deviceTypeNo == "IXW-MA"
-                    || deviceTypeNo == "IX-SPMIC"
-                    || deviceTypeNo == "IX-DV"
-                    || deviceTypeNo == "IX-SS"
-                    || deviceTypeNo == "IX-SS-2G"
-                    || deviceTypeNo == "IX-EA"
-                    || deviceTypeNo == "IX-DVM"
-                    || deviceTypeNo == "IX-FA")
+                if (strTermType == "IX-MV7"
+                    || strTermType == "IX-RS"
+                    || strTermType == "IXW-MA"
+                    || strTermType == "IX-SPMIC"
+                    || strTermType == "IX-DV"
+                    || strTermType == "IX-SS"
+                    || strTermType == "IX-SS-2G"
+                    || strTermType == "IX-EA"
+                    || strTermType == "IX-DVM"
+                    || strTermType == "IX-FA")
                 {
                     //極薄・小型15兄弟
                     if (SSCommon.IsExistExtendMode())
