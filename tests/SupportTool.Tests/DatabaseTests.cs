@@ -82,6 +82,25 @@ namespace SupportTool.Tests
             Assert.False(DbUpdater.IsSupportedDbVersion(path));
         }
 
+        // A station whose table took another number (its own table name was taken) has its address book read from the table TermNoList names.
+        [Fact]
+        public void NewixAddressBookReadFromMappedTable()
+        {
+            using (var conn = TestSystem.Create("Book"))
+            {
+                new M_TERM { TERM_NO_CD = "0001", TERM_KBN = (int)QuaviLin.IxgConsts.EDeviceKbn.IxgDm7 }.Insert(conn);
+                new M_TERM { TERM_NO_CD = "0002", TERM_KBN = (int)QuaviLin.IxgConsts.EDeviceKbn.IxgDm7 }.Insert(conn);
+                SQLCommon.TermTableCreate(conn, "0002");
+                SQLCommon.TermTableCreate(conn, "0003");
+                new TermNoList { TERMNO = "0001", TABLENAME = "Tbl0003" }.Insert(conn);
+                new TermNoList { TERMNO = "0002", TABLENAME = "Tbl0002" }.Insert(conn);
+                Exec(conn, "INSERT INTO Tbl0003 (KEYNAME, VALUE) VALUES ('SI_ADDRESS_BOOK_VER3', @p)", "0002");
+                var books = new NewixDataConverter().LoadNewixAddressBook(conn);
+                Assert.Equal("0002", books.Single(x => x.Key.TERM_NO_CD == "0001").Value.Single().Term.TERM_NO_CD);
+                Assert.Empty(books.Single(x => x.Key.TERM_NO_CD == "0002").Value);
+            }
+        }
+
         [Fact]
         public void WizardRefusesEmptyName()
         {

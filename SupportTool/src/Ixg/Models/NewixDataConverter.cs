@@ -1174,7 +1174,7 @@ namespace SupportTool.Ixg.Models
                 {
                     cmd.Parameters.AddWithValue("@key" + i, keyNames[i]);
                 }
-                cmd.CommandText = "SELECT KEYNAME, VALUE FROM tbl" + termNo + " WHERE KEYNAME IN (" + keyNameParams +
+                cmd.CommandText = "SELECT KEYNAME, VALUE FROM " + SSCommon.DBGetTable(sqlConn, termNo) + " WHERE KEYNAME IN (" + keyNameParams +
                                   ") ORDER BY 1,2";
                 using (var reader = cmd.ExecuteReader())
                 {
