@@ -487,6 +487,13 @@ namespace SupportTool.Ixg.Displays
         /// <param name="termInfo"></param>
         private void TermInitializeTaskStatusChanged(Initializer.TermInitializeTaskStatus termInfo)
         {
+            // The initializer raises this on its tasks' threads; the grid is changed on the
+            // screen's thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(() => this.TermInitializeTaskStatusChanged(termInfo)));
+                return;
+            }
             // The terminal's number must be in the hidden term column; GetRowIndex gives -1 when
             // it is not.
             int rowIndex = this.GetRowIndex(termInfo.TermInfo.TermNo);
@@ -515,6 +522,13 @@ namespace SupportTool.Ixg.Displays
         /// <param name="termInfo"></param>
         private void QrImageSendTaskStatusChanged(QrCodeSender.SendTaskStatus termInfo)
         {
+            // The QR sender raises this on its tasks' threads; the grid is changed on the
+            // screen's thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(() => this.QrImageSendTaskStatusChanged(termInfo)));
+                return;
+            }
             int rowIndex = this.GetRowIndex(termInfo.TermInfo.TermNo);
 
             switch (termInfo.Status)
