@@ -821,6 +821,13 @@ namespace SupportTool.Ixg.Displays {
         /// <param name="termInfo">QRコードを送信した子機の情報</param>
         private void SendTaskStatusChanged(QrCodeSender.SendTaskStatus termInfo) {
 
+            // The sender raises this on its tasks' threads; the grid is changed on the screen's
+            // thread.
+            if (InvokeRequired) {
+                Invoke(new MethodInvoker(() => SendTaskStatusChanged(termInfo)));
+                return;
+            }
+
             AppCommon.Logger.Info("------------------------------------------");
             AppCommon.Logger.Info("QR Code Send Task Status Changed.");
             AppCommon.Logger.Info($"TermNo={termInfo.TermInfo.TermNo}, Status={termInfo.Status.ToString()}");
