@@ -101,10 +101,9 @@ namespace SupportTool.Tests
             }
         }
 
-        [Fact]
-        public void WizardRefusesEmptyName()
+        // The new-system wizard in English, with the input styles the main window loads; it opens without a message.
+        static NewSystemCreate OpenWizard()
         {
-            TestSystem.Create("Existing").Dispose();
             Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
             SSCommon.SetSystemLanguage();
             LanguageCommon.ChangeLanguage();
@@ -112,6 +111,14 @@ namespace SupportTool.Tests
             typeof(Parent).GetMethod("InputItemStyleFileLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(FormatterServices.GetUninitializedObject(typeof(Parent)), null);
             NewSystemCreate wizard = null;
             Assert.Null(MessageShown(() => wizard = new NewSystemCreate(null, false)));
+            return wizard;
+        }
+
+        [Fact]
+        public void WizardRefusesEmptyName()
+        {
+            TestSystem.Create("Existing").Dispose();
+            var wizard = OpenWizard();
             using (wizard)
             {
                 var name = wizard.Controls.Find("txtGCM_NEWSYS_THING", true).Single();
@@ -133,13 +140,7 @@ namespace SupportTool.Tests
         {
             TestSystem.Create("Existing").Dispose();
             File.Copy(SQLCommon.CreateFilePath("Existing"), SQLCommon.CreateFilePath("Left"));
-            Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
-            SSCommon.SetSystemLanguage();
-            LanguageCommon.ChangeLanguage();
-            MainDataList.InputStyle.Clear();
-            typeof(Parent).GetMethod("InputItemStyleFileLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(FormatterServices.GetUninitializedObject(typeof(Parent)), null);
-            NewSystemCreate wizard = null;
-            Assert.Null(MessageShown(() => wizard = new NewSystemCreate(null, false)));
+            var wizard = OpenWizard();
             var texts = new System.Collections.Generic.List<string>();
             using (wizard)
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
